@@ -1,0 +1,24 @@
+namespace LORLARIA.Entity
+{
+    using System;
+    
+    public partial class ContractType
+    {
+        /// <summary>
+        /// Contract type scoped to a client and vertical, both required.
+        /// </summary>
+        public long ID { get; set; }
+        public string Code { get; set; }
+        public string Description { get; set; }
+        /// <summary>
+        /// Active is nullable, so a null must be handled separately from false.
+        /// </summary>
+        public Nullable<bool> Active { get; set; }
+        public Nullable<int> CreatorUserId { get; set; }
+        public Nullable<System.DateTime> CreationDate { get; set; }
+        public Nullable<int> ModifierUserId { get; set; }
+        public Nullable<System.DateTime> ModifiedDate { get; set; }
+        public int ClientID { get; set; }
+        public long VerticalID { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+namespace LORLARIA.Entity
+{
+    /// <summary>
+    /// Provides the Type of Recipoient for email notification
+    /// </summary>
+    public enum Recipient
+    {
+        /// <summary>
+        /// IA - Inspection Auditor
+        /// IR - Inspection Responsible
+        /// IS - Inspection Subscriber
+        /// </summary>
+        IA = 1,
+        /// <summary>
+        /// Values start at 1, so the default value 0 matches no recipient.
+        /// </summary>
+        IR = 2,
+        IS = 3
+    }
+}

@@ -1,0 +1,96 @@
+using CH.Business;
+using LORLARIA.Entity;
+using System;
+using System.Data.Common;
+using System.Linq;
+
+namespace LORLARIA.Data
+{
+    public class BaseData
+    {     
+        /// <summary>
+        /// Provide current date time
+        /// </summary>
+        public static DateTime GetCurrentDateTime(int ClientID)
+        {
+            try
+            {
+                string TimeZone = string.Empty;
+                // A ClientID of zero or less skips the lookup, leaving TimeZone empty so server
+                // local time is returned.
+                if (ClientID > 0)
+                {
+                    using (pidevEntities context = new pidevEntities())
+                    {
+                        // Only the first matching settings row is used; a missing row or a null
+                        // TimeZone also falls back to server time.
+                        TimeZone = context.PI_EnterpriseSettings.Where(a => a.ClientID_CH_tblClientBasic == ClientID).Select(a => a.TimeZone).FirstOrDefault();
+                    }
+                }
+                DateTime currentDateTime = DateTime.Now;
+
+                if (!string.IsNullOrEmpty(TimeZone))
+                {
+                    TimeZoneInfo TZ = TimeZoneInfo.FindSystemTimeZoneById(TimeZone);
+                    // DateTime.Now is server local time, so it is moved to UTC before conversion;
+                    // ConvertTimeFromUtc rejects a value whose Kind is Local.
+                    return TimeZoneInfo.ConvertTimeFromUtc(currentDateTime.ToUniversalTime(), TZ);
+                }
+                else
+                {
+                    return DateTime.Now;
+                }
+            }
+            catch (Exception)
+            {
+                // An unknown time zone id, a failed query or any other error falls back to server
+                // local time rather than throwing to the caller.
+                return DateTime.Now;
+            }
+        }
+
+        #region Enumerator
+
+        /// <summary>
+        /// Attribute Families
+        /// </summary>
+        public enum AttributeFamily
+        {
+            /// <summary>
+            /// Values are set explicitly and may be stored or compared as integers, so keep
+            /// existing numbers unchanged when adding members.
+            /// </summary>
+            Entity= 0,
+            Object=1,
+            Project=2,
+            ProjectObject=3,
+            Schedule=4,
+            Contracts=5,
+            Assets=6,
+            ContractAssets=7,
+            DynamicAttribute=8,
+            TaskManager =9,
+            TaskDetails = 10,
+            SubTask = 11
+        }
+
+        public enum OperationalChart
+        {            
+            Demands,
+            Scheduled,
+            Execution
+        }
+        public enum OperationalChartShowBy
+        {            
+            InspectionType,
+            InspectionStatus
+        }
+        public enum AttributeColumnType
+        {
+            All,
+            Static,
+            Dynamic
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace LORLARIA.Data
+{        
+    public partial class CH_tblMastObjectAttributes
+    {
+        /// <summary>
+        /// Starts the link collection empty so attribute values can be added before saving.
+        /// </summary>
+        public CH_tblMastObjectAttributes()
+        {
+            this.CH_tblProjectObjectAttributes = new HashSet<CH_tblProjectObjectAttributes>();
+        }
+    
+        public int ObjectAttributeId { get; set; }
+        public string Description { get; set; }
+    
+        public virtual ICollection<CH_tblProjectObjectAttributes> CH_tblProjectObjectAttributes { get; set; }
+    }
+}

@@ -1,0 +1,167 @@
+using System;
+using System.Linq;
+
+namespace LORLARIA.Data
+{
+   public class DLImportAssets : Repository<PI_ImportAssets>, IDLImportAssets
+    {
+        /// <summary>
+        /// to get the import assets record by id
+        /// </summary>
+        /// <param name="ID">import assets id</param>
+        /// <returns>returns the import assets record</returns>
+        public PI_ImportAssets GetImportAssetsbyID(long ID)
+        {
+            // The new instance is replaced by the query result, so null comes back when no record
+            // has this ID.
+            var data = new PI_ImportAssets();
+            using (var rdr = new pidevEntities())
+            {
+                data =
+                    rdr.PI_ImportAssets.Where(a => a.ID == ID).FirstOrDefault();
+            }
+            return data;
+        }
+
+        public long SaveImportAssets(PI_ImportAssets objData)
+        {
+            // An ID above zero is taken as an existing row to update; zero or negative means a new
+            // row to add.
+            if (objData.ID > 0)
+            {
+                this.Update(objData);
+                return objData.ID;
+            }
+            else
+            {
+                this.Add(objData);
+                // For an add, the returned ID is whatever the entity holds after Add, so callers
+                // rely on Add filling in the generated key.
+                return objData.ID;
+            }
+        }
+
+        public int GetImportFileExistCount(string filename)
+        {
+            using (var rdr = new pidevEntities())
+            {
+                // The inner join drops import files whose business vertical has no matching row,
+                // so those are not counted.
+                var data =
+                                  rdr.PI_ImportAssets.Join(rdr.BUSINESSVERTICALS, a => a.ID_BusinessVerticals, b => b.ID,
+                                      (a, b) => new { a, b })
+                             
+                                      .Where(h => h.a.FileCode.ToLower().Trim() == filename.ToLower().Trim())
+                                  .Select(h => h.a).Count();
+                              
+                return data;
+            }
+        }
+
+        public long CheckAssetCategoryExists(string description)
+        {
+            using (var rdr = new pidevEntities())
+            {
+                // Only categories joined to an existing business vertical are found; the first
+                // case-insensitive, trimmed description match wins.
+                var data =
+                                   rdr.PI_AssetCategory.Join(rdr.BUSINESSVERTICALS, a => a.ID_BusinessVerticals, b => b.ID,
+                                       (a, b) => new { a, b })
+                                      
+                                       .Where(h => h.a.Description.ToLower().Trim() == description.ToLower().Trim())
+                                   .Select(h => h.a).FirstOrDefault();
+                               
+                if (data != null)
+                {
+                    return data.ID;
+                }
+                else
+                {
+                    // Zero means not found, since real IDs are taken as positive elsewhere in this
+                    // class.
+                    return 0;
+                }
+            }
+        }
+
+        public PI_Brand CheckBrandExists(string description)
+        {
+            using (var rdr = new pidevEntities())
+            {
+                // Returns the brand entity itself, or null when no trimmed, case-insensitive
+                // description match exists.
+                var data =
+                              rdr.PI_Brand
+                              .Where(a => a.Description.ToLower().Trim() == description.ToLower().Trim())
+                              .FirstOrDefault();
+                return data;
+            }
+        }
+
+        /// <summary>
+        /// Checks whether an Asset with the given Code exists
+        /// </summary>
+        /// <param name="code"></param>
+        /// <returns></returns>
+        public long CheckAssetDescriptionOrCodeExists(string  code)
+        {
+            using (var rdr = new pidevEntities())
+            {
+                // Matches asset codes ignoring case and outer spaces, among assets with a matching
+                // business vertical; returns the asset ID or 0.
+                var data =
+                                   rdr.PI_AssetMaster.Join(rdr.BUSINESSVERTICALS, a => a.ID_BusinessVerticals, b => b.ID,
+                                       (a, b) => new { a, b })
+                                      
+                                       .Where(h => h.a.Code.ToLower().Trim() == code.ToLower().Trim())
+                                   .Select(h => h.a).FirstOrDefault();
+                if (data != null)
+                {
+                    return data.ID;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Checks whether Asset Description Unique By Seal Date
+        /// </summary>
+        /// <param name="assetId"></param>
+        /// <param name="sealId"></param>
+        /// <param name="dateToCheck"></param>
+        /// <returns></returns>
+        public long CheckAssetDescriptionUniqueBySealDate(long assetId, long sealId, DateTime dateToCheck)
+        {
+            using (var rdr = new pidevEntities())
+            {
+                // A seal assignment matches only when asset, seal and publish date are all equal,
+                // with the date compared exactly.
+                var data =
+                              rdr.PI_AssetSeals.Join(rdr.PI_Seals, a => a.ID_PI_Seals, b => b.ID,
+                                  (a, b) => new { a, b })
+                                  .Where(a => a.a.ID_PI_AssetMaster == assetId && a.a.ID_PI_Seals == sealId && a.a.Seal_PublishDate == dateToCheck)
+                                  .Select(a => a.a.ID)
+                              .FirstOrDefault();
+                if (data > 0)
+                {
+                    // Returns the asset ID passed in, not the assignment ID, when a match exists.
+                    return assetId;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+        }
+        /// <summary>
+        /// Default constructor
+        /// </summary>
+        public DLImportAssets()
+            : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Linq;
+namespace LORLARIA.Data
+{
+    public class DLJOBRunner : Repository<PI_JOBRunner>, IDLJOBRunner
+    {
+
+        public List<PI_JOBRunner> GetJobs()
+        {
+            using (pidevEntities dbContext = new pidevEntities())
+            {
+                // Only jobs with status "N" are returned.
+                return dbContext.PI_JOBRunner.Where(a =>a.Status=="N").ToList();
+
+            }
+        }
+
+        public PI_JOBRunner GetJOBRunnerById(long jobId)
+        {
+            using (pidevEntities dbContext = new pidevEntities())
+            {
+                // jobId is not used. This returns the first job with status "N", whatever ID is
+                // passed in.
+                return dbContext.PI_JOBRunner.Where(a => a.Status == "N").FirstOrDefault();
+
+            }
+        }
+        public long SaveJOB(PI_JOBRunner objData)
+        {
+            // A positive ID means the record already exists and is updated. Zero or a negative ID
+            // means it is inserted.
+            if (objData.ID > 0)
+            {
+                base.Update(objData);
+                return objData.ID;
+            }
+            else
+            {
+                base.Add(objData);
+                return objData.ID;
+            }
+        }
+    }
+
+    
+}

@@ -1,0 +1,42 @@
+using System;
+
+namespace LORLARIA.Data
+{
+    /// <summary>
+    /// Same columns as GetTaskWorkflowByUserId_Result; statusId, StatusType and StatusDescription
+    /// come after the permission flags.
+    /// </summary>
+    public class GetTaskWorkflowByActivityId_Result
+    {
+        public long ID { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public Nullable<long> ID_PI_TaskWorkFlow { get; set; }
+        public Nullable<long> ID_PI_TaskWorkFlowDetails { get; set; }
+        public Nullable<long> ID_TM_Task { get; set; }
+        /// <summary>
+        /// Permission flags are nullable bools, so null must be handled separately from false.
+        /// </summary>
+        public Nullable<bool> IsAllowToEdit { get; set; }
+        public Nullable<bool> IsAllowToChangeDueDate { get; set; }
+        public Nullable<bool> IsAllowChangeUser { get; set; }
+        public Nullable<bool> IsAllocator { get; set; }
+        public Nullable<long> ID_PI_UserGroup { get; set; }
+        public Nullable<int> CreatorUserId { get; set; }
+        public Nullable<System.DateTime> CreationDate { get; set; }
+        public Nullable<int> ModifierUserId { get; set; }
+        public Nullable<System.DateTime> ModifiedDate { get; set; }
+        public string ActivityStatus { get; set; }
+        public Nullable<bool> IsAllowToAddSubTask { get; set; }
+        public Nullable<bool> IsAllowToViewSubTask { get; set; }
+        public Nullable<bool> IsAllowToEditSubTask { get; set; }
+        public Nullable<bool> IsAllowToEditHorizontalDeployment { get; set; }
+        public Nullable<bool> IsResponsible { get; set; }
+        /// <summary>
+        /// statusId is a required long, unlike the nullable workflow keys.
+        /// </summary>
+        public long statusId { get; set; }
+        public string StatusType { get; set; }
+        public string StatusDescription { get; set; }
+    }
+}

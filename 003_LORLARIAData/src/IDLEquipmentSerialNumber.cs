@@ -1,0 +1,7 @@
+namespace LORLARIA.Data
+{
+    public interface IDLEquipmentSerialNumber : IRepository<CH_tblEquipmentSerialNumbers>
+    {
+        CH_tblEquipmentSerialNumbers GetEquipmentSerialNumbersByID(int ID);
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace LORLARIA.Data
+{
+    /// <summary>
+    /// Links an employee to an establishment; audit fields are required.
+    /// </summary>
+    public class PI_UserEstablishment
+    {
+        public long ID { get; set; }
+        public int EmployeeId_CH_tblEmployeeBasics { get; set; }
+        public long ID_PI_Establishment { get; set; }
+        public int CreatorUserId { get; set; }
+        public System.DateTime CreationDate { get; set; }
+
+        public virtual CH_tblEmployeeBasics CH_tblEmployeeBasics { get; set; }
+        public virtual PI_Establishment PI_Establishment { get; set; }
+    }
+}

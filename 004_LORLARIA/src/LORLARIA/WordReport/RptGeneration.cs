@@ -1,0 +1,90 @@
+using DocumentFormat.OpenXml.Packaging;
+using PI.TranslationLayer;
+using WELMERIA.MSWord;
+using WELMERIA.MSWord.StyleSource;
+using WELMERIA.Utilities.Logging;
+using System;
+using System.Collections.Generic;
+
+namespace LORLARIA.WordReport
+{
+    public partial class RptGeneration: AutoTableGeneration
+    {
+        private List<ReportHeadingNumber> ReportHeading;
+        public static long tblcount = 0;
+        public static long Chunkid = 0;
+
+        /// <summary>
+        /// Copies the template into the project's report folder as a .docx and reports whether that
+        /// copy has a DETAILREPORT bookmark. The copy is left on disk for later steps to use.
+        /// </summary>
+        public bool DetailBookmarkExistChecking(int pProjectId,int pTemplateId , string pTemplateName , bool MainReport,int pProjectObjectId)
+        {
+                string  sTempOne, sTempTwo;
+                bool ReportOne;
+                // Only the part before the first dot is kept, so "Summary.v2.dotx" gives the copy
+                // name "Summary.docx".
+                string[] stemplateName = pTemplateName.Split('.');
+
+                // The target folder is the main report root plus project id then project object
+                // id, e.g. "...\12\40\".
+                sTempTwo = Utilities.GetFileType(Utilities.FileType.MainReport) + pProjectId.ToString() + "\\" + pProjectObjectId.ToString() + "\\";
+                
+                sTempOne = Utilities.GetFileType(Utilities.FileType.Template) + pTemplateId + "_@" + pTemplateName;
+                sTempTwo = Utilities.GetFileType(sTempTwo) + pTemplateId + "_@" + stemplateName[0] + ".docx";
+
+                // The converted copy must exist before it is opened for editing below.
+                TemplateConverter.ConvertDOTXtoDOCX.Convert(sTempOne, sTempTwo);
+                using (WordprocessingDocument dominatingDocument = WordprocessingDocument.Open(sTempTwo, true))
+                {
+                    var body = dominatingDocument.MainDocumentPart.Document;
+                    DocumentFormat.OpenXml.OpenXmlElement ompost = Utilities.GetBookmarkPlace(dominatingDocument, "DETAILREPORT");
+                    dominatingDocument.Close();
+
+                    if (ompost == null)
+                    {
+                        ReportOne = false;
+                    }
+                    else
+                    {
+                        ReportOne = true;
+                    }
+                }
+                return ReportOne;
+
+        }
+
+        /// <summary>
+        /// Levels one to nine map to Heading1 to Heading9; zero, negative or higher levels fall
+        /// back to Normal.
+        /// </summary>
+        public StyleType AssignHeading(int levelCount)
+        {
+            StyleType cStyle = StyleType.Normal;
+            switch (levelCount)
+            {
+
+                case 1: cStyle = StyleType.Heading1;
+                    break;
+                case 2: cStyle = StyleType.Heading2;
+                    break;
+                case 3: cStyle = StyleType.Heading3;
+                    break;
+                case 4: cStyle = StyleType.Heading4;
+                    break;
+                case 5: cStyle = StyleType.Heading5;
+                    break;
+                case 6: cStyle = StyleType.Heading6;
+                    break;
+                case 7: cStyle = StyleType.Heading7;
+                    break;
+                case 8: cStyle = StyleType.Heading8;
+                    break;
+                case 9: cStyle = StyleType.Heading9;
+                    break;
+            }
+
+            return cStyle;
+        }
+    }
+}

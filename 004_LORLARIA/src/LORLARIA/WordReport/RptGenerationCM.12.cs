@@ -1,0 +1,84 @@
+using WELMERIA.Utilities;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Drawing;
+using LORLARIA.CMBL;
+using LORLARIA.CMBE;
+using DataSource;
+using DataWrapper;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using WELMERIA.MSWord;
+using LORLARIA.WordReport.DataSource;
+using LORLARIA.WordReport.DataWrapper;
+using LORLARIA.Server.BL;
+using Color = System.Drawing.Color;
+using WELMERIA.MSWord.Utility;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Office2010.Drawing;
+
+namespace LORLARIA.WordReport
+{
+  public partial class RptGenerationCM : AutoTableGeneration
+    {
+      /// <summary>
+      /// Builds a two-column table of range and description for each header and places it above the
+      /// parent of xelement.
+      /// </summary>
+      public static void CalculationHeaderDescriptionValue(OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
+      {
+          Paragraph paragraph = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
+          // The fixed layout keeps the column widths from resizing to fit their content. A border
+          // size of 2 is in eighths of a point, which gives a quarter-point line.
+          Table table = new Table(new TableProperties(new TableWidth() { Width = "2800", Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = (uint)2, Space = (uint)0 }, new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = (uint)2, Space = (uint)0 }, new TableLook() { Val = "04A0" }, new TableLayout() { Type = TableLayoutValues.Fixed })));
+         Run run= new Run();
+          TableCellProperties tableCellPropertiesHeader  = new TableCellProperties();
+          TableCellProperties tableCellPropertiesCarryForwardvitals=new TableCellProperties();
+          TableRow tableRowsVitals = new TableRow();
+          string tableStyleId = StyleSource.GetTableStyleId("TableCalculation3");
+          TableStyle tableStyleTableCellPropertiesHeader = new TableStyle() { Val = tableStyleId };
+          TableStyle tableStyleTableCellPropertiesCarryForwardVitals = new TableStyle() { Val = tableStyleId };
+          TableProperties tablePropertiesCarryForwardVitals = new TableProperties();
+          // If the list is empty, the table still gets inserted, with no rows.
+          foreach(var header in LstExecutionCorrectiveList)
+          {
+            // New style and property elements are created on every pass because an Open XML
+            // element can have only one parent, and appending one that is already attached throws.
+            tableStyleTableCellPropertiesHeader  = new TableStyle() { Val = tableStyleId };
+            tablePropertiesCarryForwardVitals = new TableProperties();
+            tablePropertiesCarryForwardVitals.Append(tableStyleTableCellPropertiesHeader);
+            tableRowsVitals = new TableRow();
+            // A row whose dbSno is 1 gets the emphasised style in both cells, so it shows as the
+            // header row; the other rows use the plain style.
+            TableCell tableCellHeader = new TableCell(getTextObsDetails(header.dbRange + "".PadLeft(10), (header.dbSno == 1 ? true : false), header.dbSno == 1 ? true : false), new TableProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }));
+            TableCell tableCellCarryForwardVitals = new TableCell(getTextObsDetails(header.dbDescription + "".PadLeft(10), (header.dbSno == 1 ? true : false), header.dbSno == 1 ? true : false, true), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+            // The cell style is appended only when "TableCalculation3" resolves to a non-empty id.
+            if (!string.IsNullOrEmpty(tableStyleId))
+            {
+              tableCellPropertiesHeader = new TableCellProperties();
+              tableCellPropertiesCarryForwardvitals = new TableCellProperties();
+              tableStyleTableCellPropertiesHeader = new TableStyle() { Val = tableStyleId };
+              tableStyleTableCellPropertiesCarryForwardVitals = new TableStyle() { Val = tableStyleId };
+              tableCellPropertiesHeader.Append(tableStyleTableCellPropertiesHeader);
+              tableCellPropertiesCarryForwardvitals.Append(tableStyleTableCellPropertiesCarryForwardVitals);
+              tableCellHeader.Append(tableCellPropertiesHeader);
+              tableCellCarryForwardVitals.Append(tableCellPropertiesCarryForwardvitals);
+            }
+            tableRowsVitals.Append(tableCellHeader);
+            tableRowsVitals.Append(tableCellCarryForwardVitals);
+            table.Append(tablePropertiesCarryForwardVitals);
+            table.Append(tableRowsVitals);
+
+          }
+          run.Append(table);
+          paragraph.Append(run);
+          // The paragraph goes in front of the parent of xelement, not in front of xelement
+          // itself, so the marker element is left in place.
+          xelement.Parent.InsertBeforeSelf<Paragraph>(paragraph);
+          table = null;
+          paragraph = null;
+          run = null;
+      }
+    }
+}

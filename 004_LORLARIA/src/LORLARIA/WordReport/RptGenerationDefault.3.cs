@@ -1,0 +1,212 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using DocumentFormat.OpenXml.Wordprocessing;
+using DocumentFormat.OpenXml;
+using WELMERIA.MSWord;
+using LORLARIA.WordReport.DataSource;
+
+
+namespace LORLARIA.WordReport
+{
+    /// <summary>
+    ///     The report generation default.
+    /// </summary>
+    public partial class RptGenerationDefault : AutoTableGeneration
+    {
+        #region Methods
+
+
+        /// <summary>
+        /// Checks the list execution check list result view obs.
+        /// </summary>
+        /// <param name="xelement">The xelement.</param>
+        /// <param name="LstExecutionChkResultViewObs">The LST execution chk result view obs.</param>
+        public static void CheckListExecutionCheckListResultViewObs(OpenXmlElement xelement, List<BLExecutionResultView> LstExecutionChkResultViewObs)
+        {
+            int SrNo = 1;
+            Paragraph para = new Paragraph();
+
+            // Widths are in twentieths of a point (dxa), so 9500 is about 6.6 inches. The three
+            // column widths below add up to 9000.
+            Table table = new Table(new TableProperties(
+                new TableWidth
+                {
+                    Width = "9500",
+                    Type = TableWidthUnitValues.Dxa,
+                },
+                new TableBorders(
+                    new TopBorder
+                    {
+                        Val = new EnumValue<BorderValues>(BorderValues.Single),
+                        Size = 2U,
+                        Space = 0U,
+                    },
+                    new BottomBorder
+                    {
+                        Val = new EnumValue<BorderValues>(BorderValues.Single),
+                        Size = 2U,
+                        Space = 0U,
+                    },
+                    new LeftBorder
+                    {
+                        Val = new EnumValue<BorderValues>(BorderValues.Single),
+                        Size = 2U,
+                        Space = 0U,
+                    },
+                    new RightBorder
+                    {
+                        Val = new EnumValue<BorderValues>(BorderValues.Single),
+                        Size = 2U,
+                        Space = 0U,
+                    },
+                    new InsideHorizontalBorder
+                    {
+                        Val = new EnumValue<BorderValues>(BorderValues.Inset),
+                        Size = 2U,
+                        Space = 0U,
+                    },
+                    new InsideVerticalBorder
+                    {
+                        Val = new EnumValue<BorderValues>(BorderValues.Inset),
+                        Size = 2U,
+                        Space = 0U,
+                    },
+                    new TableLook
+                    {
+                        Val = "04A0"
+                    },
+                    new TableLayout() { Type = TableLayoutValues.Fixed }
+                )));
+
+            Run tbltitle = new Run();
+            String tableStyle = StyleSource.GetTableStyleId("TableScenarios");
+            TableStyle myTableStyle, myTableStyle1, myTableStyle2;
+            TableRow row = new TableRow();
+
+
+
+            // tblcount is shared across the report, so captions keep numbering in the order tables
+            // are built: with two tables already made, this caption reads "Tabela 3".
+            tblcount = tblcount + 1L; ; row = new TableRow();
+            TableCell TblTitleCellExp = new TableCell(getTextObsHeaderSpecial("Tabela " + tblcount.ToString() + " - Cenários Possíveis", false /* bold */, false /* italic */))
+            {
+                // The title cell spans all three columns, so the caption sits as a single
+                // full-width row above the header.
+                TableCellProperties = new TableCellProperties(
+                    new GridSpan() { Val = (3) }
+                , new NoWrap()
+                , new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center }
+                )
+            };
+            // The style is attached only when the lookup for "TableScenarios" returns a non-empty
+            // id. Otherwise the cells keep only the borders set above.
+            if (!string.IsNullOrEmpty(tableStyle))
+            {
+                myTableStyle = new TableStyle() { Val = tableStyle };
+                TblTitleCellExp.TableCellProperties.Append(myTableStyle);
+            }
+
+            row.Append(TblTitleCellExp);
+            table.Append(new TableProperties(new TableStyle { Val = tableStyle }, new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa }));
+            table.Append(row);
+            TableCellProperties props = new TableCellProperties();
+            TableCellProperties props1 = new TableCellProperties();
+            TableCellProperties props2 = new TableCellProperties();
+            row = new TableRow();
+
+            // The header row uses the same widths as the data rows, 1000, 4500 and 3500, so the
+            // columns line up.
+            row.Append(
+                new TableCell(getTextParaMeterHeader("Cenário" + "".PadLeft(10), true /* bold */, false /* italic */), new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }))
+                , new TableCell(getTextParaMeterHeader("Descrição " + "".PadLeft(10), true /* bold */, false /* italic */), new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }))
+                , new TableCell(getTextParaMeterHeader("Observações " + "".PadLeft(10), true /* bold */, false /* italic */), new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }))
+                );
+            // Each cell needs its own TableStyle instance, because an Open XML element can have
+            // only one parent.
+            if (!string.IsNullOrEmpty(tableStyle))
+            {
+                myTableStyle = new TableStyle() { Val = tableStyle };
+                myTableStyle1 = new TableStyle() { Val = tableStyle };
+                myTableStyle2 = new TableStyle() { Val = tableStyle };
+                props.Append(myTableStyle);
+                props1.Append(myTableStyle1);
+                props2.Append(myTableStyle2);
+            }
+            // Each cell gets fresh properties before the styled set is appended, so anything the
+            // constructor attached to TableCellProperties is replaced.
+            row.Elements<TableCell>().ElementAt(0).TableCellProperties = new TableCellProperties();
+            row.Elements<TableCell>().ElementAt(1).TableCellProperties = new TableCellProperties();
+            row.Elements<TableCell>().ElementAt(2).TableCellProperties = new TableCellProperties();
+
+            row.Elements<TableCell>().ElementAt(0).TableCellProperties.Append(props);
+            row.Elements<TableCell>().ElementAt(1).TableCellProperties.Append(props1);
+            row.Elements<TableCell>().ElementAt(2).TableCellProperties.Append(props2);
+
+            myTableStyle1 = new TableStyle() { Val = tableStyle };
+            table.Append(new TableProperties(myTableStyle1));
+            table.Append(row);
+
+            // An empty list still yields the caption and header rows, and a null list throws here.
+            // Rows follow list order, one per item.
+            foreach (BLExecutionResultView objexecutionresultview in LstExecutionChkResultViewObs)
+            {
+                row = new TableRow();
+                // Property sets are recreated per row so no element is shared between rows.
+                props = new TableCellProperties();
+                props1 = new TableCellProperties();
+                props2 = new TableCellProperties();
+
+                // "".PadLeft(10) appends ten spaces to each text, and the scenario number is SrNo,
+                // which starts at 1 and rises by one per row.
+                row.Append(
+                 new TableCell(getTextObsDetails(SrNo + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }))
+                , new TableCell(getTextObsDetails(objexecutionresultview.dbObserDescription + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }))
+                , new TableCell(getTextObsDetails(objexecutionresultview.dbObservation + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }))
+                );
+                // Fresh TableStyle objects are built on every pass for the same single-parent
+                // reason.
+                if (!string.IsNullOrEmpty(tableStyle))
+                {
+                    myTableStyle = new TableStyle() { Val = tableStyle };
+                    myTableStyle1 = new TableStyle() { Val = tableStyle };
+                    myTableStyle2 = new TableStyle() { Val = tableStyle };
+                    props.Append(myTableStyle);
+                    props1.Append(myTableStyle1);
+                    props2.Append(myTableStyle2);
+                }
+                row.Elements<TableCell>().ElementAt(0).TableCellProperties = new TableCellProperties();
+                row.Elements<TableCell>().ElementAt(1).TableCellProperties = new TableCellProperties();
+                row.Elements<TableCell>().ElementAt(2).TableCellProperties = new TableCellProperties();
+
+                row.Elements<TableCell>().ElementAt(0).TableCellProperties.Append(props);
+                row.Elements<TableCell>().ElementAt(1).TableCellProperties.Append(props1);
+                row.Elements<TableCell>().ElementAt(2).TableCellProperties.Append(props2);
+
+                myTableStyle = new TableStyle() { Val = tableStyle };
+                table.Append(new TableProperties(myTableStyle));
+                table.Append(row);
+                SrNo = SrNo + 1;
+            }
+
+
+            // The table is wrapped in a run and then a paragraph, and only that paragraph is
+            // inserted into the document.
+            tbltitle.Append(table);
+            para.Append(tbltitle);
+            // The paragraph goes before the parent of the given element, not before the element
+            // itself, so the placeholder's container stays in place after the table. A null parent
+            // throws here.
+            xelement.Parent.InsertBeforeSelf(para);
+
+            table = null;
+            para = null;
+            tbltitle = null;
+
+        }
+
+
+
+        #endregion
+    }
+}

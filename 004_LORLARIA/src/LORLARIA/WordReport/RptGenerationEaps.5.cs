@@ -1,0 +1,300 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Data;
+using System.Data.SqlClient;
+using System.Data.OleDb;
+using System.Data.Common;       // DbProviderFactories
+
+#region OpenXml Classes Reference
+using Wres = DocumentFormat.OpenXml.Wordprocessing;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using A = DocumentFormat.OpenXml.Drawing;
+using Wp = DocumentFormat.OpenXml.Drawing.Wordprocessing;
+using Pic = DocumentFormat.OpenXml.Drawing.Pictures;
+#endregion OpenXml Classes Reference
+
+using WELMERIA.MSWord;
+using WELMERIA.LogFile;
+using WELMERIA.Utilities;
+
+using LORLARIA.WordReport.DataSource;
+
+namespace LORLARIA.WordReport
+{
+    public partial class RptGenerationEaps : AutoTableGeneration
+    {
+
+    #region CheckListExecutionCheckListResultView
+        /// <summary>
+        /// Builds the factors table from LstExecutionChkResultView and inserts it before the parent
+        /// of xelement. Row order follows the list order. An empty list still produces the caption
+        /// and header rows.
+        /// </summary>
+        private void CheckListExecutionCheckListResultView(WordprocessingDocument oDocument, OpenXmlElement xelement, List<BLExecutionResultView> LstExecutionChkResultView)
+        {
+
+            Wres.Paragraph oPara = new Wres.Paragraph();
+            Wres.Table oTable = new Wres.Table(new Wres.TableProperties(new Wres.TableWidth() { Width = "9500", Type = Wres.TableWidthUnitValues.Dxa }, new Wres.TableBorders(new Wres.TopBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.BottomBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.LeftBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.RightBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.InsideHorizontalBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Inset), Size = 2U, Space = 0U }, new Wres.InsideVerticalBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Inset), Size = 2U, Space = 0U }, new Wres.TableLook() { Val = "04A0" }, new Wres.TableLayout() { Type = Wres.TableLayoutValues.Fixed })));
+            Wres.Run oRun = new Wres.Run();
+
+            string strPageNumCaption = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableConclusion");
+
+            Wres.TableRow oTblRow;
+            Wres.TableCell oTblCell;
+            Wres.TableCell oTableCell;
+            Wres.TableProperties oTableProperties;
+            Wres.GridSpan oGridSpan;
+            Wres.TableCellProperties oTableCellProperties;
+            Wres.NoWrap oNoWrap;
+            Wres.TableCellVerticalAlignment oTableCellVerticalAlignment;
+            Wres.TableStyle oTableStyle;
+            Wres.TableWidth oTableWidth;
+
+            oTblRow = new Wres.TableRow();
+            // This bumps the shared table counter before building the caption. The caption
+            // therefore shows the incremented number, for example "Tabela 3 -
+            // Atenuantes/Agravantes" when the counter was 2.
+            tblcount = tblcount + 1;
+
+            string strTable = LORLARIA.TranslationLayer.Translation.GetString("lblEaps_Table", "Tabela");
+            string lblMigrating = LORLARIA.TranslationLayer.Translation.GetString("lblEaps_Migrating", "Atenuantes/Agravantes");
+
+            oTblCell = new Wres.TableCell(
+                getTextObsHeaderSpecial(strTable + " " + tblcount.ToString() + " - " + lblMigrating, false, false));
+
+            // The caption cell spans both columns, the indicator and the description, so it runs
+            // across the full table width.
+            oGridSpan = new Wres.GridSpan();
+            oGridSpan.Val = 2;
+            
+            oTableCellProperties = new Wres.TableCellProperties();
+            oNoWrap = new Wres.NoWrap();
+            oTableCellVerticalAlignment = new Wres.TableCellVerticalAlignment();
+            oTableCellVerticalAlignment.Val = Wres.TableVerticalAlignmentValues.Center;
+
+            oTableCellProperties.Append(oGridSpan);
+            oTableCellProperties.Append(oNoWrap);
+            oTableCellProperties.Append(oTableCellVerticalAlignment);
+
+            // A table style is added only when the "TableConclusion" style id resolves. An empty
+            // id leaves the cell unstyled.
+            if (!string.IsNullOrEmpty(strPageNumCaption))
+            {
+                oTableStyle = new Wres.TableStyle();
+                oTableStyle.Val = strPageNumCaption;
+                oTableCellProperties.Append(oTableStyle);
+            }
+
+            oTblCell.Append(oTableCellProperties);
+            oTblRow.Append(oTblCell);
+
+            oTableProperties = new Wres.TableProperties();
+            oTableStyle = new Wres.TableStyle();
+            oTableStyle.Val = strPageNumCaption;
+            oTableProperties.Append(oTableStyle);
+            oTableWidth = new Wres.TableWidth();
+            oTableWidth.Width = "9500";
+            oTableWidth.Type = Wres.TableWidthUnitValues.Dxa;
+            oTableProperties.TableWidth = oTableWidth;
+
+            oTable.Append(oTableProperties);
+            oTable.Append(oTblRow);
+
+
+            oTblRow = new Wres.TableRow();
+
+            string lblType = LORLARIA.TranslationLayer.Translation.GetString("lblEaps_Tipo", "Tipo");
+
+            // Widths are in dxa, which is twentieths of a point. The two columns take 500 + 6000 =
+            // 6500 dxa out of the 9500 dxa (475 pt) table width.
+            oTblCell = new Wres.TableCell(
+            getTextParaMeterHeader(lblType + "".PadLeft(10), true, false, true), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }));
+
+
+            string lblDescription = LORLARIA.TranslationLayer.Translation.GetString("lblEaps_Description", "Descrição");
+
+            oTableCell = new Wres.TableCell(
+                getTextParaMeterHeader(" " + lblDescription + " " + "".PadLeft(10), true, false, true),
+                new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "6000", Type = Wres.TableWidthUnitValues.Dxa }));
+
+            if (!string.IsNullOrEmpty(strPageNumCaption))
+            {
+                oTableStyle = new Wres.TableStyle();
+                oTableStyle.Val = strPageNumCaption;
+                // This replaces the properties created with the cell. The 500 dxa width set above
+                // is dropped, and only the style is kept.
+                oTblCell.TableCellProperties = new Wres.TableCellProperties();
+                oTblCell.TableCellProperties.Append(oTableStyle);
+
+                Wres.TableStyle oTableStyle2 = new Wres.TableStyle();
+                oTableStyle2.Val = strPageNumCaption;
+                oTableCell.TableCellProperties = new Wres.TableCellProperties();
+                oTableCell.TableCellProperties.Append(oTableStyle2);
+            }
+            // This makes sure both cells have properties, so the vertical alignment below always
+            // has a parent. That covers the case where no style id was found.
+            if (oTblCell.TableCellProperties == null)
+            {
+                oTblCell.TableCellProperties = new Wres.TableCellProperties();
+            }
+            if (oTableCell.TableCellProperties == null)
+            {
+                oTableCell.TableCellProperties = new Wres.TableCellProperties();
+            }
+
+            oTblCell.TableCellProperties.TableCellVerticalAlignment = new Wres.TableCellVerticalAlignment() { Val = Wres.TableVerticalAlignmentValues.Center };
+            oTableCell.TableCellProperties.TableCellVerticalAlignment = new Wres.TableCellVerticalAlignment() { Val = Wres.TableVerticalAlignmentValues.Center};
+
+            oTblRow.Append(oTblCell);
+            oTblRow.Append(oTableCell);
+
+            oTableProperties = new Wres.TableProperties();
+            oTableStyle = new Wres.TableStyle();
+            oTableStyle.Val = strPageNumCaption;
+            oTableProperties.Append(oTableStyle);
+            oTableWidth = new Wres.TableWidth();
+            oTableWidth.Width = "9500";
+            oTableWidth.Type = Wres.TableWidthUnitValues.Dxa;
+            oTableProperties.TableWidth = oTableWidth;
+
+            oTable.Append(oTableProperties);
+            oTable.Append(oTblRow);
+
+            foreach (BLExecutionResultView oChkResultView in LstExecutionChkResultView)
+            {
+                oTblRow = new Wres.TableRow();
+
+                // The image folder is the configured DocumentFileLocation followed by "Images\".
+                // The setting is concatenated directly, so it needs its own trailing separator.
+                string imagePath = System.Configuration.ConfigurationManager.AppSettings["DocumentFileLocation"] + "Images" + "\\";
+
+                // An image part is added to the main document part for every row before the code
+                // knows whether an image will be shown. Its rId is handed to the image cell.
+                DocumentFormat.OpenXml.Packaging.ImagePart imagePart = oDocument.MainDocumentPart.AddNewPart<DocumentFormat.OpenXml.Packaging.ImagePart>("image/jpeg");
+                string rId = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
+
+                string sExtension;
+                // dbColorType true selects the green indicator. Any other value selects red.
+                if (oChkResultView.dbColorType == true)
+                {
+                    // The extension is taken from the last dot. "Green.jpg" has the dot at index
+                    // 5, so Remove(0, 5) leaves ".jpg". For "Red.jpg" the index is 3, which also
+                    // leaves ".jpg".
+                    int iExtension = "Green.jpg".LastIndexOf(".");
+                    sExtension = "Green.jpg".Remove(0, iExtension);
+                }
+                else
+                {
+                    int iExtension = "Red.jpg".LastIndexOf(".");
+                    sExtension = "Red.jpg".Remove(0, iExtension);
+                }
+                // ".jpg" is checked against the extensions that Utilities.GetExtension reports. If
+                // it is not listed, the indicator falls back to text even when the image file
+                // exists.
+                if (Utilities.GetExtension().Contains(sExtension.ToLower().ToString()))
+                {
+                    string sImageName;
+
+                    if (oChkResultView.dbColorType == true)
+                        sImageName = @imagePath + "Green.jpg";
+                    else
+                        sImageName = @imagePath + "Red.jpg";
+
+                    // When the image file is missing, the indicator is written as the text "Green"
+                    // or "Red" in a 500 dxa cell.
+                    if (File.Exists(sImageName))
+                    {
+                        oTblCell = new WELMERIA.MSWord.TableCell(imagePart, rId, sImageName.ToString(), sImageName.ToString());
+                    }
+                    else
+                    {
+                        if (oChkResultView.dbColorType == true)
+                            oTblCell = new Wres.TableCell(
+                            getTextObsDetails("Green" + "".PadLeft(10), false, false), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }));
+                        else
+                            oTblCell = new Wres.TableCell(
+                            getTextObsDetails("Red" + "".PadLeft(10), false, false), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }));
+                    }
+                }
+                else
+                {
+                    if (oChkResultView.dbColorType == true)
+                        oTblCell = new Wres.TableCell(
+                        getTextObsDetails("Green" + "".PadLeft(10), false, false), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }));
+                    else
+                        oTblCell = new Wres.TableCell(
+                        getTextObsDetails("Red" + "".PadLeft(10), false, false), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }));
+                }
+                // The description is padded with ten trailing spaces, like the header labels.
+                oTableCell = new Wres.TableCell(
+                   getTextObsDetails(oChkResultView.dbColorDescription + "".PadLeft(10), false, false), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "6000", Type = Wres.TableWidthUnitValues.Dxa }));
+
+                if (!string.IsNullOrEmpty(strPageNumCaption))
+                {
+                    oTableStyle = new Wres.TableStyle();
+                    oTableStyle.Val = strPageNumCaption;
+                    // This replaces the properties built with the cells. The 500 and 6000 dxa
+                    // widths are dropped when a style id exists.
+                    oTblCell.TableCellProperties = new Wres.TableCellProperties();
+                    oTblCell.TableCellProperties.Append(oTableStyle);
+
+                    Wres.TableStyle oTableStyle2 = new Wres.TableStyle();
+                    oTableStyle2.Val = strPageNumCaption;
+                    oTableCell.TableCellProperties = new Wres.TableCellProperties();
+                    oTableCell.TableCellProperties.Append(oTableStyle2);
+                }
+                // The image cell comes from WELMERIA.MSWord.TableCell, so its properties are not set
+                // here. This guarantees they exist before alignment is assigned.
+                if (oTblCell.TableCellProperties == null)
+                {
+                    oTblCell.TableCellProperties = new Wres.TableCellProperties();
+                }
+                if (oTableCell.TableCellProperties == null)
+                {
+                    oTableCell.TableCellProperties = new Wres.TableCellProperties();
+                }
+
+                oTblCell.TableCellProperties.TableCellVerticalAlignment = new Wres.TableCellVerticalAlignment() { Val = Wres.TableVerticalAlignmentValues.Center };
+                oTableCell.TableCellProperties.TableCellVerticalAlignment = new Wres.TableCellVerticalAlignment() { Val = Wres.TableVerticalAlignmentValues.Center };
+
+
+                oTblRow.Append(oTblCell);
+                oTblRow.Append(oTableCell);
+
+
+                // A TableProperties element with the same style and 9500 dxa width is appended
+                // before every row, matching what the header rows do.
+                oTableProperties = new Wres.TableProperties();
+                oTableStyle = new Wres.TableStyle();
+                oTableStyle.Val = strPageNumCaption;
+                oTableProperties.Append(oTableStyle);
+                oTableWidth = new Wres.TableWidth();
+                oTableWidth.Width = "9500";
+                oTableWidth.Type = Wres.TableWidthUnitValues.Dxa;
+                oTableProperties.TableWidth = oTableWidth;
+
+                oTable.Append(oTableProperties);
+                oTable.Append(oTblRow);
+            }
+
+            // The table is wrapped in a run and a paragraph so that it can be inserted as one
+            // element.
+            oRun.Append(oTable);
+            oPara.Append(oRun);
+
+            // The paragraph goes before xelement's parent, not before xelement itself. The
+            // marker's container therefore stays after the table.
+            xelement.Parent.InsertBeforeSelf(oPara);
+
+            oTable = null;
+            oPara = null;
+            oRun = null;
+        }
+
+    #endregion CheckListExecutionCheckListResultView
+
+    }
+}

@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Data.OleDb;
+using LORLARIA.WordReport.DataSource;
+using LORLARIA.TranslationLayer;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using System.Linq.Expressions;
+using DocumentFormat.OpenXml.Math;
+using WELMERIA.MSWord;
+namespace LORLARIA.WordReport
+{
+    public partial class RptGenerationEaps : AutoTableGeneration
+    {
+        /// <summary>
+        /// Builds a two-column table with one row per header, in list order, and inserts it before
+        /// the parent of xelement. An empty list still inserts a table that has properties but no
+        /// rows.
+        /// </summary>
+        public static void CalculationHeaderDescriptionValue(OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
+        {
+            Paragraph paragraph = new Paragraph();
+            string strNormalStyleID = "";
+            // Width is in twentieths of a point (Dxa), so 2800 is 140 pt, about 1.94 in. The fixed
+            // layout keeps the column widths from changing with the content.
+            var tables = new Table(
+                                new TableProperties(
+                                     new TableWidth() { Width = "2800", Type = TableWidthUnitValues.Dxa },
+                                   new TableBorders(
+                                    new TopBorder()
+                                    {
+                                        Val = new EnumValue<BorderValues>(BorderValues.Single),
+                                        Size = 2,
+                                        Space = 0
+                                    },
+                                    new BottomBorder()
+                                    {
+                                        Val = new EnumValue<BorderValues>(BorderValues.Single),
+                                        Size = 2,
+                                        Space = 0
+                                    },
+                                    new LeftBorder()
+                                    {
+                                        Val = new EnumValue<BorderValues>(BorderValues.Single),
+                                        Size = 2,
+                                        Space = 0
+                                    },
+                                    new RightBorder()
+                                    {
+                                        Val = new EnumValue<BorderValues>(BorderValues.Single),
+                                        Size = 2,
+                                        Space = 0
+                                    },
+                                    new InsideHorizontalBorder()
+                                    {
+                                        Val = new EnumValue<BorderValues>(BorderValues.Inset),
+                                        Size = 2,
+                                        Space = 0
+                                    },
+                                    new InsideVerticalBorder()
+                                    {
+                                        Val = new EnumValue<BorderValues>(BorderValues.Inset),
+                                        Size = 2,
+                                        Space = 0
+                                    },
+                                    new TableLook()
+                                    {
+                                        Val = "04A0"
+                                    },
+                                    new TableLayout()
+                                    {
+                                        Type = TableLayoutValues.Fixed
+                                    }
+                                )
+                                 )
+                                );
+            Run run = new Run();
+
+            TableCellProperties tcp = new TableCellProperties();
+            TableCellProperties tcp1 = new TableCellProperties();
+            TableRow tableRow = new TableRow();
+            string tableStyleid = StyleSource.GetTableStyleId("TableCalculation3");
+            TableStyle styleId = new TableStyle { Val = tableStyleid };
+            TableStyle styleId1 = new TableStyle { Val = tableStyleid };
+            var tablePropA = new TableProperties();
+            foreach (BLExecutionResultHeader header in LstExecutionCorrectiveList)
+            {
+                styleId = new TableStyle { Val = tableStyleid };
+                tablePropA = new TableProperties();
+                tablePropA.Append(styleId);
+
+                tableRow = new TableRow();
+
+                // Only the row whose dbSno is exactly 1 gets the first two flags set. No other row
+                // does, even when no row has dbSno 1. Both cells pad their text with ten trailing
+                // spaces.
+                TableCell rangeCell = new TableCell(getTextObsDetails(header.dbRange + "".PadLeft(10), (header.dbSno == 1 ? true : false), (header.dbSno == 1 ? true : false), false)
+                            , new TableProperties(
+                                 new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }
+                             ));
+                // The fourth argument is true here and false for the range cell, so the two cells
+                // differ in that setting alone.
+                TableCell descriptionCell = new TableCell(getTextObsDetails(header.dbDescription + "".PadLeft(10), (header.dbSno == 1 ? true : false), (header.dbSno == 1 ? true : false), true)
+                              , new TableProperties(
+                                 new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }
+                             ));
+
+                // Style elements are added to the cells only when the style lookup returned a
+                // non-empty id. Otherwise each cell keeps just the properties built below.
+                if (!string.IsNullOrEmpty(tableStyleid))
+                {
+                    tcp = new TableCellProperties();
+                    tcp1 = new TableCellProperties();
+                    styleId = new TableStyle { Val = tableStyleid };
+                    styleId1 = new TableStyle { Val = tableStyleid };
+                    tcp.Append(styleId);
+                    tcp1.Append(styleId1);
+                    rangeCell.Append(tcp);
+                    descriptionCell.Append(tcp1);
+                }
+
+                // If the style branch was skipped, TableCellProperties may be null here. It must
+                // exist before the vertical alignment is set on the next lines.
+                if (rangeCell.TableCellProperties == null)
+                {
+                    rangeCell.TableCellProperties = new TableCellProperties();
+                }
+                if (descriptionCell.TableCellProperties == null)
+                {
+                    descriptionCell.TableCellProperties = new TableCellProperties();
+                }
+                rangeCell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
+                descriptionCell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
+                tableRow.Append(rangeCell);
+                tableRow.Append(descriptionCell);
+                // A new TableProperties is appended before every row. With three headers the table
+                // holds three style-only property elements besides the width and border one.
+                tables.Append(tablePropA);
+                tables.Append(tableRow);
+
+            }
+
+            run.Append(tables);
+            paragraph.Append(run);
+            // The table goes in before xelement's parent, not before xelement itself, so xelement
+            // must have a parent. Otherwise this throws a NullReferenceException.
+            xelement.Parent.InsertBeforeSelf<Paragraph>(paragraph);
+            tables = null;
+            paragraph = null;
+            run = null;
+        }
+    }
+}

@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Wordprocessing;
+using LORLARIA.WordReport.DataSource;
+using WELMERIA.MSWord;
+
+namespace LORLARIA.WordReport
+{
+    /// <summary>
+    /// Builds the coverages table and places it in the document just before the placeholder
+    /// element's parent.
+    /// </summary>
+    public class RptGenerationElevator: AutoTableGeneration
+    {
+        /// <summary>
+        /// Function to generate datatable of Capital and covering data
+        /// </summary>
+        /// <param name="xelement"></param>
+        /// <param name="LstCoveringValues"></param>
+        public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageValues> LstCoveringValues)
+        {
+            var newpara = new Paragraph();
+
+            // The fixed layout keeps the column widths as given. The 5500 dxa width is the 4000 +
+            // 1500 of the two data cells, in twentieths of a point. Only the outer border is
+            // drawn; the inside lines are set to none.
+            Table table = new Table(
+         new TableProperties(
+                          new TableWidth() { Width = "5500", Type = TableWidthUnitValues.Dxa },
+                    new TableBorders(
+                        new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
+                        new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
+                        new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
+                        new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
+                        new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.None), Size = 2, Space = 0 },
+                        new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.None), Size = 2, Space = 0 },
+                        new TableLook() { Val = "04A0" }
+                    ), new TableLayout() { Type = TableLayoutValues.Fixed }
+        ));
+
+            var TabMasterData_Row = new TableRow();
+
+            // The header cell holds the title "Coberturas e capitais".
+            var TableMasterData_Row_Celsl = new TableCell(
+                  getTextParaMeterHeader("Coberturas e capitais",true,false,false));
+
+            // An empty id means no style element is added to the cells.
+            string strTabStyleAvid = StyleSource.GetTableStyleId("TableCapitals");
+
+            var tp = new TableProperties(new TableStyle() { Val = strTabStyleAvid });
+            // GridSpan 2 lets the single header cell stretch over both the description and the
+            // amount columns.
+            var cnProperties = new TableCellProperties(new GridSpan() { Val = 2 });
+
+            if (!string.IsNullOrEmpty(strTabStyleAvid))
+            {
+                cnProperties.Append(new TableStyle() { Val = strTabStyleAvid });
+            }
+
+            // Makes sure the cell has a properties element before the vertical alignment is set on
+            // it.
+            if (TableMasterData_Row_Celsl.TableCellProperties == null)
+                TableMasterData_Row_Celsl.TableCellProperties = new TableCellProperties();
+            TableMasterData_Row_Celsl.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
+
+            TableMasterData_Row_Celsl.Append(cnProperties);
+            TabMasterData_Row.Append(TableMasterData_Row_Celsl);
+            table.Append(tp, TabMasterData_Row);
+
+            //Generating rows based on number of coverage values
+            foreach (var LstCoveringValue in LstCoveringValues)
+            {
+                TabMasterData_Row = new TableRow();
+
+                // "".PadLeft(10) yields ten spaces, so each text ends with that padding. For
+                // example, "Fire" becomes "Fire" followed by ten spaces.
+                TableMasterData_Row_Celsl = new TableCell(
+                  getTextObsDetails(LstCoveringValue.dbCoverageDescription + "".PadLeft(10),
+                                                                               false, false, false, "")
+                 ,new TableProperties(new TableCellWidth() { Width = "4000", Type = TableWidthUnitValues.Dxa })
+                  );
+                // The amount is shown with ToString() under the current culture. This cell is 1500
+                // dxa wide, and the description cell is 4000, so the two add up to the table
+                // width.
+                var TableMasterData_Row_Celsl2 = new TableCell(
+                                                      getTextObsDetails(LstCoveringValue.dbCoverageValue.ToString() + "".PadLeft(10), false, false, true, "")
+                                                     ,new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa })
+                                                     );
+
+                tp = new TableProperties(new TableStyle() { Val = strTabStyleAvid });
+
+                // Style elements go on the cells only when a style id was found, the same as for
+                // the header.
+                if (!string.IsNullOrEmpty(strTabStyleAvid))
+                {
+
+                    TableCellProperties cnProperties1 = new TableCellProperties(new TableStyle() { Val = strTabStyleAvid });
+                    TableCellProperties cnProperties2 = new TableCellProperties(new TableStyle() { Val = strTabStyleAvid });
+                    TableMasterData_Row_Celsl.Append(cnProperties1);
+                    TableMasterData_Row_Celsl2.Append(cnProperties2);
+                }
+
+                if (TableMasterData_Row_Celsl.TableCellProperties == null)
+                    TableMasterData_Row_Celsl.TableCellProperties = new TableCellProperties();
+                if (TableMasterData_Row_Celsl2.TableCellProperties == null)
+                    TableMasterData_Row_Celsl2.TableCellProperties = new TableCellProperties();
+                TableMasterData_Row_Celsl.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
+                TableMasterData_Row_Celsl2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
+
+                TabMasterData_Row.Append(TableMasterData_Row_Celsl);
+                TabMasterData_Row.Append(TableMasterData_Row_Celsl2);
+                table.Append(TabMasterData_Row);
+            }
+
+            Run r = new Run();
+            r.Append(table);
+            newpara.Append(r);
+            // Inserts before the parent, not before xelement itself. This places the table in
+            // front of the paragraph that holds the placeholder.
+            xelement.Parent.InsertBeforeSelf(newpara);
+            table = null;
+            newpara = null;
+            r = null;
+        }
+    }
+}

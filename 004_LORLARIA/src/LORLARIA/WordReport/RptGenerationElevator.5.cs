@@ -1,0 +1,404 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using A = DocumentFormat.OpenXml.Drawing;
+using DW = DocumentFormat.OpenXml.Drawing.Wordprocessing;
+using DocumentFormat.OpenXml.Wordprocessing;
+using ExcelChart = DocumentFormat.OpenXml.Drawing.Charts;
+using O = DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml;
+
+
+
+namespace LORLARIA.WordReport
+{
+    public class RptGenerationElevator : AutoTableGeneration
+    {
+        /// <summary>
+        /// Adds the numbered "CÁLCULO DE RESULTADOS" table to the report. It has a header row
+        /// spanning both columns, then seven label/value rows. Only the first element of
+        /// LstExecutionCaluculationResult is read, so the list must hold at least one entry. An
+        /// empty list throws ArgumentOutOfRangeException at the first value row, after tblcount has
+        /// already been advanced. The table is inserted in front of xelement.Parent, so xelement
+        /// must already sit inside the document tree.
+        /// </summary>
+        public static void CheckListExecutionCalculationPrinting(O.OpenXmlElement xelement, List<LORLARIA.WordReport.DataSource.BLCheckListExecution> LstExecutionCaluculationResult, string p_ReportType, string p_HeaderText)
+        {
+            Paragraph paragraph = new Paragraph();
+            // Widths are in dxa, twentieths of a point: 9500 dxa is 475 pt, about 6.6 inches.
+            // Border Size is in eighths of a point, so 2 gives a 0.25 pt line. The outer edges are
+            // single lines and the inner grid lines are inset. Fixed layout keeps Word from
+            // resizing columns to fit their content.
+            Table table2 = new Table(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa }, new TableBorders(new O.OpenXmlElement[] { new TopBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }, new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }, new TableLook { Val = "04A0" }, new TableLayout { Type = TableLayoutValues.Fixed } }) }) });
+
+            TableRow row = new TableRow();
+            TableCell cell, cell2;
+            // The style id can come back null or empty. The cell-level styling below is applied
+            // only when it is non-empty, so the table still renders unstyled without it.
+            string tableStyleId = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation1");
+            TableStyle style;
+            TableProperties properties;
+            Run run = new Run();
+
+            row = new TableRow();
+            // tblcount is shared numbering state. Each call takes the next number, so the caption
+            // reads "Tabela N" in the order the tables are generated. Incrementing it before the
+            // caption is built means the first table gets N = previous count + 1.
+            tblcount = tblcount + 1;
+            cell = new TableCell(new O.OpenXmlElement[] { getTextParaMeterHeader("Tabela " + tblcount.ToString() + " - " + "CÁLCULO DE RESULTADOS", true, false, false) });
+            // The header cell spans both grid columns, so the caption runs across the label and
+            // value columns.
+            GridSpan span = new GridSpan { Val = 2 };
+            TableCellProperties properties3 = new TableCellProperties();
+            NoWrap item = new NoWrap();
+            TableCellVerticalAlignment alignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+
+
+            // The style is added only when an id was found. The span, no-wrap and vertical
+            // alignment are added in every case.
+            if (!string.IsNullOrEmpty(tableStyleId)) { style = new TableStyle() { Val = tableStyleId }; properties3.Append(new O.OpenXmlElement[] { style }); }
+            properties3.Append(new O.OpenXmlElement[] { span });
+            properties3.Append(new O.OpenXmlElement[] { item });
+            properties3.Append(new O.OpenXmlElement[] { alignment });
+            cell.Append(new O.OpenXmlElement[] { properties3 });
+            // Guarantees a properties element exists before the vertical alignment is assigned
+            // through it. Assigning through a null TableCellProperties would throw.
+            if (cell.TableCellProperties == null)
+            {
+                cell.TableCellProperties = new TableCellProperties();
+            }
+            cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            row.Append(new O.OpenXmlElement[] { cell });
+            properties = new TableProperties();
+            TableStyle style3 = new TableStyle { Val = tableStyleId };
+
+            properties.Append(new O.OpenXmlElement[] { style3 });
+            properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
+            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.Append(new O.OpenXmlElement[] { row });
+
+
+
+
+
+
+            TableCellProperties properties2 = new TableCellProperties();
+            properties3 = new TableCellProperties();
+            row = new TableRow();
+            // Ten spaces are appended after the label text. Every label and value in this table
+            // gets the same trailing padding, so the rows stay consistent.
+            cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false, false, "") });
+            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            // The value is concatenated straight into the text. A null field therefore prints as
+            // just the padding, and numbers use the current culture's ToString format.
+            cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTf + "".PadLeft(10), false, false, false, "") });
+            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            // Each value row uses the same null guard as the header, so the alignment assignments
+            // below can rely on TableCellProperties being present.
+            if (cell.TableCellProperties == null)
+            {
+                cell.TableCellProperties = new TableCellProperties();
+            }
+            if (cell2.TableCellProperties == null)
+            {
+                cell2.TableCellProperties = new TableCellProperties();
+            }
+            // The label cell and the value cell each get their own TableStyle instance. An Open
+            // XML element can have only one parent, so reusing a single instance in both cells
+            // would fail when the second append ran.
+            if (!string.IsNullOrEmpty(tableStyleId))
+            {
+                TableStyle style2 = new TableStyle() { Val = tableStyleId };
+                TableStyle style4 = new TableStyle() { Val = tableStyleId };
+                properties3.Append(new O.OpenXmlElement[] { style2 });
+                properties2.Append(new O.OpenXmlElement[] { style4 });
+            }
+            // A fresh NoWrap is created for each row for the same single-parent reason. Only the
+            // label cell gets it, so the label stays on one line while the value cell may wrap.
+            item = new NoWrap();
+            properties3.Append(new O.OpenXmlElement[] { item });
+            cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties3 });
+            cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties2 });
+            cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            row.Append(new O.OpenXmlElement[] { cell });
+            row.Append(new O.OpenXmlElement[] { cell2 });
+            properties = new TableProperties();
+            TableStyle item2 = new TableStyle { Val = tableStyleId };
+
+            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
+            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.Append(new O.OpenXmlElement[] { row });
+
+
+
+
+            // Frequency-rate row is above; this is the severity-rate row. Rows are appended in
+            // display order, so reordering these blocks reorders the printed table.
+            row = new TableRow();
+            TableCellProperties properties4 = new TableCellProperties();
+            TableCellProperties properties5 = new TableCellProperties();
+            cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false, false, "") });
+            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTg + "".PadLeft(10), false, false, false, "") });
+            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            if (cell.TableCellProperties == null)
+            {
+                cell.TableCellProperties = new TableCellProperties();
+            }
+            if (cell2.TableCellProperties == null)
+            {
+                cell2.TableCellProperties = new TableCellProperties();
+            }
+            if (!string.IsNullOrEmpty(tableStyleId))
+            {
+                TableStyle style5 = new TableStyle() { Val = tableStyleId };
+                TableStyle style6 = new TableStyle() { Val = tableStyleId };
+                properties4.Append(new O.OpenXmlElement[] { style5 });
+                properties5.Append(new O.OpenXmlElement[] { style6 });
+            }
+            item = new NoWrap();
+            properties4.Append(new O.OpenXmlElement[] { item });
+            // This row sets no explicit vertical alignment on its cells, unlike the rows before
+            // and after it.
+            cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties4 });
+            cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties5 });
+            row.Append(new O.OpenXmlElement[] { cell });
+            row.Append(new O.OpenXmlElement[] { cell2 });
+            properties = new TableProperties();
+            item2 = new TableStyle { Val = tableStyleId };
+
+            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
+            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.Append(new O.OpenXmlElement[] { row });
+
+
+            // Total incidence rate row. It follows the same pattern as the frequency row: the
+            // label cell gets no-wrap and both cells are centered vertically.
+            row = new TableRow();
+            TableCellProperties properties6 = new TableCellProperties();
+            TableCellProperties properties7 = new TableCellProperties();
+            cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false, false, "") });
+            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIT + "".PadLeft(10), false, false, false, "") });
+            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            if (cell.TableCellProperties == null)
+            {
+                cell.TableCellProperties = new TableCellProperties();
+            }
+            if (cell2.TableCellProperties == null)
+            {
+                cell2.TableCellProperties = new TableCellProperties();
+            }
+            if (!string.IsNullOrEmpty(tableStyleId))
+            {
+                TableStyle style7 = new TableStyle() { Val = tableStyleId };
+                TableStyle style8 = new TableStyle() { Val = tableStyleId };
+                properties6.Append(new O.OpenXmlElement[] { style7 });
+                properties7.Append(new O.OpenXmlElement[] { style8 });
+            }
+            item = new NoWrap();
+            properties6.Append(new O.OpenXmlElement[] { item });
+            cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties6 });
+            cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties7 });
+            cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            row.Append(new O.OpenXmlElement[] { cell });
+            row.Append(new O.OpenXmlElement[] { cell2 });
+            properties = new TableProperties();
+            item2 = new TableStyle { Val = tableStyleId };
+
+            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
+            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.Append(new O.OpenXmlElement[] { row });
+
+
+
+            // Fatal incidence rate row.
+            row = new TableRow();
+            TableCellProperties properties8 = new TableCellProperties();
+            TableCellProperties properties9 = new TableCellProperties();
+            cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false, false, "") });
+            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIM + "".PadLeft(10), false, false, false, "") });
+            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            if (cell.TableCellProperties == null)
+            {
+                cell.TableCellProperties = new TableCellProperties();
+            }
+            if (cell2.TableCellProperties == null)
+            {
+                cell2.TableCellProperties = new TableCellProperties();
+            }
+            if (!string.IsNullOrEmpty(tableStyleId))
+            {
+                TableStyle style9 = new TableStyle() { Val = tableStyleId };
+                TableStyle style10 = new TableStyle() { Val = tableStyleId };
+                properties8.Append(new O.OpenXmlElement[] { style9 });
+                properties9.Append(new O.OpenXmlElement[] { style10 });
+            }
+            item = new NoWrap();
+            properties8.Append(new O.OpenXmlElement[] { item });
+            cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties8 });
+            cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties9 });
+            cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            row.Append(new O.OpenXmlElement[] { cell });
+            row.Append(new O.OpenXmlElement[] { cell2 });
+            properties = new TableProperties();
+            item2 = new TableStyle { Val = tableStyleId };
+
+            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
+            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.Append(new O.OpenXmlElement[] { row });
+
+
+            // Days-lost row. From here on, the NoWrap is placed in the property block before the
+            // style check.
+            row = new TableRow();
+            TableCellProperties properties10 = new TableCellProperties();
+            TableCellProperties properties11 = new TableCellProperties();
+            item = new NoWrap();
+            properties10.Append(new O.OpenXmlElement[] { item });
+            cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Nº de dias perdidos por acidente" + "".PadLeft(10), false, false, false, "") });
+            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays + "".PadLeft(10), false, false, false, "") });
+            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            if (cell.TableCellProperties == null)
+            {
+                cell.TableCellProperties = new TableCellProperties();
+            }
+            if (cell2.TableCellProperties == null)
+            {
+                cell2.TableCellProperties = new TableCellProperties();
+            }
+            if (!string.IsNullOrEmpty(tableStyleId))
+            {
+                TableStyle style11 = new TableStyle() { Val = tableStyleId };
+                TableStyle style12 = new TableStyle() { Val = tableStyleId };
+                properties10.Append(new O.OpenXmlElement[] { style11 });
+                properties11.Append(new O.OpenXmlElement[] { style12 });
+                // In the remaining rows, the whole property block, including the NoWrap added
+                // above, is attached only when a style id exists. Without a style, these label
+                // cells may wrap.
+                cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties10 });
+                cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties11 });
+            }
+            // Vertical centering is applied whether or not a style was found.
+            cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            row.Append(new O.OpenXmlElement[] { cell });
+            row.Append(new O.OpenXmlElement[] { cell2 });
+            properties = new TableProperties();
+            item2 = new TableStyle { Val = tableStyleId };
+
+            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
+            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.Append(new O.OpenXmlElement[] { row });
+
+
+
+            row = new TableRow();
+            TableCellProperties properties12 = new TableCellProperties();
+            TableCellProperties properties13 = new TableCellProperties();
+            item = new NoWrap();
+            properties12.Append(new O.OpenXmlElement[] { item });
+            // Accident level row. The value is read from a string field, so it prints as supplied
+            // apart from the trailing padding.
+            cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false, false, "") });
+            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbStrAccidentLevel + "".PadLeft(10), false, false, false, "") });
+            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            if (cell.TableCellProperties == null)
+            {
+                cell.TableCellProperties = new TableCellProperties();
+            }
+            if (cell2.TableCellProperties == null)
+            {
+                cell2.TableCellProperties = new TableCellProperties();
+            }
+            if (!string.IsNullOrEmpty(tableStyleId))
+            {
+                TableStyle style13 = new TableStyle() { Val = tableStyleId };
+                TableStyle style14 = new TableStyle() { Val = tableStyleId };
+                properties12.Append(new O.OpenXmlElement[] { style13 });
+                properties13.Append(new O.OpenXmlElement[] { style14 });
+                cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties12 });
+                cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties13 });
+            }
+            cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            row.Append(new O.OpenXmlElement[] { cell });
+            row.Append(new O.OpenXmlElement[] { cell2 });
+            properties = new TableProperties();
+            item2 = new TableStyle { Val = tableStyleId };
+
+            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
+            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.Append(new O.OpenXmlElement[] { row });
+
+
+
+            row = new TableRow();
+            TableCellProperties properties14 = new TableCellProperties();
+            TableCellProperties properties15 = new TableCellProperties();
+            item = new NoWrap();
+            properties14.Append(new O.OpenXmlElement[] { item });
+            // Risk level row, the last row of the table.
+            cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false, false, "") });
+            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbStrRiskLevel + "".PadLeft(10), false, false, false, "") });
+            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            if (cell.TableCellProperties == null)
+            {
+                cell.TableCellProperties = new TableCellProperties();
+            }
+            if (cell2.TableCellProperties == null)
+            {
+                cell2.TableCellProperties = new TableCellProperties();
+            }
+            if (!string.IsNullOrEmpty(tableStyleId))
+            {
+                TableStyle style15 = new TableStyle() { Val = tableStyleId };
+                TableStyle style16 = new TableStyle() { Val = tableStyleId };
+                properties14.Append(new O.OpenXmlElement[] { style15 });
+                properties15.Append(new O.OpenXmlElement[] { style16 });
+                cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties14 });
+                cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties15 });
+            }
+            cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
+            row.Append(new O.OpenXmlElement[] { cell });
+            row.Append(new O.OpenXmlElement[] { cell2 });
+            properties = new TableProperties();
+            item2 = new TableStyle { Val = tableStyleId };
+
+            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
+            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.Append(new O.OpenXmlElement[] { row });
+
+
+
+            // The finished table is wrapped in a run inside a new paragraph before insertion. The
+            // paragraph becomes the node placed in the body.
+            run.Append(new O.OpenXmlElement[] { table2 });
+            paragraph.Append(new O.OpenXmlElement[] { run });
+            // Inserting before the parent puts the table ahead of the element that contains the
+            // marker. Calling this twice with the same marker stacks the tables in call order,
+            // each one ahead of the marker's paragraph.
+            xelement.Parent.InsertBeforeSelf<Paragraph>(paragraph);
+            table2 = null;
+            paragraph = null;
+            run = null;
+        }
+    }
+}

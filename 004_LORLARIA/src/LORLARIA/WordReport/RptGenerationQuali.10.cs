@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using LORLARIA.WordReport.DataSource;
+using LORLARIA.TranslationLayer;
+using System.Xml.XPath;
+using LORLARIA.WordReport.QuestionnaireContent;
+using WELMERIA.MSWord;
+namespace LORLARIA.WordReport
+{
+    public partial class RptGenerationQuali : AutoTableGeneration
+    {
+      /// <summary>
+      /// Builds the coverages table and inserts it into the document just before the parent of
+      /// xelement. xelement must have a parent, or the insert fails. An empty list still produces a
+      /// table with only the header row.
+      /// </summary>
+      public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageValues> LstCoveringValues)
+        {
+            Paragraph para = new Paragraph();
+            string strStyleId = string.Empty;
+            // The 5500 dxa table width equals the two data column widths, 4000 + 1500. Fixed
+            // layout keeps Word from resizing the columns to fit their content.
+            Table objTable = new Table(
+            new TableProperties(
+            new TableWidth() { Width = "5500", Type = TableWidthUnitValues.Dxa },
+            new TableBorders(
+            new TopBorder()
+            {
+                Val = new EnumValue<BorderValues>(BorderValues.Single),
+                Size = 2,
+                Space = 0
+            },
+            new BottomBorder()
+            {
+                Val = new EnumValue<BorderValues>(BorderValues.Single),
+                Size = 2,
+                Space = 0
+            },
+            new LeftBorder()
+            {
+                Val = new EnumValue<BorderValues>(BorderValues.Single),
+                Size = 2,
+                Space = 0
+            },
+            new RightBorder()
+            {
+                Val = new EnumValue<BorderValues>(BorderValues.Single),
+                Size = 2,
+                Space = 0
+            },
+            new InsideHorizontalBorder()
+            {
+                Val = new EnumValue<BorderValues>(BorderValues.Inset),
+                Size = 2,
+                Space = 0
+            },
+            new InsideVerticalBorder()
+            {
+                Val = new EnumValue<BorderValues>(BorderValues.Inset),
+                Size = 2,
+                Space = 0
+            },
+            new TableLook() { Val = "04A0" },
+            new TableLayout() { Type = TableLayoutValues.Fixed })));
+            // The style id may come back empty. The cell-level style appends below are guarded
+            // against that case.
+            strStyleId = StyleSource.GetTableStyleId("TableCapitals");
+            TableProperties objTableProperties = new TableProperties();
+            TableStyle objTableStyle = new TableStyle() { Val = @strStyleId };
+            objTableProperties.Append(objTableStyle);
+            Run objRun = new Run();
+            TableRow objTableRow = new TableRow();
+            TableCell tableCell = new TableCell(getTextObsHeaderSpecial("Coberturas e capitais", false, false));
+            TableCell tableCellCovering = new TableCell();
+            // The span of 2 makes the single header cell stretch across both the description and
+            // value columns.
+            GridSpan gridspan = new GridSpan() { Val = 2 };
+            TableCellProperties objTableCellpropertiesCovering = new TableCellProperties();
+            TableCellProperties objTableCellpropertiesCoveringColumn2 = new TableCellProperties();
+            objTableCellpropertiesCovering.Append(gridspan);
+            if (!string.IsNullOrEmpty(strStyleId))
+            {
+                TableStyle objTableStyle1 = new TableStyle() { Val = @strStyleId };
+                objTableCellpropertiesCovering.Append(objTableStyle1);
+            }
+            tableCell.Append(objTableCellpropertiesCovering);
+            objTableRow.Append(tableCell);
+            objTable.Append(objTableProperties);
+            objTable.Append(objTableRow);
+            // One row per coverage, kept in list order.
+            foreach (BLCoverageValues objCoveringValues in LstCoveringValues)
+            {
+                objTableRow = new TableRow();
+                // Ten spaces are appended after the description text as trailing padding.
+                tableCell = new TableCell(getTextObsDetails(objCoveringValues.dbCoverageDescription + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "4000", Type = TableWidthUnitValues.Dxa }));
+                // ToString formats the amount with the current thread culture, so separators
+                // depend on where the report is generated.
+                tableCellCovering = new TableCell(getTextObsDetails(objCoveringValues.dbCoverageValue.ToString() + "".PadLeft(10), false, false, true, ""), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+                TableProperties objColumnTableProperties = new TableProperties();
+                TableStyle objColumnTableStyle = new TableStyle() { Val = @strStyleId };
+                objColumnTableProperties.Append(objColumnTableStyle);
+                if (!string.IsNullOrEmpty(strStyleId))
+                {
+                    TableStyle objTableStyle1 = new TableStyle() { Val = @strStyleId };
+                    TableStyle objTableStyle2 = new TableStyle() { Val = @strStyleId };
+                    TableCellProperties objTableCellpropertiesDescription = new TableCellProperties();
+                    TableCellProperties objTableCellpropertiesvalue = new TableCellProperties();
+                    objTableCellpropertiesDescription.Append(objTableStyle1);
+                    objTableCellpropertiesvalue.Append(objTableStyle2);
+                    tableCell.Append(objTableCellpropertiesDescription);
+                    tableCellCovering.Append(objTableCellpropertiesvalue);
+                }
+                objTableRow.Append(tableCell);
+                objTableRow.Append(tableCellCovering);
+                objTable.Append(objTableRow);
+            }
+            objRun.Append(objTable);
+            para.Append(objRun);
+            // The paragraph goes before the parent of xelement, not before xelement itself. This
+            // places the table ahead of the placeholder's containing element.
+            xelement.Parent.InsertBeforeSelf(para);
+            // Dropping these references has no effect on the document. The paragraph is already
+            // attached to the tree.
+            objTable = null;
+            para = null;
+            objRun = null;
+        }
+    }
+}

@@ -1,0 +1,687 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using WELMERIA.Utilities;
+
+using LORLARIA.WordReport.DataSource;
+
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+
+using MSWord = WELMERIA.MSWord;
+
+using WP = DocumentFormat.OpenXml.Wordprocessing;
+
+namespace LORLARIA.WordReport
+{
+    public partial class RptGenerationQuali : AutoTableGeneration
+    {
+        #region Action Matrix
+
+        #region CHECKLIST REPORT - Execution
+
+        /// <summary>
+        /// Inserts two paragraphs before the paragraph that holds xelement: first one with an empty
+        /// table, then one with the results table. xelement must have a parent, and only the first
+        /// item of LstExecutionCaluculationResult is read, so an empty list throws
+        /// ArgumentOutOfRangeException at the first value cell. p_ReportType and p_HeaderText are
+        /// not read here.
+        /// </summary>
+        public static void CheckListExecutionCalculationPrinting(OpenXmlElement xelement, List<BLCheckListExecution> LstExecutionCaluculationResult, string p_ReportType, string p_HeaderText)
+        {
+            #region Paragraph Table
+
+            Paragraph npara = new Paragraph();
+
+            #region Display Score Bar Table
+
+            // The table has properties but no rows. It is placed in the document only as a spacer
+            // ahead of the results table.
+            Table nNotUsedTable = new Table(
+                        new TableProperties(new TableWidth()
+                        {
+                            Width = "9500",
+                            Type = TableWidthUnitValues.Dxa
+                        })
+                    );
+
+            Run nNotUsedRun = new Run();
+            TableRow nNotUsedTableRow = new TableRow();
+
+
+            // This row and its two cells are built but never appended to any table, so they do not
+            // appear in the output.
+            TableRow nFreqSeverityRow = new TableRow();
+
+            TableCell nFreqHText = new TableCell(
+                                       getTextLevel("  " + "".PadLeft(10)),
+                                           new TableProperties(
+                                                   new TableCellWidth()
+                                                   {
+                                                       Width = "3500",
+                                                       Type = TableWidthUnitValues.Dxa
+                                                   }
+                                               ));
+
+            TableCell nSevHText = new TableCell(
+                                        getTextLevel(" " + "".PadLeft(10)),
+                                            new TableProperties(
+                                                    new TableCellWidth()
+                                                    {
+                                                        Width = "6000",
+                                                        Type = TableWidthUnitValues.Dxa
+                                                    }
+                                                ));
+
+            nFreqSeverityRow.Append(nFreqHText, nSevHText);
+
+            nNotUsedRun.Append(nNotUsedTable);
+            npara.Append(nNotUsedRun);
+
+            // The empty table goes in first, so it ends up above the results table inserted later
+            // at the same anchor. Both are inserted relative to xelement.Parent, which stays
+            // fixed, so each new paragraph lands directly before it in call order.
+            xelement.Parent.InsertBeforeSelf(npara);
+            // de reference nNotUsedTable
+            npara = null;
+            nNotUsedTable = null;
+            nNotUsedRun = null;
+            #endregion
+
+            Paragraph n3Graph = new Paragraph();
+
+            //First Bar Table
+            Table nScoreBarTable = new Table(
+                new TableProperties(
+                    new TableWidth()
+                    {
+                        Width = "9500",
+                        Type = TableWidthUnitValues.Dxa
+                    },
+                    new TableBorders(
+                        new TopBorder()
+                        {
+                            Val = new EnumValue<BorderValues>(BorderValues.Single),
+                            Size = 2U,
+                            Space = 0U
+                        },
+                        new BottomBorder()
+                        {
+                            Val = new EnumValue<BorderValues>(BorderValues.Single),
+                            Size = 2U,
+                            Space = 0U
+                        },
+                        new LeftBorder()
+                        {
+                            Val = new EnumValue<BorderValues>(BorderValues.Single),
+                            Size = 2U,
+                            Space = 0U
+                        },
+                        new RightBorder()
+                        {
+                            Val = new EnumValue<BorderValues>(BorderValues.Single),
+                            Size = 2U,
+                            Space = 0U
+                        },
+                        new InsideHorizontalBorder()
+                        {
+                            Val = new EnumValue<BorderValues>(BorderValues.Inset),
+                            Size = 2U,
+                            Space = 0U
+                        },
+                        new InsideVerticalBorder()
+                        {
+                            Val = new EnumValue<BorderValues>(BorderValues.Inset),
+                            Size = 2U,
+                            Space = 0U
+                        },
+
+                        new TableLook() { Val = "04A0" },
+                        new TableLayout()
+                        {
+                            Type = TableLayoutValues.Fixed
+                        }
+                        )
+                    )
+                );
+
+            // An empty or null style id only skips the per-cell TableStyle elements. The
+            // table-level TableStyle elements below still get this value unconditionally.
+            string sTableStyleFirst = MSWord.StyleSource.GetTableStyleId("TableCalculation1");
+
+            TableStyle nTableStyle;
+            TableProperties nTableProperties1;
+
+            Run nScoreBarRun = new Run();
+            TableRow nTableRow = new TableRow();
+
+            //Header
+            tblcount = tblcount + 1;
+            TableCell nTableCell = new TableCell(
+                            getTextObsHeaderSpecial("Tabela " + tblcount.ToString() + " - CÁLCULO DE RESULTADOS", false, false)
+                        );
+
+            // The header spans both columns of the label/value rows below, so it uses one cell
+            // with a span of 2.
+            GridSpan nGridSpan3 = new GridSpan()
+            {
+                Val = 2
+            };
+
+            TableCellProperties nTableCellPropertiesB = new TableCellProperties();
+            NoWrap nNoWrap = new NoWrap();
+            TableCellVerticalAlignment nTableCellVerticalAlignment = new TableCellVerticalAlignment()
+            {
+                Val = TableVerticalAlignmentValues.Center
+            };
+
+            // The style is added inside TableCellProperties only when an id was resolved, which
+            // avoids an element with an empty Val.
+            if (!string.IsNullOrEmpty(sTableStyleFirst))
+            {
+                nTableStyle = new TableStyle()
+                {
+                    Val = sTableStyleFirst,
+                };
+
+                nTableCellPropertiesB.Append(nTableStyle);
+            }
+
+            nTableCellPropertiesB.Append(nGridSpan3);
+            nTableCellPropertiesB.Append(nNoWrap);
+            nTableCellPropertiesB.Append(nTableCellVerticalAlignment);
+
+            nTableCell.Append(nTableCellPropertiesB);
+
+            nTableRow.Append(nTableCell);
+
+
+            nTableProperties1 = new TableProperties();
+
+            // Every row is preceded by its own TableProperties element appended to the table, so
+            // the table holds several TableProperties blocks interleaved with rows. Each block
+            // repeats the same style id.
+            nTableStyle = new TableStyle()
+            {
+                Val = sTableStyleFirst,
+            };
+            nTableProperties1.Append(nTableStyle);
+
+            // 9500 dxa (twentieths of a point) matches the width given in the constructor's
+            // TableProperties, so both blocks agree on the table width.
+            nTableProperties1.TableWidth = new TableWidth();
+            nTableProperties1.TableWidth.Width = "9500";
+            nTableProperties1.TableWidth.Type = TableWidthUnitValues.Dxa;
+
+            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.Append(nTableRow);
+
+            #region Score Freqency Orange backcolor
+
+
+            // Each data row follows the same pattern: a label cell 1500 dxa wide and a value cell
+            // 700 dxa wide. The value is taken from the first result and padded with 10 spaces,
+            // which keeps text from filling the cell edge to edge.
+            TableCellProperties tcell1B = new TableCellProperties();
+            nTableCellPropertiesB = new TableCellProperties();
+            nTableRow = new TableRow();
+
+            nTableCell = new TableCell(
+                            getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false),
+                            new TableProperties(
+                                new TableCellWidth()
+                                {
+                                    Width = "1500",
+                                    Type = TableWidthUnitValues.Dxa
+                                }
+                            )
+                        );
+
+            // Convert.ToString formats with the current culture, so the decimal separator in the
+            // report follows the thread culture, for example "1,5" rather than "1.5".
+            TableCell tcell1 = new TableCell(
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTf) + "".PadLeft(10), false, false),
+                        new TableProperties(
+                            new TableCellWidth()
+                            {
+                                Width = "700",
+                                Type = TableWidthUnitValues.Dxa
+                            }
+                        )
+                    );
+
+            // These null checks are needed because Append below goes through TableCellProperties.
+            // Without them it would throw NullReferenceException.
+            if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
+            if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
+
+            if (!string.IsNullOrEmpty(sTableStyleFirst))
+            {
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                nTableCellPropertiesB.Append(nTableStyle);
+
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                tcell1B.Append(nTableStyle);
+            }
+
+            // A new NoWrap is created for every row because an Open XML element can only have one
+            // parent. Reusing the previous instance would throw when it is appended again.
+            nNoWrap = new NoWrap();
+
+            nTableCellPropertiesB.Append(nNoWrap);
+            // The set of properties built above is appended as a child of the cell's existing
+            // TableCellProperties, not merged into it, so the cell ends up with nested property
+            // elements.
+            nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
+            tcell1.TableCellProperties.Append(tcell1B);
+
+            nTableRow.Append(nTableCell);
+            nTableRow.Append(tcell1);
+
+
+            nTableProperties1 = new TableProperties();
+
+            nTableStyle = new TableStyle()
+            {
+                Val = sTableStyleFirst,
+            };
+            nTableProperties1.Append(nTableStyle);
+
+            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.Append(nTableRow);
+
+
+
+            nTableCellPropertiesB = new TableCellProperties();
+            tcell1B = new TableCellProperties();
+            nTableRow = new TableRow();
+
+            nTableCell = new TableCell(
+                            getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false),
+                            new TableProperties(
+                                new TableCellWidth()
+                                {
+                                    Width = "1500",
+                                    Type = TableWidthUnitValues.Dxa
+                                }
+                            )
+                        );
+
+            tcell1 = new TableCell(
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTg) + "".PadLeft(10), false, false),
+                        new TableProperties(
+                            new TableCellWidth()
+                            {
+                                Width = "700",
+                                Type = TableWidthUnitValues.Dxa
+                            }
+                        )
+                    );
+
+            if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
+            if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
+
+            if (!string.IsNullOrEmpty(sTableStyleFirst))
+            {
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                nTableCellPropertiesB.Append(nTableStyle);
+
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                tcell1B.Append(nTableStyle);
+            }
+
+            nNoWrap = new NoWrap();
+
+            nTableCellPropertiesB.Append(nNoWrap);
+            nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
+            tcell1.TableCellProperties.Append(tcell1B);
+
+            nTableRow.Append(nTableCell);
+            nTableRow.Append(tcell1);
+
+
+            nTableProperties1 = new TableProperties();
+            nTableStyle = new TableStyle()
+            {
+                Val = sTableStyleFirst,
+            };
+            nTableProperties1.Append(nTableStyle);
+
+
+            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.Append(nTableRow);
+
+
+
+            nTableCellPropertiesB = new TableCellProperties();
+            tcell1B = new TableCellProperties();
+            nTableRow = new TableRow();
+
+            nTableCell = new TableCell(
+                            getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false),
+                            new TableProperties(
+                                new TableCellWidth()
+                                {
+                                    Width = "1500",
+                                    Type = TableWidthUnitValues.Dxa
+                                }
+                            )
+                        );
+
+            tcell1 = new TableCell(
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTIT) + "".PadLeft(10), false, false),
+                        new TableProperties(
+                            new TableCellWidth()
+                            {
+                                Width = "700",
+                                Type = TableWidthUnitValues.Dxa
+                            }
+                        )
+                    );
+
+            if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
+            if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
+
+            if (!string.IsNullOrEmpty(sTableStyleFirst))
+            {
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                nTableCellPropertiesB.Append(nTableStyle);
+
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                tcell1B.Append(nTableStyle);
+            }
+
+            nNoWrap = new NoWrap();
+
+            nTableCellPropertiesB.Append(nNoWrap);
+            nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
+            tcell1.TableCellProperties.Append(tcell1B);
+
+            nTableRow.Append(nTableCell);
+            nTableRow.Append(tcell1);
+
+            nTableProperties1 = new TableProperties();
+            nTableStyle = new TableStyle()
+            {
+                Val = sTableStyleFirst,
+            };
+            nTableProperties1.Append(nTableStyle);
+
+            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.Append(nTableRow);
+
+
+            nTableCellPropertiesB = new TableCellProperties();
+            tcell1B = new TableCellProperties();
+            nTableRow = new TableRow();
+
+            nTableCell = new TableCell(
+                            getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false),
+                            new TableProperties(
+                                new TableCellWidth()
+                                {
+                                    Width = "1500",
+                                    Type = TableWidthUnitValues.Dxa
+                                }
+                            )
+                        );
+
+            tcell1 = new TableCell(
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTIM) + "".PadLeft(10), false, false),
+                        new TableProperties(
+                            new TableCellWidth()
+                            {
+                                Width = "700",
+                                Type = TableWidthUnitValues.Dxa
+                            }
+                        )
+                    );
+
+            if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
+            if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
+
+            if (!string.IsNullOrEmpty(sTableStyleFirst))
+            {
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                nTableCellPropertiesB.Append(nTableStyle);
+
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                tcell1B.Append(nTableStyle);
+            }
+
+            nNoWrap = new NoWrap();
+
+            nTableCellPropertiesB.Append(nNoWrap);
+            nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
+            tcell1.TableCellProperties.Append(tcell1B);
+
+            nTableRow.Append(nTableCell);
+            nTableRow.Append(tcell1);
+
+            nTableProperties1 = new TableProperties();
+            nTableStyle = new TableStyle()
+            {
+                Val = sTableStyleFirst,
+            };
+            nTableProperties1.Append(nTableStyle);
+
+            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.Append(nTableRow);
+
+
+
+
+            // From this row on, NoWrap is added before the style check, and the properties are
+            // attached only inside the if. When no style id was resolved, these three rows get no
+            // NoWrap, unlike the rows above.
+            nTableCellPropertiesB = new TableCellProperties();
+            tcell1B = new TableCellProperties();
+            nTableRow = new TableRow();
+            nNoWrap = new NoWrap();
+            nTableCellPropertiesB.Append(nNoWrap);
+
+            nTableCell = new TableCell(
+                            getTextObsDetails("Nº de dias perdidos por acidente" + "".PadLeft(10), false, false),
+                            new TableProperties(
+                                new TableCellWidth()
+                                {
+                                    Width = "1500",
+                                    Type = TableWidthUnitValues.Dxa
+                                }
+                            )
+                        );
+
+            // Days lost are shown as whatever dbbavgTempDisablityDays converts to. No rounding or
+            // unit is added here.
+            tcell1 = new TableCell(
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays) + "".PadLeft(10), false, false),
+                        new TableProperties(
+                            new TableCellWidth()
+                            {
+                                Width = "700",
+                                Type = TableWidthUnitValues.Dxa
+                            }
+                        )
+                    );
+
+            if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
+            if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
+
+            if (!string.IsNullOrEmpty(sTableStyleFirst))
+            {
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                nTableCellPropertiesB.Append(nTableStyle);
+
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                tcell1B.Append(nTableStyle);
+
+                // The label and value properties are attached only when a style id exists.
+                // Otherwise both cells keep only the empty TableCellProperties created just above.
+                nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
+                tcell1.TableCellProperties.Append(tcell1B);
+            }
+
+            nTableRow.Append(nTableCell);
+            nTableRow.Append(tcell1);
+
+
+            nTableProperties1 = new TableProperties();
+            nTableStyle = new TableStyle()
+            {
+                Val = sTableStyleFirst,
+            };
+            nTableProperties1.Append(nTableStyle);
+
+
+            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.Append(nTableRow);
+
+
+            nTableCellPropertiesB = new TableCellProperties();
+            tcell1B = new TableCellProperties();
+
+            nNoWrap = new NoWrap();
+            nTableCellPropertiesB.Append(nNoWrap);
+
+            nTableRow = new TableRow();
+
+            nTableCell = new TableCell(
+                            getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false),
+                            new TableProperties(
+                                new TableCellWidth()
+                                {
+                                    Width = "1500",
+                                    Type = TableWidthUnitValues.Dxa
+                                }
+                            )
+                        );
+
+            // The accident level and the risk level below go through Convert.ToString as well, so
+            // a null value prints as an empty cell instead of throwing.
+            tcell1 = new TableCell(
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbStrAccidentLevel) + "".PadLeft(10), false, false),
+                        new TableProperties(
+                            new TableCellWidth()
+                            {
+                                Width = "700",
+                                Type = TableWidthUnitValues.Dxa
+                            }
+                        )
+                    );
+
+            if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
+            if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
+
+            if (!string.IsNullOrEmpty(sTableStyleFirst))
+            {
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                nTableCellPropertiesB.Append(nTableStyle);
+
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                tcell1B.Append(nTableStyle);
+
+                nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
+                tcell1.TableCellProperties.Append(tcell1B);
+            }
+
+            nTableRow.Append(nTableCell);
+            nTableRow.Append(tcell1);
+
+
+            nTableProperties1 = new TableProperties();
+            nTableStyle = new TableStyle()
+            {
+                Val = sTableStyleFirst,
+            };
+            nTableProperties1.Append(nTableStyle);
+
+            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.Append(nTableRow);
+
+
+
+            nTableCellPropertiesB = new TableCellProperties();
+            tcell1B = new TableCellProperties();
+            nTableRow = new TableRow();
+
+            nNoWrap = new NoWrap();
+            nTableCellPropertiesB.Append(nNoWrap);
+
+            nTableCell = new TableCell(
+                            getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false),
+                            new TableProperties(
+                                new TableCellWidth()
+                                {
+                                    Width = "1500",
+                                    Type = TableWidthUnitValues.Dxa
+                                }
+                            )
+                        );
+
+            tcell1 = new TableCell(
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbStrRiskLevel) + "".PadLeft(10), false, false),
+                        new TableProperties(
+                            new TableCellWidth()
+                            {
+                                Width = "700",
+                                Type = TableWidthUnitValues.Dxa
+                            }
+                        )
+                    );
+
+            if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
+            if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
+
+            if (!string.IsNullOrEmpty(sTableStyleFirst))
+            {
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                nTableCellPropertiesB.Append(nTableStyle);
+
+                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
+                tcell1B.Append(nTableStyle);
+
+                nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
+                tcell1.TableCellProperties.Append(tcell1B);
+            }
+
+            nTableRow.Append(nTableCell);
+            nTableRow.Append(tcell1);
+
+
+
+            nTableProperties1 = new TableProperties();
+            nTableStyle = new TableStyle()
+            {
+                Val = sTableStyleFirst,
+            };
+            nTableProperties1.Append(nTableStyle);
+
+            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.Append(nTableRow);
+
+
+
+            // A table is appended to a Run inside a Paragraph here, as in the empty table above.
+            // The results table is never placed at body level.
+            nScoreBarRun.Append(nScoreBarTable);
+            n3Graph.Append(nScoreBarRun);
+
+            // Inserted after the empty paragraph, so it appears below it and directly above
+            // xelement's parent.
+            xelement.Parent.InsertBeforeSelf(n3Graph);
+            // de reference nScoreBarTable
+
+            nScoreBarTable = null;
+            n3Graph = null;
+            nScoreBarRun = null;
+
+            #endregion
+
+            #endregion
+        }
+        #endregion
+
+        #endregion Action Matrix
+    }
+}

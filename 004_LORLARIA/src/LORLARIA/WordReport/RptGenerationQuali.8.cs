@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using OpenXml = DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Wordprocessing;
+using WELMERIA.MSWord;
+using LORLARIA.WordReport.DataSource;
+
+namespace LORLARIA.WordReport
+{
+    public partial class RptGenerationQuali : AutoTableGeneration
+    {
+        public static void CalculationHeaderDescriptionFormula(OpenXml.OpenXmlElement xelement, List<LORLARIA.WordReport.DataSource.BLExecutionResultHeader> LstExecutionCorrectiveList)
+        {
+            Paragraph XMLPara = new Paragraph();
+            Table xt = new Table(new TableProperties(new TableWidth() { Width = "7300", Type = TableWidthUnitValues.Dxa },
+           new TableBorders(
+               new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
+               new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
+               new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
+               new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
+               new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
+               new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
+               new TableLook() { Val = "04A0" },
+               new TableLayout() { Type = TableLayoutValues.Fixed }
+           )
+           ));
+            string _tableStyleId = StyleSource.GetTableStyleId(@"TableCalculation2");
+            Run textRun = new Run();
+            TableRow tr = new TableRow();
+
+            TableStyle tstyle = new TableStyle() { Val = _tableStyleId };
+            TableStyle ctstyle = new TableStyle() { Val = _tableStyleId };
+
+            TableProperties ctp = new TableProperties();
+
+            ctp.Append(tstyle);
+            // The list must not be empty, because the header text comes from its first entry; an
+            // empty list throws here.
+            TableCell tc = new TableCell(getTextObsHeaderSpecial(LstExecutionCorrectiveList[0].dbRange, true, true)
+            );
+            TableCell tc2 = new TableCell();
+
+            // A span of 2 makes the header cell cover both the value and the description columns.
+            GridSpan gs = new GridSpan() { Val = 2 };
+
+            #region AddingStylesToTheFirstTableCell
+            TableCellProperties tp = new TableCellProperties();
+
+            // The style is added only when a style id was found; otherwise the cell falls back to
+            // the document defaults.
+            if (!string.IsNullOrEmpty(_tableStyleId))
+            {
+                tstyle = new TableStyle() { Val = _tableStyleId };
+                tp.Append(tstyle);
+            }
+
+            tp.Append(gs);
+            var xx = new NoWrap();
+
+            tp.Append(xx);
+            #endregion
+
+            tc.Append(tp);
+
+            tr.Append(tc);
+
+            // The style properties are appended after the header row is built, so the table
+            // carries two TableProperties elements.
+            xt.Append(ctp);
+            xt.Append(tr);
+
+            // Rows keep the list's order, not dbSno order, and only dbSno 1 to 4 are taken. A
+            // duplicate dbSno gives a duplicate row.
+            foreach (var item in LstExecutionCorrectiveList.Where(x => x.dbSno == 1 || x.dbSno == 2 || x.dbSno == 3 || x.dbSno == 4))
+            {
+                string _highlight = string.Empty;
+                tr = new TableRow();
+                if (item.dbSno == 3 || item.dbSno == 5)
+                {
+                    _highlight = "#ff0000";
+                }
+                else if (item.dbSno == 4 || item.dbSno == 6)
+                {
+                    _highlight = "#00b050";
+                }
+
+                // 1300 dxa here plus 6000 dxa for the description equals the 7300 dxa table width.
+                tc = new TableCell(getTextObsDetails(item.dbRange + "".PadLeft(10), item.dbSno == 2, true, false, _highlight),
+                            new TableProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }));
+
+                // Only rows with dbSno 3 or 4 get value-cell properties, so only they are shaded:
+                // 3 red, 4 green. Rows 1 and 2 keep the style's look.
+                if (item.dbSno >= 3)
+                {
+                    tp = new TableCellProperties();
+
+                    xx = new NoWrap();
+                    if (!string.IsNullOrEmpty(_tableStyleId))
+                    {
+                        tstyle = new TableStyle() { Val = _tableStyleId };
+                        tp.Append(tstyle);
+                    }
+                    if (!string.IsNullOrEmpty(_highlight))
+                    {
+                        var shading = new Shading();
+                        shading.Val = ShadingPatternValues.Clear;
+                        shading.Color = "auto";
+                        shading.Fill = _highlight;
+                        var shadingHighlightColor = shading;
+                        tp.Append(shadingHighlightColor);
+                    }
+                    tp.Append(xx);
+                    tc.Append(tp);
+                }
+
+                tc2 = new TableCell(getTextObsDetails(item.dbDescription + "".PadLeft(10), item.dbSno == 2, false, false, ""),
+                       new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                if (!string.IsNullOrEmpty(_tableStyleId))
+                {
+                    tp = new TableCellProperties();
+                    ctstyle = new TableStyle() { Val = _tableStyleId };
+                    tp.Append(ctstyle);
+                    tc2.Append(tp);
+                }
+
+                tr.Append(tc);
+                tr.Append(tc2);
+                xt.Append(tr);
+            }
+
+            textRun.Append(xt);
+
+            XMLPara.Append(textRun);
+
+            // The paragraph goes in before the parent of the given element, not before the element
+            // itself.
+            xelement.Parent.InsertBeforeSelf(XMLPara);
+
+            xt = null;
+            XMLPara = null;
+            textRun = null;
+        }
+    }
+}

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlTypes;
+using System.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using LORLARIA.WordReport.DataSource;
+using LORLARIA.TranslationLayer.TranslationLayer;
+using WELMERIA.MSWord;
+using WELMERIA.Utilities;
+
+namespace LORLARIA.WordReport
+{
+    public partial class RptGenerationQuali : AutoTableGeneration
+    {
+        public static void CalculationHeaderDescriptionValue(OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
+        {
+            Paragraph element3 = new Paragraph();
+
+            OpenXmlElement[] elements = new OpenXmlElement[1];
+
+            elements[0] = new TableProperties(new OpenXmlElement[]
+                {
+                    new TableWidth() { Width = "2800", Type = TableWidthUnitValues.Dxa},
+                    new TableBorders(new OpenXmlElement[]
+                        {
+                             new TopBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
+                            new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
+                            new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
+                            new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
+                            new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0},
+                            new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0},
+
+                            new TableLook(){Val="04A0"},
+                            new TableLayout() { Type = TableLayoutValues.Fixed}
+                        }
+                    )
+                }
+            );
+
+            Table element = new Table(elements);
+            Run element2 = new Run();
+            TableCellProperties tableCellProperties1 = new TableCellProperties();
+            TableCellProperties tableCellProperties2 = new TableCellProperties();
+            TableRow xMesR = new TableRow();
+
+            string strTableStyleId = StyleSource.GetTableStyleId("TableCalculation3");
+            TableStyle xTableStyle = new TableStyle() { Val = strTableStyleId };
+            TableStyle xTableStylev = new TableStyle() { Val = strTableStyleId };
+            TableProperties xTableProperties = new TableProperties();
+            // An empty list still inserts a paragraph holding a table with properties but no rows.
+            foreach (var bLExecutionResult in LstExecutionCorrectiveList)
+            {
+                // New style and property objects are built on every pass because an Open XML
+                // element can have only one parent, and appending one node twice throws.
+                xTableStyle = new TableStyle() { Val = strTableStyleId };
+                xTableProperties = new TableProperties();
+                xTableProperties.Append(xTableStyle);
+
+                xMesR = new TableRow();
+
+                OpenXmlElement[] elements1 = new OpenXmlElement[2];
+                // Only the row whose dbSno is 1 gets both highlight flags, so a list without an
+                // sno of 1 produces no highlighted row. Each value is padded with ten trailing
+                // spaces.
+                elements1[0] = getTextObsDetails(bLExecutionResult.dbRange + "".PadLeft(10), bLExecutionResult.dbSno == 1 ? true : false, (bLExecutionResult.dbSno == 1) ? true : false, false);
+
+                // The cell widths of 1300 and 1500 dxa add up to the 2800 dxa table width. One dxa
+                // is a twentieth of a point, so the table is about 1.94 inches wide.
+                elements1[1] = new TableProperties(
+                                             new OpenXmlElement[]
+                                            {
+                                                            new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }
+                                            }
+                        );
+                TableCell objMESR = new TableCell(elements1);
+
+                OpenXmlElement[] elements2 = new OpenXmlElement[2];
+
+                // Same flags as the range cell, but the last argument is true here, which marks
+                // the description column apart from the range column.
+                elements2[0] = getTextObsDetails(bLExecutionResult.dbDescription + "".PadLeft(10), bLExecutionResult.dbSno == 1 ? true : false, (bLExecutionResult.dbSno == 1) ? true : false, true);
+                elements2[1] = new TableProperties(
+                                 new OpenXmlElement[]
+                                            {
+                                                new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }
+                                            }
+                        );
+                TableCell objMAR = new TableCell(elements2);
+
+                // Cell styles are added only when the style lookup returned a non-empty id, so a
+                // missing "TableCalculation3" style leaves the cells unstyled.
+                if (!string.IsNullOrEmpty(strTableStyleId))
+                {
+                    tableCellProperties1 = new TableCellProperties();
+                    tableCellProperties2 = new TableCellProperties();
+                    xTableStyle = new TableStyle() { Val = strTableStyleId };
+                    xTableStylev = new TableStyle() { Val = strTableStyleId };
+                    tableCellProperties1.Append(xTableStyle);
+                    tableCellProperties2.Append(xTableStylev);
+                    objMESR.Append(tableCellProperties1);
+                    objMAR.Append(tableCellProperties2);
+                }
+
+                xMesR.Append(objMESR);
+                xMesR.Append(objMAR);
+                element.Append(xTableProperties);
+                element.Append(xMesR);
+            }
+
+            // The table is wrapped in a run inside a new paragraph before it is inserted into the
+            // document.
+            Run run3 = element2;
+            run3.Append(element);
+            Paragraph docText3 = element3;
+            docText3.Append(run3);
+            // The new paragraph goes in front of the parent of xelement, not xelement itself, so
+            // xelement must already sit inside a paragraph or other parent.
+            xelement.Parent.InsertBeforeSelf(element3);
+            element = null;
+            element3 = null;
+            element2 = null;
+        }
+
+    }
+}
