@@ -12,7 +12,7 @@ namespace LORLARIA.Data
     /// shared connection on entry and closes it in its finally block, so no method leaves the
     /// connection open for the next call.
     /// </summary>
-    public class DLADOConnection : BaseData
+    public partial class DLADOConnection : BaseData
     {
         #region DataMembers
 

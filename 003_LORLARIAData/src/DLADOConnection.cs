@@ -16,16 +16,6 @@ namespace LORLARIA.Data
     public partial class DLADOConnection : Data.BaseData
     {
         /// <summary>
-        /// Public Member to Save Connection Information
-        /// </summary>
-        public SqlConnection m_dbConnection = null;
-
-        /// <summary>
-        /// Public Member to Save Data Adapter used to Fill Data
-        /// </summary>
-        public SqlDataAdapter m_daAdapt;
-
-        /// <summary>
         /// Method to Get Object List by Object Id
         /// </summary>
         public DataTable GetAttributeValuesbyId(int clientId, int languageId, int verticalId, string id)

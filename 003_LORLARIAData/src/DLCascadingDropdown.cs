@@ -18,7 +18,8 @@ namespace LORLARIA.Data
         long InsertData(PI_CCCascadingDropdown objDetails);
         long UpdateData(PI_CCCascadingDropdown objDetails);
         int GetLevelCount(int CascadingMasterID, int? LevelID);
-
+        List<LORLARIA.Entity.CascadingDropdown> GetAllCascadingDropdownByMaster(int pMasterID);
+        List<CascadingDropdown> GetCascadingDropdownValuesByParentID(int CascadingMasterID, long ParentID);
     }
 
     public class DLCascadingDropdown : Repository<PI_CCCascadingDropdown>, IDLCascadingDropdown

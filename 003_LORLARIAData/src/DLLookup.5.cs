@@ -8,7 +8,7 @@ using LORLARIA.Entity;
 
 namespace LORLARIA.Data
 {
-    public class DLLookup : IDLLookup
+    public partial class DLLookup : IDLLookup
     {
 
         public List<LORLARIA.Entity.Lookup> GetAllLookupUsersProducts(int clientId, int languageId, int verticalId, int userId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)

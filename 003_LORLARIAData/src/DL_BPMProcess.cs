@@ -1,7 +1,7 @@
 using LORLARIA.Entity;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Data.Entity;
 
 

@@ -14,7 +14,7 @@ namespace LORLARIA.Data
         /// The listing comes back as a list, and the total count before paging comes back through
         /// RecordCount.
         /// </summary>
-        List<LORLARIA.Entity.PI_DORBEBEXScoreConfiguration> GetAllDORBEBEXScoreConfigurationPaging(long businessVerticalId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<LORLARIA.Entity.PI_DORBEBEXScoreConfiguration> GetAllDORBEBEXScoreConfigurationPaging(long businessVerticalId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
 
         /// <summary>
         /// The value range is given as two nullable bounds, so a comparison type that needs only

@@ -9,7 +9,7 @@ namespace LORLARIA.Data
     /// </summary>
     public interface IDLImportAssets:  IRepository<PI_ImportAssets>
     {
-        List<LORLARIA.Entity.ImportAssets> GetAllImportAssetsPaging(int clientId,  string Search, DateTime fromDate, DateTime toDate, int jtStartIndex, int jtPageSize, out long recordcount);
+        List<LORLARIA.Entity.ImportAssets> GetAllImportAssetsPaging(int clientId,  string Search, DateTime fromDate, DateTime toDate, int jtStartIndex, int jtPageSize, ref long recordcount);
         /// <summary>
         /// Takes a file name, so callers can check by name whether a file has been imported before.
         /// </summary>

@@ -14,7 +14,7 @@ namespace LORLARIA.Data
         /// <summary>
         /// Paged by date range; the total before paging comes back through recordcount.
         /// </summary>
-        List<PI_QuaterlyObjectiveImport> GetImportDetailsPaging(string Search, DateTime fromDate, DateTime toDate, int jtStartIndex, int jtPageSize, out long recordcount);
+        List<PI_QuaterlyObjectiveImport> GetImportDetailsPaging(string Search, DateTime fromDate, DateTime toDate, int jtStartIndex, int jtPageSize, ref long recordcount);
         int GetImportFileExistCount(string filename);
 
         bool DeleteImportDetailsRecords(long ID);

@@ -13,7 +13,7 @@ namespace LORLARIA.Data
         /// The from and to dates may be null, so the date filter is optional; the total before
         /// paging comes back through recordCount.
         /// </summary>
-        List<LORLARIA.Entity.InspectionMail> GetInspectionMailList(int clientId, int projectId, int productId, long AgendamentorId, DateTime? fromDate, DateTime? toDate, long objectId, string filterText,int pageIndex, int pageSize, out long recordCount);
+        List<LORLARIA.Entity.InspectionMail> GetInspectionMailList(int clientId, int projectId, int productId, long AgendamentorId, DateTime? fromDate, DateTime? toDate, long objectId, string filterText,int pageIndex, int pageSize, ref long recordCount);
         LORLARIA.Entity.InspectionMail GetMailDetailbyID(int mailId);
     }
 

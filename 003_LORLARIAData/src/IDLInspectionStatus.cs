@@ -10,7 +10,7 @@ namespace LORLARIA.Data
     {
         PI_StatusInformation GetInspectionStatusbyID(int ID);
 
-        List<PI_StatusInformation> GetAllInspectionStatusPaging(long businessVerticalId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<PI_StatusInformation> GetAllInspectionStatusPaging(long businessVerticalId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
 
         /// <summary>
         /// The vertical is nullable, so a description may be checked with no vertical given.

@@ -24,7 +24,7 @@ namespace LORLARIA.Data
                  /// Values are filtered under one parent table; the total before paging comes back
                  /// through recordCount.
                  /// </summary>
-                 List<LORLARIA.Entity.InternalTables> GetAllInternalTablesByMasterID(string filterCondition, int pageSize, int pageIndex, long parentId, out long recordCount);
+                 List<LORLARIA.Entity.InternalTables> GetAllInternalTablesByMasterID(string filterCondition, int pageSize, int pageIndex, long parentId, ref long recordCount);
 
                  /// <summary>
                  /// Checks the code and the description together within one category, for the

@@ -11,11 +11,11 @@ namespace LORLARIA.Data
     {
         PI_Jobs_Completed GetJobsCompletedById(long jobsCompletedId);
 
-        List<LORLARIA.Entity.NotificationHistory> GetAllNotificationHistoryPaging(int clientId, string Search, DateTime fromDate, DateTime toDate, int jtStartIndex, int jtPageSize,  out long recordcount);
+        List<LORLARIA.Entity.NotificationHistory> GetAllNotificationHistoryPaging(int clientId, string Search, DateTime fromDate, DateTime toDate, int jtStartIndex, int jtPageSize,  ref long recordcount);
 
         /// <summary>
         /// This details listing takes no paging arguments, yet still reports a record count.
         /// </summary>
-        List<LORLARIA.Entity.NotificationHistory> GetAllNotificationHistoryDetailsPaging(int clientId, string Search, out long recordcount, int jobId);
+        List<LORLARIA.Entity.NotificationHistory> GetAllNotificationHistoryDetailsPaging(int clientId, string Search, ref long recordcount, int jobId);
     }
 }

@@ -9,7 +9,7 @@ namespace LORLARIA.Data
     public interface IDLListSettings : IRepository<ListSetting>
     {
         List<LORLARIA.Entity.ListSettings> GetListSettings(int clientId, int languageId, long verticalId, string listCode);
-        List<ListSetting> GetAllListSettingsPaging(int clientId, string Search, string ListCode, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<ListSetting> GetAllListSettingsPaging(int clientId, string Search, string ListCode, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
 
         ListSetting GetListSettingsById(long id);
 

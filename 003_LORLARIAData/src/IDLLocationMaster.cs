@@ -12,7 +12,7 @@ namespace LORLARIA.Data
         LocationMaster GetLocationbyID(long ID);
 
         //GetAllLoctions
-        List<LocationMaster> GetAllLocationsPaging(string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<LocationMaster> GetAllLocationsPaging(string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
 
         //create
         long InsertData(LocationMaster objLocation);

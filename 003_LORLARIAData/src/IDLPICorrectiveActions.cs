@@ -8,7 +8,7 @@ namespace LORLARIA.Data
     /// </summary>
     public interface IDLPICorrectiveActions : IRepository<PI_TblCorrectiveActions>
     {
-        List<PI.Entity.CorrectiveActions> GetAllCorrectiveActionsPaging(int productId, int CorrectiveActionGroupId, string GroupType, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<LORLARIA.Entity.CorrectiveActions> GetAllCorrectiveActionsPaging(int productId, int CorrectiveActionGroupId, string GroupType, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
         /// <summary>
         /// The check is scoped to one corrective action group; ID excludes the row being edited.
         /// </summary>

@@ -10,7 +10,7 @@ namespace LORLARIA.Data
     public interface IDLPIEntityType : IRepository<PI_EntityType>
     {
         PI_EntityType GetEntityTypebyID(long ID);
-        List<PI_EntityType> GetAllEntityTypesPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<PI_EntityType> GetAllEntityTypesPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
         long InsertData(PI_EntityType objLocation);
         long UpdateData(PI_EntityType objLocation);
         void DeleteEntityType(long ID);

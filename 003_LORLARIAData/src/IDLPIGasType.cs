@@ -10,7 +10,7 @@ namespace LORLARIA.Data
     public interface IDLPIGasType : IRepository<PI_GasType>
     {
         PI_GasType GetGasTypebyID(long ID);
-        List<PI_GasType> GetAllGasTypesPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<PI_GasType> GetAllGasTypesPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
 
         long InsertData(PI_GasType objGasType);
         long UpdateData(PI_GasType objGasType);

@@ -16,7 +16,7 @@ namespace LORLARIA.Data
         /// <summary>
         /// Paged list; RecordCount is the total number of matches across all pages.
         /// </summary>
-        List<RepeatQuestionsGroup> GetAllRepeatQuestions(string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<RepeatQuestionsGroup> GetAllRepeatQuestions(string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
 
         long InsertData(RepeatQuestionsGroup objRepeatQuestions);
         long UpdateData(RepeatQuestionsGroup objRepeatQuestions);

@@ -11,7 +11,7 @@ namespace LORLARIA.Data
     {
         PI_RequestType GetRequestTypebyID(long ID);
 
-        List<PI_RequestType> GetAllRequestTypesPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<PI_RequestType> GetAllRequestTypesPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
 
         long InsertData(PI_RequestType objRequestType);
         long UpdateData(PI_RequestType objRequestType);

@@ -17,7 +17,7 @@ namespace LORLARIA.Data
         /// </summary>
         List<PI_TblMasterServiceType> GetAllEnterpriceProduct(int clientId, int loginUserId);
 
-        List<BLPIServiceTypes> GetPagingPIServiceType(int clientId, int loginUserId, int pageIndex, int pageSize, string jtSorting, out long recordCount, string filterCondition);
+        List<BLPIServiceTypes> GetPagingPIServiceType(int clientId, int loginUserId, int pageIndex, int pageSize, string jtSorting, ref long recordCount, string filterCondition);
 
         List<BLPIServiceTypes> GetAllPIServiceTypes(int clientID);
 
@@ -40,9 +40,9 @@ namespace LORLARIA.Data
         /// <summary>
         /// Paging keyed on a technician rather than a client.
         /// </summary>
-        List<BLPIServiceTypes> GetProductDataPaging(int technicianId, string filterCondition, int pageIndex, int pageSize, out long recordCount);
+        List<BLPIServiceTypes> GetProductDataPaging(int technicianId, string filterCondition, int pageIndex, int pageSize, ref long recordCount);
 
-        List<BLPIServiceTypes> GetAllProductByUserPaging(int clientId, int technicianId, string filterCondition, int pageIndex, int pageSize, out long recordCount);
+        List<BLPIServiceTypes> GetAllProductByUserPaging(int clientId, int technicianId, string filterCondition, int pageIndex, int pageSize, ref long recordCount);
 
         /// <summary>
         /// Each Check*Dependency method returns a count from one dependent table. A product should

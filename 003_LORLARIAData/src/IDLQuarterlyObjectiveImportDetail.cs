@@ -14,7 +14,7 @@ namespace LORLARIA.Data
         /// <summary>
         /// ID selects the import whose rows are paged.
         /// </summary>
-        List<PI_QuaterlyObjectiveDetails> GetImportDetailsPaging(long ID, string Search, int jtStartIndex, int jtPageSize, out long recordcount);
+        List<PI_QuaterlyObjectiveDetails> GetImportDetailsPaging(long ID, string Search, int jtStartIndex, int jtPageSize, ref long recordcount);
         bool DeleteQuarterlyObjectiveDetails(long ID);
         /// <summary>
         /// A count above zero means an object being deleted still has import rows.

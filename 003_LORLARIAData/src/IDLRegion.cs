@@ -10,7 +10,7 @@ namespace LORLARIA.Data
     public interface IDLRegion : IRepository<CH_tblMastRegions>
     {
         CH_tblMastRegions GetRegionbyID(long ID);
-        List<CH_tblMastRegions> GetAllRegionsPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<CH_tblMastRegions> GetAllRegionsPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
         long InsertData(CH_tblMastRegions objCountry);
         long UpdateData(CH_tblMastRegions objCountry);
         void DeleteRegions(long ID);

@@ -7,7 +7,7 @@ namespace LORLARIA.Data
     /// </summary>
     public interface IDLReportConfiguration : IRepository<PI_ClientReportsConfig>
     {
-        List<ReportConfiguration> GetAllClientReportConfig(int clientId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<ReportConfiguration> GetAllClientReportConfig(int clientId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
 
         long InsertData(PI_ClientReportsConfig objReportConfig);
         long UpdateData(PI_ClientReportsConfig objReportConfig);

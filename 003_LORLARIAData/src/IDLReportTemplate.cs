@@ -9,7 +9,7 @@ namespace LORLARIA.Data
     /// </summary>
     public interface IDLReportTemplate : IRepository<CH_tblRelatorioTemplate>
     {
-        List<ReportTemplate> GetAllClientReportTemplate(int clientId, string searchReportType, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<ReportTemplate> GetAllClientReportTemplate(int clientId, string searchReportType, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
 
         long InsertData(CH_tblRelatorioTemplate objReportTemplate);
         long UpdateData(CH_tblRelatorioTemplate objReportTemplate);

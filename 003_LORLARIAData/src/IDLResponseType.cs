@@ -12,7 +12,7 @@ namespace LORLARIA.Data
     {
         PI_TblMastTypes GetResponseTypebyID(int ID);
 
-        List<ResponseType> GetAllResponseTypePaging(Int64? BusinessVerticalId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<ResponseType> GetAllResponseTypePaging(Int64? BusinessVerticalId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
         /// <summary>
         /// ID excludes the edited row.
         /// </summary>

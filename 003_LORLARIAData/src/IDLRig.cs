@@ -11,7 +11,7 @@ namespace LORLARIA.Data
         long InsertData(RigMaster objRig);
         long UpdateData(RigMaster objRig);
         void DeleteRig( long ID);
-        List<RigMaster> GetAllRigPaging(string Search, int jtStartIndex, int jtPageSize, string jtSorting, long ID_LocationMaster, out long RecordCount);
+        List<RigMaster> GetAllRigPaging(string Search, int jtStartIndex, int jtPageSize, string jtSorting, long ID_LocationMaster, ref long RecordCount);
         /// <summary>
         /// Both code and description are checked; ID excludes the edited rig.
         /// </summary>

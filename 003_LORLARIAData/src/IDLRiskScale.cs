@@ -10,7 +10,7 @@ namespace LORLARIA.Data
     public interface IDLRiskScale : IRepository<PI_TblMastScale>
     {
         PI_TblMastScale GetRiskScalebyID(long scaleId);
-        List<PI_TblMastScale> GetAllRiskScalePaging(int clientId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<PI_TblMastScale> GetAllRiskScalePaging(int clientId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
         long InsertData(PI_TblMastScale objRiskScale);
         long UpdateData(PI_TblMastScale objRiskScale);
         void DeleteRiskScale(long scaleId);

@@ -10,7 +10,7 @@ namespace LORLARIA.Data
     public interface IDLServiceCommunicationTemplate : IRepository<PI_ServiceCommunicationTemplate>
     {
         ServiceCommunicationTemplate GetServiceCommunication(long id);
-        List<ServiceCommunicationTemplate> GetAllNotificationListPaging(string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<ServiceCommunicationTemplate> GetAllNotificationListPaging(string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
         PI_ServiceCommunicationTemplate GetCommunicationById(long ID);
         /// <summary>
         /// type selects which duplicate rule applies to the template.

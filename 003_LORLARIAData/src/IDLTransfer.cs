@@ -16,7 +16,7 @@ namespace LORLARIA.Data
         /// <summary>
         /// Transfers of one establishment, paged.
         /// </summary>
-        List<Transfers> GetAllTransactionsbyEstablishmentID(string Search, int jtStartIndex, int jtPageSize, string jtSorting, long EstablishmentID, out long RecordCount);
+        List<Transfers> GetAllTransactionsbyEstablishmentID(string Search, int jtStartIndex, int jtPageSize, string jtSorting, long EstablishmentID, ref long RecordCount);
 
         long InsertData(Transfer objTransaction);
 

@@ -10,7 +10,7 @@ namespace LORLARIA.Data
     public interface IDLTransparencyData : IRepository<PI_TransparancyData>
     {
         PI_TransparancyData GetTransparencyDatabyID(long ID);
-        List<PI_TransparancyData> GetAllTransparencyDataPaging(int clientId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount);
+        List<PI_TransparancyData> GetAllTransparencyDataPaging(int clientId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
         /// <summary>
         /// The name must be unique per client; id excludes the edited row.
         /// </summary>

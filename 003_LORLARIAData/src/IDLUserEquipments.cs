@@ -14,7 +14,7 @@ namespace LORLARIA.Data
         /// <summary>
         /// UserID comes after the out parameter, unlike the other paging members.
         /// </summary>
-        List<PI.Entity.UserEquipments> GetAllUserEquipmentsPagingByEmployeeID(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount, int UserID);
+        List<UserEquipments> GetAllUserEquipmentsPagingByEmployeeID(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount, int UserID);
 
         long InsertData(PI_UserEquipments objData);
         long UpdateData(PI_UserEquipments objData);

@@ -8,8 +8,9 @@ namespace LORLARIA.Data
     /// <summary>
     /// Purpose : To operate the Procedures fro PIE-mail Templates.
     /// </summary>
-    public interface IDLPIEmailTemplates
+    public interface IDLPIEmailTemplates : IRepository<PI_EmailTemplates>
     {
+        List<LORLARIA.Entity.PI_EmailTemplates> GetAllEmailTemplatesPaging(int ClientID, bool isStatic, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
         /// <summary>
         /// Method Name : SaveEmailTemplateDetails() To Save the List Of EmailTemplate.
         /// Purpose : To Save the List Of EmailTemplate.
@@ -59,6 +60,52 @@ namespace LORLARIA.Data
     /// </summary>
     public class DLEmailTemplate : Repository<PI_EmailTemplates>, IDLPIEmailTemplates
     {
+        /// <summary>
+        /// Method Name : GetAllEmailTemplatesPaging() To Get one page of the client's EmailTemplates.
+        /// Purpose : To list the templates whose mail type is static (isStatic true) or not, with the
+        /// mail type code and the product and checklist names; Search matches the description.
+        /// </summary>
+        public List<LORLARIA.Entity.PI_EmailTemplates> GetAllEmailTemplatesPaging(int ClientID, bool isStatic, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                IEnumerable<LORLARIA.Entity.PI_EmailTemplates> lstTemplates = (from a in objEntity.PI_EmailTemplates
+                        join b in objEntity.PI_MailType on a.ID_PI_MailType equals b.ID
+                        where a.ClientID == ClientID && b.IsStatic == isStatic
+                        select new LORLARIA.Entity.PI_EmailTemplates()
+                        {
+                            ID = a.ID,
+                            ClientID = a.ClientID,
+                            Description = a.Description,
+                            LanguageCode = a.LanguageCode,
+                            MAIL_SUBJECT = a.MAIL_SUBJECT,
+                            PIServiceTypeId_PI_TblMasterServiceType = a.PIServiceTypeId_PI_TblMasterServiceType,
+                            ServiceTypeId_CH_tblMastserviceType = a.ServiceTypeId_CH_tblMastserviceType,
+                            FileAttachment = a.FileAttachment,
+                            NotificationType = a.NotificationType,
+                            ID_PI_MailType = a.ID_PI_MailType,
+                            Id_PI_EntityType = a.Id_PI_EntityType,
+                            ID_PI_UserGroup = a.ID_PI_UserGroup,
+                            Code = b.EmailTemplateCode,
+                            Product = a.PI_TblMasterServiceType.Description,
+                            Checklist = a.CH_tblMastserviceType.ServiceType,
+                            isStatic = isStatic
+                        }).ToList();
+                if (!string.IsNullOrWhiteSpace(Search))
+                {
+                    lstTemplates = lstTemplates.Where(a => a.Description != null && a.Description.ToLower().Contains(Search.ToLower())).ToList();
+                }
+                switch (jtSorting)
+                {
+                    case "Description DESC": lstTemplates = lstTemplates.OrderByDescending(a => a.Description).ToList(); break;
+                    case "Code ASC": lstTemplates = lstTemplates.OrderBy(a => a.Code).ToList(); break;
+                    case "Code DESC": lstTemplates = lstTemplates.OrderByDescending(a => a.Code).ToList(); break;
+                    default: lstTemplates = lstTemplates.OrderBy(a => a.Description).ToList(); break;
+                }
+                RecordCount = lstTemplates.Count();
+                return lstTemplates.Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+        }
         /// <summary>
         /// Method Name : GetPIEmailTemplateDetails() To Get PIEmailTemplate Value.
         /// Purpose : To Get PIEmailTemplate Value.

@@ -1,0 +1,9 @@
+namespace LORLARIA.Data
+{
+    /// <summary>
+    /// Login log entries use only the repository operations.
+    /// </summary>
+    public interface IDLLoginLog : IRepository<PI_LoginLog>
+    {
+    }
+}
