@@ -16,7 +16,7 @@ namespace LORLARIA.Data
         /// <param name="jtPageSize">Size of the jt page.</param>
         /// <param name="RecordCount">The record count.</param>
         /// <returns></returns>
-        public List<CH_tblAccessLevel> GetAllAccessLevelPaging(long businessVerticalID, string Search, int jtStartIndex, int jtPageSize, out long RecordCount)
+        public List<CH_tblAccessLevel> GetAllAccessLevelPaging(long businessVerticalID, string Search, int jtStartIndex, int jtPageSize, ref long RecordCount)
         {
             using (pidevEntities dbContext = new pidevEntities())
             {

@@ -30,7 +30,7 @@ namespace LORLARIA.Data
         /// </summary>
         /// <returns>Total Asset Seal count</returns>
         /// <returns>List of Asset Seals</returns>
-        public List<AssetSeals> GetAllAssetSealsPaging(long AssetMasterId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount)
+        public List<AssetSeals> GetAllAssetSealsPaging(long AssetMasterId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
             using (pidevEntities ctx = new pidevEntities())
             {

@@ -1,5 +1,6 @@
 #region Using Directives
 
+using System.Collections.Generic;
 using System.Linq;
 using LORLARIA.Entity;
 
@@ -64,6 +65,78 @@ namespace LORLARIA.Data
                         on BRAND.ID_BusinessVerticals equals BUSINESSVERTICALS.ID
                         where BUSINESSVERTICALS.ID_CLIENTBASIC == clientId && BRAND.Description == description && BRAND.ID != id
                         select BRAND).Count();
+            }
+        }
+
+        /// <summary>
+        /// One page of the client's brands, optionally of one producer (entityId above zero), with
+        /// the producer's name; Search matches the description or the producer's name.
+        /// </summary>
+        public List<LORLARIA.Entity.Brand> GetAllBrandPaging(int clientId, string Search, int entityId, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                IEnumerable<LORLARIA.Entity.Brand> lstBrand = (from BRAND in objEntity.PI_Brand
+                        join BUSINESSVERTICALS in objEntity.BUSINESSVERTICALS
+                        on BRAND.ID_BusinessVerticals equals BUSINESSVERTICALS.ID
+                        let PRODUCER = objEntity.PI_Entity.FirstOrDefault(e => e.ID == BRAND.ID_PI_Entity)
+                        where BUSINESSVERTICALS.ID_CLIENTBASIC == clientId && (entityId <= 0 || BRAND.ID_PI_Entity == entityId)
+                        select new LORLARIA.Entity.Brand
+                        {
+                            ID = BRAND.ID,
+                            Description = BRAND.Description,
+                            ID_PI_Entity = BRAND.ID_PI_Entity,
+                            ID_BusinessVerticals = BRAND.ID_BusinessVerticals,
+                            EntityName = PRODUCER.Name
+                        }).ToList();
+                if (!string.IsNullOrWhiteSpace(Search))
+                {
+                    lstBrand = lstBrand.Where(a => (a.Description ?? "").ToLower().Contains(Search.ToLower()) || (a.EntityName ?? "").ToLower().Contains(Search.ToLower())).ToList();
+                }
+                switch (jtSorting)
+                {
+                    case "Description DESC": lstBrand = lstBrand.OrderByDescending(a => a.Description).ToList(); break;
+                    case "EntityName ASC": lstBrand = lstBrand.OrderBy(a => a.EntityName).ToList(); break;
+                    case "EntityName DESC": lstBrand = lstBrand.OrderByDescending(a => a.EntityName).ToList(); break;
+                    default: lstBrand = lstBrand.OrderBy(a => a.Description).ToList(); break;
+                }
+                RecordCount = lstBrand.Count();
+                return lstBrand.Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Counts the contract assets whose asset is of this brand; above zero means the brand is
+        /// used in a contract.
+        /// </summary>
+        public int CheckBrandExistsinContract(long brandId)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                return (from CONTRACTASSET in objEntity.PI_ContractAssets
+                        from ASSET in objEntity.PI_AssetMaster
+                        where CONTRACTASSET.ID_PI_AssetMaster == ASSET.ID && ASSET.ID_PI_Brand == brandId
+                        select CONTRACTASSET).Count();
+            }
+        }
+
+        /// <summary>
+        /// The brand with its producer (ID_PI_Entity and name); null when no brand has this id.
+        /// </summary>
+        public LORLARIA.Entity.Brand GetProducerByBrandId(long brandId)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                return (from BRAND in objEntity.PI_Brand
+                        let PRODUCER = objEntity.PI_Entity.FirstOrDefault(e => e.ID == BRAND.ID_PI_Entity)
+                        where BRAND.ID == brandId
+                        select new LORLARIA.Entity.Brand
+                        {
+                            ID = BRAND.ID,
+                            Description = BRAND.Description,
+                            ID_PI_Entity = BRAND.ID_PI_Entity,
+                            EntityName = PRODUCER.Name
+                        }).FirstOrDefault();
             }
         }
     }

@@ -32,7 +32,7 @@ namespace LORLARIA.Data
         /// <param name="jtSorting">string</param>
         /// <param name="RecordCount">out long</param>
         /// <returns></returns>
-        public List<PI_CertificationLevel> GetAllCertificationLevelPaging(int clientId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount)
+        public List<PI_CertificationLevel> GetAllCertificationLevelPaging(int clientId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
             // Throws if Search is null; callers pass an empty string to list everything.
             Search = Search.Trim();

@@ -33,7 +33,7 @@ namespace LORLARIA.Data
             return returnValue;
         }
 
-        public List<DocNoManager> GetDocNoManagerPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount)
+        public List<DocNoManager> GetDocNoManagerPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
             List<DocNoManager> objDocDetails = new List<DocNoManager>();
             using (var dataContext = new pidevEntities())

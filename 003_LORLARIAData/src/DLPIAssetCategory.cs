@@ -23,7 +23,7 @@ namespace LORLARIA.Data
         /// Filters by business vertical in the database, then loads all matching rows and does
         /// search, sort and paging in memory. A null vertical id compares with null.
         /// </summary>
-        public List<PI_AssetCategory> GetAllAssetCategoryPaging(long? BusinessVerticalId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, out long RecordCount)
+        public List<PI_AssetCategory> GetAllAssetCategoryPaging(long? BusinessVerticalId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
             using (pidevEntities context = new pidevEntities())
             {

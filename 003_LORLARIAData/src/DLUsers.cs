@@ -583,7 +583,38 @@ namespace LORLARIA.Data
             }
         }
 
-        public List<UserDetails> GetAllEmployee()
+        /// <summary>
+        /// The user's full details, the same as GetEmployee.
+        /// </summary>
+        public UserDetails GetEmployeeDetailsByID(int pkId)
+        {
+            return GetEmployee(pkId);
+        }
+
+        /// <summary>
+        /// The short profile of the user: the name and e-mail that SaveUserProfile edits, and the
+        /// name of the user's company. Null when no user has this id.
+        /// </summary>
+        public ProfileDetails GetProfileDetails(int userId)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return (from a in db.CH_tblEmployeeBasics
+                        where a.EmployeeId == userId
+                        select new ProfileDetails
+                        {
+                            UserId = a.EmployeeId,
+                            UserName = a.EmployeeName,
+                            UserEmail = a.EmailId,
+                            CompanyName = (from b in db.CompanyUsers
+                                           join c in db.CH_tblClientBasic on b.ClientID_CH_tblClientBasic equals c.ClientID
+                                           where b.EmployeeId_CH_tblEmployeeBasics == a.EmployeeId
+                                           select c.ClientName).FirstOrDefault()
+                        }).FirstOrDefault();
+            }
+        }
+
+        public List<UserDetails> GetAllEmployee(long businessverticalId, int ClientId)
         {
             try
             {
@@ -591,6 +622,14 @@ namespace LORLARIA.Data
 
                 using (pidevEntities db = new pidevEntities())
                 {
+                    // The client's users that belong to the business vertical, by name.
+                    objData = (from a in db.CH_tblEmployeeBasics
+                               join b in db.CompanyUsers on a.EmployeeId equals b.EmployeeId_CH_tblEmployeeBasics
+                               from c in db.BUSINESSVERTICALUSERS
+                               where c.EmployeeId_ch_tblEmployeeBasics == a.EmployeeId && b.ClientID_CH_tblClientBasic == ClientId && c.ID_BusinessVerticals == businessverticalId
+                               orderby a.EmployeeName
+                               select new UserDetails
+                               { UserName = a.UserName, UserID = a.EmployeeId, EmployeeName = a.EmployeeName, EmailId = a.EmailId, LanguageID = a.Id_Language, IsActive = a.IsActive }).Distinct().ToList();
                 }
                 return objData;
             }
