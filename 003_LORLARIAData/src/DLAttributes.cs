@@ -70,6 +70,31 @@ namespace LORLARIA.Data
         }
 
         /// <summary>
+        /// The attributes of GetAttributesDetails as an AttributeList. For an object group
+        /// (objectGroupID above zero) the custom attributes (ATT_TYPE "C") are only those mapped to
+        /// the group; without translation DisplayText is the translation key.
+        /// </summary>
+        public LORLARIA.Entity.AttributeList GetAttributeList(int clientId, int languageId, long verticalId, string attributeCode, string attColumnType, long attributesFamilyId, int objectGroupID, bool isApplyTranslation = true)
+        {
+            LORLARIA.Entity.AttributeList attList = new LORLARIA.Entity.AttributeList();
+            List<LORLARIA.Entity.Attribute> attributeList = GetAttributesDetails(clientId, languageId, verticalId, attributeCode, attColumnType, attributesFamilyId);
+            if (objectGroupID > 0)
+            {
+                using (pidevEntities entities = new pidevEntities())
+                {
+                    List<long> groupAttributes = entities.PI_ObjectGroupAttributes.Where(OGA => OGA.ID_PI_ObjectGroup == objectGroupID).Select(OGA => OGA.ID_ATTRIBUTES).ToList();
+                    attributeList = attributeList.Where(a => a.ColumnType != "C" || groupAttributes.Contains(a.ID)).ToList();
+                }
+            }
+            if (!isApplyTranslation)
+            {
+                attributeList.ForEach(a => a.DisplayText = a.TranslationKey);
+            }
+            attList.lstAttribute = attributeList;
+            return attList;
+        }
+
+        /// <summary>
         /// Returns the list fields of the given family type and business line, expanded recursively
         /// into their nested fields, as one flat list in tree order with translated labels.
         /// </summary>

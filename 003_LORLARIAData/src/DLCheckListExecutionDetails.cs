@@ -137,5 +137,43 @@ namespace LORLARIA.Data
             }
             return true;
         }
+
+        /// <summary>
+        /// Method to get the execution details of the schedule's inspection assets whose asset
+        /// master belongs to the brand
+        /// </summary>
+        public List<PI_ChecklistExecutionDetails> GetCheckListExecutionDetailsbyScheduleBrand(long scheduleId, long brandId)
+        {
+            using (pidevEntities context = new pidevEntities())
+            {
+                return (from CED in context.PI_ChecklistExecutionDetails
+                        from IA in context.PI_InspectionAssets
+                        join AM in context.PI_AssetMaster on IA.ID_PI_AssetMaster equals AM.ID
+                        where CED.ID_PI_InspectionAssets == IA.ID && IA.AgendamentorId_CH_tblAgendamentor == scheduleId && AM.ID_PI_Brand == brandId
+                        select CED).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Method to delete the execution details of the schedule's inspection assets whose asset
+        /// master belongs to the brand
+        /// </summary>
+        public bool DeleteCheckListExecutionDetailsbyBrandID(long scheduleId, long brandId)
+        {
+            using (pidevEntities context = new pidevEntities())
+            {
+                List<PI_ChecklistExecutionDetails> checklistExecList = (from CED in context.PI_ChecklistExecutionDetails
+                                                                         from IA in context.PI_InspectionAssets
+                                                                         join AM in context.PI_AssetMaster on IA.ID_PI_AssetMaster equals AM.ID
+                                                                         where CED.ID_PI_InspectionAssets == IA.ID && IA.AgendamentorId_CH_tblAgendamentor == scheduleId && AM.ID_PI_Brand == brandId
+                                                                         select CED).ToList();
+                if (checklistExecList.Count > 0)
+                {
+                    context.PI_ChecklistExecutionDetails.RemoveRange(checklistExecList);
+                    context.SaveChanges();
+                }
+            }
+            return true;
+        }
     }
 }

@@ -437,6 +437,17 @@ namespace LORLARIA.Data
         }
 
         /// <summary>
+        /// The pages of the UI type (the number of a UI_Type) that the user may take as the
+        /// client's home screen: the client's entries of that type that one of the user's access
+        /// levels may see.
+        /// </summary>
+        public List<Lookup> GetEnterpriseHomeScreens(int ClientId, long ui_Type, int UserId)
+        {
+            return new DLWelmeria_UI().GetAllWelmeriaUI(ClientId, ((UI_Type)ui_Type).ToString(), UserId)
+                .Select(a => new Lookup { Value = a.ID, Description = a.DisplayName }).ToList();
+        }
+
+        /// <summary>
         /// This always inserts a new row. Saving the same language twice for a client stores two
         /// rows.
         /// </summary>

@@ -55,6 +55,24 @@ namespace LORLARIA.Data
                 return page;
             }
         }
+        /// <summary>
+        /// The client's entries of the UI type that one of the user's access levels may see, in
+        /// their order.
+        /// </summary>
+        public List<WELMERIA_UI> GetAllWelmeriaUI(int ClientID, string UI_Type, int loginUserId)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return (from SU in db.WELMERIA_UI
+                        where SU.UI_Type == UI_Type
+                        && db.Enterprise_UI.Any(E => E.ID_WELMERIA_UI == SU.ID && E.Clientid_CH_tblClientbasic == ClientID)
+                        && db.WELMERIA_UI_AccessLevels.Any(SA => SA.ID_WELMERIA_UI == SU.ID
+                            && db.PI_EmployeeAccessLevels.Any(EA => EA.EmployeeId_ch_tblEmployeeBasics == loginUserId && EA.AccesslevelId_ch_tblAccesslevel == SA.GroupID_CH_tblAccessLevel))
+                        orderby SU.OrderNo
+                        select SU).ToList();
+            }
+        }
+
         public string GetUI_NamebyID(long ID)
         {
             using (pidevEntities db = new pidevEntities())

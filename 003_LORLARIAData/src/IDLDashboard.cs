@@ -9,14 +9,5 @@ namespace LORLARIA.Data
     /// </summary>
     public interface IDLDashboard
     {
-        /// <summary>
-        /// Counts cover one object between fromDate and toDate.
-        /// </summary>
-        long GetTotalExecutedResponseCount(int clientId, long objectId, DateTime fromDate, DateTime toDate);
-        long GetTotalExecutedNegativeResponseCount(int clientId, long objectId, DateTime fromDate, DateTime toDate);
-        /// <summary>
-        /// Returns an object, and also fills uniqueQuestions through the ref list.
-        /// </summary>
-        object GetConsecutiveNegativeResponseCount(int clientId, long objectId, DateTime fromDate, DateTime toDate, ref List<NegativeResponseDetails> uniqueQuestions);
     }
 }

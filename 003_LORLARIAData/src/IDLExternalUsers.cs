@@ -30,10 +30,6 @@ namespace LORLARIA.Data
         PI_ExternalUsers GetExternalUsersDetails(string userEmail, int clientId);
         PI_ExternalUsers CheckExternalUserEmailExistsForEntityOrObject(string emailId, int clientId, long entityID, long establishmentID);
         /// <summary>
-        /// Returns an int and fills names and IsAlreadyExists through ref parameters.
-        /// </summary>
-        int ValidateClientPortalAccess(int clientId, long entityID, long establishmentID, long contactId, string emailId, ref string EntityName, ref string objectName, ref string contactName, ref bool IsAlreadyExists);
-        /// <summary>
         /// Passes externalUserId so the user's own email can be excluded.
         /// </summary>
         int ValidateClientPortalUserEmailId(int clientId, long entityID, long establishmentID, int externalUserId, long contactId, string emailId);
@@ -42,11 +38,6 @@ namespace LORLARIA.Data
         /// Takes the user id as a string.
         /// </summary>
         Contacts GetContactDetails(string userID);
-        ExternalUser GetExternalUserDetailsbyId(long id);
-        /// <summary>
-        /// Returns untyped objects.
-        /// </summary>
-        List<object> GetEntityOrObjectListForExternalUserEmail(string emailId, int clientId, long entityID, long establishmentID);
         /// <summary>
         /// externalUserID is nullable.
         /// </summary>

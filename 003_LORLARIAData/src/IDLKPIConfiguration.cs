@@ -34,10 +34,5 @@ namespace LORLARIA.Data
         //Screen-table
         System.Collections.Generic.List<LORLARIA.Entity.Store> GetStoreTableData(string FileTypeID);
         string EditStoreMappingTable(string id, string importname);
-        string DeleteStoreTable(string id);
-        /// <summary>
-        /// Writes a whole list of synonyms under one file type in a single call.
-        /// </summary>
-        string InsertStoreSynonym(List<LORLARIA.Entity.Store> usersList, long filetypeID);
 }
 }

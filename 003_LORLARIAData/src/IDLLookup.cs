@@ -61,25 +61,6 @@ namespace LORLARIA.Data
 
         #endregion
 
-        /// <summary>
-        /// Gets the entity partial view all.
-        /// </summary> <param name="clientId">The client id.</param> <param name="languageId">The language id.</param>
-        /// <param name="verticalId">The vertical id.</param> <param name="userId">The user id.</param>
-        /// <param name="parentId">The parent id.</param>
-        /// <param name="pageSize">Size of the page.</param> <param name="pageIndex">Index of the page.</param>
-        /// <param name="recordCount">The record count.</param> <returns>Get All Establishment Details for the</returns>
-        List<Establishment> GetAllObjectPartialView(int clientId,
-         int languageId,
-         int verticalId,
-         int userId,
-         long parentId,
-         string filterCondition,
-         int pageSize,
-         int pageIndex,
-         Nullable<long> ObjectId,
-         int ObjectType,
-         Nullable<bool> isShowParentObject,
-         ref long recordCount);
 
         #region Foe Service
 
@@ -838,18 +819,6 @@ namespace LORLARIA.Data
 
 
 
-        /// <summary>
-        /// Gets all object partial view.
-        /// </summary>
-        /// <param name="clientId">The client id.</param>
-        /// <param name="languageId">The language id.</param>
-        /// <param name="verticalId">The vertical id.</param>
-        /// <param name="userId">The user id.</param>
-        /// <param name="parentId">The parent id.</param>
-        /// <param name="pageSize">Size of the page.</param>
-        /// <param name="pageIndex">Index of the page.</param>
-        /// <param name="recordCount">The record count.</param>
-        List<Establishment> GetAllSubObjectPartialView(int clientId, int languageId, int verticalId, int userId, long entityId, long parentId, string filterCondition, int pageSize, int pageIndex, Nullable<long> ObjectId, int ObjectType, Nullable<bool> isShowParentObject, ref long recordCount);
         #endregion Get All LookUp SubObjects
 
 
@@ -870,16 +839,6 @@ namespace LORLARIA.Data
 
 
 
-        /// <summary>
-        /// Gets the parent object 
-        /// </summary>
-        /// <param name="clientId">Client ID</param>
-        /// <param name="languageId">Language Id</param>
-        /// <param name="verticalId">Business Vertical ID</param>
-        /// <param name="userId">User ID</param>
-        /// <param name="parentId">Parent ID</param>
-        /// <returns>List of Parent Objects.</returns>
-        List<Establishment> GetParentObjectBySubObject(int clientId, int languageId, int verticalId, int userId, int parentId);
 
         #endregion Get All LookUp ParentObjects
         #endregion

@@ -22,7 +22,6 @@ namespace LORLARIA.Data
 
         string GetProjectObjectCode(int projectObjectId);
 
-        long GetScheduleIDbyProjectIDObjectID(int ProjectID, long EstablishmentID);
 
         List<CH_tblAgendamentor> GetScheduleByServiceID(int ProjectServiceID);
 
