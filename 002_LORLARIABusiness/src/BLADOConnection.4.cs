@@ -253,16 +253,6 @@ namespace LORLARIA.Business
             }
         }
 
-        private static string ToSafeIdList(string ids)
-        {
-            var safeIds = ids.Split(',').Select(id => id.Trim()).Where(id =>
-            {
-                long value;
-                return long.TryParse(id, out value);
-            });
-            return string.Join(",", safeIds);
-        }
-
         #endregion
 
         public DefaultChecklistAnswer GetMasterAnswerList(long QuestionId, int clientId, int verticalId, int freetext, ref int isExeuted)

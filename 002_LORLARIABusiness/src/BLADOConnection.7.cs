@@ -19,7 +19,7 @@ using Newtonsoft.Json.Linq;
 
 namespace LORLARIA.Business
 {
-    public class BLADOConnection : BaseBusiness
+    public partial class BLADOConnection : BaseBusiness
     {
         public List<Task> GetTaskListByScheduleId(int clientId, int languageId, int verticalId, int userId, long businessVerticalId, long scheduleId, LORLARIA.Data.BaseData.AttributeFamily attFamily, string filterCondition, int pageSize, int pageIndex, ref long recordCount, bool isIPAD = false)
         {

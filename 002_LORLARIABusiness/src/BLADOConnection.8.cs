@@ -461,17 +461,6 @@ namespace LORLARIA.Business
             }
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value.Replace("'", "''");
-        }
-
-        private static string ToSqlIdList(string ids)
-        {
-            string idList = string.Join(",", ids.Split(',').Select(part => part.Trim()).Where(part => { long id; return long.TryParse(part, out id); }));
-            return idList.Length > 0 ? idList : "0";
-        }
-
         public void SetUserDefaultValues(int userId, int productId, long entityId, long objectId, long businessverticalId)
         {
             try

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using LORLARIA.Data;
-using LORLARIA.Data.BaseData;
+using static LORLARIA.Data.BaseData;
 using LORLARIA.Entity;
 using CH.Business;
 using System.Linq;

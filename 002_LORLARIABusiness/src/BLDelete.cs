@@ -1,5 +1,5 @@
 using LORLARIA.Data;
-using LORLARIA.Data.BaseData;
+using static LORLARIA.Data.BaseData;
 using LORLARIA.Entity;
 using PI.Security;
 using CH.Business;

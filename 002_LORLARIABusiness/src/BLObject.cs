@@ -2,7 +2,7 @@ using CH.Business;
 using CH.Data;
 using LORLARIA.Business.CommonUtility;
 using LORLARIA.Data;
-using LORLARIA.Data.BaseData;
+using static LORLARIA.Data.BaseData;
 using LORLARIA.Entity;
 using PI.TranslationLayer;
 using System;

@@ -2,7 +2,7 @@
 using CH.Business;
 using LORLARIA.Entity;
 using PI.Utilities;
-using LORLARIA.Data.BaseData;
+using static LORLARIA.Data.BaseData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
