@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 using LORLARIA.Data;
 using static LORLARIA.Data.BaseData;
+using AttributeFamily = LORLARIA.Data.BaseData.AttributeFamily;
 using LORLARIA.Entity;
 using CH.Business;
 using System.Linq;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.ServiceModel.Web;
 using CH.Business;
 using PI.Security;
+using PI_Subjects = LORLARIA.Entity.PI_Subjects;
 
 
 namespace LORLARIA.Business

@@ -8,6 +8,7 @@ using System.Text;
 using System.Web;
 using System.Web.Configuration;
 using static LORLARIA.Data.BaseData;
+using AttributeFamily = LORLARIA.Data.BaseData.AttributeFamily;
 
 namespace LORLARIA.Business
 {

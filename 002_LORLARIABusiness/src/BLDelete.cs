@@ -1,5 +1,6 @@
 using LORLARIA.Data;
 using static LORLARIA.Data.BaseData;
+using AttributeFamily = LORLARIA.Data.BaseData.AttributeFamily;
 using LORLARIA.Entity;
 using PI.Security;
 using CH.Business;

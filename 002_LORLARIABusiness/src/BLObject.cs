@@ -3,6 +3,7 @@ using CH.Data;
 using LORLARIA.Business.CommonUtility;
 using LORLARIA.Data;
 using static LORLARIA.Data.BaseData;
+using AttributeFamily = LORLARIA.Data.BaseData.AttributeFamily;
 using LORLARIA.Entity;
 using PI.TranslationLayer;
 using System;
