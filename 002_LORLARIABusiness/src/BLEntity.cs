@@ -4,6 +4,7 @@ using PdfSharp.Pdf.IO;
 using LORLARIA.Data;
 using LORLARIA.Entity;
 using LORLARIA.Entity.Transactions;
+using EnterpriseEntity = LORLARIA.Entity.EnterpriseEntity;
 using WELMERIA.Utilities;
 using System;
 using System.Collections.Generic;

@@ -5,6 +5,7 @@ using WELMERIA.MSWord;
 using LORLARIA.WordReport;
 using CH.Business;
 using LORLARIA.Entity;
+using ReportTemplate = LORLARIA.Entity.ReportTemplate;
 using System.Linq;
 using System.ServiceModel.Web;
 namespace LORLARIA.Business
