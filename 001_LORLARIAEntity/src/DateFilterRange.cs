@@ -8,9 +8,9 @@ namespace LORLARIA.Entity
         /// <summary>
         /// Values start at 1, so the default value 0 matches no member.
         /// </summary>
-        Days = 1,
-        Weeks = 2,
-        Months = 3,
-        Years = 4
+        Day = 1,
+        Week = 2,
+        Month = 3,
+        Year = 4
     }
 }

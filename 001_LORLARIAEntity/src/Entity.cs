@@ -1,0 +1,16 @@
+namespace LORLARIA.Entity
+{
+    using System;
+
+    /// <summary>
+    /// A company (entity) with its contact and address data; the transactions entity plus its
+    /// code, other companies and audit fields.
+    /// </summary>
+    public class Entity : Transactions.Entity
+    {
+        public string Code { get; set; }
+        public string OtherCompanies { get; set; }
+        public bool IsDeleted { get; set; }
+        public Nullable<int> ModifiedUserId { get; set; }
+    }
+}
