@@ -10,7 +10,7 @@ namespace LORLARIA
 {
     namespace WordReport
     {
-        public class RptGeneration : AutoTableGeneration
+        public partial class RptGeneration : AutoTableGeneration
         {
 
             /// <summary>

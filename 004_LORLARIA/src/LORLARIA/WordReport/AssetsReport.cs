@@ -7,6 +7,7 @@ namespace LORLARIA.WordReport
     using DocumentFormat.OpenXml;
     using DocumentFormat.OpenXml.Packaging;
     using DocumentFormat.OpenXml.Wordprocessing;
+    using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
     using LORLARIA.TranslationLayer;
     using WELMERIA.MSWord;
     using StyleDataSource = WELMERIA.MSWord.StyleDataSource;

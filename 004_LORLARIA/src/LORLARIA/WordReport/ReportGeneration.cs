@@ -6,6 +6,8 @@ using System.Data;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
 using System.Configuration;
 using PI.TranslationLayer;
 using System.Data.SqlClient;

@@ -14,7 +14,7 @@ using System.Data;
 using System.Drawing;
 using DataTable = System.Data.DataTable;
 using System.Xml;
-using WELMERIA.MSWord.Formatting;
+using static WELMERIA.MSWord.Formatting;
 using DocumentType = DocumentFormat.OpenXml.Wordprocessing.DocumentType;
 using OpenXMLPowertools.openxml;
 using OpenXmlPowerTools;

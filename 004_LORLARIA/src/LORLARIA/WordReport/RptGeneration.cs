@@ -1,7 +1,7 @@
 using DocumentFormat.OpenXml.Packaging;
 using PI.TranslationLayer;
 using WELMERIA.MSWord;
-using WELMERIA.MSWord.StyleSource;
+using static WELMERIA.MSWord.StyleSource;
 using WELMERIA.Utilities.Logging;
 using System;
 using System.Collections.Generic;

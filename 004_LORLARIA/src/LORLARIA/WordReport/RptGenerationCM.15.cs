@@ -7,7 +7,7 @@ using DocumentFormat.OpenXml.Packaging;
 using WELMERIA.MSWord;
 namespace LORLARIA.WordReport
 {
-    public class RptGenerationCM : AutoTableGeneration
+    public partial class RptGenerationCM : AutoTableGeneration
     {
         /// <summary>
         /// Maps a caption counter to a hex colour. Only 1 to 9 get their own colour. Zero, negative

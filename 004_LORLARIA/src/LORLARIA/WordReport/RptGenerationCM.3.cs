@@ -7,7 +7,7 @@ using System.Linq;
 
 
 using WELMERIA.MSWord;
-using WELMERIA.MSWord.Formatting;
+using static WELMERIA.MSWord.Formatting;
 using LORLARIA.WordReport.Properties;
 using DocumentFormat.OpenXml.Wordprocessing;
 using M = DocumentFormat.OpenXml.Math;
@@ -30,7 +30,7 @@ using Table1 = WELMERIA.MSWord.Table;
 
 namespace LORLARIA.WordReport
 {
-    public class RptGenerationCM : AutoTableGeneration
+    public partial class RptGenerationCM : AutoTableGeneration
     {
         
         private ParagraphProperties SetParagraphStyle(string StyleName)

@@ -14,7 +14,7 @@ using WELMERIA.MSWord;
 
 namespace LORLARIA.WordReport
 {
-    public class RptGenerationCM : AutoTableGeneration
+    public partial class RptGenerationCM : AutoTableGeneration
     {
         /// <summary>
         /// This counter is static and is never reset here, so captions keep numbering on across

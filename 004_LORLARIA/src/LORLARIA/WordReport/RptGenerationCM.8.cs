@@ -15,7 +15,7 @@ namespace LORLARIA.WordReport
     /// <summary>
     /// Generates the risk-classification section of the Word report from a list of result headers.
     /// </summary>
-    public class RptGenerationCM : AutoTableGeneration
+    public partial class RptGenerationCM : AutoTableGeneration
     {
         #region Global Variable
         /// <summary>

@@ -7,7 +7,7 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport.DataSource;
 using WELMERIA.MSWord.ApplyTableProperties;
-using WELMERIA.MSWord.Formatting;
+using static WELMERIA.MSWord.Formatting;
 
 namespace LORLARIA.WordReport
 {

@@ -9,7 +9,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace LORLARIA.WordReport
 {
-    public class RptGenerationDefault  : AutoTableGeneration
+    public partial class RptGenerationDefault  : AutoTableGeneration
     {
 
         public static void CapitalAndCoverings(DocumentFormat.OpenXml.OpenXmlElement xelement, 

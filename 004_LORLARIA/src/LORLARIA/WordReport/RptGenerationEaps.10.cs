@@ -9,6 +9,7 @@ using System.IO;
 using System.Xml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
 using DocumentFormat.OpenXml;
 using WELMERIA.MSWord;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
 using System.Text;
 using WELMERIA.MSWord;
 using WELMERIA.Utilities;
@@ -14,7 +15,7 @@ namespace LORLARIA.WordReport
     /// Static builders for the report's text paragraphs and checkboxes; each call returns a new
     /// detached Paragraph that the caller inserts into the document body.
     /// </summary>
-    public class RptGenerationEaps : AutoTableGeneration
+    public partial class RptGenerationEaps : AutoTableGeneration
     {
         #region textparas
 

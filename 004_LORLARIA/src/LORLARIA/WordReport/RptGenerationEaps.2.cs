@@ -6,7 +6,7 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using WELMERIA.MSWord;
-using WELMERIA.MSWord.Formatting;
+using static WELMERIA.MSWord.Formatting;
 using LORLARIA.TranslationLayer;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 using Table = WELMERIA.MSWord.Table;

@@ -20,7 +20,7 @@ namespace LORLARIA.WordReport
     /// labels and values into an existing Word document, numbered through the shared tblcount
     /// counter.
     /// </summary>
-    public class RptGenerationEaps : AutoTableGeneration
+    public partial class RptGenerationEaps : AutoTableGeneration
     {
         #pragma warning disable CA1416
 

@@ -12,7 +12,7 @@ namespace LORLARIA.WordReport
     /// Builds the coverages table and places it in the document just before the placeholder
     /// element's parent.
     /// </summary>
-    public class RptGenerationElevator: AutoTableGeneration
+    public partial class RptGenerationElevator: AutoTableGeneration
     {
         /// <summary>
         /// Function to generate datatable of Capital and covering data

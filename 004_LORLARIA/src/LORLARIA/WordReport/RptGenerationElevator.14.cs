@@ -10,6 +10,7 @@ using LORLARIA.Common;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
 using WELMERIA.MSWord;
 namespace LORLARIA.WordReport
 {

@@ -4,6 +4,7 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml;
 using WordParagraphStyleID = Microsoft.Office.Interop.Word.WdParagraphAlignment;
 using DocumentFormat.OpenXml.Wordprocessing;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
 using WELMERIA.Utilities.Excel;
 using WELMERIA.MSWord;
 using A = DocumentFormat.OpenXml.Drawing;

@@ -15,7 +15,7 @@ using WELMERIA.Utilities;
 
 
 using WELMERIA.MSWord;
-using WELMERIA.MSWord.Formatting;
+using static WELMERIA.MSWord.Formatting;
 using DocumentFormat.OpenXml;
 
 namespace LORLARIA.WordReport

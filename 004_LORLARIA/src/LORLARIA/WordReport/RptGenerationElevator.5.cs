@@ -14,7 +14,7 @@ using DocumentFormat.OpenXml;
 
 namespace LORLARIA.WordReport
 {
-    public class RptGenerationElevator : AutoTableGeneration
+    public partial class RptGenerationElevator : AutoTableGeneration
     {
         /// <summary>
         /// Adds the numbered "CÁLCULO DE RESULTADOS" table to the report. It has a header row

@@ -17,7 +17,7 @@ using static LORLARIA.WordReport.RptGenerationElevatorGraphical;
 
 namespace LORLARIA.WordReport
 {
-    public class RptGenerationElevator : AutoTableGeneration
+    public partial class RptGenerationElevator : AutoTableGeneration
     {
         /// <summary>
         /// Adds a numbered "possible scenarios" table before the parent of xelement. The table has

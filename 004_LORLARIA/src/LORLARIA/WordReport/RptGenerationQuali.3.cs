@@ -20,7 +20,7 @@ using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
 
 namespace LORLARIA.WordReport
 {
-    public class RptGenerationQuali : AutoTableGeneration
+    public partial class RptGenerationQuali : AutoTableGeneration
     {
         #region Private Methods
 

@@ -14,7 +14,7 @@ namespace LORLARIA.WordReport
     /// Builds the per-action tables of a quality inspection report; shared table state such as
     /// tblcount comes from AutoTableGeneration.
     /// </summary>
-    public class RptGenerationQuali : AutoTableGeneration
+    public partial class RptGenerationQuali : AutoTableGeneration
     {
         /// <summary>
         /// For each corrective action, one bordered table is built inside a run and paragraph, and

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
-using WELMERIA.MSWord.StyleSource;
+using static WELMERIA.MSWord.StyleSource;
 using WELMERIA.Utilities;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;

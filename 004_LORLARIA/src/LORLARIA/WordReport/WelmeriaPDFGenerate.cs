@@ -8,7 +8,7 @@ using LORLARIA.WordReport.DataSource;
 using iTextSharp.text.html.simpleparser;
 using WELMERIA.MSWord;
 using System.IO;
-using WELMERIA.MSWord.Formatting;
+using static WELMERIA.MSWord.Formatting;
 using LORLARIA.WordReport;
 using System.Drawing.Printing;
 using System.Drawing;
