@@ -45,7 +45,7 @@ namespace LORLARIA.WordReport
 
                     // The image part is added to the package, and its relationship id is taken,
                     // before the extension check and before the file is known to exist.
-                    ImagePart siteLogo = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                    ImagePart siteLogo = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                     String imageId = oDocument.MainDocumentPart.GetIdOfPart(siteLogo);
 
                     // The extension is taken from "ID_name", for example ID 7 and "photo.JPG" give

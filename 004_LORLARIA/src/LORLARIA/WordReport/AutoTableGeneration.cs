@@ -8,6 +8,12 @@ using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
 using DocumentFormat.OpenXml;
 using WELMERIA.MSWord;
 using System.Reflection;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 
 namespace LORLARIA.WordReport
 {
@@ -370,20 +376,4 @@ namespace LORLARIA.WordReport
         #endregion Creating Properties to Bind data into word table dynamically 
     }
 
-    /// <summary>
-    /// Per-column settings. TableColoumnsWidth is a dxa value written as text, for example "1900"
-    /// for 95 pt. The align fields use the same "Right"/"Center" strings that Printdata expects.
-    /// </summary>
-    public class AutoTableGenerationProperties
-    {
-        public string TableHeaderForeColor { get; set; }
-        public string TableCaption { get; set; }
-        public bool TableCaptionBold { get; set; }
-        public string TableColoumnsCaption { get; set; }
-        public string TableColoumnsAlign { get; set; }
-        public string TableColoumnsWidth { get; set; }
-        public bool TableDetailsBold { get; set; }
-        public string TableDetailsAlign { get; set; }
-        public bool TableDetailsBoldLastLine { get; set; }
-    }
 }

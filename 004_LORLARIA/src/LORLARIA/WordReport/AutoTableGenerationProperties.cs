@@ -23,5 +23,6 @@ namespace LORLARIA.WordReport
         public string TableDetailsForeColor { get; set; }
         public string TableWidth { get; set; }
         public string TableBorderWidth { get; set; }
+        public bool TableDetailsBoldLastLine { get; set; }
     }
 }

@@ -20,6 +20,12 @@ using PIC = DocumentFormat.OpenXml.Drawing.Pictures;
 using DW = DocumentFormat.OpenXml.Drawing.Wordprocessing;
 using LORLARIA.WordReport.DataSource;
 using Font = System.Drawing.Font;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+using TableRowProperties = DocumentFormat.OpenXml.Wordprocessing.TableRowProperties;
 
 namespace LORLARIA.WordReport
 {
@@ -430,7 +436,7 @@ new Text(value)));
                         string ifepath = ife.dbPhotoAttachmentPath.Substring(ife.dbPhotoAttachmentPath.LastIndexOf('_') + 1).Split('.')[0];
                         // Each photo gets its own image part, declared as PNG whatever the file's
                         // actual format.
-                        ImagePart imagePart = parent.MainDocumentPart.AddNewPart<ImagePart>("image/png");
+                        ImagePart imagePart = parent.MainDocumentPart.AddImagePart("image/png");
                         string rID = parent.MainDocumentPart.GetIdOfPart(imagePart);
 
                         // A missing photo file is replaced by notFound.jpg from the same folder;
@@ -1022,7 +1028,7 @@ new Text(value)));
                     string imagepath;
                     // The part is created before the file check, so a missing file leaves an empty
                     // image part in the package.
-                    ImagePart imagePart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                    ImagePart imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                     string rID = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
 
                     imagepath = pExcelImagePath + item.dbAttachmentPath;
@@ -1084,7 +1090,7 @@ new Text(value)));
                 foreach (BLProjectDocuments item in lstPlanoandImagesDataSource)
                 {
                     string imagepath;
-                    ImagePart imagePart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                    ImagePart imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                     string rID = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
                     // A path without a dot gives index -1 and Remove throws.
                     loDotIndex = item.dbDocumentPath.LastIndexOf(".");

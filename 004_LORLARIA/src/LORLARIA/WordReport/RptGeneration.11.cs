@@ -12,6 +12,7 @@ using Pic = DocumentFormat.OpenXml.Drawing.Pictures;
 
 using WELMERIA.MSWord;
 using System.Drawing;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 
 namespace LORLARIA.WordReport
 {

@@ -5,6 +5,8 @@ using System.IO;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using WELMERIA.MSWord;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 namespace LORLARIA.WordReport
 {
     public partial class RptGenerationCM : AutoTableGeneration

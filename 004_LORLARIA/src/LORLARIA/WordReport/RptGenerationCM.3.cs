@@ -245,7 +245,7 @@ namespace LORLARIA.WordReport
                 string LocalImagePath;
                 ImagePart imagePart;
                 string ReferId;
-                imagePart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                 ReferId = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
                 // Finds the last dot in the combined "id_name". With no dot found, ".jpg" is both
                 // the extension checked and the suffix added to the file name.

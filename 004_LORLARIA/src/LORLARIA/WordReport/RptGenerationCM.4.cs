@@ -11,6 +11,12 @@ using System.Drawing.Imaging;
 using M = DocumentFormat.OpenXml.Math;
 using LORLARIA.WordReport.DataSource;
 using WELMERIA.MSWord;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 
 namespace LORLARIA.WordReport
 {
@@ -20,7 +26,6 @@ namespace LORLARIA.WordReport
         /// This counter is static and is never reset here, so captions keep numbering on across
         /// calls and across answer sets for as long as the process runs.
         /// </summary>
-        public static long tblcount;
 
         public static void CheckListExecutionMultipleObservationPrinting(OpenXmlElement xElement, List<BLAnswerSet> LstAnsSet, string strQuestion)
         {

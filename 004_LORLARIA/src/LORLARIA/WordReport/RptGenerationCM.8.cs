@@ -22,7 +22,6 @@ namespace LORLARIA.WordReport
         /// This counter is static and is never reset here. Every title row in the process takes the
         /// next number, so the caption numbers run on across all reports generated in the same run.
         /// </summary>
-        public static long tblcount;
         #endregion
 
         #region Get the Risk Result Page Master function

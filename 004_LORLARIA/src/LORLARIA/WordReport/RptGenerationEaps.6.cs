@@ -150,7 +150,7 @@ namespace LORLARIA.WordReport
                         x_Path = ConfigurationManager.AppSettings["DocumentFileLocation"] + "Images\\Execution\\";
                         foreach (var items in x_BlExeImagesList)
                         {
-                            var imagepart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                            var imagepart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                             string x_ImagePart = oDocument.MainDocumentPart.GetIdOfPart(imagepart);
                             // The extension is taken from the id-prefixed file name. For id 12 and
                             // "photo.PNG" the name is "12_photo.PNG", the last dot is at 8 and the

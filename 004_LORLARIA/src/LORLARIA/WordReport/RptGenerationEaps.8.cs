@@ -10,6 +10,13 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using System.Linq.Expressions;
 using DocumentFormat.OpenXml.Math;
 using WELMERIA.MSWord;
+using Paragraph = WELMERIA.MSWord.Paragraph;
+using Run = DocumentFormat.OpenXml.Wordprocessing.Run;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 namespace LORLARIA.WordReport
 {
     public partial class RptGenerationEaps : AutoTableGeneration

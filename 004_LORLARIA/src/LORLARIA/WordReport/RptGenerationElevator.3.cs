@@ -227,7 +227,7 @@ namespace LORLARIA.WordReport
             {
                 // An image part is added for every entry, even one whose extension is rejected
                 // below and which is never placed.
-                ImagePart imagePart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                ImagePart imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                 String blimgrelationshipID = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
                 // The extension is taken from the id-prefixed name. Because the prefix always
                 // precedes the image name, an index of zero cannot occur, and an index of -1 means

@@ -13,6 +13,10 @@ using WPG = DocumentFormat.OpenXml.Office2010.Word.DrawingGroup;
 using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
 using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
 using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+using TableRowProperties = DocumentFormat.OpenXml.Wordprocessing.TableRowProperties;
 
 namespace LORLARIA.WordReport {
     public partial class RptGenerationElevator : AutoTableGeneration {

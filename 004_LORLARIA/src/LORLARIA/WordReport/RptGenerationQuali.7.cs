@@ -171,7 +171,7 @@ namespace LORLARIA.WordReport
                         // An image part is added to the package for every image record, before its
                         // extension or file is checked. A record that is skipped still leaves an
                         // unused part.
-                        ImagePart _imagePart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                        ImagePart _imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                         string _imagePartId = oDocument.MainDocumentPart.GetIdOfPart(_imagePart);
                         // Files are stored as "<dbID>_<dbImageName>". The extension is taken from
                         // the last dot of that combined name. For example, ID 12 and name "a.png"

@@ -163,7 +163,7 @@ namespace WELMERIA.MSWord
         /// </summary>
         public Drawing DrawingElement(WordprocessingDocument document, string imagePath, Int64 imageHeight, Int64 imageWidth)
         {
-            ImagePart imagePart = document.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+            ImagePart imagePart = document.MainDocumentPart.AddImagePart("image/jpeg");
             String imagePartID = document.MainDocumentPart.GetIdOfPart(imagePart);
             Int64 intheight = 100, intwidth = 100;
             GenerateImagePart(imagePart, imagePath, ref intheight, ref intwidth);
@@ -273,7 +273,7 @@ namespace WELMERIA.MSWord
             // Get the each image path                  
             foreach (KeyValuePair<string, string> answerItemImage in images)
             {
-                ImagePart imagePart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                ImagePart imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                 String imagePartID = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
                 // Get the file extension 
                 index = answerItemImage.Key.LastIndexOf(".");
@@ -299,7 +299,7 @@ namespace WELMERIA.MSWord
             int imageremain = imagekeycount;
             foreach (KeyValuePair<string, string> answerItemImage in images)
             {
-                ImagePart imagePart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                ImagePart imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                 String imagePartID = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
                 // Get the file extension 
                 index = answerItemImage.Key.LastIndexOf(".");
@@ -397,7 +397,7 @@ namespace WELMERIA.MSWord
             String extension = String.Empty;
             String FilePath1 = String.Empty;
             long actualWidth1, actualHeight1;
-            ImagePart imagePart = document.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+            ImagePart imagePart = document.MainDocumentPart.AddImagePart("image/jpeg");
             String imagePartID = document.MainDocumentPart.GetIdOfPart(imagePart);
             // Get the file extension 
             index = answerItemImage.Key.LastIndexOf(".");

@@ -49,6 +49,38 @@ namespace WELMERIA.MSWord
             Append(oRun);
         }
 
+        /// <summary>
+        /// Appends the element as a direct child of this paragraph, not wrapped in a run.
+        /// </summary>
+        public void AppendWithoutRun(OpenXmlElement element)
+        {
+            Append(element);
+        }
+
+        /// <summary>
+        /// Makes this paragraph a heading line: the text in one run (bold when pBold), the
+        /// paragraph style of pStyleType, kept on the same page as the next paragraph
+        /// (pKeepNext) and not split across pages (pKeepLines).
+        /// </summary>
+        public void Header(string pText, bool pBold, bool pKeepNext, bool pKeepLines, StyleSource.StyleType pStyleType)
+        {
+            WP.ParagraphProperties oParagraphProperties = new WP.ParagraphProperties();
+            string styleId = StyleSource.GetStyleId(pStyleType);
+            if (!string.IsNullOrEmpty(styleId))
+                oParagraphProperties.Append(new ParagraphStyleId() { Val = styleId });
+            if (pKeepNext)
+                oParagraphProperties.Append(new KeepNext());
+            if (pKeepLines)
+                oParagraphProperties.Append(new KeepLines());
+            Append(oParagraphProperties);
+
+            Run oRun = new Run();
+            if (pBold)
+                oRun.Append(new RunProperties(new Bold()));
+            oRun.Append(new Text(pText ?? string.Empty) { Space = SpaceProcessingModeValues.Preserve });
+            Append(oRun);
+        }
+
         private static Justification GetJustification(ParagraphProperties properties)
         {
             switch (properties.TextAlignment)

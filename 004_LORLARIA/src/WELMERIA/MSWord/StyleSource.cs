@@ -118,9 +118,9 @@ namespace WELMERIA.MSWord
         /// Builds a new cell properties element on every call. The result can be attached to one
         /// cell only, so each cell needs its own call.
         /// </summary>
-        public static TableCellProperties ApplyTableCellProperties(StyleType pStyletype)
+        public static DocumentFormat.OpenXml.Wordprocessing.TableCellProperties ApplyTableCellProperties(StyleType pStyletype)
         {
-            TableCellProperties tableCellProperties1 = new TableCellProperties();
+            DocumentFormat.OpenXml.Wordprocessing.TableCellProperties tableCellProperties1 = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
 
             // Any type other than the three table-related ones takes its shading from the normal
             // style. A null style in StyleDataSource skips the copy below rather than throwing.

@@ -85,6 +85,14 @@ namespace LORLARIA.WordReport.DataSource
         public string dbScaleDisplayText { get; set; }
         public string dbScaleShortText { get; set; }
         public string dbScaleDescription { get; set; }
+        public long dbRecorrId { get; set; }
+        public long dbExecutionPreventiveCorrectiveAnswerId { get; set; }
+        public long dbFormId { get; set; }
+        public long dbSectionId { get; set; }
+        public long dbQuestionId { get; set; }
+        public string dbTextImageAnswers { get; set; }
+        public long dbObservationSno { get; set; }
+        public int dbParameterID { get; set; }
     }
     public class BLCoverageValues
     {

@@ -120,7 +120,7 @@ namespace LORLARIA.WordReport.Customer.Garteto
                                 // in the same run.
                                 foreach (var _val in answer.Images)
                                 {
-                                    ImagePart imagePart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                                    ImagePart imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                                     string rId = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
                                     var sPath = imagePath + _val.Key;
                                     if (!File.Exists(sPath))
@@ -618,7 +618,7 @@ new TableBorders(
             int eColumnInTable = ColumnInTable;
             foreach (var _val in images)
             {
-                ImagePart imagePart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                ImagePart imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                 string rId = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
                 // If there is no dot, or only a leading dot, the name is treated as a .jpg file.
                 // Otherwise the extension is taken from the last dot onward.
