@@ -16,13 +16,15 @@ namespace TheArtOfDev.HtmlRenderer.Core
 
     /// <summary>
     /// Turns HTML into lines of plain text: the text of head, style and script is dropped, block
-    /// elements and line breaks end a line, table cells are set apart by three spaces, the remaining
+    /// elements end a line (several in a row end one), each line break ends one, table cells are set apart by three spaces, the remaining
     /// tags are stripped and entities are decoded.
     /// </summary>
     internal static class HtmlText
     {
         private static readonly Regex HiddenContent = new Regex(@"<(head|style|script|title)\b[^>]*>.*?</\1\s*>|<!--.*?-->", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        private static readonly Regex LineBreak = new Regex(@"<br\b[^>]*>|<hr\b[^>]*>|</?(p|div|tr|table|h[1-6]|li|ul|ol|blockquote|pre|section|article|header|footer|thead|tbody|tfoot|dl|dt|dd|caption|center)\b[^>]*>", RegexOptions.IgnoreCase);
+        private static readonly Regex LineBreak = new Regex(@"<br\b[^>]*>", RegexOptions.IgnoreCase);
+        private static readonly Regex BlockBreak = new Regex(@"<hr\b[^>]*>|</?(p|div|tr|table|h[1-6]|li|ul|ol|blockquote|pre|section|article|header|footer|thead|tbody|tfoot|dl|dt|dd|caption|center)\b[^>]*>", RegexOptions.IgnoreCase);
+        private static readonly Regex Blocks = new Regex(@"( ?\u0002)+ ?");
         private static readonly Regex CellBreak = new Regex(@"</t[dh]\s*>", RegexOptions.IgnoreCase);
         private static readonly Regex Tag = new Regex(@"<[^>]*>", RegexOptions.Singleline);
         private static readonly Regex Cells = new Regex(@" ?\u0001[ \u0001]*");
@@ -38,8 +40,9 @@ namespace TheArtOfDev.HtmlRenderer.Core
             string text = HiddenContent.Replace(html, string.Empty);
             text = Regex.Replace(text, @"\s+", " ");
             text = LineBreak.Replace(text, "\n");
+            text = BlockBreak.Replace(text, "\u0002");
             text = CellBreak.Replace(text, "\u0001");
-            text = Tag.Replace(text, string.Empty);
+            text = Blocks.Replace(Tag.Replace(text, string.Empty), "\n");
             text = WebUtility.HtmlDecode(text);
             bool lastBlank = true;
             foreach (string raw in text.Split('\n'))
