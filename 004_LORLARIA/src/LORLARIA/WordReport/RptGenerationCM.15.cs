@@ -5,9 +5,11 @@ using System.IO;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using WELMERIA.MSWord;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 namespace LORLARIA.WordReport
 {
-    public class RptGenerationCM : AutoTableGeneration
+    public partial class RptGenerationCM : AutoTableGeneration
     {
         /// <summary>
         /// Maps a caption counter to a hex colour. Only 1 to 9 get their own colour. Zero, negative

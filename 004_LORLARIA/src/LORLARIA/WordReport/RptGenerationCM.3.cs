@@ -7,7 +7,7 @@ using System.Linq;
 
 
 using WELMERIA.MSWord;
-using WELMERIA.MSWord.Formatting;
+using static WELMERIA.MSWord.Formatting;
 using LORLARIA.WordReport.Properties;
 using DocumentFormat.OpenXml.Wordprocessing;
 using M = DocumentFormat.OpenXml.Math;
@@ -30,7 +30,7 @@ using Table1 = WELMERIA.MSWord.Table;
 
 namespace LORLARIA.WordReport
 {
-    public class RptGenerationCM : AutoTableGeneration
+    public partial class RptGenerationCM : AutoTableGeneration
     {
         
         private ParagraphProperties SetParagraphStyle(string StyleName)
@@ -245,7 +245,7 @@ namespace LORLARIA.WordReport
                 string LocalImagePath;
                 ImagePart imagePart;
                 string ReferId;
-                imagePart = oDocument.MainDocumentPart.AddNewPart<ImagePart>("image/jpeg");
+                imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                 ReferId = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
                 // Finds the last dot in the combined "id_name". With no dot found, ".jpg" is both
                 // the extension checked and the suffix added to the file name.
