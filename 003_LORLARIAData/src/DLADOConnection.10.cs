@@ -628,7 +628,7 @@ namespace LORLARIA.Data
         /// <summary>
         /// Updates an entity through a procedure whose name is specific to the client and vertical.
         /// </summary>
-        public long UpdateEntity(Entity loData, int clientId, int verticalId)
+        public long UpdateEntity(LORLARIA.Entity.Entity loData, int clientId, int verticalId)
         {
             long result = 0;
             try

@@ -101,7 +101,7 @@ namespace LORLARIA.Data
         }
 
 
-        public List<Entity.PI_Seals> GetAllSeals()
+        public List<PI_Seals> GetAllSeals()
         {
             try
             {

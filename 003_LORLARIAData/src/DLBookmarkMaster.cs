@@ -61,12 +61,12 @@ namespace LORLARIA.Data
                 return db.PI_BookMarkMaster.Where(a => a.ID == id).FirstOrDefault();
             }
         }
-        public long InsertData(LORLARIA.Entity.PI_BookMarkMaster objBookmarkMaster)
+        public long InsertData(PI_BookMarkMaster objBookmarkMaster)
         {
             Add(objBookmarkMaster);
             return objBookmarkMaster.ID;
         }
-        public long UpdateData(LORLARIA.Entity.PI_BookMarkMaster objBookmarkMaster)
+        public long UpdateData(PI_BookMarkMaster objBookmarkMaster)
         {
             Update(objBookmarkMaster);
             return objBookmarkMaster.ID;

@@ -28,7 +28,7 @@ namespace LORLARIA.Data
                 return menucount > 0;
             }
         }
-        public Int64 IsnertEnterpriseUi(LORLARIA.Entity.Enterprise_UI obj)
+        public Int64 IsnertEnterpriseUi(Enterprise_UI obj)
         {
             Add(obj);
             return obj.ID;
@@ -37,7 +37,7 @@ namespace LORLARIA.Data
         /// Returns the ID of the updated row, or 0 when no row matches the UI type, business line,
         /// service and screen.
         /// </summary>
-        public Int64 UpdateEnterpriseUi(LORLARIA.Entity.Enterprise_UI enterprise_UI, string UiType, Int64 businessId, int piServiceId)
+        public Int64 UpdateEnterpriseUi(Enterprise_UI enterprise_UI, string UiType, Int64 businessId, int piServiceId)
         {
             using (pidevEntities db = new pidevEntities())
             {

@@ -16,7 +16,7 @@ namespace LORLARIA.Data
     {
         PI_BMNotifications GetNotificationsById(long Id);
         string GetSubjectDescriptionById(int SubjectId);
-        List<PI_Subjects> GetSubjectType();
+        List<LORLARIA.Entity.PI_Subjects> GetSubjectType();
         /// <summary>
         /// recordcount receives the total match count for paging.
         /// </summary>

@@ -10,7 +10,7 @@ namespace LORLARIA.Data
         /// <summary>
         /// API settings per client.
         /// </summary>
-        List<EnterpriseAPI> GetEnterpriseAPI(int clientID);
+        List<LORLARIA.Entity.EnterpriseAPI> GetEnterpriseAPI(int clientID);
         PI_EnterpriseAPI GetEnterpriseValues(long enterpriseId);
         long UpdateEnterpriseApi(PI_EnterpriseAPI obj);
     }

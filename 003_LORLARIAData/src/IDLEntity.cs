@@ -55,6 +55,6 @@ namespace LORLARIA.Data
         bool RemoveDefaultForOtherProduct(int? productId, long? entityId);
         long InsertEntityProduct(PI_EntityProduct objEntityProduct);
         bool DeleteEntityProductSetting(long ID);
-        List<Entity.Entity> GetAllEntity(int userId);
+        List<LORLARIA.Entity.Entity> GetAllEntity(int userId);
     }
 }

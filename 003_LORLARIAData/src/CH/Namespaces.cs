@@ -23,3 +23,5 @@ namespace PI.UnitOfWork { }
 namespace Business.Utilities { }
 namespace LORLARIA.Data.Drarofen.Services.Diagnostics { }
 namespace TELTATRA.Business.Helper { }
+namespace LORLARIA.Entity.Criteria { }
+namespace LORLARIA.Entity.CustomEntity { }
