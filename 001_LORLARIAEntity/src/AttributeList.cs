@@ -43,6 +43,7 @@ namespace LORLARIA.Entity
         public bool? WebUrl { get; set; }
         public bool? ReadOnly { get; set; }
         public string Class { get; set; }
+        public bool? Editable { get; set; }
     }
 
     /// <summary>

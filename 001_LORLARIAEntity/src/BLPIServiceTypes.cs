@@ -55,5 +55,13 @@ namespace LORLARIA.Entity
         /// Object type ids, which stay null until they are assigned.
         /// </summary>
         public int[] dbObjectTypes { get; set; }
+        public bool? dbShowInspectionSummary { get; set; }
+        public bool? dbShowResult { get; set; }
+        public bool? dbShowTimeSummary { get; set; }
+        public bool? dbShowRecomendation { get; set; }
+        public bool? SendforAcceptance { get; set; }
+        public int? ReScheduleBufferDays { get; set; }
+        public string dbScheduleType { get; set; }
+        public bool? dbAssetNumberRequired { get; set; }
     }
 }

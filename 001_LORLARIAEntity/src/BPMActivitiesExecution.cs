@@ -56,6 +56,6 @@ namespace LORLARIA.Entity
         /// EmployeeId here is a string, separate from the int EmployeeId_CH_tblEmployeeBasics.
         /// </summary>
         public string EmployeeId { get; set; }
-        public bool? IsallowMultipleUser { get; set; }
+        public bool? IsAllowMultipleUser { get; set; }
     }
 }

@@ -34,5 +34,9 @@ namespace LORLARIA.Entity
         public Nullable<System.DateTime> CreatedDate { get; set; }
         public Nullable<int> ModifiedUserId { get; set; }
         public Nullable<System.DateTime> ModifiedDate { get; set; }
+        public Nullable<bool> EnableValidityDate { get; set; }
+        public Nullable<bool> MandatoryValidityDate { get; set; }
+        public Nullable<bool> RemoveValidityDateFromObject { get; set; }
+        public Nullable<bool> AllowToCloneInspection { get; set; }
     }
 }

@@ -174,6 +174,12 @@ namespace LORLARIA.Entity
         /// This is the only non-nullable bool in the class, and it defaults to false.
         /// </summary>
         public bool IsCloneInspectionExported { get; set; }
+        public bool BOMNotRequired { get; set; }
+        public bool AllowDynamicActivity { get; set; }
+        public bool LayoutNotRequired { get; set; }
+        public bool? EscalationCommentRequired { get; set; }
+        public long? ParentActivityID { get; set; }
+        public bool? IsPendingInterface { get; set; }
     }
 
     /// <summary>

@@ -48,6 +48,7 @@ namespace LORLARIA.Entity
         public Nullable<bool> IsEntityContact { get; set; }
         public Nullable<bool> IsObjectContact { get; set; }
         public Nullable<long> EmailTemplateId { get; set; }
+        public bool Active { get; set; }
     }
 
     /// <summary>

@@ -153,6 +153,19 @@ namespace LORLARIA.Entity
         public List<ChecklistConfiguration> QuestionList { get; set; }
 
         public List<RepeatLevelList> RepeatLevelList { get; set; }
+        /// <summary>
+        /// Where a question found by a search stands: its phase, section and sub-section texts and
+        /// their sequence numbers.
+        /// </summary>
+        public string Phase { get; set; }
+        public string Section { get; set; }
+        public string SubSection { get; set; }
+        public string Question { get; set; }
+        public int PhaseSequenceID { get; set; }
+        public int SectionSequenceID { get; set; }
+        public int SubSectionSequenceID { get; set; }
+        public int QuestionSequenceID { get; set; }
+        public bool IsSubSectionParent { get; set; }
     }
 
     /// <summary>

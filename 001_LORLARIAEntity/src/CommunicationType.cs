@@ -10,6 +10,7 @@ namespace LORLARIA.Entity
         /// numbers.
         /// </summary>
         Email,
-        Print
+        Print,
+        Phone
     }
 }

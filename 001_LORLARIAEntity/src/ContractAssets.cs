@@ -78,5 +78,7 @@ namespace LORLARIA.Entity
         /// </summary>
         public string ContractStatusID { get; set; }
         public string ContractStatusName { get; set; }
+        public string CurrenyDisplay { get; set; }
+        public Nullable<long> EntityId { get; set; }
     }
 }

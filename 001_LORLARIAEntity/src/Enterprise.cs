@@ -42,5 +42,6 @@ namespace LORLARIA.Entity
         public Nullable<bool> EnableObjectGroup { get; set; }
         public Nullable<bool> EnableNestedObject { get; set; }
         public Nullable<bool> EnableActivityDateUpdation { get; set; }
+        public string DefaultLayout { get; set; }
     }
 }

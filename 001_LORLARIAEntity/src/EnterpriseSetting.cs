@@ -50,5 +50,6 @@ namespace LORLARIA.Entity
         /// A free string.
         /// </summary>
         public string DefaultListView { get; set; }
+        public string DefaultLayout { get; set; }
     }
 }

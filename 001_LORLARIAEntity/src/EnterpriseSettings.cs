@@ -32,5 +32,6 @@ namespace LORLARIA.Entity
         public Nullable<bool> EnableNestedObject { get; set; }
         public Nullable<bool> IsDefaultQuickAccess { get; set; }
         public string DefaultListView { get; set; }
+        public Nullable<int> AttachmentImageCount { get; set; }
     }
 }

@@ -13,6 +13,7 @@ namespace LORLARIA.Entity
         /// <summary>
         /// Immediate is implicitly 0, so an unset JobType means Immediate.
         /// </summary>
-        Schedule
+        Schedule,
+        ServiceCommunication
     }
 }

@@ -16,7 +16,13 @@ namespace LORLARIA.Entity
             ProjectObjectList = 2,
             InspectionList = 3,
             ObjectList = 4,
-            EntityList = 5
+            EntityList = 5,
+            // The names the list settings code uses for the lists above.
+            PROJECTS = ProjectList,
+            OBEJECTS = ProjectObjectList,
+            INSPECTIONS = InspectionList,
+            GENERAL_OBJECTS = ObjectList,
+            ENTITES = EntityList
         }
 
         public long ID { get; set; }

@@ -363,6 +363,11 @@ namespace LORLARIA.Entity
 
         public string Attribute1 { get; set; }
         public int Category_ID { get; set; }
+        /// <summary>
+        /// A second key and its text carried beside Value (such as the employee of an entity).
+        /// </summary>
+        public int SubId { get; set; }
+        public string SubIdDescription { get; set; }
     }
 
     /// <summary>

@@ -15,6 +15,7 @@ namespace LORLARIA.Entity
         /// All is 0, so an unset MailReadStatus means all messages.
         /// </summary>
         Read = 1,
-        NotRead = 2
+        NotRead = 2,
+        UnRead = NotRead
     }
 }

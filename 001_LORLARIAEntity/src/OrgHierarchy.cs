@@ -36,5 +36,21 @@ namespace LORLARIA.Entity
         /// Check is a plain bool and defaults to false.
         /// </summary>
         public bool Check { get; set; }
+        /// <summary>
+        /// Main address of the organisation unit.
+        /// </summary>
+        public Nullable<bool> IsMainAddress { get; set; }
+        public string Address { get; set; }
+        public string Lattitude { get; set; }
+        public string Longitude { get; set; }
+        public string Localidade { get; set; }
+        public string Conselho { get; set; }
+        public string Distrito { get; set; }
+        public string CodigpoPostal { get; set; }
+        public Nullable<int> CountryId { get; set; }
+        public Nullable<long> ID_PI_AddressType { get; set; }
+        public Nullable<bool> Active { get; set; }
+        public string ERP_Code { get; set; }
+        public string ContractRefNo { get; set; }
     }
 }

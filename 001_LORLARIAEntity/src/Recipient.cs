@@ -15,6 +15,11 @@ namespace LORLARIA.Entity
         /// Values start at 1, so the default value 0 matches no recipient.
         /// </summary>
         IR = 2,
-        IS = 3
+        IS = 3,
+        /// <summary>
+        /// Task workflow recipients: the task's allocator and its responsible.
+        /// </summary>
+        Allocator = 4,
+        Responsible = 5
     }
 }

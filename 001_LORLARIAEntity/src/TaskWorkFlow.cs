@@ -44,5 +44,6 @@ namespace LORLARIA.Entity
         public List<TaskWorkFlowAttributes> lstWorkFlowAttributes { get; set; }
         public Nullable<bool> IsDefault { get; set; }
         public Nullable<long> TaskId { get; set; }
+        public bool? IsShowAttachments { get; set; }
     }
 }

@@ -30,6 +30,7 @@ namespace LORLARIA.Entity
         /// </summary>
         public int? DuedateInterval { get; set; }
         public long? WorkFlowDetailsId { get; set; }
+        public bool? IsShowAttachments { get; set; }
     }
     public class TaskWorkflowStatus
     {

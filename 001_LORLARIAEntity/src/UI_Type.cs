@@ -15,6 +15,14 @@ namespace LORLARIA.Entity
         iPAD3 = 5,
         BMACC = 6,
         SPACC = 7,
-        ANDRO = 8
+        ANDRO = 8,
+        // The interface names the menu code uses for the codes above.
+        Web = BOV3,
+        Mobile = iPAD3,
+        ClientPortal = CLPO,
+        BOVClientPortal = BMACC,
+        SPClientPortal = SPACC,
+        AndroidMobile = ANDRO,
+        Home = 9
     }
 }

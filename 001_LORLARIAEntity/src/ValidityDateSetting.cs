@@ -28,5 +28,7 @@ namespace LORLARIA.Entity
         public Nullable<DateTime> CreationDate { get; set; }
         public Nullable<int> ModifiedUserId { get; set; }
         public Nullable<DateTime> ModifiedDate { get; set; }
+        public string ObjectValidityIntervals { get; set; }
+        public Nullable<int> ValidityRemindDays { get; set; }
     }
 }

@@ -13,5 +13,6 @@ namespace LORLARIA.Entity
         public Nullable<long> ParentID { get; set; }
         public string Controller { get; set; }
         public string UI_Type { get; set; }
+        public string UI_Link { get; set; }
     }
 }
