@@ -15,14 +15,13 @@ namespace LORLARIA.WordReport
     /// <summary>
     /// Generates the risk-classification section of the Word report from a list of result headers.
     /// </summary>
-    public class RptGenerationCM : AutoTableGeneration
+    public partial class RptGenerationCM : AutoTableGeneration
     {
         #region Global Variable
         /// <summary>
         /// This counter is static and is never reset here. Every title row in the process takes the
         /// next number, so the caption numbers run on across all reports generated in the same run.
         /// </summary>
-        public static long tblcount;
         #endregion
 
         #region Get the Risk Result Page Master function
