@@ -132,6 +132,11 @@ namespace LORLARIA.Data
         public string AgendamentorGuid { get; set; }
         public Nullable<bool> IsHoldInspection { get; set; }
         public Nullable<bool> IsCloneInspectionExported { get; set; }
+        public Nullable<long> ID_PI_Entity_Distributor { get; set; }
+        public string Lattitude_Y { get; set; }
+        public string Longitude_X { get; set; }
+        public string PinColorCode { get; set; }
+        public Nullable<int> PinNumber { get; set; }
     
         public virtual ICollection<CH_tblServiceExecution> CH_tblServiceExecution { get; set; }
         public virtual ICollection<CH_tblServiceExecution> CH_tblServiceExecution1 { get; set; }

@@ -137,6 +137,12 @@ namespace LORLARIA.Data
         public Nullable<long> ERP_UserId { get; set; }
         public Nullable<long> ID_PI_EntityERPCode { get; set; }
         public string Entity_ERP_Code { get; set; }
+        public string FirstName { get; set; }
+        public string MidName { get; set; }
+        public string LastName { get; set; }
+        public string Surname3 { get; set; }
+        public Nullable<long> Id_Country { get; set; }
+        public Nullable<long> Id_TimeZone { get; set; }
     
         /// <summary>
         /// This reference is paired with AccessLevelId, and a null id leaves it null.

@@ -88,6 +88,8 @@ namespace LORLARIA.Data
         public Nullable<int> TypeofAudit { get; set; }
         public string ScopeofAudit { get; set; }
         public Nullable<System.Guid> AuditRedirectGUID { get; set; }
+        public Nullable<long> ID_PI_OrgHierarchy { get; set; }
+        public string PublishStatus { get; set; }
     
         public virtual ICollection<CH_tblAgendamentor> CH_tblAgendamentor { get; set; }
         public virtual CH_tblClientAddress CH_tblClientAddress { get; set; }

@@ -42,6 +42,9 @@ namespace LORLARIA.Data
         /// Segments is one string, so any list form is up to the callers.
         /// </summary>
         public string Segments { get; set; }
+        public string AssetName { get; set; }
+        public string AssetStatus { get; set; }
+        public string Brand { get; set; }
     
         public virtual BUSINESSVERTICAL BUSINESSVERTICAL { get; set; }
         public virtual PI_AssetCategory PI_AssetCategory { get; set; }

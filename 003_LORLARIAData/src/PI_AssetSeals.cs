@@ -30,6 +30,8 @@ namespace LORLARIA.Data
         /// This is kept per seal assignment, apart from PI_AssetMaster.PriceFork.
         /// </summary>
         public string PriceFork { get; set; }
+        public string SealsCode { get; set; }
+        public Nullable<System.DateTime> SealDate { get; set; }
     
         public virtual PI_AssetMaster PI_AssetMaster { get; set; }
         public virtual PI_Seals PI_Seals { get; set; }

@@ -43,6 +43,8 @@ namespace LORLARIA.Data
         /// </summary>
         public Nullable<bool> EntityGeoFencing { get; set; }
         public Nullable<bool> ObjectGeoFencing { get; set; }
+        public string DefaultLayout { get; set; }
+        public Nullable<int> AttachmentImageCount { get; set; }
     
         public virtual CH_tblClientBasic CH_tblClientBasic { get; set; }
     }

@@ -23,6 +23,7 @@ namespace LORLARIA.Data
         public Nullable<bool> MandatoryValidityDate { get; set; }
         public Nullable<bool> RemoveValidityDateFromObject { get; set; }
         public string Color { get; set; }
+        public Nullable<bool> AllowToCloneInspection { get; set; }
     
         public virtual CH_tblMastserviceType CH_tblMastserviceType { get; set; }
     }

@@ -173,6 +173,13 @@ public partial class PI_TblMasterServiceType
     public Nullable<int> rescheduleAuditConfiguration { get; set; }
 
     public Nullable<bool> isObjectTypeMapping { get; set; }
+        public Nullable<bool> ShowInspectionSummary { get; set; }
+        public Nullable<bool> ShowResult { get; set; }
+        public Nullable<bool> ShowTimeSummary { get; set; }
+        public Nullable<bool> ShowRecomendation { get; set; }
+        public Nullable<bool> SendforAcceptance { get; set; }
+        public Nullable<int> ReScheduleBufferDays { get; set; }
+        public string ScheduleType { get; set; }
 
 
 

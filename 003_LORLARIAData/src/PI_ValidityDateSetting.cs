@@ -25,6 +25,8 @@ namespace LORLARIA.Data
         public Nullable<System.DateTime> CreationDate { get; set; }
         public Nullable<int> ModifiedUserId { get; set; }
         public Nullable<System.DateTime> ModifiedDate { get; set; }
+        public string ObjectValidityIntervals { get; set; }
+        public Nullable<int> ValidityRemindDays { get; set; }
 
         public virtual CH_tblMastNatureza CH_tblMastNatureza { get; set; }
         public virtual CH_tblMastserviceType CH_tblMastserviceType { get; set; }

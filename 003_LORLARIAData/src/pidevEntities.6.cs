@@ -10,12 +10,6 @@ namespace LORLARIA.Data
     public partial class pidevEntities : DbContext
     {
         
-        /// <summary>
-        /// Set of PI_EntityERPCode rows tracked by this context. It is queried through LINQ,
-        /// independently of the stored-procedure calls below.
-        /// </summary>
-        public virtual DbSet<PI_EntityERPCode> PI_EntityERPCode { get; set; }
-    
         public virtual int udp_UpdateBPMAExecutionstatus(string statusCode, Nullable<long> activityID, string observation, Nullable<int> modifiedUserId, Nullable<System.DateTime> modifiedDate, Nullable<System.DateTime> actualCompletedDate, string snagResult)
         {
             // A null argument still needs a typed parameter. The overload that takes a Type sends

@@ -1,4 +1,4 @@
-namespace LORLARIA.Entity
+namespace LORLARIA.Data
 {
     using System;
     using System.Collections.Generic;

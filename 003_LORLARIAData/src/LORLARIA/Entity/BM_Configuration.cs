@@ -1,4 +1,4 @@
-namespace LORLARIA.Entity
+namespace LORLARIA.Data
 {
     using System;
     
@@ -23,6 +23,7 @@ namespace LORLARIA.Entity
         /// </summary>
         public Nullable<long> ID_PI_Entity_Owner { get; set; }
         public Nullable<long> ID_PI_ContractType { get; set; }
+        public string Currency { get; set; }
     
         public virtual PI_ContractType PI_ContractType { get; set; }
         public virtual PI_Entity PI_Entity { get; set; }

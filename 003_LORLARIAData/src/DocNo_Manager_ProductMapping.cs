@@ -1,0 +1,12 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class DocNo_Manager_ProductMapping
+    {
+        public long ID { get; set; }
+    
+        public virtual PI_TblMasterServiceType PI_TblMasterServiceType { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class PI_CCCascadingDropdown
+    {
+        public long ID { get; set; }
+        public Nullable<System.DateTime> CreationDate { get; set; }
+        public Nullable<int> CreatorUserId { get; set; }
+        public string Description { get; set; }
+        public Nullable<int> ID_PI_CCCascadingDropdownMaster { get; set; }
+        public Nullable<System.DateTime> ModifiedDate { get; set; }
+        public Nullable<int> ModifierUserId { get; set; }
+        public Nullable<long> ParentID { get; set; }
+    }
+}

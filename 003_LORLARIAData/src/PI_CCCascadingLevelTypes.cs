@@ -1,0 +1,18 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class PI_CCCascadingLevelTypes
+    {
+        public long ID { get; set; }
+        public string Bookmark { get; set; }
+        public Nullable<System.DateTime> CreationDate { get; set; }
+        public Nullable<int> CreatorUserId { get; set; }
+        public string Description { get; set; }
+        public int ID_PI_CCCascadingDropdownMaster { get; set; }
+        public Nullable<int> Level { get; set; }
+        public Nullable<System.DateTime> ModifiedDate { get; set; }
+        public Nullable<int> ModifierUserId { get; set; }
+    }
+}

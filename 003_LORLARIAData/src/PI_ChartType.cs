@@ -1,0 +1,11 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class PI_ChartType
+    {
+        public long ID { get; set; }
+        public string Description { get; set; }
+    }
+}

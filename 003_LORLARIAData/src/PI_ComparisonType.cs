@@ -1,0 +1,12 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class PI_ComparisonType
+    {
+        public long ID { get; set; }
+        public string ComparisonType { get; set; }
+        public string DisplayText { get; set; }
+    }
+}

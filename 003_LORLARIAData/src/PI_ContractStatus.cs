@@ -1,0 +1,14 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class PI_ContractStatus
+    {
+        public long ID { get; set; }
+        public string Code { get; set; }
+        public string Description { get; set; }
+    
+        public virtual BUSINESSVERTICAL BUSINESSVERTICAL { get; set; }
+    }
+}

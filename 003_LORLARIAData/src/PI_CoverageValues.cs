@@ -1,0 +1,12 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class PI_CoverageValues
+    {
+        public long ID { get; set; }
+    
+        public virtual CH_tblProjectObjects CH_tblProjectObjects { get; set; }
+    }
+}

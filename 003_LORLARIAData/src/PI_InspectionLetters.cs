@@ -1,0 +1,13 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class PI_InspectionLetters
+    {
+        public long ID { get; set; }
+    
+        public virtual CH_tblAgendamentor CH_tblAgendamentor { get; set; }
+        public virtual CH_tblRelatorioTemplate CH_tblRelatorioTemplate { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class PI_PassCutoffConfigurationDetails
+    {
+        public long ID { get; set; }
+        public string DisplayText { get; set; }
+        public Nullable<long> ID_PI_PassCutoffConfiguration { get; set; }
+        public Nullable<int> NCCount { get; set; }
+        public string Operation { get; set; }
+        public string Result { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class PI_ProductEntity
+    {
+        public long ID { get; set; }
+    
+        public virtual PI_EntityType PI_EntityType { get; set; }
+        public virtual PI_TblMasterServiceType PI_TblMasterServiceType { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class PI_ProductSettings
+    {
+        public long ID { get; set; }
+    
+        public virtual CH_tblClientBasic CH_tblClientBasic { get; set; }
+        public virtual PI_TblMasterServiceType PI_TblMasterServiceType { get; set; }
+    }
+}

@@ -1,0 +1,40 @@
+namespace LORLARIA.Data
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class tblPT_CitizenCardDetails
+    {
+        public long ID { get; set; }
+        public string BI { get; set; }
+        public string BirthDate { get; set; }
+        public string CardNumber { get; set; }
+        public string CardNumberPAN { get; set; }
+        public string CardVersion { get; set; }
+        public string Country { get; set; }
+        public string DeliveryDate { get; set; }
+        public string DeliveryEntity { get; set; }
+        public string DeviceID { get; set; }
+        public string DocumentType { get; set; }
+        public string ExpiryDate { get; set; }
+        public string FirstName { get; set; }
+        public string FirstNameFather { get; set; }
+        public string FirstNameMother { get; set; }
+        public string Height { get; set; }
+        public string ImageData { get; set; }
+        public string Locale { get; set; }
+        public string Mrz1 { get; set; }
+        public string Mrz2 { get; set; }
+        public string Mrz3 { get; set; }
+        public string NIF { get; set; }
+        public string NSS { get; set; }
+        public string Name { get; set; }
+        public string NameFather { get; set; }
+        public string NameMother { get; set; }
+        public string Nationality { get; set; }
+        public string Notes { get; set; }
+        public string SNS { get; set; }
+        public string Sex { get; set; }
+        public string Version { get; set; }
+    }
+}
