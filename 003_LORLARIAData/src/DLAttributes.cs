@@ -63,7 +63,7 @@ namespace LORLARIA.Data
                 {
                     // The translation key is also passed as the fallback, so a missing translation
                     // shows the key itself.
-                    VARIABLE.DisplayText = Translation.GetString(clientId, verticalId, languageId, VARIABLE.TranslationKey, VARIABLE.TranslationKey);
+                    VARIABLE.DisplayText = TranslationLayer.Translation.GetString(clientId, verticalId, languageId, VARIABLE.TranslationKey, VARIABLE.TranslationKey);
                 }
                 return attributeList;
             }
@@ -82,7 +82,7 @@ namespace LORLARIA.Data
             {
                 using (pidevEntities entities = new pidevEntities())
                 {
-                    List<long> groupAttributes = entities.PI_ObjectGroupAttributes.Where(OGA => OGA.ID_PI_ObjectGroup == objectGroupID).Select(OGA => OGA.ID_ATTRIBUTES).ToList();
+                    List<long?> groupAttributes = entities.PI_ObjectGroupAttributes.Where(OGA => OGA.ID_PI_ObjectGroup == objectGroupID).Select(OGA => OGA.ID_ATTRIBUTES).ToList();
                     attributeList = attributeList.Where(a => a.ColumnType != "C" || groupAttributes.Contains(a.ID)).ToList();
                 }
             }
@@ -146,7 +146,7 @@ namespace LORLARIA.Data
             // levels get their labels as well.
             foreach (var VARIABLE1 in lstAttribute)
             {
-                VARIABLE1.DisplayText = Translation.GetString(clientId, verticalId, languageId, VARIABLE1.TranslationKey, VARIABLE1.TranslationKey);
+                VARIABLE1.DisplayText = TranslationLayer.Translation.GetString(clientId, verticalId, languageId, VARIABLE1.TranslationKey, VARIABLE1.TranslationKey);
             }
 
             attList.lstAttribute = lstAttribute;
@@ -380,7 +380,7 @@ namespace LORLARIA.Data
 
                 foreach (var VARIABLE in attributeList)
                 {
-                    VARIABLE.DisplayText = Translation.GetString(clientId, verticalId, languageId, VARIABLE.TranslationKey, VARIABLE.TranslationKey);
+                    VARIABLE.DisplayText = TranslationLayer.Translation.GetString(clientId, verticalId, languageId, VARIABLE.TranslationKey, VARIABLE.TranslationKey);
                 }
                 return attributeList;
             }

@@ -17,7 +17,7 @@ namespace LORLARIA.Data
         public string Description { get; set; }
         public Nullable<long> ID_BusinessVerticals { get; set; }
         public Nullable<int> Id_Product { get; set; }
-        public int MinScore { get; set; }
+        public Nullable<int> MinScore { get; set; }
         public Nullable<System.DateTime> ModifiedDate { get; set; }
         public Nullable<int> ModifierUserId { get; set; }
         public Nullable<int> SortOrder { get; set; }

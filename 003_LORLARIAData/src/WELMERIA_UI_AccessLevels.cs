@@ -8,7 +8,7 @@ namespace LORLARIA.Data
         public long ID { get; set; }
         public Nullable<long> CreateUserId { get; set; }
         public Nullable<System.DateTime> CreationDate { get; set; }
-        public string GroupID_CH_tblAccessLevel { get; set; }
+        public Nullable<int> GroupID_CH_tblAccessLevel { get; set; }
         public Nullable<long> ID_WELMERIA_UI { get; set; }
         public Nullable<System.DateTime> ModifiedDate { get; set; }
         public Nullable<int> ModifiedUserId { get; set; }

@@ -67,5 +67,18 @@ namespace LORLARIA.Data
             // recordcount is passed last, after strWhere, matching the import's parameter order.
             return ((IObjectContextAdapter)this).ObjectContext.ExecuteFunction("udp_IncidentsComparative_Incident_Statistics_Trend_32_45_sel_paging1", businessverticalIdParameter, clientIdParameter, userIdParameter, commonFilterParameter, strWhereParameter, recordcount);
         }
+
+        /// <summary>
+        /// The client's multi-line observations with their product, from the procedure of the
+        /// same name; search, sorting and paging are left to the caller.
+        /// </summary>
+        public virtual ObjectResult<LORLARIA.Entity.MultiLineObservation> GetMultiLineObservationsPaging(Nullable<int> clientId)
+        {
+            var clientIdParameter = clientId.HasValue ?
+                new ObjectParameter("ClientId", clientId) :
+                new ObjectParameter("ClientId", typeof(int));
+    
+            return ((IObjectContextAdapter)this).ObjectContext.ExecuteFunction<LORLARIA.Entity.MultiLineObservation>("GetMultiLineObservationsPaging", clientIdParameter);
+        }
     }
 }
