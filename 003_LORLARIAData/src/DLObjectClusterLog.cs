@@ -11,6 +11,93 @@ namespace LORLARIA.Data
     public class DLObjectClusterLog : Repository<PI_ObjectClusterLog>, IDLObjectClusterLog
     {
         /// <summary>
+        /// The cluster-change log of one establishment with the cluster names before and after and
+        /// the name of the user who made the change; active restricts it to active entries. Search
+        /// matches year, quarter, change type or either cluster name, ignoring case. RecordCount is
+        /// the total before paging.
+        /// </summary>
+        public List<LORLARIA.Entity.ObjectClusterLog> GetAllObjectClusterLogPaging(long establishmentID, string Search, bool active, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
+        {
+            using (pidevEntities context = new pidevEntities())
+            {
+                var logs = (from OCL in context.PI_ObjectClusterLog
+                            join CF in context.PI_Cluster on OCL.ID_PI_Cluster_From equals (long?)CF.ID into CFJ
+                            from CF in CFJ.DefaultIfEmpty()
+                            join CT in context.PI_Cluster on OCL.ID_PI_Cluster_To equals (long?)CT.ID into CTJ
+                            from CT in CTJ.DefaultIfEmpty()
+                            join EB in context.CH_tblEmployeeBasics on OCL.CreatorUserID equals (int?)EB.EmployeeId into EBJ
+                            from EB in EBJ.DefaultIfEmpty()
+                            where OCL.ID_PI_ESTABLISHMENT == establishmentID && (!active || OCL.isActive == true)
+                            select new LORLARIA.Entity.ObjectClusterLog
+                            {
+                                ID = OCL.ID,
+                                ID_PI_ESTABLISHMENT = OCL.ID_PI_ESTABLISHMENT,
+                                ID_PI_Cluster_From = OCL.ID_PI_Cluster_From,
+                                ID_PI_Cluster_To = OCL.ID_PI_Cluster_To,
+                                Year = OCL.Year,
+                                Quarter = OCL.Quarter,
+                                GoalPoints = OCL.GoalPoints,
+                                AcheivedPoints = OCL.AcheivedPoints,
+                                ChangeType = OCL.ChangeType,
+                                isActive = OCL.isActive,
+                                CreationDate = OCL.CreationDate,
+                                CreatorUserID = OCL.CreatorUserID,
+                                ClusterBefore = CF.Name,
+                                ClusterAfter = CT.Name,
+                                UserName = EB.EmployeeName,
+                                ID_PI_QuaterlyObjectiveImport = OCL.ID_PI_QuaterlyObjectiveImport
+                            }).ToList();
+
+                if (!string.IsNullOrEmpty(Search) && Search.Trim() != string.Empty)
+                {
+                    string search = Search.Trim().ToLower();
+                    logs = logs.Where(a => (a.Year ?? string.Empty).ToLower().Contains(search)
+                        || (a.Quarter ?? string.Empty).ToLower().Contains(search)
+                        || (a.ChangeType ?? string.Empty).ToLower().Contains(search)
+                        || (a.ClusterBefore ?? string.Empty).ToLower().Contains(search)
+                        || (a.ClusterAfter ?? string.Empty).ToLower().Contains(search)).ToList();
+                }
+
+                switch ((jtSorting ?? string.Empty).ToUpper())
+                {
+                    case "YEAR ASC":
+                        logs = logs.OrderBy(a => a.Year).ThenBy(a => a.Quarter).ToList();
+                        break;
+                    case "YEAR DESC":
+                        logs = logs.OrderByDescending(a => a.Year).ThenByDescending(a => a.Quarter).ToList();
+                        break;
+                    case "CREATIONDATE ASC":
+                        logs = logs.OrderBy(a => a.CreationDate).ToList();
+                        break;
+                    default:
+                        logs = logs.OrderByDescending(a => a.CreationDate).ThenByDescending(a => a.ID).ToList();
+                        break;
+                }
+
+                RecordCount = logs.Count();
+                return logs.Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Counts the budget plan values already calculated for the establishments, years and
+        /// quarters of the entries an import would roll back; above zero the rollback is refused.
+        /// </summary>
+        public long CheckAlreadyCommissionCalculated(long importId)
+        {
+            long count = 0;
+            foreach (PI_ObjectClusterLog objectClusterLog in GetRollBackRecord(importId))
+            {
+                int year;
+                if (int.TryParse(objectClusterLog.Year, out year))
+                {
+                    count += CheckCommissionCalculated((int)objectClusterLog.ID_PI_ESTABLISHMENT, year, objectClusterLog.Quarter);
+                }
+            }
+            return count;
+        }
+
+        /// <summary>
         /// GetObjectClusterLogById function is used to get a record of ObjectClusterLog by ID
         /// </summary>
         /// <param name="ID">long: Pass ID of ObjectClusterLog table to get particular record.</param>

@@ -12,6 +12,27 @@ namespace LORLARIA.Data
     public class DLObjectValidityDate : Repository<PI_ObjectValidityDate>, IDLObjectValidityDate
     {
         /// <summary>
+        /// The validity row of a schedule with its next inspection; null when the schedule has
+        /// none. Like the updates below, only the first row for a schedule is read.
+        /// </summary>
+        public ObjectValidity GetObjectValidityDateByScheduleID(long ScheduleID)
+        {
+            using (var ent = new pidevEntities())
+            {
+                return (from OV in ent.PI_ObjectValidityDate
+                        where OV.ScheduleID == ScheduleID
+                        select new ObjectValidity
+                        {
+                            ID = OV.ID,
+                            ID_PI_Establishment = OV.ID_PI_Establishment,
+                            ID_CH_tblMastserviceType = OV.ID_CH_tblMastserviceType,
+                            ScheduleID = (int?)OV.ScheduleID,
+                            ValidityDate = OV.ValidityDate,
+                            NextInspectionID = OV.NextScheduleId
+                        }).FirstOrDefault();
+            }
+        }
+        /// <summary>
         /// To Update Next Schedule id by Schedule Id
         /// </summary>
         /// <param name="ScheduleID"></param>

@@ -11,6 +11,69 @@ namespace LORLARIA.Data
 {
     public class DLReportConfiguration : Repository<PI_ClientReportsConfig>, IDLReportConfiguration
     {
+        /// <summary>
+        /// The client's report configurations with their format, product and checklist names;
+        /// Search matches any of the three names, ignoring case. RecordCount is the total after the
+        /// search, before paging.
+        /// </summary>
+        public List<ReportConfiguration> GetAllClientReportConfig(int clientId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
+        {
+            using (pidevEntities context = new pidevEntities())
+            {
+                var reportConfigs = (from RC in context.PI_ClientReportsConfig
+                                     join RF in context.ReportFormats on RC.ID_ReportFormats equals RF.ID
+                                     join P in context.PI_TblMasterServiceType on RC.PIServiceTypeId_PI_TblMasterServiceType equals (int?)P.PIServiceTypeId into PJ
+                                     from P in PJ.DefaultIfEmpty()
+                                     join C in context.CH_tblMastserviceType on RC.ServiceTypeId_CH_tblMastserviceType equals (int?)C.ServiceTypeId into CJ
+                                     from C in CJ.DefaultIfEmpty()
+                                     where RC.ClientID == clientId
+                                     select new ReportConfiguration
+                                     {
+                                         ID = RC.ID,
+                                         ClientID = RC.ClientID,
+                                         ID_ReportFormats = RC.ID_ReportFormats,
+                                         IsDefault = RC.IsDefault,
+                                         PIServiceTypeId_PI_TblMasterServiceType = RC.PIServiceTypeId_PI_TblMasterServiceType,
+                                         ServiceTypeId_CH_tblMastserviceType = RC.ServiceTypeId_CH_tblMastserviceType,
+                                         ReportFormat = RF.Description,
+                                         Product = P.Description,
+                                         Checklist = C.ServiceType
+                                     }).ToList();
+
+                if (!string.IsNullOrEmpty(Search) && Search.Trim() != string.Empty)
+                {
+                    reportConfigs = reportConfigs.Where(a => (a.ReportFormat ?? string.Empty).ToLower().Contains(Search.Trim().ToLower())
+                        || (a.Product ?? string.Empty).ToLower().Contains(Search.Trim().ToLower())
+                        || (a.Checklist ?? string.Empty).ToLower().Contains(Search.Trim().ToLower())).ToList();
+                }
+
+                switch ((jtSorting ?? string.Empty).ToUpper())
+                {
+                    case "REPORTFORMAT DESC":
+                        reportConfigs = reportConfigs.OrderByDescending(a => a.ReportFormat).ToList();
+                        break;
+                    case "PRODUCT ASC":
+                        reportConfigs = reportConfigs.OrderBy(a => a.Product).ToList();
+                        break;
+                    case "PRODUCT DESC":
+                        reportConfigs = reportConfigs.OrderByDescending(a => a.Product).ToList();
+                        break;
+                    case "CHECKLIST ASC":
+                        reportConfigs = reportConfigs.OrderBy(a => a.Checklist).ToList();
+                        break;
+                    case "CHECKLIST DESC":
+                        reportConfigs = reportConfigs.OrderByDescending(a => a.Checklist).ToList();
+                        break;
+                    default:
+                        reportConfigs = reportConfigs.OrderBy(a => a.ReportFormat).ToList();
+                        break;
+                }
+
+                RecordCount = reportConfigs.Count();
+                return reportConfigs.Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+        }
+
         public PI_ClientReportsConfig GetClientReportConfigByID(long ID)
         {
             using (pidevEntities context = new pidevEntities())

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using LORLARIA.Entity;
@@ -21,6 +22,91 @@ namespace LORLARIA.Data
         #region CRUD Operation Section Start
 
         #region READ Begins
+
+        /// <summary>
+        /// The client's report templates with their product and checklist names; a non-empty
+        /// searchReportType keeps only that template type, and Search matches the description,
+        /// template, product or checklist, ignoring case. RecordCount is the total before paging.
+        /// </summary>
+        public List<ReportTemplate> GetAllClientReportTemplate(int clientId, string searchReportType, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
+        {
+            using (var context = new pidevEntities())
+            {
+                var templates = (from RT in context.CH_tblRelatorioTemplate
+                                 join P in context.PI_TblMasterServiceType on RT.PIServiceTypeId equals (int?)P.PIServiceTypeId into PJ
+                                 from P in PJ.DefaultIfEmpty()
+                                 join C in context.CH_tblMastserviceType on RT.ID_CH_tblMastserviceType equals (int?)C.ServiceTypeId into CJ
+                                 from C in CJ.DefaultIfEmpty()
+                                 where RT.ClientID_CH_tblClientBasic == clientId
+                                 select new ReportTemplate
+                                 {
+                                     RelatorioTemplateId = RT.RelatorioTemplateId,
+                                     RelatorioTemplate = RT.RelatorioTemplate,
+                                     Observation = RT.Observation,
+                                     Description = RT.Description,
+                                     PIServiceTypeId = RT.PIServiceTypeId,
+                                     ID_CH_tblMastserviceType = RT.ID_CH_tblMastserviceType,
+                                     ClientID_CH_tblClientBasic = RT.ClientID_CH_tblClientBasic,
+                                     TemplateType = RT.TemplateType,
+                                     IsDefault = RT.IsDefault,
+                                     IsServiceTemplate = RT.IsServiceTemplate,
+                                     IsReportVersion = RT.IsReportVersion,
+                                     Product = P.Description,
+                                     Checklist = C.ServiceType
+                                 });
+
+                if (!string.IsNullOrEmpty(searchReportType))
+                {
+                    templates = templates.Where(a => a.TemplateType == searchReportType);
+                }
+                var list = templates.ToList();
+                if (!string.IsNullOrEmpty(Search) && Search.Trim() != string.Empty)
+                {
+                    string search = Search.Trim().ToLower();
+                    list = list.Where(a => (a.Description ?? string.Empty).ToLower().Contains(search)
+                        || (a.RelatorioTemplate ?? string.Empty).ToLower().Contains(search)
+                        || (a.Product ?? string.Empty).ToLower().Contains(search)
+                        || (a.Checklist ?? string.Empty).ToLower().Contains(search)).ToList();
+                }
+
+                switch ((jtSorting ?? string.Empty).ToUpper())
+                {
+                    case "DESCRIPTION DESC":
+                        list = list.OrderByDescending(a => a.Description).ToList();
+                        break;
+                    case "RELATORIOTEMPLATE ASC":
+                        list = list.OrderBy(a => a.RelatorioTemplate).ToList();
+                        break;
+                    case "RELATORIOTEMPLATE DESC":
+                        list = list.OrderByDescending(a => a.RelatorioTemplate).ToList();
+                        break;
+                    case "PRODUCT ASC":
+                        list = list.OrderBy(a => a.Product).ToList();
+                        break;
+                    case "PRODUCT DESC":
+                        list = list.OrderByDescending(a => a.Product).ToList();
+                        break;
+                    case "CHECKLIST ASC":
+                        list = list.OrderBy(a => a.Checklist).ToList();
+                        break;
+                    case "CHECKLIST DESC":
+                        list = list.OrderByDescending(a => a.Checklist).ToList();
+                        break;
+                    case "TEMPLATETYPE ASC":
+                        list = list.OrderBy(a => a.TemplateType).ToList();
+                        break;
+                    case "TEMPLATETYPE DESC":
+                        list = list.OrderByDescending(a => a.TemplateType).ToList();
+                        break;
+                    default:
+                        list = list.OrderBy(a => a.Description).ToList();
+                        break;
+                }
+
+                RecordCount = list.Count();
+                return list.Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+        }
 
         public CH_tblRelatorioTemplate GetClientReportTemplateByID(long ID)
         {
