@@ -341,6 +341,60 @@ namespace LORLARIA.Data
             }
         }
 
+        /// <summary>
+        /// Every default-checklist setting of the client's products, with the product and
+        /// checklist names; a user without access to all objects sees only the settings of the
+        /// objects assigned to them. Newest first.
+        /// </summary>
+        public List<LORLARIA.Entity.ObjectChecklistSettings> GetAllObjectChecklistSetting(int ClientId, long VerticalId, long UserId)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                var query_results = (from a in objEntity.PI_ObjectChecklistSetting
+                                     join b in objEntity.CH_tblMastserviceType on a.ServiceTypeId_CH_tblMastServiceType equals b.ServiceTypeId
+                                     join c in objEntity.PI_TblMasterServiceType on a.PIServiceTypeId_PI_TblMasterServiceType equals c.PIServiceTypeId
+                                     where c.ClientID_CH_tblClientBasic == ClientId
+                                     select new { a, b, c });
+                if (!GetAccessAllEstablishment((int)UserId))
+                {
+                    query_results = query_results.Where(h => objEntity.PI_UserEstablishment.Any(UE => UE.EmployeeId_CH_tblEmployeeBasics == UserId && UE.ID_PI_Establishment == h.a.ID_PI_Establishment));
+                }
+                return query_results.OrderByDescending(h => h.a.CreatedDate).Select(h => new LORLARIA.Entity.ObjectChecklistSettings
+                {
+                    ID = h.a.ID,
+                    Product = h.c.Description,
+                    Checklist = h.b.ServiceType,
+                    Default = h.a.IsDefault,
+                    ID_PI_Establishment = h.a.ID_PI_Establishment,
+                    ServiceTypeId_CH_tblMastServiceType = h.a.ServiceTypeId_CH_tblMastServiceType,
+                    PIServiceTypeId_PI_TblMasterServiceType = h.a.PIServiceTypeId_PI_TblMasterServiceType,
+                    CreatedDate = h.a.CreatedDate
+                }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The name and NIF of the parent object under the keys "ParentObjectName" and
+        /// "ParentObjectNIF", to merge with the object's own fields; empty when there is no parent.
+        /// </summary>
+        public Dictionary<string, object> GetParentObject(Nullable<long> ObjectID)
+        {
+            Dictionary<string, object> parentObject = new Dictionary<string, object>();
+            if (ObjectID.HasValue && ObjectID.Value > 0)
+            {
+                using (pidevEntities objEntity = new pidevEntities())
+                {
+                    var parent = objEntity.PI_Establishment.Where(a => a.ID == ObjectID.Value).Select(a => new { a.NameofEstablishment, a.NIF }).FirstOrDefault();
+                    if (parent != null)
+                    {
+                        parentObject.Add("ParentObjectName", parent.NameofEstablishment);
+                        parentObject.Add("ParentObjectNIF", parent.NIF);
+                    }
+                }
+            }
+            return parentObject;
+        }
+
         public int CheckObjectChecklistDuplication(int? productId, int? checklistId, long? objectId, long ID)
         {
             using (pidevEntities objEntity = new pidevEntities())

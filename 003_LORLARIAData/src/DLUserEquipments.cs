@@ -12,6 +12,83 @@ namespace LORLARIA.Data
     public class DLUserEquipments : Repository<PI_UserEquipments>, IDLUserEquipments
     {
         /// <summary>
+        /// One page of the user's equipment with its type, serial number, brand and model; Search
+        /// matches type, serial number, brand, model or code, ignoring case. RecordCount is the
+        /// total before paging.
+        /// </summary>
+        public List<UserEquipments> GetAllUserEquipmentsPagingByEmployeeID(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount, int UserID)
+        {
+            using (var dbContext = new pidevEntities())
+            {
+                var userEquipments = (from UE in dbContext.PI_UserEquipments
+                                      join ES in dbContext.CH_tblEquipmentSerialNumbers on UE.ID_CH_tblEquipmentSerialNumbers equals ES.EquipmentSerialNumberId
+                                      join ET in dbContext.CH_tblEquipmentType on ES.EquipmentTypeId equals ET.EquipmentTypeId
+                                      where UE.EmployeeId_CH_tblEmployeeBasics == UserID
+                                      select new UserEquipments
+                                      {
+                                          ID = UE.ID,
+                                          ClientID = ClientID,
+                                          UserID = UE.EmployeeId_CH_tblEmployeeBasics,
+                                          EquipmentTypeID = ET.EquipmentTypeId,
+                                          EquipmentSerialID = ES.EquipmentSerialNumberId,
+                                          EquipmentType = ET.EquipmentDescription,
+                                          SerialNo = ES.SerialNumber,
+                                          Brand = ES.Marca,
+                                          Model = ES.Modelo,
+                                          Code = ES.Code,
+                                          Comment = UE.Comments,
+                                          ValidFrom = ES.ValidFrom,
+                                          ValidThru = ES.ValidThru,
+                                          CreateUserId = UE.CreateUserId,
+                                          CreationDate = UE.CreationDate,
+                                          ModifiedUserId = UE.ModifiedUserId,
+                                          ModifiedDate = UE.ModifiedDate
+                                      }).ToList();
+
+                if (!string.IsNullOrEmpty(Search) && Search.Trim() != string.Empty)
+                {
+                    string search = Search.Trim().ToLower();
+                    userEquipments = userEquipments.Where(a => (a.EquipmentType ?? string.Empty).ToLower().Contains(search)
+                        || (a.SerialNo ?? string.Empty).ToLower().Contains(search)
+                        || (a.Brand ?? string.Empty).ToLower().Contains(search)
+                        || (a.Model ?? string.Empty).ToLower().Contains(search)
+                        || (a.Code ?? string.Empty).ToLower().Contains(search)).ToList();
+                }
+
+                switch ((jtSorting ?? string.Empty).ToUpper())
+                {
+                    case "EQUIPMENTTYPE DESC":
+                        userEquipments = userEquipments.OrderByDescending(a => a.EquipmentType).ToList();
+                        break;
+                    case "SERIALNO ASC":
+                        userEquipments = userEquipments.OrderBy(a => a.SerialNo).ToList();
+                        break;
+                    case "SERIALNO DESC":
+                        userEquipments = userEquipments.OrderByDescending(a => a.SerialNo).ToList();
+                        break;
+                    case "BRAND ASC":
+                        userEquipments = userEquipments.OrderBy(a => a.Brand).ToList();
+                        break;
+                    case "BRAND DESC":
+                        userEquipments = userEquipments.OrderByDescending(a => a.Brand).ToList();
+                        break;
+                    case "MODEL ASC":
+                        userEquipments = userEquipments.OrderBy(a => a.Model).ToList();
+                        break;
+                    case "MODEL DESC":
+                        userEquipments = userEquipments.OrderByDescending(a => a.Model).ToList();
+                        break;
+                    default:
+                        userEquipments = userEquipments.OrderBy(a => a.EquipmentType).ToList();
+                        break;
+                }
+
+                RecordCount = userEquipments.Count();
+                return userEquipments.Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+        }
+
+        /// <summary>
         /// Get All User Equipment Data By User ID
         /// </summary>
         /// <param name="UserID"></param>

@@ -614,6 +614,101 @@ namespace LORLARIA.Data
             }
         }
 
+        /// <summary>
+        /// One page of the client's users in the business vertical, by name. ActiveMode 1 keeps
+        /// active users, 2 inactive ones, any other value all; a user who is not an admin sees only
+        /// their own record. Search matches name, user name, code, e-mail or telephone, ignoring
+        /// case. RecordCount is the total before paging; a page size of 0 returns every match.
+        /// </summary>
+        public List<CH_tblEmployeeBasics> GetAllEmployeesListPaging(long businessverticalId, int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount, int ActiveMode, bool isAdmin, int UserID)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                var employees = (from a in db.CH_tblEmployeeBasics
+                                 join b in db.CompanyUsers on a.EmployeeId equals b.EmployeeId_CH_tblEmployeeBasics
+                                 where b.ClientID_CH_tblClientBasic == ClientID
+                                 && db.BUSINESSVERTICALUSERS.Any(c => c.EmployeeId_ch_tblEmployeeBasics == a.EmployeeId && c.ID_BusinessVerticals == businessverticalId)
+                                 select a).Distinct();
+                if (!isAdmin)
+                {
+                    employees = employees.Where(a => a.EmployeeId == UserID);
+                }
+                if (ActiveMode == 1)
+                {
+                    employees = employees.Where(a => a.IsActive == true);
+                }
+                else if (ActiveMode == 2)
+                {
+                    employees = employees.Where(a => a.IsActive != true);
+                }
+                if (!string.IsNullOrEmpty(Search) && Search.Trim() != string.Empty)
+                {
+                    string search = Search.Trim().ToLower();
+                    employees = employees.Where(a => a.EmployeeName.ToLower().Contains(search) || a.UserName.ToLower().Contains(search)
+                        || a.EmployeeCode.ToLower().Contains(search) || a.EmailId.ToLower().Contains(search) || a.Telephone.ToLower().Contains(search));
+                }
+                RecordCount = employees.Count();
+                employees = employees.OrderBy(a => a.EmployeeName);
+                if (jtPageSize > 0)
+                {
+                    employees = employees.Skip(jtStartIndex).Take(jtPageSize);
+                }
+                return employees.ToList();
+            }
+        }
+
+        /// <summary>
+        /// The client's users with their access to one object: IsUserEstablishment holds the id of
+        /// the user's link to the object (0 without one) and IsObjectAccessUser the user's
+        /// access-to-all-objects setting. ActiveMode 1 keeps the users with access, 2 those
+        /// without, any other value all; ActiveCount is the number of users with access among the
+        /// matches. Search matches name, user name, code, e-mail or telephone, ignoring case.
+        /// RecordCount is the total before paging; a page size of 0 returns every match.
+        /// </summary>
+        public List<UserDetails> GetAllEmployeesListPaging(int ClientID, int ObjectId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount, int ActiveMode, ref long ActiveCount)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                var employees = (from a in db.CH_tblEmployeeBasics
+                                 join b in db.CompanyUsers on a.EmployeeId equals b.EmployeeId_CH_tblEmployeeBasics
+                                 where b.ClientID_CH_tblClientBasic == ClientID
+                                 select new UserDetails
+                                 {
+                                     UserID = a.EmployeeId,
+                                     EmployeeCode = a.EmployeeCode,
+                                     EmployeeName = a.EmployeeName,
+                                     UserName = a.UserName,
+                                     EmailId = a.EmailId,
+                                     Telephone = a.Telephone,
+                                     IsActive = a.IsActive,
+                                     IsObjectAccessUser = a.AccessAllEstablishments,
+                                     IsUserEstablishment = db.PI_UserEstablishment.Where(c => c.EmployeeId_CH_tblEmployeeBasics == a.EmployeeId && c.ID_PI_Establishment == ObjectId).Select(c => c.ID).FirstOrDefault()
+                                 });
+                if (!string.IsNullOrEmpty(Search) && Search.Trim() != string.Empty)
+                {
+                    string search = Search.Trim().ToLower();
+                    employees = employees.Where(a => a.EmployeeName.ToLower().Contains(search) || a.UserName.ToLower().Contains(search)
+                        || a.EmployeeCode.ToLower().Contains(search) || a.EmailId.ToLower().Contains(search) || a.Telephone.ToLower().Contains(search));
+                }
+                ActiveCount = employees.Count(a => a.IsUserEstablishment > 0);
+                if (ActiveMode == 1)
+                {
+                    employees = employees.Where(a => a.IsUserEstablishment > 0);
+                }
+                else if (ActiveMode == 2)
+                {
+                    employees = employees.Where(a => a.IsUserEstablishment == 0);
+                }
+                RecordCount = employees.Count();
+                employees = employees.OrderBy(a => a.EmployeeName);
+                if (jtPageSize > 0)
+                {
+                    employees = employees.Skip(jtStartIndex).Take(jtPageSize);
+                }
+                return employees.ToList();
+            }
+        }
+
         public List<UserDetails> GetAllEmployee(long businessverticalId, int ClientId)
         {
             try
