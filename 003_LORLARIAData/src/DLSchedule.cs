@@ -402,6 +402,153 @@ namespace LORLARIA.Data
 
             }
         }
+        /// <summary>
+        /// The client's scheduled inspections between StartDate and EndDate as calendar events:
+        /// id, title (code and object name), start, end, inspector and status.
+        /// </summary>
+        public List<Object> GetEvents(long ClientId, long VerticalID, DateTime StartDate, DateTime EndDate)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                return (from AG in objEntity.CH_tblAgendamentor
+                        join PB in objEntity.CH_tblProjectBasics on AG.ProjectId equals PB.ProjectId
+                        join PO in objEntity.CH_tblProjectObjects on AG.ProjectObjectId equals PO.ProjectObjectId
+                        where PB.ClientId == ClientId && PB.IsDeleted == false
+                        && AG.ScheduleDate >= StartDate && AG.ScheduleDate <= EndDate
+                        orderby AG.ScheduleDate
+                        select new
+                        {
+                            id = AG.AgendamentorId,
+                            title = AG.Code + " - " + PO.ObjectName,
+                            start = AG.StartTime ?? AG.ScheduleDate,
+                            end = AG.EndTime,
+                            TechnicoId = AG.TechnicoId,
+                            StatusID = AG.StatusID_PI_StatusInformation
+                        }).ToList().Cast<Object>().ToList();
+            }
+        }
+
+        /// <summary>
+        /// The entity, object, product, checklist and timing of one schedule, for the quick
+        /// inspection form; null when the schedule does not exist.
+        /// </summary>
+        public QuickInspectionInfo GetQuickInspectionInfo(int SchduleID)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                QuickInspectionInfo info = (from AG in objEntity.CH_tblAgendamentor
+                                            join PB in objEntity.CH_tblProjectBasics on AG.ProjectId equals PB.ProjectId
+                                            join PO in objEntity.CH_tblProjectObjects on AG.ProjectObjectId equals PO.ProjectObjectId
+                                            join PS in objEntity.CH_tblProjectServices on AG.ProjectServiceId equals (int?)PS.ProjectServiceId into PSJ
+                                            from PS in PSJ.DefaultIfEmpty()
+                                            join EN in objEntity.PI_Entity on PB.EntityId_PI_Entity equals (long?)EN.ID into ENJ
+                                            from EN in ENJ.DefaultIfEmpty()
+                                            join P in objEntity.PI_TblMasterServiceType on PB.PIServiceTypeID equals (int?)P.PIServiceTypeId into PJ
+                                            from P in PJ.DefaultIfEmpty()
+                                            where AG.AgendamentorId == SchduleID
+                                            select new QuickInspectionInfo
+                                            {
+                                                ScheduleID = AG.AgendamentorId,
+                                                ScheduleCode = AG.Code,
+                                                ProjectID = PB.ProjectId,
+                                                ProjectObjectId = AG.ProjectObjectId,
+                                                ProjectServiceId = AG.ProjectServiceId ?? 0,
+                                                EntityID = PB.EntityId_PI_Entity ?? 0,
+                                                EntityName = EN.Name,
+                                                ObjectID = PO.EstablishmentID ?? 0,
+                                                ObjectName = PO.ObjectName,
+                                                ProductID = PB.PIServiceTypeID ?? 0,
+                                                ProudctDesc = P.Description,
+                                                CheckListID = PS != null ? PS.ServiceId : 0,
+                                                ClientInformation = PB.ClientInformation,
+                                                Address = PO.Address,
+                                                Localidade = PO.Localidade,
+                                                CodigoPostal = PO.CodigoPostal,
+                                                Lattitude = PO.Lattitude,
+                                                Longitude = PO.Longitude,
+                                                RequestType = AG.ID_PI_RequestType,
+                                                TechnicoId = AG.TechnicoId,
+                                                ScheduleDate = AG.ScheduleDate,
+                                                StartTime = AG.StartTime,
+                                                EndTime = AG.EndTime,
+                                                StatusID = AG.StatusID_PI_StatusInformation,
+                                                isCloseInspection = AG.ClosedDate != null,
+                                                BPMDefintionID = PB.ID_PI_BPMDefinition
+                                            }).FirstOrDefault();
+                if (info != null)
+                {
+                    info.StrScheduleDate = info.ScheduleDate.HasValue ? info.ScheduleDate.Value.ToString("dd/MM/yyyy") : string.Empty;
+                    info.StrStartTime = info.StartTime.HasValue ? info.StartTime.Value.ToString("HH:mm") : string.Empty;
+                    info.StrEndTime = info.EndTime.HasValue ? info.EndTime.Value.ToString("HH:mm") : string.Empty;
+                }
+                return info;
+            }
+        }
+
+        /// <summary>
+        /// The client's inspections that have no inspector yet, newest first, with their entity,
+        /// object, product and address.
+        /// </summary>
+        public List<UnscheduleInspection> GetUnscheduledInspectionList(long ClientID)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                return (from AG in objEntity.CH_tblAgendamentor
+                        join PB in objEntity.CH_tblProjectBasics on AG.ProjectId equals PB.ProjectId
+                        join PO in objEntity.CH_tblProjectObjects on AG.ProjectObjectId equals PO.ProjectObjectId
+                        join EN in objEntity.PI_Entity on PB.EntityId_PI_Entity equals (long?)EN.ID into ENJ
+                        from EN in ENJ.DefaultIfEmpty()
+                        join P in objEntity.PI_TblMasterServiceType on PB.PIServiceTypeID equals (int?)P.PIServiceTypeId into PJ
+                        from P in PJ.DefaultIfEmpty()
+                        where PB.ClientId == ClientID && PB.IsDeleted == false && AG.TechnicoId == null
+                        orderby AG.AgendamentorId descending
+                        select new UnscheduleInspection
+                        {
+                            ScheduleID = AG.AgendamentorId,
+                            ScheduleCode = AG.Code,
+                            EntityName = EN.Name,
+                            ObjectName = PO.ObjectName,
+                            ProductDesc = P.Description,
+                            Address = PO.Address
+                        }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The attributes family of the product of a project; with projectId 0 the project is the
+        /// one of scheduleId. 0 when the product has no family.
+        /// </summary>
+        public long GetAttributeFamilyId(int projectId, int scheduleId)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                if (projectId == 0)
+                {
+                    projectId = objEntity.CH_tblAgendamentor.Where(a => a.AgendamentorId == scheduleId).Select(a => a.ProjectId).FirstOrDefault() ?? 0;
+                }
+                long? attributeFamilyId = (from PB in objEntity.CH_tblProjectBasics
+                                           join P in objEntity.PI_TblMasterServiceType on PB.PIServiceTypeID equals (int?)P.PIServiceTypeId
+                                           where PB.ProjectId == projectId
+                                           select P.ID_AttributesFamily).FirstOrDefault();
+                return attributeFamilyId ?? 0;
+            }
+        }
+
+        /// <summary>
+        /// True when any answer of the parent inspection, a schedule of the client, was disagreed.
+        /// </summary>
+        public bool IsDisagreeInspection(int clientId, int parentScheduleId)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                return (from CE in objEntity.PI_ChecklistExecution
+                        join CED in objEntity.PI_ChecklistExecutionDetails on CE.ID equals CED.ID_PI_ChecklistExecution
+                        join PB in objEntity.CH_tblProjectBasics on CE.ProjectID_CH_tblProjectBasics equals PB.ProjectId
+                        where CE.AgendamentorId_CH_tblAgendamentor == parentScheduleId && PB.ClientId == clientId && CED.Disagree == true
+                        select CED.ID).Any();
+            }
+        }
+
         public int GetProductIdbyProjectID(int ProjectID)
         {
             using (pidevEntities objEntity = new pidevEntities())
@@ -491,7 +638,7 @@ namespace LORLARIA.Data
                 if (agendamentorId == 0)
                 {
 
-                    throw ExceptionContainer.PIException(Translation.GetString("Msg_InvalidAgendamentorCode", "Given AgendamentorCode is Invalid.. "), "GetParentAgendamentor");
+                    throw ExceptionContainer.PIException(TranslationLayer.Translation.GetString("Msg_InvalidAgendamentorCode", "Given AgendamentorCode is Invalid.. "), "GetParentAgendamentor");
 
                 }
 
