@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using LORLARIA.WordReport;
+using StyleDataSource = WELMERIA.MSWord.StyleDataSource;
+using Xunit;
+
+namespace LORLARIA.Tests
+{
+    public class ReportTests
+    {
+        public class Finding
+        {
+            public string Item { get; set; }
+            public int Count { get; set; }
+        }
+
+        [Fact]
+        public void AutoTableInsertsTitleCaptionsAndOneRowPerRecordAtTheBookmark()
+        {
+            using (var stream = new MemoryStream())
+            using (var document = WordprocessingDocument.Create(stream, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                var main = document.AddMainDocumentPart();
+                var bookmark = new BookmarkStart { Name = "Findings", Id = "1" };
+                main.Document = new Document(new Body(new Paragraph(bookmark)));
+                var styles = main.AddNewPart<StyleDefinitionsPart>();
+                styles.Styles = new Styles(
+                    new Style { Type = StyleValues.Table, StyleId = "TableGrid" },
+                    new Style(new StyleRunProperties(new RunFonts { Ascii = "Arial", HighAnsi = "Arial" })) { Type = StyleValues.Paragraph, StyleId = "TableHeader", CustomStyle = true });
+                StyleDataSource.Styles = styles;
+
+                var general = new List<AutoTableGenerationProperties> { new AutoTableGenerationProperties { TableCaption = "Findings" } };
+                var captions = new List<AutoTableGenerationProperties>
+                {
+                    new AutoTableGenerationProperties { TableColoumnsCaption = "Item", TableColoumnsWidth = "5000", TableDetailsAlign = "Left" },
+                    new AutoTableGenerationProperties { TableColoumnsCaption = "Count", TableColoumnsWidth = "4500", TableDetailsAlign = "Right" },
+                };
+                var records = new[] { new Finding { Item = "Door", Count = 2 }, new Finding { Item = "Lift", Count = 5 } };
+
+                AutoTableGeneration.AutoTablePrintingListToWordReport(bookmark, general, captions, records);
+
+                var table = main.Document.Body.Descendants<Table>().Single();
+                var rows = table.Elements<TableRow>().Select(r => r.Elements<TableCell>().Select(c => c.InnerText.Trim()).ToList()).ToList();
+                Assert.Equal(4, rows.Count);
+                Assert.Equal(new[] { "Findings" }, rows[0]);
+                Assert.Equal(new[] { "Item", "Count" }, rows[1]);
+                Assert.Equal(new[] { "Door", "2" }, rows[2]);
+                Assert.Equal(new[] { "Lift", "5" }, rows[3]);
+                Assert.All(table.Descendants<TableStyle>(), s => Assert.Equal("TableGrid", s.Val.Value));
+                var rightCell = table.Elements<TableRow>().ElementAt(3).Elements<TableCell>().ElementAt(1);
+                Assert.Equal(JustificationValues.Right, rightCell.Descendants<Justification>().First().Val.Value);
+                Assert.Equal("Arial", table.Elements<TableRow>().First().Descendants<RunFonts>().First().Ascii.Value);
+                // The table goes into a new paragraph placed before the bookmark's paragraph.
+                Assert.Same(main.Document.Body.FirstChild, table.Ancestors<Paragraph>().First());
+            }
+        }
+    }
+}
