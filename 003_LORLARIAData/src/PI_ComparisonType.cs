@@ -5,7 +5,7 @@ namespace LORLARIA.Data
     
     public partial class PI_ComparisonType
     {
-        public long ID { get; set; }
+        public int ID { get; set; }
         public string ComparisonType { get; set; }
         public string DisplayText { get; set; }
     }

@@ -7,8 +7,8 @@ namespace LORLARIA.Data
     {
         public long ID { get; set; }
         public string DisplayText { get; set; }
-        public Nullable<long> ID_PI_PassCutoffConfiguration { get; set; }
-        public Nullable<int> NCCount { get; set; }
+        public long ID_PI_PassCutoffConfiguration { get; set; }
+        public int NCCount { get; set; }
         public string Operation { get; set; }
         public string Result { get; set; }
     }

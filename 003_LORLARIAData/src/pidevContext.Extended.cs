@@ -422,5 +422,17 @@ namespace LORLARIA.Data
             // enumerated, so consume the result before reading the output parameter.
             return ((IObjectContextAdapter)this).ObjectContext.ExecuteFunction<Nullable<long>>("udp_InsertEscalationWorkFlow", iDParameter, nameParameter, descriptionParameter, isNonConformityParameter, isObservationParameter, clientIDParameter, createdUserIdParameter, creationDateParameter, modifiedUserIdParameter, modifiedDateParameter, escalationWorkFlowID);
         }
+
+        /// <summary>
+        /// Wrapper for procedure GetMultiLineObservationsPaging
+        /// </summary>
+        public virtual ObjectResult<LORLARIA.Entity.MultiLineObservation> GetMultiLineObservationsPaging(int? clientId)
+        {
+            var clientIdParameter = clientId.HasValue ?
+                new ObjectParameter("clientId", clientId) :
+                new ObjectParameter("clientId", typeof(int));
+
+            return ((IObjectContextAdapter)this).ObjectContext.ExecuteFunction<LORLARIA.Entity.MultiLineObservation>("GetMultiLineObservationsPaging", clientIdParameter);
+        }
     }
 }

@@ -62,6 +62,7 @@ namespace LORLARIA.Data
         public virtual DbSet<PI_PaymentTerm> PI_PaymentTerm { get; set; }
         public virtual DbSet<PI_PeriodicInspection> PI_PeriodicInspection { get; set; }
         public virtual DbSet<PI_PhraseTextStyleMapping> PI_PhraseTextStyleMapping { get; set; }
+        public virtual DbSet<PI_PlanningMaster> PI_PlanningMaster { get; set; }
         public virtual DbSet<PI_PostalCode> PI_PostalCode { get; set; }
         public virtual DbSet<PI_ProductChecklistGroup> PI_ProductChecklistGroup { get; set; }
         public virtual DbSet<PI_ProductEntity> PI_ProductEntity { get; set; }
