@@ -22,7 +22,7 @@ namespace LORLARIA.Data
         public Nullable<int> Insp_Error_Count { get; set; }
         public Nullable<int> Insp_Success_Count { get; set; }
         public Nullable<int> PIServiceTypeId_PI_tblMasterserviceType { get; set; }
-        public string Re_Insp_Count { get; set; }
+        public Nullable<int> Re_Insp_Count { get; set; }
         public Nullable<int> ServiceTypeId_CH_tblMastserviceType { get; set; }
         public Nullable<int> Totla_Inspection { get; set; }
     

@@ -12,6 +12,7 @@ namespace LORLARIA.Data
     
         public long ID { get; set; }
         public Nullable<long> ID_PI_Entity { get; set; }
+        public Nullable<long> Id_CH_tblClientBasic { get; set; }
     
         public virtual ICollection<PI_ContractMaster> PI_ContractMaster { get; set; }
     }
