@@ -6,7 +6,7 @@ namespace LORLARIA.Data
     public partial class PI_ObjectGroupAttributes
     {
         public long ID { get; set; }
-        public long ID_ATTRIBUTES { get; set; }
+        public Nullable<long> ID_ATTRIBUTES { get; set; }
         public Nullable<int> ID_PI_ObjectGroup { get; set; }
     
         public virtual ATTRIBUTE ATTRIBUTE { get; set; }
