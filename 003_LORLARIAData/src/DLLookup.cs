@@ -349,7 +349,7 @@ namespace LORLARIA.Data
                         var virtId = new DLBusinessVerticals().GetBusinessVerticalId(clientId, verticalId);
                         // The arguments fix the hierarchy query to one Id with "All" as the filter
                         // and no paging; the returned row count in _returnCount is not read here.
-                        var tempTable = _dlado.GetOrgHierarchyLookup(clientId, languageId, verticalId, virtId, 0, 0, "", 0, 0, 0, Id, false, "All", false, false, out _returnCount);
+                        var tempTable = _dlado.GetOrgHierarchyLookup(clientId, languageId, verticalId, virtId, 0, 0, "", 0, 0, 0, Id, false, "All", false, false, ref _returnCount);
                         _result = (from x in tempTable.AsEnumerable()
                                    select new Entity.Lookup
                                    {
