@@ -71,7 +71,31 @@ namespace LORLARIA.Data
             DynamicAttribute=8,
             TaskManager =9,
             TaskDetails = 10,
-            SubTask = 11
+            SubTask = 11,
+            // Other names the business layer uses for the families above; they share the value,
+            // so the data layer reads the same tables for them.
+            Entities = Entity,
+            Objects = Object,
+            Establishment = Object,
+            InvoiceObject = Object,
+            InvoiceEntity = Entity,
+            Process = Project,
+            Contract = Contracts,
+            Asset = Assets,
+            AssetMaster = Assets,
+            ContractAsset = ContractAssets,
+            // Families of their own, told apart by their attribute code.
+            EquipmentPool = 12,
+            POOBJECT = 13,
+            PersonStaticData = 14,
+            PersonCommonData = 15,
+            TEMPLATE_MANAGEMENT = 16,
+            T_D_MANAGEMENT = 17,
+            INTERNAL_ENTITIES = 18,
+            INTERNAL_OBJECTS = 19,
+            STATIC_DATA_ACTIONS = 20,
+            Action = 21,
+            CommonAction = 22
         }
 
         public enum OperationalChart
@@ -92,5 +116,37 @@ namespace LORLARIA.Data
             Dynamic
         }
         #endregion
+
+        /// <summary>
+        /// Constants that the business layer compares with what the data layer reports.
+        /// </summary>
+        public class Constants
+        {
+            public class CommonConstants
+            {
+                /// <summary>
+                /// The message DLADODynamicAttributes throws when the client's dynamic procedure
+                /// for the vertical does not exist.
+                /// </summary>
+                public const string MsgEnterpriceConfigurationIssue = "msg_EnterpriceConfigurationIssue";
+            }
+        }
+
+        /// <summary>
+        /// Enumerations shared with the business layer.
+        /// </summary>
+        public class Enumeration
+        {
+            public class DynamicFilter
+            {
+                /// <summary>
+                /// How a list filter column compares its value; NONE applies no condition.
+                /// </summary>
+                public enum CONDITION
+                {
+                    NONE = 0
+                }
+            }
+        }
     }
 }
