@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace LORLARIA.Data
@@ -19,5 +20,10 @@ namespace LORLARIA.Data
         /// </summary>
         bool CheckAlreadyExists(long Id, int CheckListID, int ObjectId, string InspectionResult);
         LORLARIA.Entity.ValidityDateSetting GetValiditySettingBySchedule(int CheckListID, int ObjectId, string InspectionResult);
+        /// <summary>
+        /// UserId holds one inspector id or several separated by commas.
+        /// </summary>
+        List<GetAllSchedulesForReplacement_Result> GetAllSchedulesForReplacement(string UserId, DateTime StartDate, DateTime EndDate);
+        bool UpdateSchedule(int scheduleId, DateTime startTime, DateTime endTime);
     }
 }
