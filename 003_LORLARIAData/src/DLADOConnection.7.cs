@@ -153,11 +153,12 @@ namespace LORLARIA.Data
         }
 
         /// <summary>
-        /// Returns the documents visible to the employee. The two URL strings are passed to the
-        /// procedure as they are.
+        /// Returns one page of the documents visible to the employee for the given products. The
+        /// two URL strings are passed to the procedure as they are; recordCount receives the total.
         /// </summary>
-        public DataTable GetDocumentlist(int userID, string DocumentUrl, string ProjectUrl)
+        public DataTable GetDocumentlist(int userID, string DocumentUrl, string ProjectUrl, int pageSize, int pageIndex, string productIds, out long recordCount)
         {
+            recordCount = 0;
             try
             {
 
@@ -168,7 +169,15 @@ namespace LORLARIA.Data
                     sqlcmd.Parameters.Add("@EmployeeID", SqlDbType.Int).Value = userID;
                     sqlcmd.Parameters.Add("@DocumentUrl", SqlDbType.NVarChar).Value = DocumentUrl;
                     sqlcmd.Parameters.Add("@ProjectUrl", SqlDbType.NVarChar).Value = ProjectUrl;
-                    return Execute(sqlcmd);
+                    sqlcmd.Parameters.Add("@PageSize", SqlDbType.Int).Value = pageSize;
+                    sqlcmd.Parameters.Add("@PageIndex", SqlDbType.Int).Value = pageIndex;
+                    sqlcmd.Parameters.Add("@ProductIds", SqlDbType.NVarChar).Value = (object)productIds ?? string.Empty;
+                    SqlParameter recordCountParameter = new SqlParameter("@RecordCount", SqlDbType.BigInt);
+                    recordCountParameter.Direction = ParameterDirection.Output;
+                    sqlcmd.Parameters.Add(recordCountParameter);
+                    DataTable documents = Execute(sqlcmd);
+                    recordCount = recordCountParameter.Value != DBNull.Value ? Convert.ToInt64(recordCountParameter.Value) : 0;
+                    return documents;
                 }
                 return null;
             }
