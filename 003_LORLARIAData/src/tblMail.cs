@@ -19,6 +19,7 @@ namespace LORLARIA.Data
         public string MAIL_CC { get; set; }
         public string MAIL_FROM { get; set; }
         public string MAIL_TO { get; set; }
+        public string MAIL_ATTACHMENT { get; set; }
     
         public virtual ICollection<PI_BMNotifications> PI_BMNotifications { get; set; }
         public virtual ICollection<PI_EntityRegistration> PI_EntityRegistration { get; set; }
