@@ -3,13 +3,11 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using WELMERIA.MSWord;
 using WELMERIA.Utilities;
-using WELMERIA.Utilities.Reporting;
-using LORLARIA.ServiceInfo;
-using LORLARIA.TL;
 using LORLARIA.WordReport;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Office2010.Word;
-using PDF_3rdParty;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 
 namespace LORLARIA.WordReport
 {

@@ -5,13 +5,13 @@ using System.Data;
 using WELMERIA.Utilities;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using LORLARIA.Common;
 
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
 using WELMERIA.MSWord;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 namespace LORLARIA.WordReport
 {
     public partial class RptGenerationElevator : AutoTableGeneration

@@ -1,13 +1,12 @@
 using System;
-using WELMERIA.MSWord.StyleInformation;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml;
 using WordParagraphStyleID = Microsoft.Office.Interop.Word.WdParagraphAlignment;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
-using WELMERIA.Utilities.Excel;
 using WELMERIA.MSWord;
 using A = DocumentFormat.OpenXml.Drawing;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 
 
 namespace LORLARIA.WordReport
