@@ -201,7 +201,7 @@ namespace LORLARIA
             /// Returns pText in one run with no space after. The paragraph is left-aligned when
             /// p_Leftalign is true and centred otherwise.
             /// </summary>
-            public static Paragraph getTextObsHeaderSpecial(string pText, bool p_bold, bool p_Leftalign)
+            public static Paragraph getTextObsHeaderSpecial(string pText, bool p_bold = false, bool p_Leftalign = false)
             {
 
                 Paragraph paragraph1 = new Paragraph();

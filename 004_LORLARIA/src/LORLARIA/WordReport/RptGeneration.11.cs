@@ -307,7 +307,7 @@ namespace LORLARIA.WordReport
         /// No style id is set in this overload, so the paragraph takes the document's default
         /// paragraph style. Centring is optional.
         /// </summary>
-        public static Paragraph getTextParaMeterHeader(String pText, bool p_centerAlign, bool IsTableHeader)
+        public static Paragraph getTextParaMeterHeader(String pText, bool p_centerAlign = false, bool IsTableHeader = false)
         {
             Paragraph paragraph1 = new Paragraph();
             ParagraphProperties paragraphProperties1 = new ParagraphProperties();

@@ -183,7 +183,7 @@ namespace LORLARIA.WordReport
         /// <summary>
         /// p_bold is never read; the text always comes out in the paragraph's default weight.
         /// </summary>
-        public static Paragraph getTextObsHeaderSpecial(string pText, bool p_bold, bool p_Leftalign)
+        public static Paragraph getTextObsHeaderSpecial(string pText, bool p_bold = false, bool p_Leftalign = false)
         {
             Paragraph p1 = new Paragraph();
 

@@ -19,7 +19,7 @@ namespace LORLARIA.WordReport
         /// applied only when IsTableHeader is true. Bold is added last and applies even when no
         /// style set is loaded.
         /// </summary>
-        public static Paragraph getTextParaMeterHeader(string pText, bool p_centerAlign, bool IsTableHeader, bool Isbold)
+        public static Paragraph getTextParaMeterHeader(string pText, bool p_centerAlign, bool IsTableHeader, bool Isbold = false)
         {
             Paragraph paragraph = new Paragraph();
             ParagraphMarkRunProperties paragraphMarkRunProperties1;

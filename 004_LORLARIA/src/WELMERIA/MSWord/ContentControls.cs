@@ -6,7 +6,6 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml.Packaging;
 using WELMERIA.Utilities;
 using System.Collections;
-using WELMERIA.MSWord.Utilities;
 
 
 namespace WELMERIA.MSWord
@@ -187,7 +186,7 @@ namespace WELMERIA.MSWord
         /// </summary>
         private int ApplyContentControlStyle(IEnumerable<SdtRun> contentControls, string value, string headerStyle)
         {
-            ParagraphProperties paragraphProp1 = new ParagraphProperties();
+            DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties paragraphProp1 = new DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties();
             string styleId = string.Empty;
             // The query is lazy and is re-evaluated on each Count or First call.
             if (contentControls.Count() != 0)
@@ -316,7 +315,7 @@ namespace WELMERIA.MSWord
             RunProperties runPr = new RunProperties();
 
             Text text1 = new Text();
-            ParagraphProperties paragraphProp1 = new ParagraphProperties();
+            DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties paragraphProp1 = new DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties();
             
             string styleId=string.Empty;
             if (!string.IsNullOrEmpty(headerStyle))
@@ -370,7 +369,7 @@ namespace WELMERIA.MSWord
             RunProperties runPr = new RunProperties();
 
             Text text1 = new Text();
-            ParagraphProperties paragraphProp1 = new ParagraphProperties();
+            DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties paragraphProp1 = new DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties();
 
             string styleId = string.Empty;
             if (!string.IsNullOrEmpty(headerStyle))

@@ -41,7 +41,7 @@ namespace WELMERIA.MSWord
 
             Append(
                     new Paragraph(value, oTableCellProperties.ParagraphProperties),
-                    new TableProperties(new TableCellWidth() { Type = TableWidthUnitValues.Dxa }));
+                    new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new TableCellWidth() { Type = TableWidthUnitValues.Dxa }));
 
         }
 
@@ -61,7 +61,7 @@ namespace WELMERIA.MSWord
 
             Append(
                     new Paragraph(value, oTableCellProperties.ParagraphProperties),
-                    new TableProperties(new TableCellWidth() { Type = TableWidthUnitValues.Dxa }));
+                    new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new TableCellWidth() { Type = TableWidthUnitValues.Dxa }));
 
         }
 
@@ -99,7 +99,7 @@ namespace WELMERIA.MSWord
 
             Append(paragraph1);
 
-            Append(new TableProperties(new TableCellWidth() { Width = "9700", Type = TableWidthUnitValues.Dxa }));
+            Append(new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new TableCellWidth() { Width = "9700", Type = TableWidthUnitValues.Dxa }));
 
             // A span of 0 is appended as given.
             Append(new GridSpan { Val = 0 });

@@ -13,7 +13,7 @@ namespace WELMERIA.Utilities
         /// Writes a progress message; pSource names the method or step that wrote it and may be
         /// empty.
         /// </summary>
-        public static void TraceLog(string pMessage, string pSource)
+        public static void TraceLog(string pMessage, string pSource = "")
         {
             LogWriter.Write(LogWriter.LogLevel.Trace, pSource, pMessage);
         }

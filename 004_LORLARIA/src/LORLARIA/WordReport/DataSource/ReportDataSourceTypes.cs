@@ -5,6 +5,8 @@ namespace LORLARIA.WordReport.DataSource
 {
     public class BLCorrectiveActions
     {
+        public long dbAnswerSetId { get; set; }
+        public int dbLevelNumber { get; set; }
         public long dbCorrectiveID { get; set; }
         public string dbCorrectiveDescription { get; set; }
         public string dbCorrectiveActionsGroupDescription { get; set; }
@@ -46,6 +48,13 @@ namespace LORLARIA.WordReport.DataSource
     }
     public class BLProjectRelatorio
     {
+        public long ProjectId { get; set; }
+        public string ReportTemplate { get; set; }
+        public string ReportPlaceholder { get; set; }
+        public long mFormFieldNameId { get; set; }
+        public string dbBookMark { get; set; }
+        public string dbDefaultValue { get; set; }
+        public string dbSourceFormField { get; set; }
         public string dbControlName { get; set; }
         public string dbControlType { get; set; }
         public string dbFieldName { get; set; }
@@ -80,6 +89,10 @@ namespace LORLARIA.WordReport.DataSource
     }
     public class BLObservation
     {
+        public long dbAnswerId { get; set; }
+        public string dbTableHeading { get; set; }
+        public int dbRowNumber { get; set; }
+        public string dbObservationText { get; set; }
     }
     public class BLPhotoManagement
     {
@@ -104,6 +117,11 @@ namespace LORLARIA.WordReport.DataSource
     }
     public class BLReportFormFields
     {
+        public long ProjectID { get; set; }
+        public long ControlID { get; set; }
+        public string Value { get; set; }
+        public string dbSourceFormField { get; set; }
+        public long dbForm_ID { get; set; }
     }
     public class BlAdHocExecution
     {
@@ -115,12 +133,23 @@ namespace LORLARIA.WordReport.DataSource
     }
     public class BlAnswers
     {
+        public long dbAnswerId { get; set; }
+        public string dbBookMarkName { get; set; }
+        public string dbParentIds { get; set; }
+        public string dbDescription { get; set; }
     }
     public class BlBookMarkAnswers
     {
+        public long ProjectId { get; set; }
+        public string dbBookMarkName { get; set; }
+        public string dbPholderName { get; set; }
+        public string dbPholderValue { get; set; }
     }
     public class BlCheckListConfiguration
     {
+        public int dbTreeQuestionId { get; set; }
+        public string dbChectlistType { get; set; }
+        public string dbDescription { get; set; }
     }
     /// <summary>
     /// One non-conformity of the Checkhouse summary (Resumo ANC) report.

@@ -60,6 +60,7 @@ namespace LORLARIA.WordReport.DataSource
     /// </summary>
     public class BLAnswerSet
     {
+        public bool? IsdbDescriptionHide { get; set; }
         public long dbAnswerID { get; set; }
         public string dbDescription { get; set; }
         public long? dbParentID { get; set; }
@@ -101,6 +102,7 @@ namespace LORLARIA.WordReport.DataSource
     }
     public class BLBoookMark
     {
+        public string dbChecklistPropertyName { get; set; }
         public string BookMark { get; set; }
         public string BookMarkContent { get; set; }
         public string BookMarkHeading { get; set; }
@@ -111,6 +113,11 @@ namespace LORLARIA.WordReport.DataSource
   /// </summary>
   public class BLCheckListExecution
     {
+        public long dbCheckListExecutionid { get; set; }
+        public long? dbParentExecutionId { get; set; }
+        public bool IsExportToReport { get; set; }
+        public bool dbRanking_Scale { get; set; }
+        public int intStatus { get; set; }
         public string dbDescription { get; set; }
         public int dbOrderId { get; set; }
         public string dbPrintOrderId { get; set; }
@@ -208,6 +215,10 @@ namespace LORLARIA.WordReport.DataSource
   }
   public class BLExecutionResultView
   {
+        public bool? dbIsExportImage { get; set; }
+        public bool? dbIsObservationExport { get; set; }
+        public string dbResultCaption { get; set; }
+        public string dbResult { get; set; }
         public string dbColorDescription { get; set; }
         public bool? dbColorType { get; set; }
         public string dbObserDescription { get; set; }
