@@ -1,5 +1,4 @@
 using System;
-using LORLARIA.Entities;
 using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -8,6 +7,7 @@ using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
 using System.Text;
 using WELMERIA.MSWord;
 using WELMERIA.Utilities;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 
 namespace LORLARIA.WordReport
 {
@@ -26,7 +26,7 @@ namespace LORLARIA.WordReport
         /// TableHeader style is loaded.
         /// </summary>
         public static Paragraph getTextParaMeterHeader(string pText,
-            bool p_centerAlign, bool IsTableHeader, bool Isbold)
+            bool p_centerAlign, bool IsTableHeader = false, bool Isbold = false)
         {
             Paragraph para = new Paragraph();
             ParagraphMarkRunProperties paraMarkRunProperties;
@@ -297,7 +297,7 @@ namespace LORLARIA.WordReport
             FormFieldName formFieldName1 = new FormFieldName() { Val = "Checknews" };
             Enabled enabled1 = new Enabled();
             CalculateOnExit calculateOnExit1 = new CalculateOnExit() { Val = false };
-            StatusText statusText1 = new StatusText() { Type = InfoTextValues.NormalText, Val = "Select" };
+            StatusText statusText1 = new StatusText() { Type = InfoTextValues.Text, Val = "Select" };
 
             CheckBox checkBox1 = new CheckBox();
             // Explicit size value for the box, followed by the auto-size element inside the same

@@ -49,6 +49,14 @@ namespace WELMERIA.MSWord
         }
 
         /// <summary>
+        /// Names of the custom table styles that the reports look up by name (GetTableStyleId).
+        /// </summary>
+        public enum StyleName
+        {
+            TableRecommendation
+        }
+
+        /// <summary>
         /// Returns false instead of throwing, so callers must check the result before relying on
         /// template styles.
         /// </summary>

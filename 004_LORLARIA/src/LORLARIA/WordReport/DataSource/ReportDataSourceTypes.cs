@@ -133,6 +133,7 @@ namespace LORLARIA.WordReport.DataSource
     }
     public class BlAnswers
     {
+        public string dbCorrectiveActions { get; set; }
         public long dbAnswerId { get; set; }
         public string dbBookMarkName { get; set; }
         public string dbParentIds { get; set; }

@@ -254,6 +254,7 @@ namespace LORLARIA.WordReport.DataSource
   /// </summary>
   public class BlExeImages
   {
+        public bool dbdelindicator { get; set; }
         public long dbID { get; set; }
         public long dbID_PI_ChecklistExecutionDetails { get; set; }
         public string dbObservationText { get; set; }
