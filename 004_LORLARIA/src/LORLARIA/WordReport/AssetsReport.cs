@@ -12,6 +12,14 @@ namespace LORLARIA.WordReport
     using WELMERIA.MSWord;
     using StyleDataSource = WELMERIA.MSWord.StyleDataSource;
     using StyleSource = WELMERIA.MSWord.StyleSource;
+    using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+    using Body = DocumentFormat.OpenXml.Wordprocessing.Body;
+    using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
+    using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+    using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+    using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+    using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+    using TableRowProperties = DocumentFormat.OpenXml.Wordprocessing.TableRowProperties;
 
     public class AssetsReport
     {

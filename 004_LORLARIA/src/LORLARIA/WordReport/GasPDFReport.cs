@@ -982,7 +982,7 @@ namespace LORLARIA.WordReport
                 MinimumHeight = 30,
                 VerticalAlignment = Element.ALIGN_MIDDLE,
                 HorizontalAlignment = Element.ALIGN_MIDDLE,
-                BorderColor = BaseColor.ORANGE
+                BorderColor = BaseColor.Orange
             };
         }
         /// <summary>

@@ -1,11 +1,8 @@
 namespace LORLARIA.WordReport
 {
     using LORLARIA.WordReport.DataSource;
-    using PDFCreator;
     using OpenXmlPowerTools;
-    using LORLARIA.BusinessObjects;
     using WELMERIA.Utilities;
-    using WELMERIA.Utilities.Logs;
     using LORLARIA.TranslationLayer;
     using Microsoft.Office.Interop.Word;
     /// <summary>

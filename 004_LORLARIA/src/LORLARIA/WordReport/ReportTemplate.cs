@@ -16,13 +16,9 @@ using Microsoft.Office.Interop.Word;
 
 using WELMERIA;
 using WELMERIA.MSWord;
-using WELMERIA.MSDataStructures;
 using WELMERIA.Utilities;
 
 using PI.TranslationLayer;
-using PI.TranslationLayer.Data;
-using PI.TranslationLayer.Data.SqlCE;
-using PI.TranslationLayer.Data.SQLite;
 namespace LORLARIA.WordReport
 {
     public class ReportTemplate

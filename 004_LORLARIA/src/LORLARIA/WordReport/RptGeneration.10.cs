@@ -11,13 +11,13 @@ using WELMERIA;
 using WELMERIA.MSWord;
 using LORLARIA.WordReport;
 using System.Data;
-using PowerTools;
-using PowerTools.StringReplacement;
 using WELMERIA.Utilities;
 using Drawing = DocumentFormat.OpenXml.Drawing;
 
 using Body = DocumentFormat.OpenXml.Wordprocessing.Body;
 using System.Collections.Concurrent;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
 
 namespace LORLARIA.WordReport
 {

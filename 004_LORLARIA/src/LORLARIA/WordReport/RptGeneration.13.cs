@@ -16,7 +16,6 @@ using DataTable = System.Data.DataTable;
 using System.Xml;
 using static WELMERIA.MSWord.Formatting;
 using DocumentType = DocumentFormat.OpenXml.Wordprocessing.DocumentType;
-using OpenXMLPowertools.openxml;
 using OpenXmlPowerTools;
 using Image = System.Drawing.Image;
 using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
@@ -27,6 +26,7 @@ using System.Data.Common;
 using iTextSharp.text.pdf.codec;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 namespace LORLARIA.WordReport
 {
     public partial class RptGeneration : AutoTableGeneration
@@ -116,7 +116,7 @@ namespace LORLARIA.WordReport
         /// Builds a single-run paragraph with no space after it. A non-empty p_Color is used as the
         /// shading fill for both the paragraph and the run.
         /// </summary>
-        public static Paragraph getTextObsDetails(string pText, Boolean pBold, Boolean p_ceteralign, Boolean p_Rightalign, string p_Color)
+        public static Paragraph getTextObsDetails(string pText, Boolean pBold = false, Boolean p_ceteralign = false, Boolean p_Rightalign = false, string p_Color = "")
         {
             DocumentFormat.OpenXml.Wordprocessing.Paragraph par = new Paragraph();
             string drtuom = string.Empty;

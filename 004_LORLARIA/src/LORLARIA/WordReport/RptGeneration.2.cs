@@ -11,13 +11,13 @@ using System.Globalization;
 using LORLARIA.WordReport;
 using System.Xml;
 using WELMERIA.MSWord;
-using LORLARIA.WordReport.Model;
 using MSWord = WELMERIA.MSWord;
 using Table = WELMERIA.MSWord.Table;
 using TableCell = WELMERIA.MSWord.TableCell;
 using TableCellProperties = WELMERIA.MSWord.TableCellProperties;
 using Paragraph = WELMERIA.MSWord.Paragraph;
 using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
 
 
 
@@ -427,7 +427,7 @@ namespace LORLARIA.WordReport
                                         if (LevelTypeQ.dbLevelType == "Q" && !string.IsNullOrEmpty(LevelTypeQ.dbAltDescription))
                                         {
                                             headerswithnumbering = true;
-                                            foreach (var ans in dblstAnswer1.OrderBy(x => x.dbId))
+                                            foreach (var ans in dblstAnswer1.OrderBy(x => x.dbAnswerID))
                                             {
                                                 if (ans.dbIsexecuted)
                                                 {
@@ -456,7 +456,7 @@ namespace LORLARIA.WordReport
                                     // Answers are processed in dbId order. Both the joined
                                     // description text and the row cell counting depend on that
                                     // order.
-                                    foreach (var ans in dblstAnswer1.OrderBy(x => x.dbId))
+                                    foreach (var ans in dblstAnswer1.OrderBy(x => x.dbAnswerID))
                                     {
                                         // A single leading '/' is stripped before printing. For
                                         // example, "/Sim" becomes "Sim".
@@ -565,7 +565,7 @@ namespace LORLARIA.WordReport
                                                     string spilty = "/";
                                                     int listcount = 0;
                                                     foreach (var ans1 in dblstAnswer1.Where
-                                                        (s => ((s.IsdbDescriptionHide == false) || (s.IsdbDescriptionHide == null))).OrderBy(x => x.dbId))
+                                                        (s => ((s.IsdbDescriptionHide == false) || (s.IsdbDescriptionHide == null))).OrderBy(x => x.dbAnswerID))
                                                     {
                                                         if ((dblstAnswer1.Count - 1) == listcount)
                                                         {

@@ -12,7 +12,6 @@ using DocumentFormat.OpenXml.Wordprocessing;
 #region Exceptions
 
 using LORLARIA.WordReport.DataSource;
-using LORLARIA.WordReport.BusinessLogic;
 
 #endregion
 

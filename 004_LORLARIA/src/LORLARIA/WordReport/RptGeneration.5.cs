@@ -2,9 +2,7 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport.DataSource;
-using WELMERIA.DocMan.Entity;
 using WELMERIA.MSWord;
-using WELMERIA.MSWord.RptTableGeneration;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -14,11 +12,13 @@ using C = DocumentFormat.OpenXml.Drawing;
 using DW = DocumentFormat.OpenXml.Drawing.Wordprocessing;
 using PIC = DocumentFormat.OpenXml.Drawing.Pictures;
 
-using LORLARIA.LabReportSetting;
-using LORLARIA.WordReport.DataSource.StudyProtocol;
 using WELMERIA.Utilities;
-using WELMERIA.OpenXML;
 using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 
 namespace LORLARIA.WordReport
 {

@@ -5,7 +5,6 @@ namespace LORLARIA.WordReport
     using System.Data.SqlClient;
     using System.Drawing;
     using System.IO.Packaging;
-    using WELMERIA.Generic;
     using WELMERIA.MSWord;
 
     using DocumentFormat.OpenXml;
@@ -17,6 +16,12 @@ namespace LORLARIA.WordReport
     using Ap = DocumentFormat.OpenXml.ExtendedProperties;
     using v = DocumentFormat.OpenXml.Vml;
     using Word = Microsoft.Office.Interop.Word;
+    using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+    using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+    using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+    using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+    using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+    using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
     
     public partial class RptGeneration : AutoTableGeneration
     {

@@ -5,6 +5,8 @@ using static WELMERIA.MSWord.StyleSource;
 using WELMERIA.Utilities.Logging;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using LORLARIA.WordReport.DataSource;
 
 namespace LORLARIA.WordReport
 {
@@ -85,6 +87,19 @@ namespace LORLARIA.WordReport
             }
 
             return cStyle;
+        }
+
+        /// <summary>
+        /// The value that the common form fields of the report (ReportDataSources.ReportGeneration_CommonFormfields)
+        /// hold for the field pSourceFormField of the form pFormId, or an empty string when they hold none;
+        /// the data source is filled for the execution pChecklistExecutionId before the report is built.
+        /// </summary>
+        private string GetValueFromFormBased(int pFormId, string pSourceFormField, int pChecklistExecutionId)
+        {
+            if (ReportDataSources.ReportGeneration_CommonFormfields == null)
+                return string.Empty;
+            return ReportDataSources.ReportGeneration_CommonFormfields.Where(f => f.dbForm_ID == pFormId && f.dbSourceFormField == pSourceFormField)
+                .Select(f => f.Value).FirstOrDefault() ?? string.Empty;
         }
     }
 }

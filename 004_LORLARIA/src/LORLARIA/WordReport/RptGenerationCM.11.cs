@@ -11,10 +11,15 @@ using WELMERIA.Utilities;
 using A = DocumentFormat.OpenXml.Drawing;
 using DW = DocumentFormat.OpenXml.Drawing.Wordprocessing;
 using A28 = DocumentFormat.OpenXml.Office2010.Drawing;
-using WPC = DocumentFormat.OpenXml.Office2010.Drawing.WordprocessingCanvas;
 using VML = DocumentFormat.OpenXml.Vml;
 using OpenXmlPowerTools;
 using System.Linq;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 
 //Calculation Sheet 
 namespace LORLARIA.WordReport

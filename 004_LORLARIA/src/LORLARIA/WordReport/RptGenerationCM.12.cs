@@ -3,20 +3,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using LORLARIA.CMBL;
-using LORLARIA.CMBE;
-using DataSource;
-using DataWrapper;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using WELMERIA.MSWord;
 using LORLARIA.WordReport.DataSource;
-using LORLARIA.WordReport.DataWrapper;
-using LORLARIA.Server.BL;
 using Color = System.Drawing.Color;
-using WELMERIA.MSWord.Utility;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Office2010.Drawing;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 
 namespace LORLARIA.WordReport
 {

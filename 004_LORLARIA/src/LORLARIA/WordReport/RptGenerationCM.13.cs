@@ -11,13 +11,12 @@ using PIC = DocumentFormat.OpenXml.Drawing.Pictures;
 using WELMERIA.MSWord;
 using System.Linq;
 
-using LORLARIA.WordReport.Common;
-using LORLARIA.WordReport.DAL;
 using LORLARIA.WordReport.DataSource;
-using LORLARIA.WordReport.EM;
 
 using System.Runtime.Versioning;
 using DW14 = DocumentFormat.OpenXml.Office2010.Word.Drawing;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
 
 namespace LORLARIA.WordReport
 {

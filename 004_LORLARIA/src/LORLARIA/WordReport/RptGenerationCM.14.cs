@@ -7,8 +7,13 @@ using DocumentFormat.OpenXml;
 using WELMERIA.Utilities;
 using LORLARIA.WordReport.DataSource;
 using WELMERIA.MSWord;
-using LORLARIA.ServiceHandler;
 using WELMERIA;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 
 namespace LORLARIA.WordReport
 {

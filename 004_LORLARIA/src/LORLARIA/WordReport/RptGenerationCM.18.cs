@@ -16,7 +16,6 @@ using DocumentFormat.OpenXml;
 
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
-using PDFCreator;
 using System.Drawing.Imaging;
 using WELMERIA.Utilities;
 
@@ -169,7 +168,7 @@ namespace LORLARIA.WordReport
         /// <param name="p_ceteralign"></param>
         /// <param name="p_Rightalign"></param>
         /// <returns></returns>
-        public static Paragraph getTextObsDetails(string pText, bool pBold, bool p_ceteralign, bool p_Rightalign, string p_Color)
+        public static Paragraph getTextObsDetails(string pText, bool pBold = false, bool p_ceteralign = false, bool p_Rightalign = false, string p_Color = "")
         {
            
             Paragraph para = new Paragraph();

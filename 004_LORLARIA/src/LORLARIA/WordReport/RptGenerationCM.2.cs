@@ -21,7 +21,10 @@ using Document = DocumentFormat.OpenXml.Wordprocessing.Document;
 using Paragraph = WELMERIA.MSWord.Paragraph;
 using TableCell = WELMERIA.MSWord.TableCell;
 using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
-using IndentationLevel = DocumentFormat.OpenXml.Wordprocessing.IndentationLevel;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+using TableRowProperties = DocumentFormat.OpenXml.Wordprocessing.TableRowProperties;
 
 namespace LORLARIA.WordReport
 {

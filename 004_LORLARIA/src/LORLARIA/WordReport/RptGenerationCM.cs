@@ -4,7 +4,6 @@ using System.Text;
 using MSWord = Microsoft.Office.Interop.Word;
 using LORLARIA.TranslationLayer;
 using System.Data.SqlClient;
-using LORLARIA.Util;
 
 namespace LORLARIA.WordReport
 {

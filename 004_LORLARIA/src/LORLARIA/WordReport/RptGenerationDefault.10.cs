@@ -6,7 +6,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Word = DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport.DataSource;
-using LORLARIA.WordReport.DocGenerator.Default;
 using System.Data;
 using LORLARIA.TranslationLayer;
 using System.Linq;
@@ -14,6 +13,13 @@ using WELMERIA.MSWord;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using FIR = LORLARIA.WordReport.DataSource;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+using static LORLARIA.WordReport.RptGeneration;
 #endregion Nameaces Used
 
 namespace LORLARIA.WordReport

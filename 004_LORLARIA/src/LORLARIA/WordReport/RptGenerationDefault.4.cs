@@ -6,8 +6,8 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport.DataSource;
-using WELMERIA.MSWord.ApplyTableProperties;
 using static WELMERIA.MSWord.Formatting;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

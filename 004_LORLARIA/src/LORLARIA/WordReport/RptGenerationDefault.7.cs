@@ -4,6 +4,7 @@ using LORLARIA.WordReport.DataSource;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

@@ -19,6 +19,12 @@ using System.Drawing.Imaging;
 
 using LORLARIA.WordReport.DataSource;
 using OpenXmlPowerTools;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 
 
 namespace LORLARIA.WordReport
@@ -113,7 +119,7 @@ namespace LORLARIA.WordReport
       bool rangeFirstRow = executionCorrective.dbSno == 1L;
       bool rangeFirstRowStyle = executionCorrective.dbSno == 1L;
       TableCell rangeCell = new TableCell(
-        RptGenerationDefault.getTextObsDetails(rangeText, rangeFirstRow, rangeFirstRowStyle, false, ""),
+        RptGeneration.getTextObsDetails(rangeText, rangeFirstRow, rangeFirstRowStyle, false, ""),
         (OpenXmlElement) new TableProperties(new TableCellWidth()
         {
           Width = (StringValue) "1300",
@@ -124,7 +130,7 @@ namespace LORLARIA.WordReport
       bool descriptionFirstRow = executionCorrective.dbSno == 1L;
       bool descriptionFirstRowStyle = executionCorrective.dbSno == 1L;
       TableCell descriptionCell = new TableCell(
-        RptGenerationDefault.getTextObsDetails(descriptionText, descriptionFirstRow, descriptionFirstRowStyle, true, ""),
+        RptGeneration.getTextObsDetails(descriptionText, descriptionFirstRow, descriptionFirstRowStyle, true, ""),
         (OpenXmlElement) new TableProperties(new TableCellWidth()
         {
           Width = (StringValue) "1500",

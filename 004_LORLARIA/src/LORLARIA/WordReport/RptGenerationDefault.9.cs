@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 //Word reference
 using Word = Microsoft.Office.Interop.Word;
+using static LORLARIA.WordReport.RptGeneration;
 
 
 

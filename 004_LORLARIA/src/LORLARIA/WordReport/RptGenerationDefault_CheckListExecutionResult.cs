@@ -8,11 +8,16 @@ using DocumentFormat.OpenXml.Packaging;
 using WELMERIA.MSWord;
 using System.IO;
 using DocumentFormat.OpenXml.Drawing.Wordprocessing;
-using CrossCutting;
 using System.Linq;
 using LORLARIA.WordReport.DataSource;
 using System.Configuration;
 using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+using static LORLARIA.WordReport.RptGeneration;
 
 #endregion
 

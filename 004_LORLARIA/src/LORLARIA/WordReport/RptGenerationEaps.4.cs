@@ -12,6 +12,7 @@ using iTextSharp.text.pdf;
 using OpenXmlPowerTools;
 using WELMERIA.MSWord;
 using PI.TranslationLayer;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

@@ -17,10 +17,10 @@ using Pic = DocumentFormat.OpenXml.Drawing.Pictures;
 #endregion OpenXml Classes Reference
 
 using WELMERIA.MSWord;
-using WELMERIA.LogFile;
 using WELMERIA.Utilities;
 
 using LORLARIA.WordReport.DataSource;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {
@@ -173,7 +173,7 @@ namespace LORLARIA.WordReport
 
                 // An image part is added to the main document part for every row before the code
                 // knows whether an image will be shown. Its rId is handed to the image cell.
-                DocumentFormat.OpenXml.Packaging.ImagePart imagePart = oDocument.MainDocumentPart.AddNewPart<DocumentFormat.OpenXml.Packaging.ImagePart>("image/jpeg");
+                DocumentFormat.OpenXml.Packaging.ImagePart imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                 string rId = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
 
                 string sExtension;

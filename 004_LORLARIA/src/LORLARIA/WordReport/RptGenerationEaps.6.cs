@@ -8,8 +8,8 @@ using DocumentFormat.OpenXml.Packaging;
 using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
 using Run = DocumentFormat.OpenXml.Wordprocessing.Run;
 using ImageProperties = WELMERIA.MSWord.ImageProperties;
-using WELMERIA.ExceptionHandler;
 using LORLARIA.WordReport.DataSource;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {
@@ -60,7 +60,7 @@ namespace LORLARIA.WordReport
                     // none matches, oldAns stays null: the action gets no photos, the
                     // Recommendations heading, its own corrective description as the observation,
                     // and no rating row.
-                    BLAnswerSet oldAns = LstAnswerList.Where(s => s.dbID == listCorrective.dbAnswerSetId).FirstOrDefault();
+                    BLAnswerSet oldAns = LstAnswerList.Where(s => s.dbAnswerID == listCorrective.dbAnswerSetId).FirstOrDefault();
                     x_BlExeImagesList = new List<BlExeImages>(); x_boolNonConformities = false;
                     if (oldAns != null)
                     {
@@ -500,7 +500,7 @@ namespace LORLARIA.WordReport
             {
                 // Errors are written to the exception log only, and the caller gets no signal that
                 // the section is incomplete.
-                ExceptionLogger.WriteExceptionLog(ex);
+                WELMERIA.Utilities.Logger.ErrorLog(ex);
             }
         }
 

@@ -5,11 +5,11 @@ using System.Data;
 using System.Drawing;
 
 using WELMERIA.Utilities;
-using WELMERIA.Utilities.IO;
 
 using LORLARIA.WordReport.DataSource;
 
 using Wp = DocumentFormat.OpenXml.Wordprocessing;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

@@ -17,6 +17,7 @@ using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
 using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
 using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
 using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+using static LORLARIA.WordReport.RptGeneration;
 namespace LORLARIA.WordReport
 {
     public partial class RptGenerationEaps : AutoTableGeneration

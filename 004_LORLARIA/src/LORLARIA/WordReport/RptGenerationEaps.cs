@@ -9,7 +9,6 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using WELMERIA.Utilities;
 using System.Data.SqlClient;
 using OpenXmlPowerTools;
-using PitBusinessLogic.CustomEntities;
 
 namespace LORLARIA.WordReport
 {
@@ -37,10 +36,10 @@ namespace LORLARIA.WordReport
                 filename = Filename;
             }
             string docFileName = LORLARIA.WordReport.Utilities.GetReport(pProjectId, pChecklistExecutionId, pTemplateId, filename, pVersionId);
-            byte[] templateFile = LORLARIA.WordReport.Utilities.GetTemplate(pTemplateId, pVersionId,pTemplateName);
-            // The template bytes are converted into a .docx at docFileName, so the file must exist
+            string templateFile = LORLARIA.WordReport.Utilities.GetTemplate(pTemplateId, pVersionId,pTemplateName);
+            // The template is converted into a .docx at docFileName, so the file must exist
             // before WordprocessingDocument.Open below.
-            LORLARIA.WordReport.TemplateConverter.ConvertDOTXtoDOCX.Convert(templateFile, docFileName);
+            TemplateConverter.ConvertDOTXtoDOCX.Convert(templateFile, docFileName);
 
             using (WordprocessingDocument wDOCX = WordprocessingDocument.Open(docFileName, true))
             {

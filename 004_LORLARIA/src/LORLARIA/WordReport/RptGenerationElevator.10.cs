@@ -1,9 +1,7 @@
-using PI.PM;
 using PI.TranslationLayer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using Microsoft.Office.Interop.Word;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
@@ -14,11 +12,9 @@ using System.IO.Packaging;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml;
-using ExcelDataSet;
 using System.Data.OleDb;
-using QRCoder;
 using LORLARIA.WordReport.DataSource;
-using WELMERIA.Utilities.CryptLib;
+using static LORLARIA.WordReport.RptGeneration;
 namespace LORLARIA.WordReport
 {
    public partial class RptGenerationElevator : AutoTableGeneration

@@ -5,12 +5,11 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 
-using LORLARIA.WordReport.Handlers;
 using LORLARIA.WordReport.DataSource;
 using System.Data.SqlClient;
 using OpenXmlPowerTools;
 using LORLARIA.WordReport.Properties;
-using LORLARIA.WordReport.EnumsDataConnection;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

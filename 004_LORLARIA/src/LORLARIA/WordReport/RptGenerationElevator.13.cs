@@ -4,21 +4,21 @@ using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
-using WIP = DocumentFormat.OpenXml.Packaging.WordprocessingPart;
 using WD = DocumentFormat.OpenXml.Drawing.Wordprocessing;
 using DW = DocumentFormat.OpenXml.Drawing;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
-using LORLARIA.BLayer;
 using LORLARIA.WordReport.DataSource;
 using WELMERIA.MSWord;
-using WELMERIA.SqlHelper;
-using WELMERIA.Exceptions;
 using DocumentFormat.OpenXml.Office2010.Word.DrawingShape;
-using MIP.BOL;
-using MIP.BLL;
 using WELMERIA.Utilities;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

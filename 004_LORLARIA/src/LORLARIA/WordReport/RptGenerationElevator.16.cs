@@ -19,6 +19,7 @@ using LORLARIA.TranslationLayer;
 using WELMERIA.Utilities;
 using WELMERIA.MSWord;
 using System.IO;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 
 namespace LORLARIA.WordReport
 {
@@ -170,7 +171,7 @@ namespace LORLARIA.WordReport
         /// colour, but it never adds bold. p_bold is not read. With no header style, no spacing
         /// element is added at all, so the document's default paragraph spacing applies.
         /// </summary>
-        public static Paragraph getTextObsHeaderSpecial(String pText, Boolean p_bold, Boolean p_Leftalign)
+        public static Paragraph getTextObsHeaderSpecial(String pText, Boolean p_bold = false, Boolean p_Leftalign = false)
         {
             Paragraph para = new Paragraph();
             Run run = new Run();

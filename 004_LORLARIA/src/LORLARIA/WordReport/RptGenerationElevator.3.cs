@@ -13,7 +13,6 @@ using WELMERIA.MSWord;
 using MSWord = WELMERIA.MSWord;
 using Drawing = DocumentFormat.OpenXml.Drawing;
 using Pic = DocumentFormat.OpenXml.Drawing.Pictures;
-using Lorvenex.OpenXmlPowerTools;
 using LORLARIA.WordReport.DataSource;
 namespace LORLARIA.WordReport
 {

@@ -9,6 +9,7 @@ using ExcelChart = DocumentFormat.OpenXml.Drawing.Charts;
 using O = DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml;
+using static LORLARIA.WordReport.RptGeneration;
 
 
 

@@ -8,6 +8,7 @@ using Word = DocumentFormat.OpenXml.Wordprocessing;
 using System.IO;
 using System.Configuration;
 using System.Data.SqlClient;
+using static LORLARIA.WordReport.RptGeneration;
 
 
 namespace LORLARIA.WordReport
@@ -144,7 +145,7 @@ namespace LORLARIA.WordReport
                 // An image part is added to the main document part for every row, before it is
                 // known whether the marker file exists, so rows that fall back to text still leave
                 // an image part in the package.
-                DocumentFormat.OpenXml.Packaging.ImagePart imagePart = oDocument.MainDocumentPart.AddNewPart<DocumentFormat.OpenXml.Packaging.ImagePart>("image/jpeg");
+                DocumentFormat.OpenXml.Packaging.ImagePart imagePart = oDocument.MainDocumentPart.AddImagePart("image/jpeg");
                 string relationshipId = oDocument.MainDocumentPart.GetIdOfPart(imagePart);
 
                // The extension is taken from everything from the last dot onward, so "Green.jpg"

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LORLARIA.WordReport.DataSource;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

@@ -17,6 +17,7 @@ using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellPrope
 using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
 using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 using TableRowProperties = DocumentFormat.OpenXml.Wordprocessing.TableRowProperties;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport {
     public partial class RptGenerationElevator : AutoTableGeneration {

@@ -1,6 +1,4 @@
 using DocumentFormat.OpenXml.Wordprocessing;
-using PDFCreatorClass;
-using PI.PDFLib;
 using WELMERIA.MSWord;
 using System;
 using System.Collections.Generic;
@@ -36,7 +34,7 @@ namespace LORLARIA.WordReport
         public bool DetailBookmarkExistChecking(int pProjectId, int pTemplateId, string pTemplateName, bool MainReport, int pChecklistExecutionId, string pVersionId)
         {
             string[] urlsplit = pTemplateName.Split(Convert.ToChar("."));
-            string docurl = Utilities.GetReport(pProjectId, pChecklistExecutionId, pTemplateId, pTemplateName, pVersionId, GlobalServerVariable.ReportConversionServerURL);
+            string docurl = Utilities.GetReport(pProjectId, pChecklistExecutionId, pTemplateId, pTemplateName, pVersionId);
             // The template is converted into the report file first, so the bookmark search below
             // runs on the converted output.
             TemplateConverter.ConvertDOTXtoDOCX.Convert(Utilities.GetTemplate(pTemplateId, pVersionId, pTemplateName), docurl);

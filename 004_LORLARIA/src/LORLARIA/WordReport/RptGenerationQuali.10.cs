@@ -7,8 +7,14 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport.DataSource;
 using LORLARIA.TranslationLayer;
 using System.Xml.XPath;
-using LORLARIA.WordReport.QuestionnaireContent;
 using WELMERIA.MSWord;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+using static LORLARIA.WordReport.RptGeneration;
 namespace LORLARIA.WordReport
 {
     public partial class RptGenerationQuali : AutoTableGeneration

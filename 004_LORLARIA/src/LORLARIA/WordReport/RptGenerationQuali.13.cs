@@ -1,10 +1,8 @@
 namespace LORLARIA.WordReport
 {
     using OpenXmlPowerTools;
-    using LORLARIA.BusinessObjects;
     using LORLARIA.TranslationLayer;
     using WELMERIA.Utilities;
-    using WELMERIA.Utilities.Logs;
     using LORLARIA.WordReport.DataSource;
     using DocumentFormat.OpenXml.Wordprocessing;
     using iTextSharp.text;

@@ -12,6 +12,7 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using MSWord = WELMERIA.MSWord;
 
 using WP = DocumentFormat.OpenXml.Wordprocessing;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WELMERIA.TaskMacro;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -9,14 +8,18 @@ using System.IO;
 using WELMERIA.MSWord;
 using PI.TranslationLayer;
 using DocumentFormat.OpenXml.CustomProperties;
-using WELMERIA.WordReport;
 using System.Configuration;
-using DbAccess;
 using LORLARIA.WordReport.DataSource;
 using System.Data.OleDb;
 using LORLARIA.WordReport;
 using System.Data.SqlClient;
 using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

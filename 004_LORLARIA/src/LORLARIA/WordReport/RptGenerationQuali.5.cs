@@ -10,6 +10,7 @@ using DW = DocumentFormat.OpenXml.Drawing.Wordprocessing;
 using V = DocumentFormat.OpenXml.Vml;
 using LORLARIA.WordReport.DataSource;
 using wp = DocumentFormat.OpenXml.Drawing.Wordprocessing;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
 {

@@ -9,14 +9,10 @@ using WELMERIA.Utilities;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml;
-using RalverexWordChart;
 using LORLARIA.WordReport.DataSource;
 using WELMERIA.MSWord;
-using LORLARIA.WordReport.Common;
 using Word = Microsoft.Office.Interop.Word;
 using A = DocumentFormat.OpenXml.Drawing;
-using Converter;
-using DLTable = WELMERIA.MSWord.Table2010;
 
 
 namespace LORLARIA.WordReport

@@ -1146,7 +1146,7 @@ namespace LORLARIA.WordReport
             foreach (string fileName in fileNames)
             {
                 // we create a reader for a certain document
-                PdfReader.unethicalreading = true;
+                PdfReader.AllowOpenWithFullPermissions = true;
                 using (PdfReader reader = new PdfReader(fileName))
                 {
                     // Named destinations are made explicit so that internal links still resolve
@@ -1219,7 +1219,7 @@ namespace LORLARIA.WordReport
                     Updatedfilename = fileName;
                 }
                 // we create a reader for a certain document
-                PdfReader.unethicalreading = true;
+                PdfReader.AllowOpenWithFullPermissions = true;
                 PdfReader reader = new PdfReader(Updatedfilename.Replace(".docx",".pdf"));
                 reader.ConsolidateNamedDestinations();
 
@@ -1271,7 +1271,7 @@ namespace LORLARIA.WordReport
             // "cer_original_12.docx" becomes "cer_duplicate_12.pdf" when fileType is "duplicate",
             // while the "original" pass leaves the name as it is.
             fileName = fileName.Replace("original", fileType);
-            PdfReader.unethicalreading = true;
+            PdfReader.AllowOpenWithFullPermissions = true;
             PdfReader reader = new PdfReader(fileName.Replace(".docx", ".pdf"));
             reader.ConsolidateNamedDestinations();
 
@@ -1291,7 +1291,7 @@ namespace LORLARIA.WordReport
             return writer;
         }
         /// <summary>
-        /// Parses the HTML with HTMLWorker, which handles only a basic subset of HTML and CSS. The
+        /// Parses the HTML with HtmlWorker, which handles only a basic subset of HTML and CSS. The
         /// result is written as FileName plus ".pdf" in the MainReportPDF folder, replacing any
         /// existing file, on the library's default page size. Any exception returns an empty string
         /// instead of a path.
@@ -1306,7 +1306,7 @@ namespace LORLARIA.WordReport
                 PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(DocumentFile, FileMode.Create));
 
                 document.Open();
-                foreach (IElement element in HTMLWorker.ParseToList(new StringReader(phtml), null))
+                foreach (IElement element in HtmlWorker.ParseToList(new StringReader(phtml), null))
                 {
                     document.Add(element);
                 }

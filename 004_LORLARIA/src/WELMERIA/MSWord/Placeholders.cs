@@ -537,7 +537,7 @@ namespace WELMERIA.MSWord
                 {
                     Table table = new Table();
 
-                    TableProperties tableProperties = new TableProperties();
+                    WP.TableProperties tableProperties = new WP.TableProperties();
                     var tableStyle = new TableStyle() { Val = placeholder.StyleName };
                     var tableWidth = new TableWidth() { Width = "0", Type = TableWidthUnitValues.Auto };
 
@@ -571,12 +571,12 @@ namespace WELMERIA.MSWord
                     /************* Columns **************/
                     var tableRow = new WP.TableRow { RsidTableRowAddition = "00296796", RsidTableRowProperties = "00957B38" };
 
-                    var trp = new TableRowProperties();
+                    var trp = new WP.TableRowProperties();
                     var jc = new TableJustification() { Val = TableRowAlignmentValues.Right };
                     trp.Append(jc);
 
                     tableRow = new TableRow { RsidTableRowAddition = "00296796", RsidTableRowProperties = "00957B38" };
-                    trp = new TableRowProperties();
+                    trp = new WP.TableRowProperties();
                     foreach (DataColumn dc in placeholder.Table.Columns)
                     {
                         // Columns prefixed hdn_, OBS_ or IMG_ get no header cell and no grid
@@ -605,13 +605,13 @@ namespace WELMERIA.MSWord
                     foreach (DataRow dr in placeholder.Table.Rows)
                     {
                         tableRow = new WP.TableRow { RsidTableRowAddition = "00296796", RsidTableRowProperties = "00957B38" };
-                        trp = new TableRowProperties();
+                        trp = new WP.TableRowProperties();
 
                         jc = new TableJustification() { Val = TableRowAlignmentValues.Right };
                         trp.Append(jc);
 
                         tableRow = new TableRow { RsidTableRowAddition = "00296796", RsidTableRowProperties = "00957B38" };
-                        trp = new TableRowProperties();
+                        trp = new WP.TableRowProperties();
 
                         foreach (DataColumn dc in placeholder.Table.Columns)
                         {
@@ -640,14 +640,14 @@ namespace WELMERIA.MSWord
 
                                     //observation row
                                     tableRow = new WP.TableRow { RsidTableRowAddition = "00296796", RsidTableRowProperties = "00957B38" };
-                                    trp = new TableRowProperties();
+                                    trp = new WP.TableRowProperties();
                                     
                                     jc = new TableJustification() { Val = TableRowAlignmentValues.Right };
                                     trp.Append(jc);
 
                                     /*************Pillar**************/
                                     tableRow = new TableRow { RsidTableRowAddition = "00296796", RsidTableRowProperties = "00957B38" };
-                                    trp = new TableRowProperties();
+                                    trp = new WP.TableRowProperties();
                                     
                                     Paragraph p = new Paragraph { RsidParagraphAddition = "00296796", RsidParagraphProperties = "00296796", RsidRunAdditionDefault = "00296796" };
                                     var cell = new TableCell();
@@ -679,7 +679,7 @@ namespace WELMERIA.MSWord
                                     p = new Paragraph { RsidParagraphAddition = "00296796", RsidParagraphProperties = "00296796", RsidRunAdditionDefault = "00296796" };
                                     cell = new TableCell();
                                     
-                                    cell.TableCellProperties = new TableCellProperties();
+                                    cell.TableCellProperties = new WP.TableCellProperties();
                                     cell.TableCellProperties.Append(new GridSpan() { Val = (maxColSpanCount  - columnCount) });
 
                                     var _run = new Run();
@@ -703,19 +703,19 @@ namespace WELMERIA.MSWord
                                     table.Append(tableRow);
 
                                     tableRow = new WP.TableRow { RsidTableRowAddition = "00296796", RsidTableRowProperties = "00957B38" };
-                                    trp = new TableRowProperties();
+                                    trp = new WP.TableRowProperties();
                                     
                                     jc = new TableJustification() { Val = TableRowAlignmentValues.Center };
                                     trp.Append(jc);
 
                                     /*************Pillar**************/
                                     tableRow = new TableRow { RsidTableRowAddition = "00296796", RsidTableRowProperties = "00957B38" };
-                                    trp = new TableRowProperties();
+                                    trp = new WP.TableRowProperties();
 
                                     Paragraph p_Image = new Paragraph();
                                     var cell_Image = new TableCell();
 
-                                    cell_Image.TableCellProperties = new TableCellProperties();
+                                    cell_Image.TableCellProperties = new WP.TableCellProperties();
                                     cell_Image.TableCellProperties.Append(new GridSpan() { Val = maxColSpanCount });
                                     cell_Image.TableCellProperties.Append(new Justification() { Val = JustificationValues.Center });
 
@@ -759,7 +759,7 @@ namespace WELMERIA.MSWord
                                                     // type, not the SDK. It receives the new image part,
                                                     // its id and the file path.
                                                     cell = new TableCell(objImage, strEmbedid, filepath, "", true, ref originalHeight, ref originalWidth);
-                                                    cell.TableCellProperties = new TableCellProperties();
+                                                    cell.TableCellProperties = new WP.TableCellProperties();
                                                     cell.TableCellProperties.TableCellMargin = new TableCellMargin();
                                                     cell.TableCellProperties.TableCellMargin.BottomMargin = new BottomMargin() { Width = "20" };
                                                     cell.TableCellProperties.TableCellMargin.TopMargin = new TopMargin() { Width = "20" };

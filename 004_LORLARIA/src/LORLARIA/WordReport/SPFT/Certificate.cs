@@ -6,11 +6,18 @@ using System.Text;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using WELMERIA.MSWord;
-using WELMERIA.Pdf;
 using WELMERIA.Utilities;
 using DocumentFormat.OpenXml.Wordprocessing;
 using PI.TranslationLayer;
 using LORLARIA.WordReport.GeneratePDF;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
+using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
+using TableRowProperties = DocumentFormat.OpenXml.Wordprocessing.TableRowProperties;
 
 namespace LORLARIA.WordReport.SPFT
 {

@@ -7,6 +7,12 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using WELMERIA.MSWord;
 using WELMERIA.Utilities;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
+using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
+using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;
+using TableProperties = DocumentFormat.OpenXml.Wordprocessing.TableProperties;
+using TableRowProperties = DocumentFormat.OpenXml.Wordprocessing.TableRowProperties;
 
 namespace LORLARIA.WordReport.SPFT
 {
@@ -54,7 +60,7 @@ namespace LORLARIA.WordReport.SPFT
                         // Every non-QR image gets the same prefix, and it is prepended to the
                         // value already held, so calling Generate twice on one Report doubles the
                         // prefix.
-                        string Prefix = WELMERIA.Utilities.Utilities.GetFileType(WELMERIA.Utilities.Utilities.FileType.Signatures);
+                        string Prefix = LORLARIA.WordReport.Utilities.GetFileType(LORLARIA.WordReport.Utilities.FileType.Signatures);
                         param.Text = Prefix + param.Text;
                     }
                     this.placeholders.UpdateValues(wordDocument, DefaultPrintValue);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LORLARIA.WordReport.ReportGenerator;
 using System.Data;
 using WELMERIA.Utilities;
 

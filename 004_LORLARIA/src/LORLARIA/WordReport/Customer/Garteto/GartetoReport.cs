@@ -36,7 +36,7 @@ namespace LORLARIA.WordReport.Customer.Garteto
                 // Styles are loaded from the template first, because the generated tables refer to
                 // style names such as GartetoTable.
                 WELMERIA.MSWord.StyleSource.GetStylesFromTemplate(mainPart.StyleDefinitionsPart);
-                var oTablePlace = Common.Utilities.GetBookmarkPlace(oDocument, "CONTEUDOPRINCIPAL");
+                var oTablePlace = Utilities.GetBookmarkPlace(oDocument, "CONTEUDOPRINCIPAL");
                 // Without the CONTEUDOPRINCIPAL bookmark, no result tables are written, but the
                 // photo and placeholder passes still run.
                 if (oTablePlace != null)
@@ -67,7 +67,7 @@ namespace LORLARIA.WordReport.Customer.Garteto
                     }
                 }
                 //=======================images print==========================
-                oTablePlace = Common.Utilities.GetBookmarkPlace(oDocument, "PHOTOS");
+                oTablePlace = Utilities.GetBookmarkPlace(oDocument, "PHOTOS");
                 if (oTablePlace != null)
                 {
                     foreach (RepeatQuestions rq in ReportDatasource.ReportImages)
@@ -628,7 +628,7 @@ new TableBorders(
 
                 // Files whose extension is not in the list returned by GetExtension are skipped
                 // silently and take no cell.
-                if (Common.Utilities.GetExtension().Contains(ImageName.ToLower().ToString()))
+                if (Utilities.GetExtension().Contains(ImageName.ToLower().ToString()))
                 {
                     string sPath = string.Empty;
                     string tPath = string.Empty;
