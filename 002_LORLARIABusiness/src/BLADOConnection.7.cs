@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using System.Linq;
 using System.Collections.Generic;
 using System.Data;
-using LORLARIA.Entity.Helpers;
 using System.Web;
 using System.ServiceModel.Security;
 using System.ServiceModel.Web;

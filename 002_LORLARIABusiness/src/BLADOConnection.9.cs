@@ -9,15 +9,11 @@ using System.ServiceModel.Web;
 using System.Web.Script.Serialization;
 using TaskManager;
 using Microsoft.SqlServer.Server;
-using LORLARIA.Entity.EventInspection;
 using System.Data.SqlClient;
 using System.Linq;
-using static LORLARIA.Data.TransactionManager;
 using System.Web;
 using System.Text.RegularExpressions;
 using LORLARIA.Entity.Task;
-using LORLARIA.Entity.CheckList;
-using static LORLARIA.Entity.EnumConstants;
 
 namespace LORLARIA.Business
 {

@@ -15,7 +15,6 @@ using PdfSharp;
 using PdfSharp.Pdf;
 using System.Web;
 using System.Dynamic;
-using dynamicmodel = LORLARIA.Entity.DynamicModel;
 using PdfSharp.Drawing;
 using TheArtOfDev.HtmlRenderer.PdfSharp;
 using PdfSharp.Pdf.IO;

@@ -5,6 +5,7 @@ using System.ServiceModel.Web;
 using CH.Business;
 using LORLARIA.Data;
 using LORLARIA.Entity;
+using Enterprise = LORLARIA.Entity.Enterprise;
 using LORLARIA.WordReport;
 
 namespace LORLARIA.Business

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using CH.Business;
 using LORLARIA.Data;
 using LORLARIA.Entity;
+using Enterprise = LORLARIA.Entity.Enterprise;
 
 #endregion
 

@@ -1,5 +1,6 @@
 using LORLARIA.Data;
 using LORLARIA.Entity;
+using PI_EmailTemplates = LORLARIA.Entity.PI_EmailTemplates;
 using System;
 using System.Net;
 using System.IO;
