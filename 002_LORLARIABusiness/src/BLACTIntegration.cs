@@ -12,6 +12,7 @@ using WELMERIA.Utilities;
 using Newtonsoft.Json;
 using LORLARIA.Data;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Web;
 using PI.Connector;

@@ -2,6 +2,7 @@ using CH.Business;
 using LORLARIA.Data;
 using LORLARIA.Entity;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

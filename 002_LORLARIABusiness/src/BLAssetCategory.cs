@@ -8,6 +8,7 @@ using System.ServiceModel.Web;
 using CH.Business;
 using LORLARIA.Data;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 namespace LORLARIA.Business
 {

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using CH.Business;
 using CH.Data;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using PI.Utilities;
 
 namespace LORLARIA.Business

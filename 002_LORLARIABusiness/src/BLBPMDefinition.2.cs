@@ -2,6 +2,7 @@ using LORLARIA.Data;
 using LORLARIA.Entity;
 using PI.Escalation.Data;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -19,6 +19,7 @@ using PdfSharp.Drawing;
 using TheArtOfDev.HtmlRenderer.PdfSharp;
 using PdfSharp.Pdf.IO;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System.Net.Mail;
 using PI.Connector.Json;
 

@@ -7,6 +7,7 @@ using CH.Business;
 using System.ServiceModel.Web;
 using LORLARIA.Data;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 
 namespace LORLARIA.Business

@@ -6,6 +6,7 @@ using CH.Business;
 using LORLARIA.Entity;
 using LORLARIA.Data;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 namespace LORLARIA.Business
 {

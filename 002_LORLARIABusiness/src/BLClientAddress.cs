@@ -3,6 +3,7 @@ using PI.Connector;
 using LORLARIA.Data;
 using LORLARIA.Entity;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

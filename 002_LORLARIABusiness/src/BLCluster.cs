@@ -5,6 +5,7 @@ using CH.Business;
 using LORLARIA.Data;
 using LORLARIA.Entity;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 namespace LORLARIA.Business
 {

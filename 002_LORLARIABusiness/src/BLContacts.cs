@@ -3,6 +3,7 @@ using PI.Security;
 using System.Collections.Generic;
 using System.Linq;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System.ServiceModel.Web;
 using LORLARIA.Data;
 using LORLARIA.Entity;

@@ -2,6 +2,7 @@ using CH.Business;
 using LORLARIA.Data;
 using LORLARIA.Entity;
 using LORLARIA.TranslationLayer;
+using Translation = LORLARIA.TranslationLayer.Translation;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -11,6 +11,7 @@ using System.ServiceModel.Web;
 using System.Data;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 #endregion NameSpaces Using
 

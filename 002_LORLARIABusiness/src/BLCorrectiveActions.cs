@@ -9,6 +9,7 @@ using MasterB = LORLARIA.Business;
 using System.Web;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 #endregion NameSpaces Using
 
 namespace LORLARIA.Business

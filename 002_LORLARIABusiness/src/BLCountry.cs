@@ -11,6 +11,7 @@ using LORLARIA.Entity;
 using PI.Utilities;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 namespace LORLARIA.Business
 {

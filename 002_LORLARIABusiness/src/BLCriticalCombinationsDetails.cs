@@ -8,6 +8,7 @@ using LORLARIA.Entity;
 using CH.Business;
 using System.ServiceModel.Web;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System.Data;
 #endregion NameSpaces Using
 

@@ -9,6 +9,7 @@ using MasterB = LORLARIA.Business;
 using System.Web;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System.ServiceModel.Web;
 using System.Data;
 #endregion NameSpaces Using

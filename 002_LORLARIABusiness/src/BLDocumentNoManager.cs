@@ -5,6 +5,7 @@ using LORLARIA.Data;
 using CH.Business;
 using LORLARIA.Entity;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 namespace LORLARIA.Business
 {

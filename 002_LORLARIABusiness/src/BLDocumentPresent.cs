@@ -9,6 +9,7 @@ using System.ServiceModel.Web;
 using CH.Business;
 using TaskManager = PI.Utilities.TaskManager;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 namespace LORLARIA.Business
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System;
 namespace LORLARIA.Business
 {

@@ -10,6 +10,7 @@ using System.Text;
 using System.Data.SqlClient;
 using System.ServiceModel.Web;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 namespace LORLARIA.Business
 {

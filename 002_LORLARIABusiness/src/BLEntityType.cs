@@ -9,6 +9,7 @@ using CH.Business;
 using LORLARIA.Data;
 using System.Data.SqlClient;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using CH.Data;
 using System.Data;
 

@@ -17,6 +17,7 @@ using PI.Escalation.Data.DTO;
 using System.Text;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using LORLARIA.Business;
 using TaskManager;
 

@@ -5,6 +5,7 @@ using System.Linq;
 using CH.Business;
 using System.IO;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 using System.ServiceModel.Web;
 using LORLARIA.Data;

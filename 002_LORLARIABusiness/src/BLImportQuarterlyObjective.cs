@@ -13,6 +13,7 @@ namespace LORLARIA.Business
     using System.Web;
     using OfficeOpenXml;
     using PI.TranslationLayer;
+    using Translation = PI.TranslationLayer.Translation;
     using System.Data.SqlClient;
     using System.Data.OleDb;
     using System.ServiceModel.Web;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LORLARIA.Data;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using LORLARIA.Entity;
 using System.ServiceModel.Web;
 using CH.Business;

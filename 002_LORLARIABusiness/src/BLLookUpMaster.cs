@@ -4,6 +4,7 @@ using System.Linq;
 using CH.Business;
 using LORLARIA.Entity;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using LORLARIA.Data;
 
 namespace LORLARIA.Business

@@ -1,5 +1,6 @@
 using LORLARIA.Data;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,6 +7,7 @@ using LORLARIA.Entity;
 using System.ServiceModel.Web;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using LORLARIA.WordReport;
 
 namespace LORLARIA.Business

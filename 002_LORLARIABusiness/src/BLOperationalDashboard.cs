@@ -6,6 +6,7 @@ using LORLARIA.Entity;
 using LORLARIA.Entity.DashBoard;
 using PI.Support;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using PI.Utilities;
 using WELMERIA.Utilities;
 using System;

@@ -11,6 +11,7 @@ namespace LORLARIA.Business
     using LORLARIA.Entity;
     using LORLARIA.Data;
     using PI.TranslationLayer;
+    using Translation = PI.TranslationLayer.Translation;
     using System.ServiceModel.Web;
 
     public class BLQuarterlyObjectiveImportDetails

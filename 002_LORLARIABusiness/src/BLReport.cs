@@ -7,6 +7,7 @@ using System.Configuration;
 using System.ServiceModel.Web;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using WELMERIA.Utilities;
 using WELMERIA.MSWord;
 using System.IO;

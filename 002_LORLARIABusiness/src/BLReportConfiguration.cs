@@ -1,5 +1,6 @@
 using LORLARIA.Entity;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using LORLARIA.Data;
 using CH.Business;
 using System;

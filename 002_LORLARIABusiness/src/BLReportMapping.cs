@@ -3,6 +3,7 @@ using CH.Business;
 using LORLARIA.Entity;
 using System.Collections.Generic;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using LORLARIA.Data;
 
 namespace LORLARIA.Business

@@ -5,6 +5,7 @@ using LORLARIA.Data;
 using PI.Utilities;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System.ServiceModel.Web;
 
 namespace LORLARIA.Business

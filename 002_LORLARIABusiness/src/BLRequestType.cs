@@ -6,6 +6,7 @@ using LORLARIA.Data;
 using LORLARIA.Entity;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System.ServiceModel.Web;
 
 namespace LORLARIA.Business

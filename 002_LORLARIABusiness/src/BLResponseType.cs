@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LORLARIA.Entity;
 using System.Activities.Statements;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using CH.Entity;
 using LORLARIA.Data;
 using System.Text;

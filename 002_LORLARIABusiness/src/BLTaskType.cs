@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 namespace LORLARIA.Business
 {

@@ -4,6 +4,7 @@ namespace LORLARIA.Business
     using LORLARIA.Data;
     using LORLARIA.Entity;
     using PI.TranslationLayer;
+    using Translation = PI.TranslationLayer.Translation;
     using System;
     using System.Collections.Generic;
     using System.Linq;

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Data;
 using System.ServiceModel.Web;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 namespace LORLARIA.Business
 {

@@ -3,6 +3,7 @@
 using LORLARIA.Data;
 using LORLARIA.Entity;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using PI.Utilities;
 using System;
 using System.Collections.Generic;

@@ -5,6 +5,7 @@ using LORLARIA.Data;
 using LORLARIA.Entity;
 using PI.Support;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using NReco.PdfGenerator;
 using System;
 using System.Collections.Generic;
