@@ -55,7 +55,7 @@ namespace LORLARIA.Business
                 filterCondition = filterCondition + " AND ( TM.ID_PI_TaskType IN (" + SanitizeIdList(taskFilters.taskType) + "))";
             }
 
-            return objDlADO.GetTaskListPaging(businessVerticalId, clientId, languageId, verticalId, userId, filterCondition, commonfilter, customfilter, filtercondition2, myInspection, pageSize, pageIndex, out recordCount);
+            return objDlADO.GetTaskListPaging(businessVerticalId, clientId, languageId, verticalId, userId, filterCondition, commonfilter, customfilter, filtercondition2, myInspection, pageSize, pageIndex, ref recordCount);
         }
 
         private static string SanitizeIdList(string idList)
@@ -161,7 +161,7 @@ namespace LORLARIA.Business
                 {
                     endDate = string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(endDate));
                 }
-                return objDlado.GetAllObjectInspectionHistory(clientId, languageId, verticalId, userId, objectId, startDate, endDate, filterCondition, pageSize, pageIndex, businessVerticalId, out recordCount);
+                return objDlado.GetAllObjectInspectionHistory(clientId, languageId, verticalId, userId, objectId, startDate, endDate, filterCondition, pageSize, pageIndex, businessVerticalId, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -191,7 +191,7 @@ namespace LORLARIA.Business
             {
                 DLADOConnection objDlado = new DLADOConnection();
 
-                return objDlado.GetAllInspectionNonConformitiesHistory(clientId, languageId, verticalId, userId, executionId, filterCondition, pageSize, pageIndex, out recordCount);
+                return objDlado.GetAllInspectionNonConformitiesHistory(clientId, languageId, verticalId, userId, executionId, filterCondition, pageSize, pageIndex, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -221,7 +221,7 @@ namespace LORLARIA.Business
             {
                 DLADOConnection objDlado = new DLADOConnection();
 
-                return objDlado.GetAllObjectContacts(clientId, languageId, verticalId, userId, objectId, filterCondition, pageSize, pageIndex, out recordCount);
+                return objDlado.GetAllObjectContacts(clientId, languageId, verticalId, userId, objectId, filterCondition, pageSize, pageIndex, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -258,7 +258,7 @@ namespace LORLARIA.Business
                 {
                     endDate = string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(endDate));
                 }
-                return objDlado.GetUserGroupInspectionsList(clientId, verticalId, userID, startDate, endDate, filterCondition, pageSize, pageIndex, out recordCount);
+                return objDlado.GetUserGroupInspectionsList(clientId, verticalId, userID, startDate, endDate, filterCondition, pageSize, pageIndex, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -284,7 +284,7 @@ namespace LORLARIA.Business
             {
                 DLADOConnection objDlado = new DLADOConnection();
 
-                return objDlado.GetAllWorkOrderList(clientId, languageId, verticalId, filterCondition, pageSize, pageIndex, EstablishmentID, out recordCount);
+                return objDlado.GetAllWorkOrderList(clientId, languageId, verticalId, filterCondition, pageSize, pageIndex, EstablishmentID, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -311,7 +311,7 @@ namespace LORLARIA.Business
             {
                 DLADOConnection objDlado = new DLADOConnection();
 
-                return objDlado.GetAllScheduledWorkOrderList(clientId, languageId, verticalId, filterCondition, pageSize, pageIndex, EstablishmentID, out recordCount);
+                return objDlado.GetAllScheduledWorkOrderList(clientId, languageId, verticalId, filterCondition, pageSize, pageIndex, EstablishmentID, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -338,7 +338,7 @@ namespace LORLARIA.Business
             {
                 DLADOConnection objDlado = new DLADOConnection();
 
-                return DatatableToList.DataTableToList<Lookup>(objDlado.GetAllInternalTableValuesList(clientId, languageId, verticalId, InternalID, ID, filterCondition, pageSize, pageIndex, out recordCount));
+                return DatatableToList.DataTableToList<Lookup>(objDlado.GetAllInternalTableValuesList(clientId, languageId, verticalId, InternalID, ID, filterCondition, pageSize, pageIndex, ref recordCount));
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -363,7 +363,7 @@ namespace LORLARIA.Business
             {
                 DLADOConnection objDlado = new DLADOConnection();
 
-                return objDlado.GetAllObjectLookup(clientId, languageId, verticalId, userId, parentId, filterCondition, pageSize, pageIndex, ObjectId, ObjectType, isShowParentObject, 0, "All", out recordCount, "", "");
+                return objDlado.GetAllObjectLookup(clientId, languageId, verticalId, userId, parentId, filterCondition, pageSize, pageIndex, ObjectId, ObjectType, isShowParentObject, 0, "All", ref recordCount, "", "");
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -391,7 +391,7 @@ namespace LORLARIA.Business
                 BLBusinessVerticals blBus = new BLBusinessVerticals();
                 long businessVerticalId = blBus.GetBusinessVerticalId(clientId, verticalId);
 
-                return objDlado.GetAllContractsPaging(clientId, languageId, verticalId, businessVerticalId, UserID, contractTypeId, entityId, contractStatusId, entityType, filterCondition, pageSize, pageIndex, out recordCount);
+                return objDlado.GetAllContractsPaging(clientId, languageId, verticalId, businessVerticalId, UserID, contractTypeId, entityId, contractStatusId, entityType, filterCondition, pageSize, pageIndex, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -422,7 +422,7 @@ namespace LORLARIA.Business
                 BLBusinessVerticals blBus = new BLBusinessVerticals();
                 long businessVerticalId = blBus.GetBusinessVerticalId(clientId, verticalId);
 
-                return objDlado.GetAllAssetsPaging(clientId, languageId, verticalId, businessVerticalId, UserID, parentId, filterCondition, pageSize, pageIndex, out recordCount);
+                return objDlado.GetAllAssetsPaging(clientId, languageId, verticalId, businessVerticalId, UserID, parentId, filterCondition, pageSize, pageIndex, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -775,7 +775,7 @@ namespace LORLARIA.Business
                 DLADOConnection objDlado = new DLADOConnection();
                 BLBusinessVerticals blBus = new BLBusinessVerticals();
                 long businessVerticalId = blBus.GetBusinessVerticalId(clientId, verticalId);
-                return objDlado.GetAllOrgHierarchyPaging(clientId, languageId, verticalId, businessVerticalId, UserID, filterCondition, pageSize, pageIndex, out recordCount);
+                return objDlado.GetAllOrgHierarchyPaging(clientId, languageId, verticalId, businessVerticalId, UserID, filterCondition, pageSize, pageIndex, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {

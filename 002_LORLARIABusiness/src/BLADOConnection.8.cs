@@ -119,7 +119,7 @@ namespace LORLARIA.Business
                     _filter += " AND PO.EstablishmentId = " + EstablishmentID;
                 }
 
-                return dlConnection.GetAllInspectionsListPaging(clientId, languageId, verticalId, UserID, InspectorID, myInspections, _filter, _commonFilter, _historyFilter, _divisionFilter, filters.inspectionStatus, filters.isShowClosedInspection, false, pageSize, pageIndex, businessVerticalId, attributesFamilyId, ref recordCount, IsBO,IsAudit);
+                return dlConnection.GetAllInspectionsListPaging(clientId, languageId, verticalId, UserID, InspectorID, myInspections, _filter, _commonFilter, _historyFilter, _divisionFilter, filters.inspectionStatus, filters.isShowClosedInspection, false, pageSize, pageIndex, businessVerticalId, attributesFamilyId, out recordCount, IsBO,IsAudit);
             }
             catch (WebFaultException<ExceptionContainer> weEx)
             {

@@ -616,7 +616,7 @@ namespace LORLARIA.Business
         PdfGenerateConfig config = new PdfGenerateConfig();
         PdfSharp.PageSize pageSize = PdfSharp.PageSize.A3;//Default size is A3
         XRect rect = new XRect(400, 1150, 250, 220);
-        XFont font = new XFont("Verdana", 8, XFontStyle.Regular);
+        XFont font = new XFont("Verdana", 8, XFontStyleEx.Regular);
         XStringFormat format = new XStringFormat();
 
         config = new PdfGenerateConfig()

@@ -287,7 +287,7 @@ namespace LORLARIA.Business
                     // 810 sits near the bottom of an A4 portrait page, which is about 842 points
                     // high.
                     XRect footerRect = new XRect(250, 810, 250, 220);
-                    XFont xFont = new XFont("Verdana", 8, XFontStyle.Regular);
+                    XFont xFont = new XFont("Verdana", 8, XFontStyleEx.Regular);
                     XStringFormat xStrFormat = new XStringFormat();
                     
                     {
@@ -541,7 +541,7 @@ namespace LORLARIA.Business
         private void DORBEBEXDocument(string DORBEBEXContent, PdfGenerateConfig config, string localpath2)
         {
             XRect footerRect = new XRect(250, 810, 250, 220);
-            XFont xFont = new XFont("Verdana", 8, XFontStyle.Regular);
+            XFont xFont = new XFont("Verdana", 8, XFontStyleEx.Regular);
             XStringFormat xStrFormat = new XStringFormat();
             config.MarginTop = 0;
             PdfDocument DORBEBEXReport = PdfGenerator.GeneratePdf(DORBEBEXContent, config);

@@ -64,7 +64,7 @@ namespace LORLARIA.Business
                 // Only the first page of up to 200 rows (page size 200, index 0) is read, with an
                 // empty filter; the total count is written to recordCount but not returned, so
                 // callers cannot see whether rows were left out.
-                Table = Connection.GetScheduleDetailsByID(clientId, UserID, ParentScheduleId, activityId, reviewAll.Value, 200, 0, ref recordCount, ref RiskEnabled, "");
+                Table = Connection.GetScheduleDetailsByID(clientId, UserID, ParentScheduleId, activityId, reviewAll.Value, 200, 0, out recordCount, out RiskEnabled, out _, "");
                 // The risk flag is copied before the row check so it is set even when the schedule
                 // has no rows.
                 AllBPMDefinitionActivites.EnableRisk = RiskEnabled;

@@ -62,7 +62,7 @@ namespace LORLARIA.Business
                 Int64 businessVerticalID = objBLBusinessVerticals.GetBusinessVerticalId(ClientID, VerticalId);
                 // Data entities are projected to DTOs here. Only the listed fields reach the
                 // caller, and the business-vertical ID is not among them.
-                return _IDLPIContractType.GetAllContractTypePaging(businessVerticalID, Search, jtStartIndex, jtPageSize, jtSorting, ref RecordCount).Select(a => new ContractType()
+                return _IDLPIContractType.GetAllContractTypePaging(businessVerticalID, Search, jtStartIndex, jtPageSize, jtSorting, out RecordCount).Select(a => new ContractType()
                 {
                     ID = a.ID,
                     Code = a.Code,

@@ -441,7 +441,7 @@ namespace LORLARIA.Business
                                                     if (detailsId > 0)
                                                     {
                                                         #region Delete Task manager instance.
-                                                        if (IsEnabledModule(clientId, BaseBusiness.Modules.TaskManagement))
+                                                        if (IsEnabledModule(clientId, BaseBusiness.Modules.TaskManager))
                                                         {
                                                             // Delete the taskmanagement
                                                             TaskManager.Task task = new Task();

@@ -79,7 +79,7 @@ namespace LORLARIA.Business
                 // The box starts 810pt down, near the foot of an A4 page, which is 842pt tall. The
                 // page number is drawn there.
                 XRect rect = new XRect(250, 810, 250, 220);
-                XFont font = new XFont("Verdana", 8, XFontStyle.Regular);
+                XFont font = new XFont("Verdana", 8, XFontStyleEx.Regular);
                 // Text alignment can be done using Gfx.DrawString, XTextFormatter or passing an XStringFormat object 
                 XStringFormat format = new XStringFormat();
                 myconfig = new PdfGenerateConfig
@@ -235,7 +235,7 @@ namespace LORLARIA.Business
         {
             // Define rect and text format
             XRect rect = new XRect(250, 810, 250, 220);
-            XFont font = new XFont("Verdana", 8, XFontStyle.Regular);
+            XFont font = new XFont("Verdana", 8, XFontStyleEx.Regular);
             // Text alignment can be done using Gfx.DrawString, XTextFormatter or passing an XStringFormat object 
             XStringFormat format = new XStringFormat();
             // This changes the shared config object passed in by the caller. It is the last render

@@ -289,7 +289,7 @@ namespace LORLARIA.Business
 
                      // Column names are taken from the schema of the DataTable, so the query runs
                      // with the given paging and filter only to expose its columns.
-                     List<string> prjColumns = (objConnect.GetAllProject(clientId, languageId, verticalId, UserID, 0, true, StartDate, EndDate, filterCondition, pageSize, pageIndex, ref recordCount).Columns.Cast<DataColumn>().Select(dc => dc.ColumnName).ToList());
+                     List<string> prjColumns = (objConnect.GetAllProject(clientId, languageId, verticalId, UserID, 0, true, StartDate, EndDate, filterCondition, pageSize, pageIndex, out recordCount).Columns.Cast<DataColumn>().Select(dc => dc.ColumnName).ToList());
                      // Columns starting with "hdn" are internal helper columns and are never
                      // offered for selection.
                      prjColumns.RemoveAll(u => u.StartsWith("hdn"));
@@ -305,7 +305,7 @@ namespace LORLARIA.Business
                      }
                     break;
                 case ListSettings.ListType.OBEJECTS://Project_Objects
-                    List<string> objColumns = (objConnect.GetAllProjectObject(clientId, languageId, verticalId, UserID, 0, 0, true, StartDate, EndDate, filterCondition, pageSize, pageIndex, businessVerticalId, ref recordCount,0,0).Columns.Cast<DataColumn>().Select(dc => dc.ColumnName).ToList());
+                    List<string> objColumns = (objConnect.GetAllProjectObject(clientId, languageId, verticalId, UserID, 0, 0, true, StartDate, EndDate, filterCondition, pageSize, pageIndex, businessVerticalId, out recordCount,0,0).Columns.Cast<DataColumn>().Select(dc => dc.ColumnName).ToList());
                     objColumns.RemoveAll(u => u.StartsWith("hdn"));
                     for (int i = 0; i < objColumns.Count; i++)
                     {
@@ -317,7 +317,7 @@ namespace LORLARIA.Business
                     }
                     break;
                 case ListSettings.ListType.INSPECTIONS://Inspections
-                    List<string> inspColumns = (objConnect.GetAllInspectionsList(clientId, languageId, verticalId, UserID, 0, 0,0,0,0,0,true, StartDate, EndDate,false,filterCondition, pageSize, pageIndex, false, "",businessVerticalId,0, ref recordCount).Columns.Cast<DataColumn>().Select(dc => dc.ColumnName).ToList());
+                    List<string> inspColumns = (objConnect.GetAllInspectionsList(clientId, languageId, verticalId, UserID, 0, 0,0,0,0,0,true, StartDate, EndDate,false,filterCondition, pageSize, pageIndex, false, "",businessVerticalId,0, out recordCount).Columns.Cast<DataColumn>().Select(dc => dc.ColumnName).ToList());
                     inspColumns.RemoveAll(u => u.StartsWith("hdn"));
                     for (int i = 0; i < inspColumns.Count; i++)
                     {

@@ -112,7 +112,7 @@ namespace LORLARIA.Business
                 // Returns whatever ID the data object holds after the insert or update call.
                 return DataOBJ.ID;
             }
-            catch (System.ServiceModel.Web.WebFaultException<LORLARIA.TranslationLayer.ExceptionContainer> ee) { throw ee; }
+            catch (System.ServiceModel.Web.WebFaultException<ExceptionContainer> ee) { throw ee; }
             catch (Exception ex)
             {
                 throw ExceptionContainer.PIException(ex, "SaveLookUpValues");

@@ -83,7 +83,7 @@ namespace LORLARIA.Business
         {
             try
             {
-                return _IDLLookUpValues.GetAllLookUpValuesPaging(Search, LookUpMasterID, jtStartIndex, jtPageSize, jtSorting, ref RecordCount).Select(a => new LookUpValues
+                return _IDLLookUpValues.GetAllLookUpValuesPaging(Search, LookUpMasterID, jtStartIndex, jtPageSize, jtSorting, out RecordCount).Select(a => new LookUpValues
                 {
                     ID = a.ID,
                     Description = a.Description,

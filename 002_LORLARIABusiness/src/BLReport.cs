@@ -390,7 +390,7 @@ namespace LORLARIA.Business
                 // The footer box starts at y 810 near the bottom of an A4 page, which is about 842
                 // pt tall. The 50 pt bottom margin keeps rendered content above it.
                 PdfSharp.Drawing.XRect footerPosition = new PdfSharp.Drawing.XRect(250, 810, 250, 220);
-                PdfSharp.Drawing.XFont Pdffont = new PdfSharp.Drawing.XFont("Verdana", 8, PdfSharp.Drawing.XFontStyle.Regular);
+                PdfSharp.Drawing.XFont Pdffont = new PdfSharp.Drawing.XFont("Verdana", 8, PdfSharp.Drawing.XFontStyleEx.Regular);
                 PdfSharp.Drawing.XStringFormat format = new PdfSharp.Drawing.XStringFormat();
                 config = new TheArtOfDev.HtmlRenderer.PdfSharp.PdfGenerateConfig() { MarginBottom = 50, MarginLeft = 10, MarginRight = 10, MarginTop = 20, PageSize = pdfPageSize };
 

@@ -29,7 +29,7 @@ namespace LORLARIA.Business
         {
             try
             {
-                return _IDLPISeals.GetAllSealsPaging(Search, jtStartIndex, jtPageSize, jtSorting, ref RecordCount).Select(a => new LORLARIA.Entity.Seals
+                return _IDLPISeals.GetAllSealsPaging(Search, jtStartIndex, jtPageSize, jtSorting, out RecordCount).Select(a => new LORLARIA.Entity.Seals
                 {
                     ID = a.ID,
                     Code = a.Code,

@@ -37,7 +37,7 @@ namespace LORLARIA.Business
                 BLBusinessVerticals objBusinessVerticals = new BLBusinessVerticals();
                 long BusinessVerticalId = objBusinessVerticals.GetBusinessVerticalId(ClientID, VerticalId);
 
-                return _IDLTaskStatus.GetAllTaskStatusPaging(BusinessVerticalId, ComponentType, Search, jtStartIndex, jtPageSize, jtSorting, ref RecordCount)
+                return _IDLTaskStatus.GetAllTaskStatusPaging(BusinessVerticalId, ComponentType, Search, jtStartIndex, jtPageSize, jtSorting, out RecordCount)
                     .Select(a => new TM_TaskStatus
                     {
                         ID = a.ID,

@@ -151,7 +151,7 @@ namespace LORLARIA.Business
 
         public List<TaskType> GetAllTaskTypePaging(Nullable<long> BusinessVerticalId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
-            return _IDLTaskType.GetAllTaskTypePaging(BusinessVerticalId, Search, jtStartIndex, jtPageSize, jtSorting, ref RecordCount).Select(a => new TaskType
+            return _IDLTaskType.GetAllTaskTypePaging(BusinessVerticalId, Search, jtStartIndex, jtPageSize, jtSorting, out RecordCount).Select(a => new TaskType
             {
                 Code = a.Code,
                 TaskDesc = a.TaskType,

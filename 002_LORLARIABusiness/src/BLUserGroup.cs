@@ -59,7 +59,7 @@ namespace LORLARIA.Business
         {
             try
             {
-                return _IDLUserGroup.GetAllUserGroupPaging(BusinessVerticalId, Search, jtStartIndex, jtPageSize, jtSorting, ref RecordCount).Select(a => new UserGroup
+                return _IDLUserGroup.GetAllUserGroupPaging(BusinessVerticalId, Search, jtStartIndex, jtPageSize, jtSorting, out RecordCount).Select(a => new UserGroup
                 {
                     ID = a.ID,
                     Description = a.Description,

@@ -65,6 +65,16 @@ namespace LORLARIA.Business
 
         #endregion
 
+        /// <summary>
+        /// Modules a client can have enabled; the names are the module codes that the data layer checks.
+        /// </summary>
+        public enum Modules { TaskManager, ContractManager }
+
+        public bool IsEnabledModule(int clientId, Modules module)
+        {
+            return new DLClient().IsModuleEnabled(clientId, module.ToString());
+        }
+
 
         /// <summary>
         /// Counts Monday to Friday inclusive of both ends, e.g. Friday to Monday gives 2. Returns 0
