@@ -1,4 +1,5 @@
 using System;
+using LORLARIA.Business.Log;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

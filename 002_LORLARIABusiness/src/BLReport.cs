@@ -1,5 +1,6 @@
 using LORLARIA.Data;
 using System;
+using LORLARIA.Business.Log;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;

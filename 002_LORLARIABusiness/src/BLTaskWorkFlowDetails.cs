@@ -1063,7 +1063,7 @@ namespace LORLARIA.Business
                 // recipients.
                 if (ID_PI_UserGroup > 0)
                 {
-                    dt = loDatas.GetUserDetailsDetails(ID_PI_UserGroup, TaskID, InspectionID, DocumentID, 0, 0);
+                    dt = loDatas.GetUserDetailsDetails(ID_PI_UserGroup, TaskID, InspectionID, DocumentID);
                     if (dt.Rows.Count > 0)
                     {
                         lstActiveUser = (from item in dt.AsEnumerable() select new CH_tblEmployeeBasics { EmployeeId = item.Field<int>("EmployeeId"), EmailId = item.Field<string>("EmailId"), EmployeeName = item.Field<string>("EmployeeName") }).ToList();

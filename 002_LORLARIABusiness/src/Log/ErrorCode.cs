@@ -29,6 +29,11 @@ namespace LORLARIA.Business.Log
             ErrorInGenerating_Notification = -10013,
             ERROR_TERMINATE_INSPECTION = -10014,
             MandatoryObjectValidityDate = -10015,
+            MissingReportFormatType = -10016, // Report format type is not configured
+            UserMailNotExists = -10017,
+            UserMailVerified = -10018,
+            UserMailNotVerified = -10019,
+            Generic = -10020, // Any other error
         }
     }
 }
