@@ -301,10 +301,10 @@ namespace LORLARIA.Business
                 }
 
                 BLObject objBlObject = new BLObject();
-                List<Dictionary<string, object>> objStaticData = objBlObject.GetObjectbyIds(clientId, languageId, verticalId, BaseData.AttributeFamily.Objects, _lstTaskObjectTagIds);
+                List<Dictionary<string, object>> objStaticData = objBlObject.GetObjectbyIds(clientId, languageId, verticalId, BaseData.AttributeFamily.Object, _lstTaskObjectTagIds);
                 List<Dictionary<string, object>> objDynamic = new List<Dictionary<string, object>>();
                 DataTable dtDynamic = new DataTable();
-                dtDynamic = this.GetAttributeValuesbyIds(clientId, languageId, verticalId, BaseData.AttributeFamily.Objects, resultTagID);
+                dtDynamic = this.GetAttributeValuesbyIds(clientId, languageId, verticalId, BaseData.AttributeFamily.Object, resultTagID);
                 foreach (DataRow row in dtDynamic.Rows)
                 {
                     objDynamic.Add(row.Table.Columns.Cast<DataColumn>().ToDictionary(
@@ -478,7 +478,7 @@ namespace LORLARIA.Business
                     EndDate = string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(EndDate));
                 }
 
-                return objDLADO.GetAllProjectList(clientId, languageId, verticalId, UserID, ProductID, StartDate, EndDate, filterCondition, pageSize, pageIndex, ref recordCount);
+                return objDLADO.GetAllProjectList(clientId, languageId, verticalId, UserID, ProductID, StartDate, EndDate, filterCondition, pageSize, pageIndex, out recordCount);
 
             }
             catch (WebFaultException<ExceptionContainer> exFault)
@@ -527,7 +527,7 @@ namespace LORLARIA.Business
                     EndDate = string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(EndDate));
                 }
 
-                return objDLADO.GetAllProjectObject(clientId, languageId, verticalId, UserID, projectId, ScheduleID, myInspections, StartDate, EndDate, filterCondition, pageSize, pageIndex, _verticalId, ref recordCount, attributesFamilyId, checklistID);
+                return objDLADO.GetAllProjectObject(clientId, languageId, verticalId, UserID, projectId, ScheduleID, myInspections, StartDate, EndDate, filterCondition, pageSize, pageIndex, _verticalId, out recordCount, attributesFamilyId, checklistID);
             }
             catch (WebFaultException<ExceptionContainer> exFault)
             {
@@ -574,7 +574,7 @@ namespace LORLARIA.Business
                     EndDate = string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(EndDate));
                 }
 
-                return objDLADO.GetAllInspectionsList(clientId, languageId, verticalId, UserID, InspectorID, EntityID, EstablishmentID, productId, ChecklistID, ObjectTypeId, myInspections, StartDate, EndDate, IsShowClosedInspection, filterCondition, pageSize, pageIndex, ShowDownloadedInspection, "", _verticalId, attributesFamilyId, ref recordCount);
+                return objDLADO.GetAllInspectionsList(clientId, languageId, verticalId, UserID, InspectorID, EntityID, EstablishmentID, productId, ChecklistID, ObjectTypeId, myInspections, StartDate, EndDate, IsShowClosedInspection, filterCondition, pageSize, pageIndex, ShowDownloadedInspection, "", _verticalId, attributesFamilyId, out recordCount);
             }
             catch (WebFaultException<ExceptionContainer> exFault)
             {
@@ -647,7 +647,7 @@ namespace LORLARIA.Business
                     whereClause = whereClause + " AND ES.ParentsIDs Like '%" + filters.objectIds.Replace("'", "''") + "%'";
                 }
 
-                return objDLADO.GetAllInspectionsListPaging(clientId, languageId, verticalId, UserID, InspectorID, myInspections, whereClause, filters.commonFilter, "", "", filters.inspectionStatus, filters.isShowClosedInspection, false, pageSize, pageIndex, verticalTypeId, attributesFamilyId, ref recordCount, IsBO, IsAudit, ScheduleId);
+                return objDLADO.GetAllInspectionsListPaging(clientId, languageId, verticalId, UserID, InspectorID, myInspections, whereClause, filters.commonFilter, "", "", filters.inspectionStatus, filters.isShowClosedInspection, false, pageSize, pageIndex, verticalTypeId, attributesFamilyId, out recordCount, IsBO, IsAudit, ScheduleId);
             }
             catch (WebFaultException<ExceptionContainer> exFault)
             {
@@ -724,7 +724,7 @@ namespace LORLARIA.Business
                     whereClause = whereClause + " AND ES.ParentsIDs Like '%" + filters.objectIds.Replace("'", "''") + "%'";
                 }
 
-                return objDLADO.GetAllBulkInspectionsListsPaging(clientId, languageId, verticalId, UserID, InspectorID, whereClause, filters.commonFilter, sorting, groupBy, filters.inspectionStatus, filters.isShowClosedInspection, false, pageSize, pageIndex, verticalTypeId, ref recordCount, IsBO, IsAudit, ScheduleId);
+                return objDLADO.GetAllBulkInspectionsListsPaging(clientId, languageId, verticalId, UserID, InspectorID, whereClause, filters.commonFilter, sorting, groupBy, filters.inspectionStatus, filters.isShowClosedInspection, false, pageSize, pageIndex, verticalTypeId, out recordCount, IsBO, IsAudit, ScheduleId);
             }
             catch (WebFaultException<ExceptionContainer> exFault)
             {

@@ -36,7 +36,7 @@ namespace LORLARIA.Business
 
                 dt = dl.GetAttributeValuesbyId(clientId, languageId, verticalId, attFamily, attributesFamilyId, id);
                 AttributeList lstAtt = new AttributeList();
-                lstAtt = bl.GetAttributeList(clientId, languageId, verticalId, attFamily, AttributeColumnType.StaticColumn, attributesFamilyId,objectGroupID, true);
+                lstAtt = bl.GetAttributeList(clientId, languageId, verticalId, attFamily, AttributeColumnType.Static, attributesFamilyId,objectGroupID, true);
 
                 foreach (DataColumn col in dt.Columns)
                 {
@@ -70,7 +70,7 @@ namespace LORLARIA.Business
 
                 dt = dl.GetAttributeValuesbyId(clientId, languageId, verticalId, ids);
                 AttributeList lstAtt = new AttributeList();
-                lstAtt = bl.GetAttributeList(clientId, languageId, verticalId, attFamily, AttributeColumnType.StaticColumn, 0, 0,true);
+                lstAtt = bl.GetAttributeList(clientId, languageId, verticalId, attFamily, AttributeColumnType.Static, 0, 0,true);
                 foreach (DataColumn col in dt.Columns)
                 {
                     var att = lstAtt.lstAttribute.Find(a => a.ColumnName_Text == col.ColumnName);
@@ -101,7 +101,7 @@ namespace LORLARIA.Business
 
                 dt = dl.GetAttributeValuesbyEntityId(clientId, languageId, verticalId, id);
                 AttributeList lstAtt = new AttributeList();
-                lstAtt = bl.GetAttributeList(clientId, languageId, verticalId, attFamily, AttributeColumnType.StaticColumn,0,0, true);
+                lstAtt = bl.GetAttributeList(clientId, languageId, verticalId, attFamily, AttributeColumnType.Static,0,0, true);
 
                 foreach (DataColumn col in dt.Columns)
                 {
@@ -187,7 +187,7 @@ namespace LORLARIA.Business
                 string strFileName = string.Empty;
                 DLADOConnection dl = new DLADOConnection();
               
-                lstAtt = bl.GetAttributeList(clientId, languageId, verticalId, attFamily, AttributeColumnType.StaticColumn, attributesFamilyId, objectGroupID,true);
+                lstAtt = bl.GetAttributeList(clientId, languageId, verticalId, attFamily, AttributeColumnType.Static, attributesFamilyId, objectGroupID,true);
                 //CheckDynamicAttributeUniqueValue
                 foreach (CustomDictionary attValue in lstAttributeValues)
                 {
@@ -492,7 +492,7 @@ namespace LORLARIA.Business
                 obj.DataType = "X";
                 obj.ColumnName = "IsUserEstablishment";
                 obj.ColumnValue = "IsUserEstablishment = " + IsUserEstablishment;
-                obj.FilterCondition = FilterCondition.IN;
+                obj.FilterCondition = (int)DynamicFilter.CONDITION.IN;
                 lstBLListFilterColumns.Add(obj);
 
                 if (entityId > 0)
@@ -505,7 +505,7 @@ namespace LORLARIA.Business
                     obj.ColumnName = "EN.ID";
                     obj.ColumnValue = "EN.ID = " + entityId;
                   
-                    obj.FilterCondition = FilterCondition.IN;
+                    obj.FilterCondition = (int)DynamicFilter.CONDITION.IN;
                     lstBLListFilterColumns.Add(obj);
                 }
                 if (ObjectId > 0)
@@ -518,7 +518,7 @@ namespace LORLARIA.Business
                      obj.ColumnName = "ES.ID";
                     obj.ColumnValue = "ES.ID = " + ObjectId;
                   
-                    obj.FilterCondition = FilterCondition.IN;
+                    obj.FilterCondition = (int)DynamicFilter.CONDITION.IN;
                     lstBLListFilterColumns.Add(obj);
                 }
                 if (organisationId > 0)
@@ -546,7 +546,7 @@ namespace LORLARIA.Business
 
                         obj.ColumnName = "OH.ID";
                         obj.ColumnValue = "OH.ID in (select ID_PI_OrgHierarchy_Accessible from pi_orgaccess where ID_PI_orgHierarchy in ( " + string.Join(",", lstIds) + " ))";
-                        obj.FilterCondition = FilterCondition.IN;
+                        obj.FilterCondition = (int)DynamicFilter.CONDITION.IN;
                         lstBLListFilterColumns.Add(obj);
                     }
                 }
@@ -719,7 +719,7 @@ namespace LORLARIA.Business
         obj.DataType = "X";
         obj.ColumnName = "PB.PIServiceTypeId";
         obj.ColumnValue = "PB.PIServiceTypeId =" + productId;
-        obj.FilterCondition = FilterCondition.IN;
+        obj.FilterCondition = (int)DynamicFilter.CONDITION.IN;
         lstBLListFilterColumns.Add(obj);
     }
     // CHECKLIST FILTER
@@ -729,7 +729,7 @@ namespace LORLARIA.Business
         obj.DataType = "X";
         obj.ColumnName = "PS.ServiceId";
         obj.ColumnValue = "PS.ServiceId =" + checklistId;
-        obj.FilterCondition = FilterCondition.IN;
+        obj.FilterCondition = (int)DynamicFilter.CONDITION.IN;
         lstBLListFilterColumns.Add(obj);
     }
     // ENTITY FILTER
@@ -740,7 +740,7 @@ namespace LORLARIA.Business
         obj.ColumnName = "PE.ID";
         long parsedEntityId;
         obj.ColumnValue = "PE.ID in (" + string.Join(",", entityId.Split(',').Select(s => s.Trim()).Where(s => long.TryParse(s, out parsedEntityId))) + ")";
-        obj.FilterCondition = FilterCondition.IN;
+        obj.FilterCondition = (int)DynamicFilter.CONDITION.IN;
         lstBLListFilterColumns.Add(obj);
     }
     // DATE FILTER
@@ -750,7 +750,7 @@ namespace LORLARIA.Business
         obj.DataType = "X";
         obj.ColumnName = "PB.StartDate";
         obj.ColumnValue = " convert(varchar(10),PB.StartDate,111) Between '" + StartDate + "' AND '" + EndDate + "'";
-        obj.FilterCondition = FilterCondition.IN;
+        obj.FilterCondition = (int)DynamicFilter.CONDITION.IN;
         lstBLListFilterColumns.Add(obj);
     }
     string htmltext = GetGenericReportExportToPDF(clientId, languageId, verticalId, userId, strListName, null, lstBLListFilterColumns, null, null);

@@ -41,10 +41,10 @@ namespace LORLARIA.Business
                 AttributeFamily AttributeFamily = new AttributeFamily();
                 switch (attFamily)
                 {
-                    case BaseData.AttributeFamily.Entities:
+                    case BaseData.AttributeFamily.Entity:
                         _attributeFamily = _dlAttributeFamily.GetAttributeFamilySettings(ClientID, languageId, VerticalID, "E", attributesFamilyId, objectGroupID);
                         break;
-                    case BaseData.AttributeFamily.Objects:
+                    case BaseData.AttributeFamily.Object:
                         _attributeFamily = _dlAttributeFamily.GetAttributeFamilySettings(ClientID, languageId, VerticalID, "O", attributesFamilyId, objectGroupID);
                         break;
                     case BaseData.AttributeFamily.EquipmentPool:

@@ -58,12 +58,12 @@ namespace LORLARIA.Business
         {
             try
             {
-                if (ValidateBaseEntity(clientId, languageId, verticalId, AttributeFamily.ContractAsset, lstBaseAttributeValues))
+                if (ValidateBaseEntity(clientId, languageId, verticalId, AttributeFamily.ContractAssets, lstBaseAttributeValues))
                 {
                     PI_ContractAssets objContract = new PI_ContractAssets();
                     BLAttributes objBLAttributes = new BLAttributes();
                     AttributeList objAttributeList = new AttributeList();
-                    objAttributeList = objBLAttributes.GetAttributeList(clientId, languageId, verticalId, AttributeFamily.ContractAsset, AttributeColumnType.Custom, 0);
+                    objAttributeList = objBLAttributes.GetAttributeList(clientId, languageId, verticalId, AttributeFamily.ContractAssets, AttributeColumnType.Custom, 0);
                     // The keys are renamed in place, so the caller's list comes back with the
                     // renamed keys.
                     foreach (var col in lstBaseAttributeValues)

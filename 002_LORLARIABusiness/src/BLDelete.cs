@@ -157,7 +157,7 @@ namespace LORLARIA.Business
                         BLAssets _blAssets = new BLAssets();
                         if (_blAssets.CheckAssetsDependencyRecords(ClientID, VerticalID, LanguageID, ID))
                         {
-                            dba.DeleteAttributeValue(ClientID, LanguageID, VerticalID, AttributeFamily.Asset, attributesFamilyId, ID);
+                            dba.DeleteAttributeValue(ClientID, LanguageID, VerticalID, AttributeFamily.Assets, attributesFamilyId, ID);
                             _blAssets.DeleteAsset(ID);
                             return true;
 
@@ -171,7 +171,7 @@ namespace LORLARIA.Business
                         BLContracts _blCont = new BLContracts();
                         if (_blCont.CheckContractDependencyRecords(ClientID, VerticalID, LanguageID, ID))
                         {
-                            dba.DeleteAttributeValue(ClientID, LanguageID, VerticalID, AttributeFamily.Contract, attributesFamilyId, ID);
+                            dba.DeleteAttributeValue(ClientID, LanguageID, VerticalID, AttributeFamily.Contracts, attributesFamilyId, ID);
                             _blCont.DeleteContract(ID);
                             return true;
 
@@ -184,7 +184,7 @@ namespace LORLARIA.Business
                         BLContractAssets _blContAsset = new BLContractAssets();
                         if (_blContAsset.CheckContractAssetsDependencyRecords(ClientID, VerticalID, LanguageID, ID))
                         {
-                            dba.DeleteAttributeValue(ClientID, LanguageID, VerticalID, AttributeFamily.ContractAsset, attributesFamilyId, ID);
+                            dba.DeleteAttributeValue(ClientID, LanguageID, VerticalID, AttributeFamily.ContractAssets, attributesFamilyId, ID);
                             _blContAsset.DeleteContractAsset(ID);
                             return true;
                         }

@@ -23,7 +23,7 @@ namespace LORLARIA.Business
         public List<ProjectDocuments> GetProjectDocumentList(long projectId, long projectObjectId, long objectId,long entityId, string filterText, int pageIndex, int pageSize, ref long recordCount)
         {
                 // filterText must not be null, because it is trimmed before the query.
-                return _dlProjectDocuments.GetProjectDocumentList(projectId, projectObjectId, objectId, entityId, filterText.Trim(), pageIndex, pageSize, ref recordCount).Select(a => new ProjectDocuments()
+                return _dlProjectDocuments.GetProjectDocumentList(projectId, projectObjectId, objectId, entityId, filterText.Trim(), pageIndex, pageSize, out recordCount).Select(a => new ProjectDocuments()
                 {
                     ProjectDocumentId = a.ProjectDocumentId,
                     ProjectId = a.ProjectId,

@@ -156,7 +156,7 @@ namespace LORLARIA.Business
                 BLADOConnection blADO = new BLADOConnection();
                 BLAttributes blAttribute = new BLAttributes();
                 AttributeList lstAttribute = new AttributeList();
-                lstAttribute = blAttribute.GetAttributeList(clientId, languageId, verticalId, attFamily, BaseData.AttributeColumnType.STATIC, attributesFamilyId, 0);
+                lstAttribute = blAttribute.GetAttributeList(clientId, languageId, verticalId, attFamily, BaseData.AttributeColumnType.Static, attributesFamilyId, 0);
                 foreach (CustomDictionary attValue in lstBaseAttributeValues)
                 {
                     Attribute _attribute = lstAttribute.lstAttribute.Find(a => a.ColumnName == attValue.Key);
@@ -265,7 +265,7 @@ namespace LORLARIA.Business
         }
         public DateTime GetCurrentDateTime()
         {
-            return CH.Business.BaseBusiness.GetCurrentDateTime(new DateTime(), 0);
+            return BaseData.GetCurrentDateTime(0);
         }
 
         public string GetCultureSetting(int ClientID)
