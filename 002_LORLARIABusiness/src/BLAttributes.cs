@@ -99,10 +99,10 @@ namespace LORLARIA.Business
             string attributeCode = "";
             switch (attFamily)
             {
-                case AttributeFamily.Entities:
+                case AttributeFamily.Entity:
                     attributeCode = "E";
                     break;
-                case AttributeFamily.Objects:
+                case AttributeFamily.Object:
                     attributeCode = "O";
                     break;
                 case AttributeFamily.EquipmentPool:
@@ -147,7 +147,7 @@ namespace LORLARIA.Business
         private string AttributeColumnType(AttributeColumnType attColumnType)
         {
             string attributeColumnType = "";
-            if (attColumnType == BaseData.AttributeColumnType.STATIC)
+            if (attColumnType == BaseData.AttributeColumnType.Static)
             {
                 attributeColumnType = "S";
             }

@@ -81,12 +81,12 @@ namespace LORLARIA.Business
         {
             try
             {
-                if (ValidateBaseEntity(clientId, languageId, verticalId, BaseData.AttributeFamily.Contract, lstBaseAttributeValues))
+                if (ValidateBaseEntity(clientId, languageId, verticalId, BaseData.AttributeFamily.Contracts, lstBaseAttributeValues))
                 {
                     PI_ContractMaster Contract = new PI_ContractMaster();
                     BLAttributes objAtt = new BLAttributes();
                     AttributeList lstAttribute = new AttributeList();
-                    lstAttribute = objAtt.GetAttributeList(clientId, languageId, verticalId, BaseData.AttributeFamily.Contract, BaseData.AttributeColumnType.Base);
+                    lstAttribute = objAtt.GetAttributeList(clientId, languageId, verticalId, BaseData.AttributeFamily.Contracts, BaseData.AttributeColumnType.Base);
 
                     string strFileContent = string.Empty;
                     string strFileName = string.Empty;
