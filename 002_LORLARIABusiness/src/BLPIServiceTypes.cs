@@ -41,9 +41,9 @@ namespace LORLARIA.Business
             {
                 return (from f in _dlPIService.GetAllEnterpriceProduct(clientId, loginUserId) select new Lookup
                 {
-                    Value = f.dbPIServiceTypeId,
-                    Description = f.dbDescription,
-                    IsDefault = f.dbDefault
+                    Value = f.PIServiceTypeId,
+                    Description = f.Description,
+                    IsDefault = f.Default
                 }).ToList();
             }
             catch (WebFaultException<ExceptionContainer> commonEx)

@@ -1,0 +1,15 @@
+using System.Web.Services.Protocols;
+
+namespace LORLARIA.Business
+{
+    /// <summary>
+    /// Client of the BAS web service at the given address; the files call none of its operations.
+    /// </summary>
+    public class BASWebService : SoapHttpClientProtocol
+    {
+        public BASWebService(string serviceURL)
+        {
+            this.Url = serviceURL;
+        }
+    }
+}
