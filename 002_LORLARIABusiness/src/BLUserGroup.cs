@@ -7,6 +7,7 @@ using System.Linq;
 using System.Data;
 using System.ServiceModel.Web;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 
 namespace LORLARIA.Business
 {
@@ -58,7 +59,7 @@ namespace LORLARIA.Business
         {
             try
             {
-                return _IDLUserGroup.GetAllUserGroupPaging(BusinessVerticalId, Search, jtStartIndex, jtPageSize, jtSorting, ref RecordCount).Select(a => new UserGroup
+                return _IDLUserGroup.GetAllUserGroupPaging(BusinessVerticalId, Search, jtStartIndex, jtPageSize, jtSorting, out RecordCount).Select(a => new UserGroup
                 {
                     ID = a.ID,
                     Description = a.Description,

@@ -5,6 +5,7 @@ using LORLARIA.Data;
 using LORLARIA.Entity;
 using PI.Support;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using NReco.PdfGenerator;
 using System;
 using System.Collections.Generic;
@@ -63,6 +64,16 @@ namespace LORLARIA.Business
         }
 
         #endregion
+
+        /// <summary>
+        /// Modules a client can have enabled; the names are the module codes that the data layer checks.
+        /// </summary>
+        public enum Modules { TaskManager, ContractManager }
+
+        public bool IsEnabledModule(int clientId, Modules module)
+        {
+            return new DLClient().IsModuleEnabled(clientId, module.ToString());
+        }
 
 
         /// <summary>
@@ -145,7 +156,7 @@ namespace LORLARIA.Business
                 BLADOConnection blADO = new BLADOConnection();
                 BLAttributes blAttribute = new BLAttributes();
                 AttributeList lstAttribute = new AttributeList();
-                lstAttribute = blAttribute.GetAttributeList(clientId, languageId, verticalId, attFamily, BaseData.AttributeColumnType.STATIC, attributesFamilyId, 0);
+                lstAttribute = blAttribute.GetAttributeList(clientId, languageId, verticalId, attFamily, BaseData.AttributeColumnType.Static, attributesFamilyId, 0);
                 foreach (CustomDictionary attValue in lstBaseAttributeValues)
                 {
                     Attribute _attribute = lstAttribute.lstAttribute.Find(a => a.ColumnName == attValue.Key);
@@ -254,7 +265,7 @@ namespace LORLARIA.Business
         }
         public DateTime GetCurrentDateTime()
         {
-            return CH.Business.BaseBusiness.GetCurrentDateTime(new DateTime(), 0);
+            return BaseData.GetCurrentDateTime(0);
         }
 
         public string GetCultureSetting(int ClientID)
