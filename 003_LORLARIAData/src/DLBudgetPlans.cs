@@ -20,6 +20,27 @@ namespace LORLARIA.Data
             }
         }
 
+        /// <summary>
+        /// Gets the budget plan header as a BudgetPlans view; null when no plan has this ID.
+        /// </summary>
+        /// <param name="ID">The identifier.</param>
+        /// <returns></returns>
+        public LORLARIA.Entity.BudgetPlans GetBudgetPlanValues(int ID)
+        {
+            using (pidevEntities dbContext = new pidevEntities())
+            {
+                return dbContext.PI_BudgetPlan.Where(a => a.ID == ID).Select(a => new LORLARIA.Entity.BudgetPlans()
+                {
+                    ID = a.ID,
+                    PIServiceTypeId_PI_TblMasterServiceType = a.PIServiceTypeId_PI_TblMasterServiceType,
+                    Year = a.Year ?? 0,
+                    Quarter = a.Quarter,
+                    CommisionPlan = a.CommisionPlan,
+                    FileName = a.ExportFileName
+                }).FirstOrDefault();
+            }
+        }
+
         public List<PI_BudgetPlan> GetMonthlyCommissionBudgetPlan(int year, int month)
         {
             // Always returns null, so callers must handle a null list.

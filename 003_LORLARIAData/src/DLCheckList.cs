@@ -14,6 +14,24 @@ namespace LORLARIA.Data
     /// </summary>
     public class DLCheckList : Repository<CH_tblMastserviceType>, IDLCheckList
     {
+        /// <summary>
+        /// Checklists mapped to the objects of a project; each checklist is returned once.
+        /// </summary>
+        public System.Collections.Generic.List<CH_tblMastserviceType> GetProjectObjectsChecklists(int userId, int clientId, int verticalId, long ProjectId)
+        {
+            try
+            {
+                using (pidevEntities db = new pidevEntities())
+                {
+                    return db.CH_tblProjectServices.Where(a => a.CH_tblProjectObjects.ProjectId == ProjectId).Select(a => a.CH_tblMastserviceType).Distinct().ToList();
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
         public CH_tblMastserviceType GetCheckListbyId(int id)
         {
             try

@@ -12,7 +12,7 @@ namespace LORLARIA.Data
         /// </summary>
         public string GetClientTimeZonebyClientID(int ClientID)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 string IDTimeZone = (from ES in dc.PI_EnterpriseSettings
                                      where ES.ClientID_CH_tblClientBasic == ClientID
@@ -23,7 +23,7 @@ namespace LORLARIA.Data
         }
         public string GetClientCodebyClientID(int ClientID)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 return (from CB in dc.CH_tblClientBasic
                         where CB.ClientID == ClientID
@@ -37,7 +37,7 @@ namespace LORLARIA.Data
         /// </summary>
         public string GetClientCulturebyClientID(int ClientID)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 return (from CB in dc.PI_EnterpriseSettings
                         where CB.ClientID_CH_tblClientBasic == ClientID
@@ -47,7 +47,7 @@ namespace LORLARIA.Data
         }
         public string GetClientNameByClientId(int clientId)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 return (from CB in dc.CH_tblClientBasic
                         where CB.ClientID == clientId
@@ -60,7 +60,7 @@ namespace LORLARIA.Data
         /// </summary>
         public bool CheckNifValidationExists(int clientId)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 if ((from CB in dc.CH_tblClientBasic
                      where CB.ClientID == clientId
@@ -77,7 +77,7 @@ namespace LORLARIA.Data
         /// </summary>
         public PI_EnterpriseSettings GetEnterpriseInfo(int ClientID)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 return (from CB in dc.PI_EnterpriseSettings
                         where CB.ClientID_CH_tblClientBasic == ClientID
@@ -87,11 +87,25 @@ namespace LORLARIA.Data
         }
 
         /// <summary>
+        /// One row per enterprise settings record; RecordCount is the number of rows.
+        /// </summary>
+        public List<EnterpriseDetails> GetEnterpriseDetails(int UserId, int EmployeeID, ref long RecordCount)
+        {
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
+            {
+                List<EnterpriseDetails> lstResult = (from ES in dc.PI_EnterpriseSettings
+                                                     select ES.ClientID_CH_tblClientBasic).ToList().Select(a => new EnterpriseDetails()).ToList();
+                RecordCount = lstResult.Count();
+                return lstResult;
+            }
+        }
+
+        /// <summary>
         /// Returns null for an unknown client ID.
         /// </summary>
         public CH_tblClientBasic GetClientDetails(int clientId)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 return (from a in dc.CH_tblClientBasic
                         where a.ClientID == clientId

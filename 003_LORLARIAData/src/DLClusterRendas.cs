@@ -156,6 +156,36 @@ namespace LORLARIA.Data
         /// <param name="Quarter3"></param>
         /// <param name="Quarter4"></param>
         /// <returns></returns>
+        /// <summary>
+        /// The renda of the establishment's current cluster for the year, with the target point of
+        /// the given quarter; null when the establishment has no cluster renda for that year.
+        /// </summary>
+        public ClusterRendas GetEstablishmentClusterbyId(long? id, int year, int quarter)
+        {
+            using (pidevEntities pidevEntities = new pidevEntities())
+            {
+                ClusterRendas objClusterRendas = (from e in pidevEntities.PI_Establishment
+                                                  join r in pidevEntities.PI_ClusterRendas on e.ID_PI_Cluster equals r.ID_PI_Cluster
+                                                  where e.ID == id && r.ClusterYear == year
+                                                  select new ClusterRendas()
+                                                  {
+                                                      ID = r.ID,
+                                                      ClusterID = r.ID_PI_Cluster,
+                                                      Year = r.ClusterYear,
+                                                      FixedValue = r.FixedValue,
+                                                      VariableValue = r.VariableValue,
+                                                      Quarter1 = r.Quarter1,
+                                                      Quarter2 = r.Quarter2,
+                                                      Quarter3 = r.Quarter3,
+                                                      Quarter4 = r.Quarter4,
+                                                      ClusterHeirarchy = e.PI_Cluster.ClusterHierarchy
+                                                  }).FirstOrDefault();
+                if (objClusterRendas != null)
+                    objClusterRendas.QuarterlyTargetPoint = GetQuarterlyTargetPoint(quarter, objClusterRendas.Quarter1, objClusterRendas.Quarter2, objClusterRendas.Quarter3, objClusterRendas.Quarter4);
+                return objClusterRendas;
+            }
+        }
+
         public int GetQuarterlyTargetPoint(int quarter, int? Quarter1, int? Quarter2, int? Quarter3, int? Quarter4)
         {
             // Quarter numbers outside 1 to 4, and quarters with no value set, both give 0, so the

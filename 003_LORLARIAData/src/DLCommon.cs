@@ -88,7 +88,7 @@ namespace LORLARIA.Data
                  // the stored description is passed as both key and fallback.
                  foreach(Lists l in result)
                  {
-                     l.Description = Translation.GetString(clientId, verticalId, languageId, l.Description, l.Description);
+                     l.Description = PI.TranslationLayer.Translation.GetString(clientId, verticalId, languageId, l.Description, l.Description);
                  }
 
             }
@@ -171,7 +171,7 @@ namespace LORLARIA.Data
                 // fallback.
                 foreach (Lists l in result)
                 {
-                    l.Description = Translation.GetString(clientId, verticalId, languageId, l.Description, l.Description);
+                    l.Description = PI.TranslationLayer.Translation.GetString(clientId, verticalId, languageId, l.Description, l.Description);
                 }
             }
             return result;
@@ -182,6 +182,23 @@ namespace LORLARIA.Data
         /// Joins with commas the e-mail addresses of contacts of type "E" under the given parent
         /// marked "TO"; no matches give an empty string.
         /// </summary>
+        /// <summary>
+        /// The product of the schedule's checklist, with its object and inspector; null when no
+        /// schedule has this id.
+        /// </summary>
+        public NotificationBasicDetails GetProductId(long ScheduleId)
+        {
+            using (pidevEntities dbContext = new pidevEntities())
+            {
+                return dbContext.CH_tblAgendamentor.Where(a => a.AgendamentorId == ScheduleId).Select(a => new NotificationBasicDetails
+                {
+                    ProductID = a.CH_tblProjectServices.CH_tblMastserviceType.PIServiceTypeId ?? 0,
+                    ObjectID = a.ProjectObjectId,
+                    InspectorID = a.TechnicoId ?? 0
+                }).FirstOrDefault();
+            }
+        }
+
         public string GetTOContactEmailId(long id)
         {
             using (pidevEntities dbContext = new pidevEntities())
