@@ -110,6 +110,19 @@ namespace LORLARIA.Data
         /// loginUserId for this client, minus those already mapped to another active series of the
         /// same type and year.
         /// </summary>
+        /// <summary>
+        /// Counts the client's other active series with the same document type (ignoring case) and
+        /// year; the row with ID is left out so an edit does not count itself.
+        /// </summary>
+        public int CheckDocumentTypeExistBasedOnClientID(int clientId, string documentType, int year, long ID)
+        {
+            using (var dataContext = new pidevEntities())
+            {
+                return dataContext.DocNoManagers.Where(a => a.ClientID_CH_tblClientBasic == clientId && a.DocumentType.ToLower() == documentType.ToLower()
+                                    && a.DocumentYear == year && a.ID != ID && (a.IsDeleted == false || a.IsDeleted == null)).Count();
+            }
+        }
+
         public List<Lookup> GetDocumentTypeProducts(int clientId, int loginUserId, string documentType, int year, long ID)
         {
             List<int> lstExistProductIds = new List<int>();

@@ -87,7 +87,7 @@ namespace LORLARIA.Data
             {
                 // The translation key is passed again as the default text, so a missing
                 // translation shows the key rather than an empty label.
-                lo.DisplayText = Translation.GetString(clientId, verticalId, languageId, lo.TranslationKey, lo.TranslationKey);
+                lo.DisplayText = PI.TranslationLayer.Translation.GetString(clientId, verticalId, languageId, lo.TranslationKey, lo.TranslationKey);
             }
             return lstAttribute;
         }
@@ -146,6 +146,89 @@ namespace LORLARIA.Data
         /// Purpose : To Get DynamicAttribute
         /// Parameter : long
         /// </summary>
+        public List<DynamicAttributeConfig> GetAllDynamicAttributePaging(int ClientID, int VerticalID, int LanguageId, int ObjectTypeID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
+        {
+            List<DynamicAttributeConfig> lstResult = new List<DynamicAttributeConfig>();
+            using (pidevEntities context = new pidevEntities())
+            {
+                // Active and inactive attributes of the object type; a panel's children carry the
+                // panel's description as PanelName.
+                lstResult = (from a in context.PI_DynamicAttributes
+                             where a.ID_CLIENTBASIC == ClientID && a.ID_VERTICALS == VerticalID && a.NaturezaId_CH_tblMastNatureza == ObjectTypeID
+                             join p in context.PI_DynamicAttributes on a.ID_DYNAMICATTRIBUTES equals p.ID into panels
+                             from p in panels.DefaultIfEmpty()
+                             orderby a.Orders
+                             select new DynamicAttributeConfig
+                             {
+                                 ID = a.ID,
+                                 ID_CLIENTBASIC = a.ID_CLIENTBASIC,
+                                 ID_VERTICALS = a.ID_VERTICALS,
+                                 NaturezaId_CH_tblMastNatureza = a.NaturezaId_CH_tblMastNatureza,
+                                 ColumnName = a.ID + "_" + a.Description,
+                                 Description = a.Description,
+                                 TranslationKey = a.TranslationKey,
+                                 DataType = a.DataType.Trim(),
+                                 IsMandatory = a.IsMandatory,
+                                 IsActive = a.IsActive,
+                                 ID_DYNAMICATTRIBUTES = a.ID_DYNAMICATTRIBUTES,
+                                 ID_INTERNALTABLE = a.ID_INTERNALTABLE,
+                                 PanelName = p.Description,
+                                 Type = a.Type,
+                                 Orders = a.Orders,
+                                 MaxLength = a.MaxLength,
+                                 IsUnique = a.IsUnique,
+                                 DDL_Operation = a.DDL_Operation
+                             }).ToList();
+            }
+            foreach (DynamicAttributeConfig lo in lstResult)
+            {
+                lo.DisplayText = PI.TranslationLayer.Translation.GetString(ClientID, VerticalID, LanguageId, lo.TranslationKey, lo.TranslationKey);
+            }
+            // To filter data based on search text.
+            if (!string.IsNullOrEmpty(Search) && Search.Trim() != string.Empty)
+            {
+                string strSearch = Search.Trim().ToLower();
+                lstResult = lstResult.Where(a => (a.Description != null && a.Description.ToLower().Contains(strSearch)) ||
+                                                 (a.DisplayText != null && a.DisplayText.ToLower().Contains(strSearch)) ||
+                                                 (a.DataType != null && a.DataType.ToLower().Contains(strSearch)) ||
+                                                 (a.PanelName != null && a.PanelName.ToLower().Contains(strSearch))).ToList();
+            }
+            //sorting by the selected column
+            switch (jtSorting)
+            {
+                case "Description ASC":
+                    lstResult = lstResult.OrderBy(a => a.Description).ToList();
+                    break;
+                case "Description DESC":
+                    lstResult = lstResult.OrderByDescending(a => a.Description).ToList();
+                    break;
+                case "DisplayText ASC":
+                    lstResult = lstResult.OrderBy(a => a.DisplayText).ToList();
+                    break;
+                case "DisplayText DESC":
+                    lstResult = lstResult.OrderByDescending(a => a.DisplayText).ToList();
+                    break;
+                case "DataType ASC":
+                    lstResult = lstResult.OrderBy(a => a.DataType).ToList();
+                    break;
+                case "DataType DESC":
+                    lstResult = lstResult.OrderByDescending(a => a.DataType).ToList();
+                    break;
+                case "PanelName ASC":
+                    lstResult = lstResult.OrderBy(a => a.PanelName).ToList();
+                    break;
+                case "PanelName DESC":
+                    lstResult = lstResult.OrderByDescending(a => a.PanelName).ToList();
+                    break;
+                default:
+                    lstResult = lstResult.OrderBy(a => a.Orders).ToList();
+                    break;
+            }
+            // To get total count.
+            RecordCount = lstResult.Count();
+            // To get data as per pagination.
+            return lstResult.Skip(jtStartIndex).Take(jtPageSize).ToList();
+        }
         public PI_DynamicAttributes GetDynamicAttribute(long ID)
         {
             using (pidevEntities Context = new pidevEntities())

@@ -228,6 +228,24 @@ namespace LORLARIA.Data
             }
         }
 
+        /// <summary>
+        /// Counts the users with client portal access whose company, linked to the client, has
+        /// this NIF.
+        /// </summary>
+        public long CheckClientPortalAccessUsingNIF(int clientId, string nifNumber)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return (from u in db.CH_tblEmployeeBasics
+                        join en in db.PI_Entity on u.ID_PI_Entity equals en.ID
+                        join ee in db.EnterpriseEntities on en.ID equals ee.ID_PI_Entity
+                        where ee.ClientID_CH_tblClientBasic == clientId
+                        && en.NIF.Trim() == nifNumber.Trim()
+                        && u.ClientPortalAccess == true
+                        select u.EmployeeId).Count();
+            }
+        }
+
         public long CheckDuplicateEmail(string email)
         {
             using (pidevEntities db = new pidevEntities())
