@@ -50,5 +50,22 @@ namespace LORLARIA.Data
                 return true;
             }
         }
+
+        /// <summary>
+        /// Deletes the images of the execution's details answered with any of the given options.
+        /// </summary>
+        public bool DeleteSingleResponeImages(List<long> AnswerIDs, long ExecutionID)
+        {
+            using (var cvDataContext = new pidevEntities())
+            {
+                List<PI_CheckListExecutionImages> RList = cvDataContext.PI_CheckListExecutionImages.Where(a => AnswerIDs.Contains((long)a.PI_ChecklistExecutionDetails.ID_PI_ChecklistConfiguration) && a.PI_ChecklistExecutionDetails.ID_PI_ChecklistExecution == ExecutionID).Select(a => a).ToList();
+                if (RList.Count > 0)
+                {
+                    cvDataContext.PI_CheckListExecutionImages.RemoveRange(RList);
+                    cvDataContext.SaveChanges();
+                }
+                return true;
+            }
+        }
     }
 }

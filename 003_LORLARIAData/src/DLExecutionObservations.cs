@@ -49,5 +49,22 @@ namespace LORLARIA.Data
                 return true;
             }
         }
+
+        /// <summary>
+        /// Deletes the observations of the execution's details answered with any of the given options.
+        /// </summary>
+        public bool DeleteSingleResponeObservations(List<long> AnswerIDs, long ExecutionID)
+        {
+            using (pidevEntities _con = new pidevEntities())
+            {
+                List<PI_ChecklistExecutionObservations> lstObservations = _con.PI_ChecklistExecutionObservations.Where(a => AnswerIDs.Contains((long)a.PI_ChecklistExecutionDetails.ID_PI_ChecklistConfiguration) && a.PI_ChecklistExecutionDetails.ID_PI_ChecklistExecution == ExecutionID).Select(a => a).ToList();
+                if (lstObservations.Count > 0)
+                {
+                    _con.PI_ChecklistExecutionObservations.RemoveRange(lstObservations);
+                    _con.SaveChanges();
+                }
+                return true;
+            }
+        }
     }
 }
