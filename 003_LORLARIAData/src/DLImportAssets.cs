@@ -10,6 +10,42 @@ namespace LORLARIA.Data
         /// </summary>
         /// <param name="ID">import assets id</param>
         /// <returns>returns the import assets record</returns>
+        /// <summary>
+        /// The client's asset imports created between fromDate and the end of toDate, newest
+        /// first, with the name of the user who ran each; recordcount is the total before paging.
+        /// </summary>
+        public System.Collections.Generic.List<LORLARIA.Entity.ImportAssets> GetAllImportAssetsPaging(int clientId, string Search, DateTime fromDate, DateTime toDate, int jtStartIndex, int jtPageSize, ref long recordcount)
+        {
+            using (var rdr = new pidevEntities())
+            {
+                toDate = toDate.AddHours(23).AddMinutes(59);
+                var data = (from a in rdr.PI_ImportAssets
+                            join b in rdr.BUSINESSVERTICALS on a.ID_BusinessVerticals equals b.ID
+                            join u in rdr.CH_tblEmployeeBasics on a.CreatedUserId equals u.EmployeeId into users
+                            from u in users.DefaultIfEmpty()
+                            where b.ID_CLIENTBASIC == clientId && a.CreatedDate >= fromDate && a.CreatedDate <= toDate
+                            orderby a.ID descending
+                            select new LORLARIA.Entity.ImportAssets
+                            {
+                                ID = a.ID,
+                                FileName = a.FileName,
+                                FileCode = a.FileCode,
+                                SuccessCount = a.SuccessCount,
+                                ErrorCount = a.ErrorCount,
+                                FileStatus = a.FileStatus,
+                                CreatedDate = a.CreatedDate,
+                                CreatedUserId = a.CreatedUserId,
+                                UserName = u.EmployeeName
+                            }).ToList();
+                if (!string.IsNullOrEmpty(Search) && Search.Trim() != string.Empty)
+                {
+                    data = data.Where(a => (a.FileCode != null && a.FileCode.ToLower().Contains(Search.Trim().ToLower())) || (a.FileName != null && a.FileName.ToLower().Contains(Search.Trim().ToLower()))).ToList();
+                }
+                recordcount = data.Count();
+                return data.Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+        }
+
         public PI_ImportAssets GetImportAssetsbyID(long ID)
         {
             // The new instance is replaced by the query result, so null comes back when no record

@@ -90,5 +90,84 @@ namespace LORLARIA.Data
 
         }
 
+        public LORLARIA.Entity.InspectionAssets GetInspectionAssetDetailsbyId(long id)
+        {
+            using (var db = new pidevEntities())
+            {
+                return SelectInspectionAssetDetails(db, db.PI_InspectionAssets.Where(IA => IA.ID == id)).FirstOrDefault();
+            }
+        }
+
+        public System.Collections.Generic.List<LORLARIA.Entity.InspectionAssets> GetInspectionAssetsbyScheduleId(int scheduleId)
+        {
+            using (var db = new pidevEntities())
+            {
+                return SelectInspectionAssetDetails(db, db.PI_InspectionAssets.Where(IA => IA.AgendamentorId_CH_tblAgendamentor == scheduleId)).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The inspection assets of the execution's schedule.
+        /// </summary>
+        public System.Collections.Generic.List<LORLARIA.Entity.InspectionAssets> GetInspectionAssetsbyExecutionId(long executionId)
+        {
+            using (var db = new pidevEntities())
+            {
+                var inspectionAssets = from IA in db.PI_InspectionAssets
+                                       join CE in db.PI_ChecklistExecution on IA.AgendamentorId_CH_tblAgendamentor equals CE.AgendamentorId_CH_tblAgendamentor
+                                       where CE.ID == executionId
+                                       select IA;
+                return SelectInspectionAssetDetails(db, inspectionAssets).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Adds the asset, category, brand, contract asset, producer, seal and certification
+        /// details to each inspection asset; the contract-side fields stay empty when the
+        /// inspection asset has no contract asset.
+        /// </summary>
+        private static IQueryable<LORLARIA.Entity.InspectionAssets> SelectInspectionAssetDetails(pidevEntities db, IQueryable<PI_InspectionAssets> inspectionAssets)
+        {
+            return from IA in inspectionAssets
+                   join CA in db.PI_ContractAssets on IA.ID_PI_ContractAssets equals (long?)CA.ID into contractAssets
+                   from CA in contractAssets.DefaultIfEmpty()
+                   join B in db.PI_Brand on IA.PI_AssetMaster.ID_PI_Brand equals (long?)B.ID into brands
+                   from B in brands.DefaultIfEmpty()
+                   join P in db.PI_Entity on CA.PI_ContractMaster.ID_PI_Entity_Producer equals (long?)P.ID into producers
+                   from P in producers.DefaultIfEmpty()
+                   join CL in db.PI_CertificationLevel on CA.ID_PI_CertificationLevel equals (long?)CL.ID into levels
+                   from CL in levels.DefaultIfEmpty()
+                   orderby IA.ID
+                   select new LORLARIA.Entity.InspectionAssets
+                   {
+                       ID = IA.ID,
+                       AgendamentorId_CH_tblAgendamentor = IA.AgendamentorId_CH_tblAgendamentor ?? 0,
+                       ID_PI_AssetMaster = IA.ID_PI_AssetMaster ?? 0,
+                       ID_PI_ContractAssets = IA.ID_PI_ContractAssets,
+                       StartDate = IA.StartDate,
+                       EndDate = IA.EndDate,
+                       InspectionDate = IA.InspectionDate,
+                       SystemResult = IA.SystemResult,
+                       Result = IA.Result,
+                       ResultDisplayText = IA.ResultDisplayText,
+                       CreatedUserId = IA.CreatedUserId,
+                       CreatedDate = IA.CreatedDate,
+                       ModifiedUserId = IA.ModifiedUserId,
+                       ModifiedDate = IA.ModifiedDate,
+                       ID_PI_AssetCategory = IA.PI_AssetMaster.ID_PI_AssetCategory ?? 0,
+                       AssetCategoryCode = IA.PI_AssetMaster.PI_AssetCategory.Code,
+                       AssetCategoryDescription = IA.PI_AssetMaster.PI_AssetCategory.Description,
+                       AssetCode = IA.PI_AssetMaster.Code,
+                       AssetDescription = IA.PI_AssetMaster.Description,
+                       ValidTo = (DateTime?)CA.ValidTo,
+                       BrandID = IA.PI_AssetMaster.ID_PI_Brand ?? 0,
+                       BrandDescription = B.Description,
+                       ProducerID = CA.PI_ContractMaster.ID_PI_Entity_Producer,
+                       ProducerDescription = P.Name,
+                       AssetSealType = CA.PI_AssetSeals.PI_Seals.Description,
+                       AssetLicenseNumber = CA.AssetLicenceNumber,
+                       CertificationLevel = CL.Code
+                   };
+        }
     }
 }
