@@ -1384,6 +1384,22 @@ namespace LORLARIA.Data.Internal_Tables
         }
 
         /// <summary>
+        /// True when another item of the same type in the checklist already has this bookmark,
+        /// ignoring case; answers ("A") are compared only with the answers of the same question.
+        /// </summary>
+        public bool CheckDuplicateBookmark(int clientId, int checklistId, long Id, Nullable<long> parentId, string bookmarkText, string strType)
+        {
+            using (var _context = new pidevEntities())
+            {
+                var query = _context.PI_ChecklistConfiguration.Where(a => a.ServiceTypeID_CH_tblMastServiceType == checklistId && a.ID != Id && a.Type == strType
+                                                                       && a.BookMarkName.ToLower() == bookmarkText.ToLower());
+                if (strType == "A")
+                    query = query.Where(a => a.ParentId == parentId);
+                return query.Count() > 0;
+            }
+        }
+
+        /// <summary>
         /// Remove RepeateQuestionAnswersBookmark
         /// </summary>
         /// <param name="questionId"></param>

@@ -78,7 +78,7 @@ namespace LORLARIA.Data.Internal_Tables
         /// <summary>
         /// parentId may be null, which allows nodes at the root level.
         /// </summary>
-        bool CheckDuplicateBookmark(int clientId, long Id, Nullable<long> parentId, string bookmarkText, string strType);
+        bool CheckDuplicateBookmark(int clientId, int checklistId, long Id, Nullable<long> parentId, string bookmarkText, string strType);
         bool RemoveRepeateQuestionAnswersBookmark(long questionId);
         long GetRecordCountsInChecklistConfiguration(Nullable<long> ServiceTypeId);
         long GetSubLevelCount(long levelId);
