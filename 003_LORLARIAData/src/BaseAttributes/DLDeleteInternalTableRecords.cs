@@ -8,7 +8,7 @@ namespace LORLARIA.Data.BaseAttributes
    /// <summary>
    /// Data Layer class used to DeleteInternal TableRecords like Product and checklists
    /// </summary>
-    public class DLDeleteInternalTableRecords : Repository<LORLARIA.Entity.PI_TblMasterServiceType>, IDLDeleteInternalTableRecords
+    public class DLDeleteInternalTableRecords : Repository<LORLARIA.Data.PI_TblMasterServiceType>, IDLDeleteInternalTableRecords
     { 
         /// <summary>
         ///  Checks whether product and checklist are used by any projects or not.
@@ -20,7 +20,7 @@ namespace LORLARIA.Data.BaseAttributes
             try
             {
                 int countExecution = 0;
-                List<LORLARIA.Entity.CH_tblMastserviceType> checklistServiceTypeRecords;
+                List<LORLARIA.Data.CH_tblMastserviceType> checklistServiceTypeRecords;
                 using (var db = new pidevEntities())
                 {
                     var projectBasics = db.CH_tblProjectBasics.Where(a=>a.PIServiceTypeID==id&&a.IsDeleted == true).ToList();
@@ -42,7 +42,7 @@ namespace LORLARIA.Data.BaseAttributes
                         }
                         if (checklistServiceTypeRecords.Count > 0)
                         {
-                            foreach (LORLARIA.Entity.CH_tblMastserviceType checklistservicetype in checklistServiceTypeRecords)
+                            foreach (LORLARIA.Data.CH_tblMastserviceType checklistservicetype in checklistServiceTypeRecords)
                             {                               
                                 var serviceConfigRecords = db.PI_ChecklistConfiguration.Where(a => a.ServiceTypeID_CH_tblMastServiceType == checklistservicetype.ServiceTypeId).ToList();
                                 if (serviceConfigRecords.Count > 0)
@@ -128,7 +128,7 @@ namespace LORLARIA.Data.BaseAttributes
                 {
                     // Projects are unlinked from the product rather than deleted, so they survive
                     // with a null PIServiceTypeID once the product row is gone.
-                    foreach (LORLARIA.Entity.CH_tblProjectBasics projectBasic in db.CH_tblProjectBasics.Where(a => a.PIServiceTypeID == id && a.IsDeleted == false).ToList())
+                    foreach (LORLARIA.Data.CH_tblProjectBasics projectBasic in db.CH_tblProjectBasics.Where(a => a.PIServiceTypeID == id && a.IsDeleted == false).ToList())
 
                     {
                         projectBasic.PIServiceTypeID = null;
@@ -136,7 +136,7 @@ namespace LORLARIA.Data.BaseAttributes
                     // The unlinking is saved before the product row is removed, so no saved
                     // project still points at the product when it is deleted.
                     db.SaveChanges();
-                    LORLARIA.Entity.PI_TblMasterServiceType productService = new PI_TblMasterServiceType();
+                    LORLARIA.Data.PI_TblMasterServiceType productService = new PI_TblMasterServiceType();
                     productService = db.PI_TblMasterServiceType.Where(a => a.PIServiceTypeId == id).Select(a => a).FirstOrDefault();
                     db.PI_TblMasterServiceType.Remove(productService);
                     db.SaveChanges();
@@ -157,7 +157,7 @@ namespace LORLARIA.Data.BaseAttributes
             {
                 using (var db = new pidevEntities())
                 {
-                    List<LORLARIA.Entity.CH_tblMastserviceType> checklistServiceTypeRecords;
+                    List<LORLARIA.Data.CH_tblMastserviceType> checklistServiceTypeRecords;
                     // The same id rules as in checkDependencyRecords apply: "Checklist" selects by
                     // ServiceTypeId, anything else selects by product id.
                     if (internalType == "Checklist")
@@ -170,7 +170,7 @@ namespace LORLARIA.Data.BaseAttributes
                     }
                     if (checklistServiceTypeRecords.Count > 0)
                     {
-                        foreach (LORLARIA.Entity.CH_tblMastserviceType checklistservicetype in checklistServiceTypeRecords)
+                        foreach (LORLARIA.Data.CH_tblMastserviceType checklistservicetype in checklistServiceTypeRecords)
                         {
                             var serviceConfigRecords = db.PI_ChecklistConfiguration.Where(a => a.ServiceTypeID_CH_tblMastServiceType == checklistservicetype.ServiceTypeId).ToList();
                             if (serviceConfigRecords.Count > 0)
@@ -204,7 +204,7 @@ namespace LORLARIA.Data.BaseAttributes
                         db.SaveChanges();
                         // The product row is removed only on the product path. A checklist delete
                         // leaves the product in place.
-                        LORLARIA.Entity.PI_TblMasterServiceType productService = new PI_TblMasterServiceType();
+                        LORLARIA.Data.PI_TblMasterServiceType productService = new PI_TblMasterServiceType();
                         productService = db.PI_TblMasterServiceType.Where(a => a.PIServiceTypeId == id).Select(a => a).FirstOrDefault();
                         db.PI_TblMasterServiceType.Remove(productService);
                         db.SaveChanges();
