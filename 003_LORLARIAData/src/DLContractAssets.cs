@@ -62,7 +62,7 @@ namespace LORLARIA.Data
         /// Loads every contract asset into memory, then filters, sorts and pages the list.
         /// RecordCount is the total after filtering and before paging.
         /// </summary>
-        public List<ContractAssets> GetAllContractAssetsbyContractIdPaging(long producerId, long contractId, string search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
+        public List<ContractAssets> GetAllContractAssetsPaging(long contractId, string search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
             using (pidevEntities db = new pidevEntities())
             {
@@ -76,8 +76,9 @@ namespace LORLARIA.Data
                              select new ContractAssets()
                              {
                                  ID = a.ID,
+                                 ID_PI_ContractMaster = a.ID_PI_ContractMaster,
                                  Brand = a.PI_AssetMaster.Brand,
-                                 AssetCategory = a.PI_AssetMaster.PI_AssetCategoryMasters.CategoryName,
+                                 AssetCategory = a.PI_AssetMaster.PI_AssetCategory.Description,
                                  AssetName = a.PI_AssetMaster.AssetName,
                                  AssetSeals = a.PI_AssetSeals.SealsCode,
                                  CurrenyDisplay = objData.Currency,
@@ -218,8 +219,9 @@ namespace LORLARIA.Data
                              select new ContractAssets()
                              {
                                  ID = a.ID,
+                                 ID_PI_ContractMaster = a.ID_PI_ContractMaster,
                                  Brand = a.PI_AssetMaster.Brand,
-                                 AssetCategory = a.PI_AssetMaster.PI_AssetCategoryMasters.CategoryName,
+                                 AssetCategory = a.PI_AssetMaster.PI_AssetCategory.Description,
                                  AssetName = a.PI_AssetMaster.AssetName,
                                  AssetSeals = a.PI_AssetSeals.SealsCode,
                                  CurrenyDisplay = objData.Currency,
@@ -299,12 +301,12 @@ namespace LORLARIA.Data
                                  ID = a.ID,
                                  ContractName = a.PI_ContractMaster.ContractName,
                                  AssetName = a.PI_AssetMaster.AssetName,
-                                 ServiceType = a.PI_AssetMaster.PI_ServiceTypes.ServiceName,
+                                 ServiceType = a.PI_AssetMaster.PI_AssetCategory.Description,
                                  CurrenyDisplay = objData.Currency,
                                  SignatureDate = a.PI_ContractMaster.SignatureDate,
                                  ContractToDate = a.PI_ContractMaster.DateTo,
                                  CustomerId = a.PI_ContractMaster.ClientID_CH_tblClientBasic,
-                                 ServiceStatus = (from p in db.PI_ServiceCommunication where p.ID_PI_ContractAssets == a.ID select p.PI_ServiceType.Name).FirstOrDefault() ?? "Sem contato",
+                                 ServiceStatus = (from p in db.PI_ServiceCommunication where p.ID_PI_ContractAssets == a.ID select p.Status).FirstOrDefault() ?? "Sem contato",
                              }).ToList();
 
                 // The customer filter runs after every contract asset has been loaded into memory.
@@ -383,6 +385,267 @@ namespace LORLARIA.Data
                 RecordCount = lstResult.Count();
                 return lstResult.Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
+        }
+
+        /// <summary>
+        /// Get Contract Assets by ID; null when no contract asset has this ID.
+        /// </summary>
+        public ContractAssets GetContractAssetsbyID(long ID)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return SelectContractAssets(db, db.PI_ContractAssets.Where(a => a.ID == ID)).FirstOrDefault();
+            }
+        }
+        /// <summary>
+        /// Contract asset details by contract asset ID, with contract, producer and seal data.
+        /// </summary>
+        public ContractAssets GetContractAssetDetailsbyID(long ID)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return SelectContractAssets(db, db.PI_ContractAssets.Where(a => a.ID == ID)).FirstOrDefault();
+            }
+        }
+        /// <summary>
+        /// Asset details by asset master ID, with no contract; the producer is the asset's entity.
+        /// </summary>
+        public ContractAssets GetAssetDetailsbyID(long ID)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                BM_Configuration objData = db.BM_Configuration.FirstOrDefault();
+                string currency = objData != null ? objData.Currency : null;
+                return (from a in db.PI_AssetMaster
+                        where a.ID == ID
+                        select new ContractAssets()
+                        {
+                            ID_PI_AssetMaster = a.ID,
+                            ID_PI_AssetCategory = a.ID_PI_AssetCategory,
+                            ID_PI_Entity = a.ID_PI_Entity,
+                            ID_PI_Brand = a.ID_PI_Brand,
+                            ID_PI_Establishment = a.ID_PI_Establishment,
+                            Active = a.Active,
+                            AssetDescription = a.Description,
+                            AssetCode = a.Code,
+                            AssetName = a.AssetName,
+                            AssetStatus = a.AssetStatus,
+                            Brand = a.Brand,
+                            AssetCategory = a.PI_AssetCategory.Description,
+                            BusinessVerticalID = a.ID_BusinessVerticals,
+                            ProducerID = a.ID_PI_Entity ?? 0,
+                            ProducerName = a.PI_Entity.Name,
+                            ProducerEmail = a.PI_Entity.Email,
+                            ProducerAddress = a.PI_Entity.Address,
+                            ProducerDoorNo = a.PI_Entity.DoorNo,
+                            ProducerFloor = a.PI_Entity.Floor,
+                            ProducerBlock = a.PI_Entity.Block,
+                            ProducerContactName = a.PI_Entity.Contact,
+                            CurrenyDisplay = currency,
+                            CreatorUserId = a.CreatedUserId,
+                            CreationDate = a.CreatedDate,
+                            ModifierUserId = a.ModifiedUserId,
+                            ModifiedDate = a.ModifiedDate
+                        }).FirstOrDefault();
+            }
+        }
+        /// <summary>
+        /// Lists the contract assets of the producer's contracts. All rows are loaded first, then
+        /// filtered, sorted and paged in memory; RecordCount counts every matching row.
+        /// </summary>
+        public List<ContractAssets> GetAllContractAssetsForProducerPaging(long ProducerId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                List<ContractAssets> lstResult = SelectContractAssets(db, db.PI_ContractAssets.Where(a => a.PI_ContractMaster.ID_PI_Entity_Producer == ProducerId))
+                                                 .OrderByDescending(a => a.ContractToDate).ToList();
+                if (!String.IsNullOrEmpty(Search))
+                {
+                    lstResult = lstResult.Where(a => (a.ContractNumber ?? "").ToLower().Contains(Search.ToLower()) || (a.ContractName ?? "").ToLower().Contains(Search.ToLower()) || (a.AssetName ?? "").ToLower().Contains(Search.ToLower()) || (a.AssetSeals ?? "").ToLower().Contains(Search.ToLower()) || (a.AssetStatus ?? "").ToLower().Contains(Search.ToLower())).ToList();
+                }
+                if (jtStartIndex == -1 && jtPageSize == -1)
+                {
+                    if (jtSorting != null)
+                    {
+                        lstResult = SortContractAssets(lstResult, jtSorting);
+                    }
+                }
+                RecordCount = lstResult.Count();
+                return lstResult.Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+        }
+        /// <summary>
+        /// Lists the seals of the brand's assets that the contract does not hold yet, newest
+        /// publication first; RecordCount counts every matching row before paging.
+        /// </summary>
+        public List<ContractAssets> GetAllAssetSealForContractPaging(long BrandId, long ContractId, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                List<ContractAssets> lstResult = (from s in db.PI_AssetSeals
+                                                  where s.PI_AssetMaster.ID_PI_Brand == BrandId
+                                                  && !db.PI_ContractAssets.Any(c => c.ID_PI_ContractMaster == ContractId && c.ID_PI_AssetSeals == s.ID)
+                                                  orderby s.Seal_PublishDate descending
+                                                  select new ContractAssets()
+                                                  {
+                                                      ID = s.ID,
+                                                      ID_PI_ContractMaster = ContractId,
+                                                      ID_PI_AssetMaster = s.ID_PI_AssetMaster,
+                                                      ID_PI_AssetSeals = s.ID,
+                                                      ID_PI_Brand = s.PI_AssetMaster.ID_PI_Brand,
+                                                      ID_PI_AssetCategory = s.PI_AssetMaster.ID_PI_AssetCategory,
+                                                      Brand = s.PI_AssetMaster.Brand,
+                                                      AssetCategory = s.PI_AssetMaster.PI_AssetCategory.Description,
+                                                      AssetName = s.PI_AssetMaster.AssetName,
+                                                      AssetCode = s.PI_AssetMaster.Code,
+                                                      AssetDescription = s.PI_AssetMaster.Description,
+                                                      AssetSeals = s.SealsCode,
+                                                      SealType = s.PI_Seals.Description,
+                                                      SealPublishDate = s.Seal_PublishDate,
+                                                      CandidaturePossibleDate = s.Candidature_Possible_Date,
+                                                      SignaturePossibleDate = s.Signature_Possible_Date
+                                                  }).ToList();
+                if (jtStartIndex == -1 && jtPageSize == -1)
+                {
+                    if (jtSorting != null)
+                    {
+                        lstResult = SortContractAssets(lstResult, jtSorting);
+                    }
+                }
+                RecordCount = lstResult.Count();
+                return lstResult.Skip(jtStartIndex).Take(jtPageSize).ToList();
+            }
+        }
+        /// <summary>
+        /// Contract assets of the business vertical that are due for the template's notification:
+        /// the date chosen by conditionField (1 contract end, 2 seal removal, 3 signature possible,
+        /// 4 candidature possible, any other value the contract asset's valid-to date) falls on or
+        /// before filterDateTime. Unless isReSend is set, assets already sent a mail by a job of
+        /// this template are left out.
+        /// </summary>
+        public List<ContractAssets> GetEmailNotificationsList(long businessVerticalId, long serviceTemplateId, int conditionField, DateTime filterDateTime, bool isReSend)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                var query = db.PI_ContractAssets.Where(a => a.PI_ContractMaster.ID_BusinessVerticals == businessVerticalId);
+                switch (conditionField)
+                {
+                    case 1:
+                        query = query.Where(a => a.ContractToDate <= filterDateTime);
+                        break;
+                    case 2:
+                        query = query.Where(a => a.Seal_Removal_Date <= filterDateTime);
+                        break;
+                    case 3:
+                        query = query.Where(a => a.PI_AssetSeals.Signature_Possible_Date <= filterDateTime);
+                        break;
+                    case 4:
+                        query = query.Where(a => a.PI_AssetSeals.Candidature_Possible_Date <= filterDateTime);
+                        break;
+                    default:
+                        query = query.Where(a => a.ValidTo <= filterDateTime);
+                        break;
+                }
+                if (!isReSend)
+                {
+                    query = query.Where(a => !a.PI_ServiceCommunication.Any(s => s.Status == "C" && s.PI_Jobs_Completed.ID_PI_ServiceCommunicationTemplate == serviceTemplateId));
+                }
+                return SelectContractAssets(db, query).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Orders by a jtSorting of the form "Field ASC" or "Field DESC"; an unknown field leaves
+        /// the order unchanged.
+        /// </summary>
+        private static List<ContractAssets> SortContractAssets(List<ContractAssets> lstResult, string jtSorting)
+        {
+            string[] strTemp = jtSorting.Split(' ');
+            if (strTemp.Length < 2)
+                return lstResult;
+            System.Reflection.PropertyInfo property = typeof(ContractAssets).GetProperty(strTemp[0]);
+            if (property == null)
+                return lstResult;
+            if (strTemp[1] == "DESC")
+                return lstResult.OrderByDescending(a => property.GetValue(a, null)).ToList();
+            return lstResult.OrderBy(a => property.GetValue(a, null)).ToList();
+        }
+
+        /// <summary>
+        /// The wide contract asset row: asset, category, seal, contract, producer, client and
+        /// certification data, with the configured currency.
+        /// </summary>
+        internal static IQueryable<ContractAssets> SelectContractAssets(pidevEntities db, IQueryable<PI_ContractAssets> contractAssets)
+        {
+            BM_Configuration objData = db.BM_Configuration.FirstOrDefault();
+            string currency = objData != null ? objData.Currency : null;
+            return from a in contractAssets
+                   join P in db.PI_Entity on a.PI_ContractMaster.ID_PI_Entity_Producer equals (long?)P.ID into producers
+                   from P in producers.DefaultIfEmpty()
+                   join CL in db.PI_CertificationLevel on a.ID_PI_CertificationLevel equals (long?)CL.ID into levels
+                   from CL in levels.DefaultIfEmpty()
+                   join CT in db.PI_ContractType on a.PI_ContractMaster.ID_PI_ContractType equals (long?)CT.ID into types
+                   from CT in types.DefaultIfEmpty()
+                   join CS in db.PI_ContractStatus on a.PI_ContractMaster.ContractStatus equals CS.Code into statuses
+                   from CS in statuses.DefaultIfEmpty()
+                   join CB in db.CH_tblClientBasic on a.PI_ContractMaster.ClientID_CH_tblClientBasic equals (int?)CB.ClientID into clients
+                   from CB in clients.DefaultIfEmpty()
+                   select new ContractAssets()
+                   {
+                       ID = a.ID,
+                       ID_PI_ContractMaster = a.ID_PI_ContractMaster,
+                       ID_PI_AssetMaster = a.ID_PI_AssetMaster,
+                       ID_PI_AssetSeals = a.ID_PI_AssetSeals,
+                       ID_PI_AssetCategory = a.PI_AssetMaster.ID_PI_AssetCategory,
+                       ID_PI_Entity = a.PI_AssetMaster.ID_PI_Entity,
+                       ID_PI_Brand = a.PI_AssetMaster.ID_PI_Brand,
+                       ID_PI_Establishment = a.PI_AssetMaster.ID_PI_Establishment,
+                       ValidTo = a.ValidTo,
+                       Active = a.Active,
+                       SealType = a.PI_AssetSeals.PI_Seals.Description,
+                       AssetDescription = a.PI_AssetMaster.Description,
+                       SignatureDate = a.PI_ContractMaster.SignatureDate,
+                       SealRemovalDate = a.Seal_Removal_Date,
+                       Brand = a.PI_AssetMaster.Brand,
+                       AssetCategory = a.PI_AssetMaster.PI_AssetCategory.Description,
+                       AssetName = a.PI_AssetMaster.AssetName,
+                       AssetSeals = a.PI_AssetSeals.SealsCode,
+                       SealPublishDate = a.PI_AssetSeals.SealDate,
+                       AssetCode = a.PI_AssetMaster.Code,
+                       CertificationLevel = a.ID_PI_CertificationLevel,
+                       CertificationDesc = a.Certification_Desc,
+                       CertificationCode = CL.Code,
+                       AssetStatus = a.Status,
+                       CandidaturePossibleDate = a.PI_AssetSeals.Candidature_Possible_Date,
+                       SignaturePossibleDate = a.PI_AssetSeals.Signature_Possible_Date,
+                       ContractToDate = a.ContractToDate,
+                       CreatorUserId = a.CreatedUserId,
+                       CreationDate = a.CreatedDate,
+                       ModifierUserId = a.ModifiedUserId,
+                       ModifiedDate = a.ModifiedDate,
+                       ProducerID = P != null ? P.ID : 0,
+                       ProducerName = P.Name,
+                       ProducerAddress = P.Address,
+                       ProducerDoorNo = P.DoorNo,
+                       ProducerFloor = P.Floor,
+                       ProducerBlock = P.Block,
+                       ProducerEmail = P.Email,
+                       ProducerContactName = P.Contact,
+                       ContractNumber = a.PI_ContractMaster.ContractNumber,
+                       ReferenceNumber = a.PI_ContractMaster.UserContractReference,
+                       ContractType = CT.Description,
+                       ContractName = a.PI_ContractMaster.ContractName,
+                       DownloadLink = a.PI_ContractMaster.DocumentUrl,
+                       Observation = a.LongDescription,
+                       LicenseNumber = a.AssetLicenceNumber,
+                       BusinessVerticalID = a.PI_ContractMaster.ID_BusinessVerticals,
+                       ClientName = CB.ClientName,
+                       CandidatureDate = a.CandidatureDate,
+                       ContractStatusID = a.PI_ContractMaster.ContractStatus,
+                       ContractStatusName = CS != null ? CS.Description : a.PI_ContractMaster.ContractStatus,
+                       CurrenyDisplay = currency,
+                       EntityId = a.PI_ContractMaster.PI_PlanningMaster.ID_PI_Entity
+                   };
         }
     }
 }

@@ -60,7 +60,7 @@ namespace LORLARIA.Data
         /// Lists contract assets whose contract's planning master belongs to EntityId. All rows are
         /// loaded first, then filtered, sorted and paged in memory.
         /// </summary>
-        public List<ContractAssets> GetAllContractbyEntityIdPaging(long EntityId, string search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
+        public List<ContractAssets> GetAllContractsForProducerPaging(long EntityId, string search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
             using (pidevEntities db = new pidevEntities())
             {
@@ -75,6 +75,7 @@ namespace LORLARIA.Data
                                  ContractName = a.PI_ContractMaster.ContractName,
                                  ContractNumber = a.PI_ContractMaster.ContractNumber,
                                  AssetName = a.PI_AssetMaster.AssetName,
+                                 AssetSeals = a.PI_AssetSeals.SealsCode,
                                  AssetStatus = a.PI_AssetMaster.AssetStatus,
                                  CurrenyDisplay = objData.Currency,
                                  SignatureDate = a.PI_ContractMaster.SignatureDate,
@@ -220,6 +221,109 @@ namespace LORLARIA.Data
             using (pidevEntities db = new pidevEntities())
             {
                 return db.PI_Entity.Where(a => a.ID == EntityId).Select(a => a.Name).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// Contract details with the producer, owner and contract type names; null when no
+        /// contract has this ID.
+        /// </summary>
+        public Contracts GetContractDetailsbyId(long pkId)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return (from a in db.PI_ContractMaster
+                        where a.ID == pkId
+                        join CT in db.PI_ContractType on a.ID_PI_ContractType equals (long?)CT.ID into types
+                        from CT in types.DefaultIfEmpty()
+                        join P in db.PI_Entity on a.ID_PI_Entity_Producer equals (long?)P.ID into producers
+                        from P in producers.DefaultIfEmpty()
+                        join O in db.PI_Entity on a.ID_PI_Entity_Owner equals (long?)O.ID into owners
+                        from O in owners.DefaultIfEmpty()
+                        select new Contracts()
+                        {
+                            ID = a.ID,
+                            ID_BusinessVerticals = a.ID_BusinessVerticals,
+                            ID_PI_ContractType = a.ID_PI_ContractType,
+                            ID_PI_Entity_Producer = a.ID_PI_Entity_Producer,
+                            ID_PI_Entity_Owner = a.ID_PI_Entity_Owner,
+                            EntityProducer = P.Name,
+                            EntityOwner = O.Name,
+                            ContractType = CT.Description,
+                            InternalContractNumber = a.InternalContractNumber,
+                            UserContractReference = a.UserContractReference,
+                            ContractName = a.ContractName,
+                            Description = a.Description,
+                            ContractStatus = a.ContractStatus,
+                            Signature_Date = a.Signature_Date,
+                            ContractValidTo = a.ContractValidTo,
+                            Active = a.Active,
+                            CreatedUserId = a.CreatedUserId,
+                            CreatedDate = a.CreatedDate,
+                            ModifiedUserId = a.ModifiedUserId,
+                            ModifiedDate = a.ModifiedDate,
+                            DocumentUrl = a.DocumentUrl,
+                            Observation = a.Observations,
+                            DocumentUrl1 = a.DocumentUrl1,
+                            Email = a.Email
+                        }).FirstOrDefault();
+            }
+        }
+        /// <summary>
+        /// The contract as a ContractAssets row (no asset fields); null when no contract has this
+        /// ID.
+        /// </summary>
+        public ContractAssets GetContractsbyId(long ID)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                BM_Configuration objData = db.BM_Configuration.FirstOrDefault();
+                string currency = objData != null ? objData.Currency : null;
+                return (from a in db.PI_ContractMaster
+                        where a.ID == ID
+                        join CT in db.PI_ContractType on a.ID_PI_ContractType equals (long?)CT.ID into types
+                        from CT in types.DefaultIfEmpty()
+                        join P in db.PI_Entity on a.ID_PI_Entity_Producer equals (long?)P.ID into producers
+                        from P in producers.DefaultIfEmpty()
+                        join CS in db.PI_ContractStatus on a.ContractStatus equals CS.Code into statuses
+                        from CS in statuses.DefaultIfEmpty()
+                        select new ContractAssets()
+                        {
+                            ID = a.ID,
+                            ID_PI_ContractMaster = a.ID,
+                            ContractName = a.ContractName,
+                            ContractNumber = a.ContractNumber,
+                            ReferenceNumber = a.UserContractReference,
+                            ContractType = CT.Description,
+                            SignatureDate = a.SignatureDate,
+                            ContractToDate = a.DateTo,
+                            ProducerID = P != null ? P.ID : 0,
+                            ProducerName = P.Name,
+                            ProducerEmail = P.Email,
+                            ProducerContactName = P.Contact,
+                            DownloadLink = a.DocumentUrl,
+                            Observation = a.Observations,
+                            BusinessVerticalID = a.ID_BusinessVerticals,
+                            ContractStatusID = a.ContractStatus,
+                            ContractStatusName = CS != null ? CS.Description : a.ContractStatus,
+                            CurrenyDisplay = currency,
+                            EntityId = a.PI_PlanningMaster.ID_PI_Entity,
+                            CreatorUserId = a.CreatedUserId,
+                            CreationDate = a.CreatedDate,
+                            ModifierUserId = a.ModifiedUserId,
+                            ModifiedDate = a.ModifiedDate
+                        }).FirstOrDefault();
+            }
+        }
+        /// <summary>
+        /// The first contract asset of the contract, with the data its mails need; null when the
+        /// contract has no asset.
+        /// </summary>
+        public ContractAssets GetContractAssetsbyContractID(long contractId)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return DLContractAssets.SelectContractAssets(db, db.PI_ContractAssets.Where(a => a.ID_PI_ContractMaster == contractId)).OrderBy(a => a.ID).FirstOrDefault();
             }
         }
     }
