@@ -657,7 +657,7 @@ namespace LORLARIA.Data
         /// </summary>
         /// <param name="loData">PI_DOCUMENTSORGACCESS object</param>
         /// <returns></returns>
-        public long SaveorUpdateOrgIdinDocuments(PI_DocumentsOrgAccess loData)
+        public long SaveorUpdateOrgIdinDocuments(LORLARIA.Entity.PI_DocumentsOrgAccess loData)
         {
             long Id = 0;
             try

@@ -736,7 +736,7 @@ namespace LORLARIA.Data
                         Section = dgr["Section"] != DBNull.Value ? Convert.ToString(dgr["Section"]) : string.Empty,
                         SubSection = dgr["SubSection"] != DBNull.Value ? Convert.ToString(dgr["SubSection"]) : string.Empty,
                         Question = dgr["Question"] != DBNull.Value ? Convert.ToString(dgr["Question"]) : string.Empty,
-                        ChecklistID = dgr["ID_PI_Checklist"] != DBNull.Value ? Convert.ToInt32(dgr["ID_PI_Checklist"]) : -1,
+                        CheckListID = dgr["ID_PI_Checklist"] != DBNull.Value ? Convert.ToInt32(dgr["ID_PI_Checklist"]) : -1,
                         PhaseSequenceID = dgr["PhaseSequenceID"] != DBNull.Value ? Convert.ToInt32(dgr["PhaseSequenceID"]) : 0,
                         SectionSequenceID = dgr["SectionSequenceID"] != DBNull.Value ? Convert.ToInt32(dgr["SectionSequenceID"]) : 0,
                         SubSectionSequenceID = dgr["SubSectionSequenceID"] != DBNull.Value ? Convert.ToInt32(dgr["SubSectionSequenceID"]) : 0,
