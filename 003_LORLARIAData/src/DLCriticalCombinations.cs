@@ -26,7 +26,7 @@ namespace LORLARIA.Data
                                                 ProductId = P.PIServiceTypeId,
                                                 Description = PC.Description,
                                                 ProductDescription = P.Description,
-                                                MinimumScore = PC.MinScore.GetValueOrDefault(),
+                                                MinimumScore = PC.MinScore,
                                                 Order = PC.SortOrder.GetValueOrDefault()
                                             }).ToList();
 

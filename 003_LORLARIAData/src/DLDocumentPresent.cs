@@ -9,7 +9,7 @@ namespace LORLARIA.Data
     {
         public DOCUMENTPRESENT GetDocumentbyID(long ID)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 return (from a in dc.DOCUMENTPRESENTs
                         where a.ID == ID
@@ -19,7 +19,7 @@ namespace LORLARIA.Data
 
         public List<DOCUMENTPRESENT> GetAllDocuments()
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 List<DOCUMENTPRESENT> ListOfDocuments = (from a in dc.DOCUMENTPRESENTs
                                                             select a).ToList();
@@ -29,7 +29,7 @@ namespace LORLARIA.Data
 
         public List<DOCUMENTPRESENT> GetAllDocumentsPaging(int ClientID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 // All of the client's document types are loaded and sorted by description before
                 // search and paging run in memory.

@@ -49,7 +49,7 @@ namespace LORLARIA.Data
                 {
                     // A new entity is built with the found row's ID and handed to Update, so the
                     // row is written through the repository and not through this context.
-                    LORLARIA.Entity.Enterprise_UI obj2 = new LORLARIA.Entity.Enterprise_UI();
+                    LORLARIA.Data.Enterprise_UI obj2 = new LORLARIA.Data.Enterprise_UI();
                     obj2.ID = obj.ID;
                     obj2.Clientid_CH_tblClientbasic = enterprise_UI.Clientid_CH_tblClientbasic;
                     // Attribute family and business line are kept from the stored row, while

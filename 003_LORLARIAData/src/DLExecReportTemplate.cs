@@ -47,7 +47,7 @@ namespace LORLARIA.Data
 
         public List<EXECREPORTTEMPLATE> GetConfigReportExecutionDetails(long ID_PI_CHECKLISTEXECUTIONDETAILS)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 // Materialised with ToList before the context is disposed, so callers get detached
                 // entities.
@@ -64,7 +64,7 @@ namespace LORLARIA.Data
         /// </summary>
         public bool DeleteReportAndDocumentDetails(long configID)
         {
-            using (LORLARIA.Entity.pidevEntities dc = new pidevEntities())
+            using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
                 List<EXECDOCUMENTPRESENT> execDoc = (from a in dc.EXECDOCUMENTPRESENTs where a.ID_PI_CHECKLISTEXECUTIONDETAILS == configID select a).ToList();
 

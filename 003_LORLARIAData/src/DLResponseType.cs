@@ -71,7 +71,7 @@ namespace LORLARIA.Data
                                      CreatedUserId = f.CreatedUserId,
                                      ModifiedDate = f.ModifiedDate,
                                      ModifiedUserId = f.ModifiedUserId,
-                                     TypeDesc = f.Type == true ? Translation.GetString("lbl_Positive", "Positive") : Translation.GetString("lbl_Negative", "Negative"),
+                                     TypeDesc = f.Type == true ? PI.TranslationLayer.Translation.GetString("lbl_Positive", "Positive") : PI.TranslationLayer.Translation.GetString("lbl_Negative", "Negative"),
                                  }).ToList();
 
                 // Search must not be null; whitespace only means no filter.

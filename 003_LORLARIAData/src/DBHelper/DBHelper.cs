@@ -1,0 +1,28 @@
+using System.Data;
+using System.Data.SqlClient;
+
+namespace LORLARIA.Data.DBHelper
+{
+    /// <summary>
+    /// Runs a command over the application's SQL connection (the one DLADOConnection opens) and
+    /// returns its rows as a table.
+    /// </summary>
+    public class DBHelper
+    {
+        public void GetDataTable(out DataTable dataTable, CommandType commandType, string commandText)
+        {
+            DLADOConnection connection = new DLADOConnection();
+            try
+            {
+                connection.OpenConnection();
+                SqlCommand command = new SqlCommand(commandText);
+                command.CommandType = commandType;
+                dataTable = connection.Execute(command);
+            }
+            finally
+            {
+                connection.CloseConnection();
+            }
+        }
+    }
+}
