@@ -11,17 +11,20 @@ namespace LORLARIA.Data.DBHelper
     {
         public void GetDataTable(out DataTable dataTable, CommandType commandType, string commandText)
         {
+            dataTable = new DataTable();
             DLADOConnection connection = new DLADOConnection();
-            try
+            if (connection.OpenConnection())
             {
-                connection.OpenConnection();
-                SqlCommand command = new SqlCommand(commandText);
-                command.CommandType = commandType;
-                dataTable = connection.Execute(command);
-            }
-            finally
-            {
-                connection.CloseConnection();
+                try
+                {
+                    SqlCommand command = new SqlCommand(commandText);
+                    command.CommandType = commandType;
+                    dataTable = connection.Execute(command);
+                }
+                finally
+                {
+                    connection.CloseConnection();
+                }
             }
         }
     }
