@@ -1,9 +1,11 @@
 using LORLARIA.Data;
 using LORLARIA.Entity;
+using PI_EmailTemplates = LORLARIA.Entity.PI_EmailTemplates;
 using System.Collections.Generic;
 using System.Text;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using System;
 namespace LORLARIA.Business
 {

@@ -17,6 +17,7 @@ using PI.Escalation.Data.DTO;
 using System.Text;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using LORLARIA.Business;
 using TaskManager;
 
@@ -440,7 +441,7 @@ namespace LORLARIA.Business
                                                     if (detailsId > 0)
                                                     {
                                                         #region Delete Task manager instance.
-                                                        if (IsEnabledModule(clientId, BaseBusiness.Modules.TaskManagement))
+                                                        if (IsEnabledModule(clientId, BaseBusiness.Modules.TaskManager))
                                                         {
                                                             // Delete the taskmanagement
                                                             TaskManager.Task task = new Task();

@@ -1,5 +1,6 @@
 using LORLARIA.Data;
 using System;
+using LORLARIA.Business.Log;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
@@ -7,6 +8,7 @@ using System.Configuration;
 using System.ServiceModel.Web;
 using CH.Business;
 using PI.TranslationLayer;
+using Translation = PI.TranslationLayer.Translation;
 using WELMERIA.Utilities;
 using WELMERIA.MSWord;
 using System.IO;
@@ -389,7 +391,7 @@ namespace LORLARIA.Business
                 // The footer box starts at y 810 near the bottom of an A4 page, which is about 842
                 // pt tall. The 50 pt bottom margin keeps rendered content above it.
                 PdfSharp.Drawing.XRect footerPosition = new PdfSharp.Drawing.XRect(250, 810, 250, 220);
-                PdfSharp.Drawing.XFont Pdffont = new PdfSharp.Drawing.XFont("Verdana", 8, PdfSharp.Drawing.XFontStyle.Regular);
+                PdfSharp.Drawing.XFont Pdffont = new PdfSharp.Drawing.XFont("Verdana", 8, PdfSharp.Drawing.XFontStyleEx.Regular);
                 PdfSharp.Drawing.XStringFormat format = new PdfSharp.Drawing.XStringFormat();
                 config = new TheArtOfDev.HtmlRenderer.PdfSharp.PdfGenerateConfig() { MarginBottom = 50, MarginLeft = 10, MarginRight = 10, MarginTop = 20, PageSize = pdfPageSize };
 

@@ -1,35 +1,30 @@
-namespace DBHelper
-{
-    using System.Data;
-    using System.Data.SqlClient;
-    using LORLARIA.Data;
+using System.Data;
+using System.Data.SqlClient;
 
+namespace LORLARIA.Data.DBHelper
+{
     /// <summary>
-    /// Runs a command on the application's database through DLADOConnection and hands back the
-    /// rows it returns.
+    /// Runs a command over the application's SQL connection (the one DLADOConnection opens) and
+    /// returns its rows as a table.
     /// </summary>
     public class DBHelper
     {
-        /// <summary>
-        /// Runs commandText as the given command type; dataTable is empty when the connection
-        /// cannot be opened.
-        /// </summary>
         public void GetDataTable(out DataTable dataTable, CommandType commandType, string commandText)
         {
             dataTable = new DataTable();
             DLADOConnection connection = new DLADOConnection();
-            try
+            if (connection.OpenConnection())
             {
-                if (connection.OpenConnection() == true)
+                try
                 {
-                    SqlCommand command = new SqlCommand(commandText, connection.m_dbConnection);
+                    SqlCommand command = new SqlCommand(commandText);
                     command.CommandType = commandType;
                     dataTable = connection.Execute(command);
                 }
-            }
-            finally
-            {
-                connection.CloseConnection();
+                finally
+                {
+                    connection.CloseConnection();
+                }
             }
         }
     }
