@@ -98,6 +98,34 @@ namespace CH.Business
         }
 
         /// <summary>
+        /// The mail to mailTo about a change of a contract's status, filled with the contract's
+        /// fields (fields) and the client's name.
+        /// </summary>
+        public long MailSendForContractStatusChange(string clientName, string mailTo, List<EmailDataSource> fields)
+        {
+            return QueueTemplateMail(0, "CONTRACT_STATUS", mailTo,
+                "lbl_ContractStatusMailSubject", "Contract status changed - [#ClientName#]",
+                "msg_ContractStatusMailBody", "The status of contract [#ContractNumber#] ([#ContractName#]) of [#ProducerName#] changed.",
+                ContractFields(clientName, fields));
+        }
+
+        /// <summary>
+        /// The contract status mail without queuing it: FieldName holds the subject, FieldValue the
+        /// recipients and MailBody the message.
+        /// </summary>
+        public EmailDataSource GetContractDetailMailContent(string clientName, string mailTo, List<EmailDataSource> fields)
+        {
+            using (pidevEntities context = new pidevEntities())
+            {
+                string[] content = ComposeMail(context, 0, "CONTRACT_STATUS",
+                    "lbl_ContractStatusMailSubject", "Contract status changed - [#ClientName#]",
+                    "msg_ContractStatusMailBody", "The status of contract [#ContractNumber#] ([#ContractName#]) of [#ProducerName#] changed.",
+                    ContractFields(clientName, fields));
+                return new EmailDataSource { FieldName = content[0], FieldValue = mailTo, MailBody = content[1] };
+            }
+        }
+
+        /// <summary>
         /// The contract notification of template templateId, filled from dataSource and sent to
         /// the entity's e-mail address with the letter at attachmentFileLocation.
         /// </summary>
@@ -217,14 +245,32 @@ namespace CH.Business
             }
             using (pidevEntities context = new pidevEntities())
             {
-                PI_EmailTemplates template = GetTemplate(context, clientId, mailTypeCode);
-                string subject = template != null ? template.MAIL_SUBJECT : Translation.GetString(subjectKey, defaultSubject);
-                string message = template != null ? template.MAIL_MESSAGE : Translation.GetString(messageKey, defaultMessage);
-                tblMail mail = NewMail(mailTo, FillPlaceholders(subject, fields), FillPlaceholders(message, fields));
+                string[] content = ComposeMail(context, clientId, mailTypeCode, subjectKey, defaultSubject, messageKey, defaultMessage, fields);
+                tblMail mail = NewMail(mailTo, content[0], content[1]);
                 context.tblMails.Add(mail);
                 context.SaveChanges();
                 return mail.MAIL_ID;
             }
+        }
+
+        /// <summary>
+        /// The filled subject and message (in that order) of the client's template of the mail
+        /// type, or of the translated default texts when there is none.
+        /// </summary>
+        private static string[] ComposeMail(pidevEntities context, int clientId, string mailTypeCode,
+            string subjectKey, string defaultSubject, string messageKey, string defaultMessage, params EmailDataSource[] fields)
+        {
+            PI_EmailTemplates template = GetTemplate(context, clientId, mailTypeCode);
+            string subject = template != null ? template.MAIL_SUBJECT : Translation.GetString(subjectKey, defaultSubject);
+            string message = template != null ? template.MAIL_MESSAGE : Translation.GetString(messageKey, defaultMessage);
+            return new string[] { FillPlaceholders(subject, fields), FillPlaceholders(message, fields) };
+        }
+
+        private static EmailDataSource[] ContractFields(string clientName, List<EmailDataSource> fields)
+        {
+            List<EmailDataSource> contractFields = new List<EmailDataSource>(fields ?? new List<EmailDataSource>());
+            contractFields.Add(Field("ClientName", clientName));
+            return contractFields.ToArray();
         }
     }
 }
