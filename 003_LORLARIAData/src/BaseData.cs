@@ -74,16 +74,11 @@ namespace LORLARIA.Data
             SubTask = 11,
             // Other names the business layer uses for the families above; they share the value,
             // so the data layer reads the same tables for them.
-            Entities = Entity,
-            Objects = Object,
             Establishment = Object,
             InvoiceObject = Object,
             InvoiceEntity = Entity,
             Process = Project,
-            Contract = Contracts,
-            Asset = Assets,
             AssetMaster = Assets,
-            ContractAsset = ContractAssets,
             // Families of their own, told apart by their attribute code.
             EquipmentPool = 12,
             POOBJECT = 13,

@@ -459,7 +459,7 @@ namespace LORLARIA.Data
                                                 ObjectName = PO.ObjectName,
                                                 ProductID = PB.PIServiceTypeID ?? 0,
                                                 ProudctDesc = P.Description,
-                                                CheckListID = PS != null ? PS.ServiceId : 0,
+                                                CheckListID = (int?)PS.ServiceId ?? 0,
                                                 ClientInformation = PB.ClientInformation,
                                                 Address = PO.Address,
                                                 Localidade = PO.Localidade,

@@ -682,7 +682,7 @@ namespace LORLARIA.Data
                                      Telephone = a.Telephone,
                                      IsActive = a.IsActive,
                                      IsObjectAccessUser = a.AccessAllEstablishments,
-                                     IsUserEstablishment = db.PI_UserEstablishment.Where(c => c.EmployeeId_CH_tblEmployeeBasics == a.EmployeeId && c.ID_PI_Establishment == ObjectId).Select(c => c.ID).FirstOrDefault()
+                                     IsUserEstablishment = db.PI_UserEstablishment.Where(c => c.EmployeeId_CH_tblEmployeeBasics == a.EmployeeId && c.ID_PI_Establishment == ObjectId).Select(c => (long?)c.ID).FirstOrDefault() ?? 0
                                  });
                 if (!string.IsNullOrEmpty(Search) && Search.Trim() != string.Empty)
                 {
