@@ -61,7 +61,7 @@ namespace LORLARIA.Business
             }
             catch (Exception e)
             {
-                throw ExceptionContainer.PIException(e, (object)"GetEnterpriseAddressList");
+                throw ExceptionContainer.PIException(e, "GetEnterpriseAddressList");
             }
         }
 
@@ -110,7 +110,7 @@ namespace LORLARIA.Business
             }
             catch (Exception e)
             {
-               throw ExceptionContainer.PIException(e, (object)"GetEnterpriseAddressbyAddressId");
+               throw ExceptionContainer.PIException(e, "GetEnterpriseAddressbyAddressId");
             }
         }
 
@@ -190,7 +190,7 @@ namespace LORLARIA.Business
             }
             catch (Exception e)
             {
-               throw ExceptionContainer.PIException(e, (object)"SaveEnterpriseAddress");
+               throw ExceptionContainer.PIException(e, "SaveEnterpriseAddress");
             }
         }
 
@@ -212,7 +212,7 @@ namespace LORLARIA.Business
             }
             catch (Exception e)
             {
-               throw ExceptionContainer.PIException(e, (object)"DeleteEnterpriseAddress");
+               throw ExceptionContainer.PIException(e, "DeleteEnterpriseAddress");
             }
         }
 
@@ -375,7 +375,7 @@ namespace LORLARIA.Business
             }
             catch (Exception e)
             {
-                throw ExceptionContainer.PIException(e, (object)"SaveSettings");
+                throw ExceptionContainer.PIException(e, "SaveSettings");
             }
         }
 
