@@ -1,13 +1,12 @@
 using System;
-using WELMERIA.MSWord.StyleInformation;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml;
 using WordParagraphStyleID = Microsoft.Office.Interop.Word.WdParagraphAlignment;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
-using WELMERIA.Utilities.Excel;
 using WELMERIA.MSWord;
 using A = DocumentFormat.OpenXml.Drawing;
+using ParagraphProperties = DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties;
 
 
 namespace LORLARIA.WordReport
@@ -20,7 +19,7 @@ namespace LORLARIA.WordReport
         /// applied only when IsTableHeader is true. Bold is added last and applies even when no
         /// style set is loaded.
         /// </summary>
-        public static Paragraph getTextParaMeterHeader(string pText, bool p_centerAlign, bool IsTableHeader, bool Isbold)
+        public static Paragraph getTextParaMeterHeader(string pText, bool p_centerAlign, bool IsTableHeader, bool Isbold = false)
         {
             Paragraph paragraph = new Paragraph();
             ParagraphMarkRunProperties paragraphMarkRunProperties1;
