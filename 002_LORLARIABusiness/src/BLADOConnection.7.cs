@@ -364,7 +364,7 @@ namespace LORLARIA.Business
                         objImages.ImageName = Imageitem.a.ImageName;
                         // Each stored path is turned into a URL one image at a time, with a new
                         // report object per image.
-                        objImages.ImagePath = new CH.Business.BLReportGeneration().GetFileURL(Imageitem.a.ImagePath);
+                        objImages.ImagePath = GetFileURL(Imageitem.a.ImagePath);
                         lstimages.Add(objImages);
                     }
                     objTask.lstImages = lstimages;

@@ -57,7 +57,7 @@ namespace LORLARIA.Business
                 ModifiedDate = a.ModifiedDate,
                 ModifierUserId = a.ModifierUserId,
                 Name = a.Name,
-                DocumentUrl = new BLReportGeneration().GetFileURL(Utilities.GetFilePath(Utilities.FileType.OrgDocument, (a.ID.ToString() + GetFileExtension(a.FileName))))
+                DocumentUrl = GetFileURL(Utilities.GetFilePath(Utilities.FileType.OrgDocument, (a.ID.ToString() + GetFileExtension(a.FileName))))
             }).ToList();
         }
 
@@ -118,7 +118,7 @@ namespace LORLARIA.Business
                     ModifiedDate = a.ModifiedDate,
                     ModifierUserId = a.ModifierUserId,
                     Name = a.Name,
-                    DocumentUrl = new BLReportGeneration().GetFileURL(Utilities.GetFilePath(Utilities.FileType.OrgDocument, (a.ID.ToString() + GetFileExtension(a.FileName))))
+                    DocumentUrl = GetFileURL(Utilities.GetFilePath(Utilities.FileType.OrgDocument, (a.ID.ToString() + GetFileExtension(a.FileName))))
                 }).ToList();
             }
             catch (WebFaultException<ExceptionContainer> ex)

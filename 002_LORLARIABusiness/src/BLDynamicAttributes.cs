@@ -50,7 +50,7 @@ namespace LORLARIA.Business
                 // repeated description makes ToDictionary throw.
                 dicAttributes = dt.AsEnumerable().ToDictionary<DataRow, string, object>(row => row.Field<string>(3), row => row.Field<object>(4));
 
-                BLReportGeneration exportManager = new BLReportGeneration();
+                BaseBusiness exportManager = new BaseBusiness();
                 // Built from the URL of the document location, so image values come back as links
                 // rather than disk paths.
                 var filePath = exportManager.GetFileURL(ConfigurationManager.AppSettings["DocumentFileLocation"].ToString()) + "Images//ObjectTypeDynamic//";
