@@ -12,5 +12,9 @@ namespace LORLARIA.Entity
         public string OtherCompanies { get; set; }
         public bool IsDeleted { get; set; }
         public Nullable<int> ModifiedUserId { get; set; }
+        public string Latitude { get; set; }
+        public string Longitude { get; set; }
+        public Nullable<DateTime> ModifiedDate { get; set; }
+        public string APIResponse { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace LORLARIA.Entity
     {
         public string Description { get; set; }
         public int ID { get; set; }
-        public int ProductId { get; set; }
+        public long ProductId { get; set; }
         public bool IsDefault { get; set; }
         public decimal Duration { get; set; }
         public Nullable<bool> IsTemplate { get; set; }

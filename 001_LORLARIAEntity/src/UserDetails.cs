@@ -78,6 +78,13 @@ namespace LORLARIA.Entity
         public string District { get; set; }
 
         public string PostalCode { get; set; }
+        public string Address1 { get; set; }
+        public string Address2 { get; set; }
+        public string ADDRESS3 { get; set; }
+        public Nullable<long> CountryId { get; set; }
+        public Nullable<long> StateId { get; set; }
+        public Nullable<long> CityId { get; set; }
+        public string ZipCode { get; set; }
         public long EnterpriseId { get; set; }
         public long VerticalId { get; set; }
         public Nullable<int> UserDefaultProduct { get; set; }
