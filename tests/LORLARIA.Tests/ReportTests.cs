@@ -6,6 +6,8 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport;
 using StyleDataSource = WELMERIA.MSWord.StyleDataSource;
 using Xunit;
+using Pdf = iTextSharp.text;
+using iTextSharp.text.pdf;
 
 namespace LORLARIA.Tests
 {
@@ -55,6 +57,53 @@ namespace LORLARIA.Tests
                 Assert.Equal("Arial", table.Elements<TableRow>().First().Descendants<RunFonts>().First().Ascii.Value);
                 // The table goes into a new paragraph placed before the bookmark's paragraph.
                 Assert.Same(main.Document.Body.FirstChild, table.Ancestors<Paragraph>().First());
+            }
+        }
+    
+        private static string WritePdf(string folder, string name, int pages)
+        {
+            string path = Path.Combine(folder, name);
+            var document = new Pdf.Document();
+            using (var stream = new FileStream(path, FileMode.Create))
+            {
+                PdfWriter.GetInstance(document, stream);
+                document.Open();
+                for (int i = 0; i < pages; i++)
+                {
+                    document.NewPage();
+                    document.Add(new Pdf.Paragraph(name + " page " + (i + 1)));
+                }
+                document.Close();
+            }
+            return path;
+        }
+
+        [Fact]
+        public void CertificatePdfsAreMergedInOrderIntoOneProtectedFile()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            try
+            {
+                WritePdf(folder, "annex.pdf", 1);
+                // A Word report's name stands for the PDF converted beside it.
+                var files = new[] { WritePdf(folder, "report.pdf", 2), Path.Combine(folder, "annex.docx") };
+
+                string merged = new WelmeriaPDFGenerate().CombineMultiplePDFsToTemp(files, folder, false);
+
+                Assert.StartsWith(folder, merged);
+                PdfReader.AllowOpenWithFullPermissions = false;
+                using (var reader = new PdfReader(merged))
+                {
+                    Assert.Equal(3, reader.NumberOfPages);
+                    Assert.Contains("report.pdf page 2", System.Text.Encoding.ASCII.GetString(reader.GetPageContent(2)));
+                    Assert.Contains("annex.pdf page 1", System.Text.Encoding.ASCII.GetString(reader.GetPageContent(3)));
+                    Assert.True(reader.IsEncrypted());
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
     }

@@ -68,7 +68,8 @@ namespace LORLARIA.WordReport
 
                 // The custom page is 900 points wide and 700 points high.
                 Document document = new Document(new iTextSharp.text.Rectangle(900, 700));
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(DocumentFile, FileMode.Create));
+                FileStream stream = new FileStream(DocumentFile, FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(document, stream);
 
                 // The page event handler is attached before Open, so its events also fire for the
                 // first page.
@@ -1085,6 +1086,7 @@ namespace LORLARIA.WordReport
                 // Closing the document writes out the file and closes its stream. The path is
                 // returned only after that.
                 document.Close();
+                stream.Close();
                 return DocumentFile;
             }
             catch (Exception ex)
@@ -1135,7 +1137,8 @@ namespace LORLARIA.WordReport
             // step 1: creation of a document-object
             Document document = new Document();
             // step 2: we create a writer that listens to the document
-            PdfCopy writer = new PdfCopy(document, new FileStream(DocumentFile, FileMode.Create));
+            FileStream stream = new FileStream(DocumentFile, FileMode.Create);
+            PdfCopy writer = new PdfCopy(document, stream);
 
             if (writer == null)
             {
@@ -1172,6 +1175,7 @@ namespace LORLARIA.WordReport
             // step 5: we close the document and writer
             writer.Close();
             document.Close();
+            stream.Close();
             return DocumentFile;
         }
 
@@ -1196,7 +1200,8 @@ namespace LORLARIA.WordReport
             // step 1: creation of a document-object
             Document document = new Document();
             // step 2: we create a writer that listens to the document
-            PdfCopy writer = new PdfCopy(document, new FileStream(DocumentFile, FileMode.Create));
+            FileStream stream = new FileStream(DocumentFile, FileMode.Create);
+            PdfCopy writer = new PdfCopy(document, stream);
 
             if (writer == null)
             {
@@ -1240,6 +1245,7 @@ namespace LORLARIA.WordReport
             // step 5: we close the document and writer
             writer.Close();
             document.Close();
+            stream.Close();
 
             LORLARIA.WordReport.GeneratePDF.GeneratePDF.PdfSetSecurity(DocumentFile);
             return DocumentFile;
@@ -1255,13 +1261,15 @@ namespace LORLARIA.WordReport
             string filepath = string.Format("{0}{1}",outFile, Path.GetFileName(fileName.Replace("cer_original", "cer_originalduplicate")));
             filepath = filepath.Replace(".docx", ".pdf");
             Document doc = new Document();
-            PdfCopy pdfOutput = new PdfCopy(doc, new FileStream(filepath, FileMode.Create));
+            FileStream stream = new FileStream(filepath, FileMode.Create);
+            PdfCopy pdfOutput = new PdfCopy(doc, stream);
             doc.Open();
             pdfOutput = CombineFiles(fileName, "original", pdfOutput);     
             pdfOutput = CombineFiles(fileName, "duplicate", pdfOutput);
 
             pdfOutput.Close();
             doc.Close();
+            stream.Close();
             return filepath;
         }
         
@@ -1303,7 +1311,8 @@ namespace LORLARIA.WordReport
                 String path1 = Utilities.GetFileType(Utilities.FileType.MainReportPDF, false);
                 String DocumentFile = path1 + FileName + ".pdf";
                 Document document = new Document();
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(DocumentFile, FileMode.Create));
+                FileStream stream = new FileStream(DocumentFile, FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(document, stream);
 
                 document.Open();
                 foreach (IElement element in HtmlWorker.ParseToList(new StringReader(phtml), null))
@@ -1313,6 +1322,7 @@ namespace LORLARIA.WordReport
 
                 document.Close();
                 document.Close();
+                stream.Close();
                 return DocumentFile;
             }
             catch (Exception)

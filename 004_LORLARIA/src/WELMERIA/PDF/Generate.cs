@@ -22,7 +22,8 @@ namespace WELMERIA.PDF
             //Step 1: Create pdf file
             Document pdfDocument = new Document();
             // FileMode.Create overwrites an earlier report for the same execution id.
-            PdfWriter writer = PdfWriter.GetInstance(pdfDocument, new System.IO.FileStream(fileName, System.IO.FileMode.Create));
+            System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
+            PdfWriter writer = PdfWriter.GetInstance(pdfDocument, stream);
 
 
             //Step : Open the PDF Document to write
@@ -36,6 +37,7 @@ namespace WELMERIA.PDF
 
             //Step 6:close the PDF Document
             pdfDocument.Close();
+            stream.Close();
             return fileName;
         }
 
