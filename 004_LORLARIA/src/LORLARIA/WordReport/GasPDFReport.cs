@@ -262,6 +262,7 @@ namespace LORLARIA.WordReport
 
                 //Close the document
                 doc.Close();
+                fs.Close();
             }
             return ReportFilePath;
         }

@@ -182,6 +182,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
 
                     document.Add(style3);
                     document.Close();
+                    fs.Close();
                 }
             }
             return ReportFileName;
