@@ -149,7 +149,7 @@ namespace LORLARIA.Business
         /// mandatory rules by data type. Returns true or throws; keys that match no attribute
         /// column are skipped.
         /// </summary>
-        public bool ValidateBaseEntity(int clientId, int languageId, int verticalId, BaseData.AttributeFamily attFamily, List<CustomDictionary> lstBaseAttributeValues, long attributesFamilyId)
+        public bool ValidateBaseEntity(int clientId, int languageId, int verticalId, BaseData.AttributeFamily attFamily, List<CustomDictionary> lstBaseAttributeValues, long attributesFamilyId = 0)
         {
             try
             {
