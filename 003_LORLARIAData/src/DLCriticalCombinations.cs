@@ -26,7 +26,7 @@ namespace LORLARIA.Data
                                                 ProductId = P.PIServiceTypeId,
                                                 Description = PC.Description,
                                                 ProductDescription = P.Description,
-                                                MinimumScore = PC.MinScore,
+                                                MinimumScore = PC.MinScore.GetValueOrDefault(),
                                                 Order = PC.SortOrder.GetValueOrDefault()
                                             }).ToList();
 
