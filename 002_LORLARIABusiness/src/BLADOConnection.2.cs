@@ -21,10 +21,12 @@ using System.Drawing;
 using PI.Connector;
 using TheArtOfDev.HtmlRenderer.PdfSharp;
 using PdfSharp;
+using static LORLARIA.Data.BaseData.Constants;
 using NReco.PdfGenerator;
 using System.Security.Policy;
 using System.Web;
 using LORLARIA.Entity;
+using static LORLARIA.Data.BaseData.Enumeration;
 
 namespace LORLARIA.Business
 {

@@ -18,6 +18,7 @@ using System.Web;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf.IO;
+using static LORLARIA.Data.BaseData.Enumeration;
 
 #endregion
 

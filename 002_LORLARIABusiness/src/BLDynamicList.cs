@@ -8,6 +8,7 @@ using System.Web;
 using CH.Business;
 using LORLARIA.Data;
 using Translation = PI.TranslationLayer.Translation;
+using static LORLARIA.Data.BaseData.Constants;
 
 namespace LORLARIA.Business
 {
@@ -33,24 +34,6 @@ namespace LORLARIA.Business
                     .Select(a => a.ID).FirstOrDefault();
             }
         }
-    }
-
-    public static class CommonConstants
-    {
-        /// <summary>
-        /// The message of the error thrown when a list's tables or procedures are not configured
-        /// for the enterprise and vertical.
-        /// </summary>
-        public const string MsgEnterpriceConfigurationIssue = "msg_EnterpriceConfigurationIssue";
-    }
-
-    public class DynamicFilter
-    {
-        /// <summary>
-        /// How a filter joins its column and value; NONE and IN filters carry the condition in
-        /// ColumnValue.
-        /// </summary>
-        public enum CONDITION { NONE, IN }
     }
 
     /// <summary>
