@@ -151,7 +151,7 @@ namespace LORLARIA.Business
             {
                 attributeColumnType = "S";
             }
-            else if (attColumnType == BaseData.AttributeColumnType.DYNAMIC)
+            else if (attColumnType == BaseData.AttributeColumnType.Dynamic)
             {
                 attributeColumnType = "D";
             }
