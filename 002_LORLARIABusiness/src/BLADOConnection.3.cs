@@ -452,7 +452,7 @@ namespace LORLARIA.Business
             {
                 DLADOConnection objDlado = new DLADOConnection();
 
-                return objDlado.GetAllExportContractAssetsPaging(clientId, languageId, verticalId, UserID, contractTypeId, entityId, contractStatusId, entityType, filterCondition, pageSize, pageIndex, out recordCount);
+                return objDlado.GetAllExportContractAssetsPaging(clientId, languageId, verticalId, UserID, contractTypeId, entityId, contractStatusId, entityType, filterCondition, pageSize, pageIndex, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {
@@ -666,7 +666,7 @@ namespace LORLARIA.Business
         {
             try
             {
-                return DatatableToList.DataTableToList<EntityLookup>(new DLADOConnection().GetCustomEntityLookupPaging(clientId, languageId, verticalId, UserId, filtercondition, pagesize, pageindex, out recordCount));
+                return DatatableToList.DataTableToList<EntityLookup>(new DLADOConnection().GetCustomEntityLookupPaging(clientId, languageId, verticalId, UserId, filtercondition, pagesize, pageindex, ref recordCount));
             }
             catch (Exception dbEx)
             {
@@ -678,7 +678,7 @@ namespace LORLARIA.Business
         {
             try
             {
-                return DatatableToList.DataTableToList<ObjectLookup>(new DLADOConnection().GetCustomObjectLookupPaging(clientId, languageId, verticalId, UserId, entityId, projectId, filtercondition, pagesize, pageindex, out recordCount));
+                return DatatableToList.DataTableToList<ObjectLookup>(new DLADOConnection().GetCustomObjectLookupPaging(clientId, languageId, verticalId, UserId, entityId, projectId, filtercondition, pagesize, pageindex, ref recordCount));
             }
             catch (Exception dbEx)
             {
@@ -694,7 +694,7 @@ namespace LORLARIA.Business
             {
                 BLBusinessVerticals blBus = new BLBusinessVerticals();
                 long businessVerticalId = blBus.GetBusinessVerticalId(clientId, verticalId);
-                return new DLADOConnection().GetInspectionsListForClientPortal(clientId, languageId, verticalId, UserID, entityId, objectId, statusId, StartDate, EndDate, filterCondition, pageSize, pageIndex, checklistId, myInspections, businessVerticalId, out recordCount);
+                return new DLADOConnection().GetInspectionsListForClientPortal(clientId, languageId, verticalId, UserID, entityId, objectId, statusId, StartDate, EndDate, filterCondition, pageSize, pageIndex, checklistId, myInspections, businessVerticalId, ref recordCount);
             }
             catch (Exception dbEx)
             {
