@@ -26,6 +26,17 @@ namespace LORLARIA.Data
             return objEntityInfo;
         }
 
+        /// <summary>
+        /// The entity with this id whatever its client; null when there is none.
+        /// </summary>
+        public PI_Entity GetEntitybyId(long pkId)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return (from EN in db.PI_Entity where EN.ID == pkId select EN).FirstOrDefault();
+            }
+        }
+
         public string GetEntityNamebyId(long pkId)
         {
             using (pidevEntities db = new pidevEntities())
@@ -417,6 +428,20 @@ namespace LORLARIA.Data
         }
 
 
+
+        /// <summary>
+        /// The technician (employee) set on the entity; null when none is set.
+        /// </summary>
+        public EntityProductUsers GetUserDetails(long EntityId)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return (from a in db.PI_Entity
+                        join e in db.CH_tblEmployeeBasics on a.EmployeeId_CH_tblEmployeeBasics_Technico equals e.EmployeeId
+                        where a.ID == EntityId
+                        select new EntityProductUsers { EmployeeId = e.EmployeeId, EmployeeName = e.EmployeeName }).FirstOrDefault();
+            }
+        }
 
     }
 }

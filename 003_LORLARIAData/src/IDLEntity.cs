@@ -12,6 +12,7 @@ namespace LORLARIA.Data
         /// clientId is nullable.
         /// </summary>
         PI_Entity GetEntitybyId(long pkId, int? clientId);
+        PI_Entity GetEntitybyId(long pkId);
         string GetEntityNamebyId(long pkId);
         PI_Entity GetEntitybyNIF(int clientId, string nif);
         /// <summary>
@@ -56,5 +57,6 @@ namespace LORLARIA.Data
         long InsertEntityProduct(PI_EntityProduct objEntityProduct);
         bool DeleteEntityProductSetting(long ID);
         List<LORLARIA.Entity.Entity> GetAllEntity(int userId);
+        EntityProductUsers GetUserDetails(long EntityId);
     }
 }
