@@ -593,7 +593,7 @@ namespace LORLARIA.Data
         /// Returns one page of tasks for an execution. recordCount receives the total row count,
         /// not the page size.
         /// </summary>
-        public DataTable GetTaskByListingByExecutionDetailsID(long businessVerticalsId, int executionDetailsId, int pageSize, int pageIndex, ref long recordCount)
+        public DataSet GetTaskByListingByExecutionDetailsID(long userId, long businessVerticalsId, int executionDetailsId, string searchText, int pageSize, int pageIndex, ref long recordCount)
         {
             try
             {
@@ -606,6 +606,8 @@ namespace LORLARIA.Data
                     // that is a long, even though the procedure parameter name suggests Int.
                     sqlCommand.Parameters.AddWithValue("@BusinessVerticalId", System.Data.SqlDbType.Int).Value = businessVerticalsId;
                     sqlCommand.Parameters.AddWithValue("@ID_PI_ChecklistExecutionDetails", System.Data.SqlDbType.Int).Value = executionDetailsId;
+                    sqlCommand.Parameters.Add("@userId", SqlDbType.BigInt).Value = userId;
+                    sqlCommand.Parameters.Add("@searchText", SqlDbType.NVarChar).Value = (object)searchText ?? DBNull.Value;
                     sqlCommand.Parameters.AddWithValue("@pageSize", System.Data.SqlDbType.Int).Value = pageSize;
                     sqlCommand.Parameters.AddWithValue("@pageIndex", System.Data.SqlDbType.Int).Value = pageIndex;
 
@@ -615,12 +617,13 @@ namespace LORLARIA.Data
                     sqlParameterOutputId.DbType = DbType.Int64;
                     sqlCommand.Parameters.Add(sqlParameterOutputId);
 
-                    DataTable dt = this.Execute(sqlCommand);
-                    // The output parameter is read after Execute has consumed the results, because
+                    DataSet ds = new DataSet();
+                    new SqlDataAdapter(sqlCommand).Fill(ds);
+                    // The output parameter is read after Fill has consumed the results, because
                     // SQL Server returns output values only after the result rows. A DBNull count
                     // throws in Convert.ToInt64.
                     recordCount = Convert.ToInt64(sqlParameterOutputId.Value);
-                    return dt;
+                    return ds;
                 }
                 return null;
             }

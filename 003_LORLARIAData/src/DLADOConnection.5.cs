@@ -845,7 +845,7 @@ namespace LORLARIA.Data
             }
         }
 
-        public DataTable GetInspectionActivityDetails(int clientId, long id_BusinessVertical, int userID, long projectID, string filterCondition, int pageSize, int pageIndex, string Domain, ref long recordCount)
+        public DataTable GetInspectionActivityDetails(int clientId, long id_BusinessVertical, int userID, long projectID, string filterCondition, int pageSize, int pageIndex, string Domain, string commonPath, ref long recordCount)
         {
             try
             {
@@ -867,6 +867,7 @@ namespace LORLARIA.Data
                     ocmd.Parameters.Add("@pageSize", SqlDbType.Int).Value = pageSize;
                     ocmd.Parameters.Add("@pageIndex", SqlDbType.BigInt).Value = pageIndex;
                     ocmd.Parameters.Add("@Domain", SqlDbType.NVarChar).Value = Domain;
+                    ocmd.Parameters.Add("@commonPath", SqlDbType.NVarChar).Value = commonPath;
 
                     SqlParameter prmRC_LONG = new SqlParameter();
                     prmRC_LONG.ParameterName = "@recordCount";

@@ -153,11 +153,12 @@ namespace LORLARIA.Data
         }
 
         /// <summary>
-        /// Returns the documents visible to the employee. The two URL strings are passed to the
-        /// procedure as they are.
+        /// Returns one page of the documents visible to the employee, of the given products.
+        /// The two URL strings are passed to the procedure as they are.
         /// </summary>
-        public DataTable GetDocumentlist(int userID, string DocumentUrl, string ProjectUrl)
+        public DataTable GetDocumentlist(int userID, string DocumentUrl, string ProjectUrl, int pageSize, int pageIndex, string productIds, out long RecordCount)
         {
+            RecordCount = 0;
             try
             {
 
@@ -168,7 +169,8 @@ namespace LORLARIA.Data
                     sqlcmd.Parameters.Add("@EmployeeID", SqlDbType.Int).Value = userID;
                     sqlcmd.Parameters.Add("@DocumentUrl", SqlDbType.NVarChar).Value = DocumentUrl;
                     sqlcmd.Parameters.Add("@ProjectUrl", SqlDbType.NVarChar).Value = ProjectUrl;
-                    return Execute(sqlcmd);
+                    sqlcmd.Parameters.Add("@productIds", SqlDbType.NVarChar).Value = (object)productIds ?? DBNull.Value;
+                    return ExecutePaged(sqlcmd, pageSize, pageIndex, ref RecordCount);
                 }
                 return null;
             }

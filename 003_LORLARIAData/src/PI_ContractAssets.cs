@@ -27,7 +27,7 @@ namespace LORLARIA.Data
         public Nullable<int> ModifiedUserId { get; set; }
         public Nullable<System.DateTime> Seal_Removal_Date { get; set; }
         public string Status { get; set; }
-        public System.DateTime ValidTo { get; set; }
+        public Nullable<System.DateTime> ValidTo { get; set; }
     
         public virtual PI_AssetMaster PI_AssetMaster { get; set; }
         public virtual PI_AssetSeals PI_AssetSeals { get; set; }

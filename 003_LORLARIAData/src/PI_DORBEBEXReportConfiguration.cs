@@ -11,7 +11,7 @@ namespace LORLARIA.Data
         public Nullable<int> CreatedUserID { get; set; }
         public string Description { get; set; }
         public long ID_PI_ClientReportsConfig { get; set; }
-        public int ID_PI_ComparisonType { get; set; }
+        public Nullable<int> ID_PI_ComparisonType { get; set; }
         public Nullable<System.DateTime> ModifiedDate { get; set; }
         public Nullable<int> ModifiedUserID { get; set; }
         public Nullable<int> ScoreConfigurationType { get; set; }

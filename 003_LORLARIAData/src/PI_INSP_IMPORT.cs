@@ -18,7 +18,7 @@ namespace LORLARIA.Data
         public Nullable<long> ID_Languages { get; set; }
         public Nullable<long> ID_PI_Entity { get; set; }
         public Nullable<long> ID_PI_JOBRunner { get; set; }
-        public long ID_Verticals { get; set; }
+        public Nullable<long> ID_Verticals { get; set; }
         public Nullable<int> Insp_Error_Count { get; set; }
         public Nullable<int> Insp_Success_Count { get; set; }
         public Nullable<int> PIServiceTypeId_PI_tblMasterserviceType { get; set; }
