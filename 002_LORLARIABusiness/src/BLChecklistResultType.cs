@@ -2,6 +2,7 @@ using LORLARIA.Data;
 using LORLARIA.Entity;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.ServiceModel.Web;
 using CH.Business;
@@ -143,7 +144,7 @@ namespace LORLARIA.Business
 
         public PI_ResultDescription GetResultDescriptionDetails(int checklistId, string resultType)
         {
-            return _dlChecklistResultType.GetResultDescriptionDetails(checklistId, resultType);
+            return _dlChecklistResultType.GetResultDescriptionByChecklistId(checklistId).FirstOrDefault(a => a.ResultType == resultType);
         }
 
         #endregion Checklist ResultType

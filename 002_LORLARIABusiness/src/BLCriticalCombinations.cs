@@ -80,7 +80,7 @@ namespace LORLARIA.Business
                     objCriticalCombination.ID = objData.ID;
                     objCriticalCombination.ProductId = objData.Id_Product;
                     objCriticalCombination.Description = objData.Description;
-                    objCriticalCombination.MinimumScore = objData.MinScore;
+                    objCriticalCombination.MinimumScore = objData.MinScore.GetValueOrDefault();
                     objCriticalCombination.Order = objData.SortOrder;
                 }
                 return objCriticalCombination;

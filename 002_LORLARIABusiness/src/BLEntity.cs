@@ -52,7 +52,7 @@ namespace LORLARIA.Business
                 }
                 BLAttributes bLAttributes = new BLAttributes();
                 AttributeList lstAttribute = new AttributeList();
-                lstAttribute = bLAttributes.GetAttributeList(clientId, languageId, verticalId, attFamily, BaseData.AttributeColumnType.UsedColumn, 0, 0, true);
+                lstAttribute = bLAttributes.GetAttributeList(clientId, languageId, verticalId, attFamily, BaseData.AttributeColumnType.All, 0, 0, true);
                 return ConvertDynamicAttributeColumn(dicEntity, lstAttribute);
             }
             catch (WebFaultException<CH.Business.ExceptionContainer> fc)
@@ -116,7 +116,7 @@ namespace LORLARIA.Business
                 BLAttributes bLAttributes = new BLAttributes();
                 Entity.Attribute objAttribute;
                 AttributeList lstAttribute = new AttributeList();
-                lstAttribute = bLAttributes.GetAttributeList(clientId, languageId, verticalId, AttFamily, BaseData.AttributeColumnType.UsedColumn, 0, 0, true);
+                lstAttribute = bLAttributes.GetAttributeList(clientId, languageId, verticalId, AttFamily, BaseData.AttributeColumnType.All, 0, 0, true);
                 // The first attribute whose column name contains "NIF" decides uniqueness. If
                 // there is none, isUniqueNIF stays false and no NIF lookup happens.
                 objAttribute = lstAttribute.lstAttribute.Find(a => a.ColumnName.Contains("NIF"));

@@ -110,7 +110,7 @@ namespace LORLARIA.Business
                 objTaskStatus.CreatedDate = objConfigurationData.CreatedDate;
                 objTaskStatus.CreatedUserID = objConfigurationData.CreatedUserID;
                 objTaskStatus.Description = objConfigurationData.Description;
-                objTaskStatus.ID_PI_ComparisonType = objConfigurationData.ID_PI_ComparisonType;
+                objTaskStatus.ID_PI_ComparisonType = objConfigurationData.ID_PI_ComparisonType.GetValueOrDefault();
                 objTaskStatus.ModifiedUserID = objConfigurationData.ModifiedUserID;
                 objTaskStatus.ModifiedDate = objConfigurationData.ModifiedDate;
                 objTaskStatus.ScoreConfigurationType = objConfigurationData.ScoreConfigurationType;
