@@ -1097,13 +1097,13 @@ namespace LORLARIA.Business
                     }
                     if (string.IsNullOrEmpty(newPassword))
                     {
-                        newPassword = GenericUtilities.GeneratePassword(8);
+                        newPassword = CreateRandomPassword(8);
                     }
                     else
                     {
                         user.IsForceChangePassword = false;
                     }
-                    string encryptedPwd = CH.Business.Encrypt.cryptData(newPassword, Convert.ToString(user.UserID), user.UserName, string.Empty);
+                    string encryptedPwd = LORLARIA.Security.Encrypt.cryptData(newPassword, Convert.ToString(user.UserID), user.UserName, string.Empty);
                     user.Password = encryptedPwd;
                     if (clientId > 0)
                     {
@@ -1131,13 +1131,13 @@ namespace LORLARIA.Business
                     }
                     if (string.IsNullOrEmpty(newPassword))
                     {
-                        newPassword = GenericUtilities.GeneratePassword(8);
+                        newPassword = CreateRandomPassword(8);
                     }
                     else
                     {
                         user.IsForceChangePassword = false;
                     }
-                    string encryptedPwd = CH.Business.Encrypt.cryptData(newPassword, Convert.ToString(user.Id), user.UserId, string.Empty);
+                    string encryptedPwd = LORLARIA.Security.Encrypt.cryptData(newPassword, Convert.ToString(user.Id), user.UserId, string.Empty);
                     user.Password = encryptedPwd;
                     dlUser.UpdateData(user);
                     if (!isRegistration)
@@ -1169,13 +1169,13 @@ namespace LORLARIA.Business
                 }
                 if (string.IsNullOrEmpty(newPassword))
                 {
-                    newPassword = GenericUtilities.GeneratePassword(8);
+                    newPassword = CreateRandomPassword(8);
                 }
                 else
                 {
                     user.IsForceChangePassword = false;
                 }
-                string encryptedPwd = CH.Business.Encrypt.cryptData(newPassword, Convert.ToString(user.UserID), user.UserName, string.Empty);
+                string encryptedPwd = LORLARIA.Security.Encrypt.cryptData(newPassword, Convert.ToString(user.UserID), user.UserName, string.Empty);
                 _dlUser.UpdatePassword(encryptedPwd, user.UserID);
                 email.SendUserPassword(newPassword, user.EmployeeName, user.UserName, user.EmailId, clientId, languageId);
 
