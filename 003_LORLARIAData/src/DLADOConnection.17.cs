@@ -1,15 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Linq;
 
 namespace LORLARIA.Data
 {
     /// <summary>
     /// Stored procedure calls for schedule acceptance, invoice report, entity users and products,
-    /// job history, the paged lookups of score severity and corrective actions, and the ancestry
-    /// paths (ParentIDs) of checklist configuration rows.
+    /// job history and the paged lookups of score severity and corrective actions.
     /// </summary>
     public partial class DLADOConnection : BaseData
     {
@@ -404,35 +401,6 @@ namespace LORLARIA.Data
             {
                 CloseConnection();
             }
-        }
-
-        /// <summary>
-        /// Rebuilds ParentIDs (the ids from the root down to the row itself, joined with ':') for
-        /// the checklist configuration row and every row beneath it. Returns false when there is
-        /// no row with this ID.
-        /// </summary>
-        public bool RegenerateParentIDs(long ID)
-        {
-            using (pidevEntities en = new pidevEntities())
-            {
-                PI_ChecklistConfiguration row = en.PI_ChecklistConfiguration.Where(a => a.ID == ID).FirstOrDefault();
-                if (row == null)
-                    return false;
-                List<PI_ChecklistConfiguration> rows = en.PI_ChecklistConfiguration.Where(a => a.ServiceTypeID_CH_tblMastServiceType == row.ServiceTypeID_CH_tblMastServiceType).ToList();
-                string path = row.ID.ToString();
-                for (PI_ChecklistConfiguration parent = rows.FirstOrDefault(a => a.ID == row.ParentId); parent != null; parent = rows.FirstOrDefault(a => a.ID == parent.ParentId))
-                    path = parent.ID + ":" + path;
-                SetParentIDs(rows, row, path);
-                en.SaveChanges();
-                return true;
-            }
-        }
-
-        private static void SetParentIDs(List<PI_ChecklistConfiguration> rows, PI_ChecklistConfiguration row, string path)
-        {
-            row.ParentIDs = path;
-            foreach (PI_ChecklistConfiguration child in rows.Where(a => a.ParentId == row.ID))
-                SetParentIDs(rows, child, path + ":" + child.ID);
         }
     }
 }
