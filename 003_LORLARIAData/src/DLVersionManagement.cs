@@ -60,8 +60,7 @@ namespace LORLARIA.Data
 
         /// <summary>
         /// One page of the versions of an app type (all types when deviceType is empty) whose
-        /// name or number contains filterCondition, newest first; recordCount is the total before
-        /// paging.
+        /// name contains filterCondition, newest first; recordCount is the total before paging.
         /// </summary>
         public List<LORLARIA.Entity.VersionManagement> GetVersionManagementBasedOnAppType(int pageIndex, int jtPageSize, ref int recordCount, string filterCondition, string deviceType)
         {
@@ -74,7 +73,7 @@ namespace LORLARIA.Data
                 if (!string.IsNullOrEmpty(deviceType))
                     query = query.Where(x => x.a.AppType == deviceType);
                 if (!string.IsNullOrEmpty(filterCondition))
-                    query = query.Where(x => x.a.VersionName.Contains(filterCondition) || x.a.VersionNumber.ToString().Contains(filterCondition));
+                    query = query.Where(x => x.a.VersionName.Contains(filterCondition));
                 recordCount = query.Count();
                 return query.OrderByDescending(x => x.a.VersionPublishedDate).ThenByDescending(x => x.a.ID).Skip(pageIndex).Take(jtPageSize).ToList()
                     .Select(x => new LORLARIA.Entity.VersionManagement
