@@ -6,6 +6,8 @@ namespace LORLARIA.Business
     using System.Collections.Generic;
     using System.Linq;
     using System.ServiceModel.Web;
+    using static LORLARIA.Data.BaseData;
+    using AttributeFamily = LORLARIA.Data.BaseData.AttributeFamily;
 
     /// <summary>
     /// This class is used to perform all the business function of asset module
@@ -117,7 +119,7 @@ namespace LORLARIA.Business
                         // Renames each incoming key from its dynamic attribute name to the real
                         // column name before the pairs are copied onto the entity; keys with no
                         // matching attribute are kept as they are.
-                        Entity.Attribute attribute = objAttribute.lstAttribute.Find(a => a.ColumnName == col.Key);
+                        LORLARIA.Entity.Attribute attribute = objAttribute.lstAttribute.Find(a => a.ColumnName == col.Key);
                         if (attribute != null)
                             col.Key = attribute.ColumnName_Text;
                     }

@@ -27,7 +27,7 @@ namespace LORLARIA.Business
             _dlAttribute = new DLAttributes();
         }
 
-        public AttributeList GetAttributeList(int clientId, int languageId, int verticalId, AttributeFamily attFamily, AttributeColumnType attColumnType, long attributesFamilyId, int objectGroupID,bool isApplyTranslation=true)
+        public AttributeList GetAttributeList(int clientId, int languageId, int verticalId, AttributeFamily attFamily, AttributeColumnType attColumnType, long attributesFamilyId = 0, int objectGroupID = 0,bool isApplyTranslation=true)
         {
             try
             {
@@ -151,7 +151,7 @@ namespace LORLARIA.Business
             {
                 attributeColumnType = "S";
             }
-            else if (attColumnType == BaseData.AttributeColumnType.DYNAMIC)
+            else if (attColumnType == BaseData.AttributeColumnType.Dynamic)
             {
                 attributeColumnType = "D";
             }

@@ -18,6 +18,15 @@ namespace LORLARIA.Business
     /// </summary>
     public class BLClientAddress : BaseBusiness
     {
+        /// <summary>
+        /// The business verticals that ActivateVerticals sets up, by their vertical id.
+        /// </summary>
+        public enum BusinessVerticals
+        {
+            General = 1,
+            Franchise = 2
+        }
+
         #region Private Variables
 
         private readonly IDLClientAddress _dlClientAddress;
@@ -232,11 +241,11 @@ namespace LORLARIA.Business
             {
                 if (_dlClientAddress.CheckClientVerticalExists(clientId, vertical) == 0)
                 {
-                    if (vertical == (int)CH.Business.BusinessVerticals.Franchise)
+                    if (vertical == (int)BusinessVerticals.Franchise)
                     {
                         this._dlClientAddress.ActivateFranchiseeVertical(databaseName, clientId, vertical, languageId, userId);
                     }
-                    else if (vertical == (int)CH.Business.BusinessVerticals.General)
+                    else if (vertical == (int)BusinessVerticals.General)
                     {
                         this._dlClientAddress.ActivateGeneralVertical(databaseName, clientId, vertical, languageId, userId);
                     }

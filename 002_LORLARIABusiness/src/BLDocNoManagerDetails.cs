@@ -192,7 +192,7 @@ namespace LORLARIA.Business
            try
            {
                string documentNumber = string.Empty;
-               CH.Business.BLEmployeeBasics employeeBusiness = new CH.Business.BLEmployeeBasics();
+               LORLARIA.Data.IDLUsers employeeBusiness = new LORLARIA.Data.DLUsers();
                string employeeCode = string.Empty;
                string docType = string.Empty;
                DateTime? docValidityFrom = null;
@@ -245,7 +245,7 @@ namespace LORLARIA.Business
                        }
                        else if (employeeId != 0 && objData.Value == "EmployeeCode")
                        {
-                           employeeCode = employeeBusiness.GetEmployeeDetails(employeeId).FirstOrDefault().dbShortName;
+                           employeeCode = employeeBusiness.GetEmployeeDetailsByID(employeeId).ShortName;
                            if (employeeCode == null)
                            {
                                employeeCode = string.Empty;

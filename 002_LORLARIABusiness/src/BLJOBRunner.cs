@@ -57,11 +57,11 @@ namespace LORLARIA.Business
 
         private void CreateInspection(PI_JOBRunner loData)
         {
-            BLImportInspection importInspection = new BLImportInspection();
+            BLImportObject importInspection = new BLImportObject();
             // A true result is stored as C and a false result as E. If CreateInspection throws,
             // the exception is not caught here, so the job stays at P and the thread ends with an
             // unhandled exception.
-            if (importInspection.CreateInspection(loData.ID))
+            if (importInspection.CreateObject(loData.ID))
             {
                 loData.Status = "C";
                 loData.EndTime = DateTime.Now;

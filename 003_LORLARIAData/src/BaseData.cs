@@ -108,7 +108,17 @@ namespace LORLARIA.Data
         {
             All,
             Static,
-            Dynamic
+            Dynamic,
+            // Other column types the business layer names; BLAttributes sends no column filter
+            // for them, so they list every column as All does.
+            Base,
+            Basic,
+            Custom,
+            General,
+            Logical_Name,
+            SmallTextBox,
+            Text,
+            UsedColumn
         }
         #endregion
 
