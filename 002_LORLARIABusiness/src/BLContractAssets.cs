@@ -312,7 +312,7 @@ namespace LORLARIA.Business
                 objtmpContractAsset.ID_PI_CertificationLevel = objContractAssets.CertificationLevel;
                 objtmpContractAsset.Certification_Desc = objContractAssets.CertificationDesc;
                 objtmpContractAsset.Status = objContractAssets.AssetStatus;
-                objtmpContractAsset.ValidTo= objContractAssets.ContractToDate;
+                objtmpContractAsset.ValidTo= (DateTime)objContractAssets.ContractToDate;
                 objtmpContractAsset.Seal_Removal_Date= objContractAssets.SealRemovalDate;
                 objtmpContractAsset.Active = true;
                 objtmpContractAsset.LongDescription = objContractAssets.Observation;
@@ -331,7 +331,7 @@ namespace LORLARIA.Business
                 // string "Code" and a non-null DateTime "publishDate"; a missing property throws a
                 // null reference, and a null publishDate fails the unboxing cast, both wrapped
                 // below.
-                string tmpAssetMasterId = assetDetails.GetType().GetProperty("Code").GetValue(assetDetails, null);
+                string tmpAssetMasterId = (string)assetDetails.GetType().GetProperty("Code").GetValue(assetDetails, null);
                 DateTime strPublishedDate = (DateTime)assetDetails.GetType().GetProperty("publishDate").GetValue(assetDetails, null);
                 // A document number is generated on every save, but an existing record takes it
                 // only when it has no licence number yet, so a licence number once issued is never

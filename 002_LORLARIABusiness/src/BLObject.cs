@@ -34,7 +34,7 @@ namespace LORLARIA.Business
 
                 Dictionary<string, object> pending_tasks = new Dictionary<string, object>();
                 Dictionary<string, object> d = new Dictionary<string, object>();
-                emp = _dlObject.GetObjectbyId(id,clientId, scheduleId);
+                emp = _dlObject.GetObjectbyId(id,clientId);
                 if (emp != null)
                 {
 
@@ -411,7 +411,7 @@ namespace LORLARIA.Business
                     BLQuarterlyObjectiveImportDetails bLQuarterlyObjectiveImportDetails = new BLQuarterlyObjectiveImportDetails();
                     BLExternalUsersEntityObject bLExternalUsersEntityObject = new BLExternalUsersEntityObject();
                     BLUserEstablishment bLUserEstablishment = new BLUserEstablishment();
-                    emp = _dlObject.GetObjectbyId(id, clientId, 0);
+                    emp = _dlObject.GetObjectbyId(id, clientId);
                     if (emp != null)
                     {
                         bool isObjectClusterLog = bLObjectClusterLog.CheckDependencyRecordsWhenObjectDeleted(id);
@@ -457,10 +457,9 @@ namespace LORLARIA.Business
         {
             try
             {
-                CH.Business.BLEstablishment bLEstablishment = new CH.Business.BLEstablishment();
-                // Loads every establishment and filters in memory. Any establishment still tied to
-                // the entity blocks its deletion with a translated fault.
-                int estabCount = bLEstablishment.GetAllEstablishment().Where(a => a.dbID_PI_Entity == entityId).ToList().Count;
+                // Any establishment still tied to the entity blocks its deletion with a translated
+                // fault.
+                int estabCount = _dlObject.GetObjectbyEntityId(entityId) != null ? 1 : 0;
                 if (estabCount > 0)
                 {
                     throw ExceptionContainer.PIException(Translation.GetString("Msg_EstablishmentDependency", "Dependency Records found.. Unable to delete"), "CheckEntityDependencyRecord");
@@ -482,7 +481,7 @@ namespace LORLARIA.Business
         {
             try
             {
-                PI_Establishment emp = _dlObject.GetObjectbyId(id, clientId, 0);
+                PI_Establishment emp = _dlObject.GetObjectbyId(id, clientId);
                 LORLARIA.Entity.Establishment establishment = new LORLARIA.Entity.Establishment();
                 List<string> addresses = new List<string>();
 
@@ -709,7 +708,7 @@ namespace LORLARIA.Business
 
                         PI_Establishment beopen = new PI_Establishment();
                         // Open DBObject to get the Created User
-                        beopen = _dlObject.GetObjectbyId(loData.ID, clientId, 0);
+                        beopen = _dlObject.GetObjectbyId(loData.ID, clientId);
 
 
                         //If Nature changes delete attributes of existing nature
@@ -942,7 +941,7 @@ namespace LORLARIA.Business
         {
             try
             {
-                PI_Establishment establishment = _dlObject.GetObjectbyId(id, clientId, 0);
+                PI_Establishment establishment = _dlObject.GetObjectbyId(id, clientId);
                 LORLARIA.Entity.Transactions.Establishment transEstablishment = new Entity.Transactions.Establishment();
                 // A missing record throws a NullReferenceException at this point, and it is
                 // rethrown.
@@ -971,7 +970,7 @@ namespace LORLARIA.Business
         public bool isObjectTypeChange(long ObjectId, int ObjectTypeId, int clientId)
         {
             PI_Establishment emp = new PI_Establishment();
-            emp = _dlObject.GetObjectbyId(ObjectId, clientId, 0);
+            emp = _dlObject.GetObjectbyId(ObjectId, clientId);
             // A null stored nature always counts as a change. A missing record throws here because
             // emp is dereferenced without a check.
             if (emp.NaturezaId_CH_tblMastNatureza != null)
