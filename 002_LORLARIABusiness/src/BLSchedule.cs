@@ -616,7 +616,7 @@ namespace LORLARIA.Business
             // When GetIDs returns null, the settings are looked up with service type 0.
             if (list != null)
             {
-                int clientId = list[0].ClientId;
+                int clientId = list[0].ClientId.GetValueOrDefault();
                 PI_ID = list[0].PIServiceTypeID;
             }
 
