@@ -145,11 +145,13 @@ namespace LORLARIA.Data
             public class DynamicFilter
             {
                 /// <summary>
-                /// How a list filter column compares its value; NONE applies no condition.
+                /// How a list filter column compares its value; NONE applies no condition, IN marks a
+                /// column whose value holds the whole condition.
                 /// </summary>
                 public enum CONDITION
                 {
-                    NONE = 0
+                    NONE = 0,
+                    IN = 1
                 }
             }
         }
