@@ -55,15 +55,16 @@ namespace LORLARIA.Data
             return result;
         }
 
-        public List<Lookup> GetAllLookupInspectionTypes(int clientId, int languageId, int varticalId)
+        public List<Lookup> GetAllLookupInspectionTypes(int clientId, int languageId, int varticalId, long parentId)
         {
             List<Lookup> result = new List<Lookup>();
 
             using (pidevEntities context = new pidevEntities())
             {
                 // IsDefault is carried through so the caller can preselect an inspection type. No
-                // ordering is applied to this list.
-                result = context.PI_RequestType.Where(RT => RT.ClientID == clientId && RT.IsActive == true).Select(a => new Lookup() { Description = a.Description, Value = a.ID, IsDefault = a.IsDefault }).ToList();
+                // ordering is applied to this list. A parentId of zero or less keeps the types of
+                // every product.
+                result = context.PI_RequestType.Where(RT => RT.ClientID == clientId && RT.IsActive == true && (parentId <= 0 || RT.PIServiceTypeId_PI_tblMasterServiceType == parentId)).Select(a => new Lookup() { Description = a.Description, Value = a.ID, IsDefault = a.IsDefault }).ToList();
             }
 
             return result;

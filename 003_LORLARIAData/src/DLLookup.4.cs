@@ -86,7 +86,7 @@ namespace LORLARIA.Data
             List<Lookup> result = new List<Lookup>();
             return result;
         }
-        public List<Lookup> GetAllLookUpFunctionalUsers(int clientId, int languageId, int verticalId, long parentId, string Code, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
+        public List<Lookup> GetAllLookUpFunctionalUsers(int clientId, int languageId, int verticalId, long parentId, string Type, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> result = new List<Lookup>();
             using (pidevEntities _db = new pidevEntities())
@@ -94,7 +94,7 @@ namespace LORLARIA.Data
                 IQueryable<CH_tblEmployeeBasics> mergedObjects;
                 // The code "ENTEST" matches every designation with a non-null ShownIn; any other
                 // code matches only designations whose ShownIn equals it.
-                if (Code == "ENTEST")
+                if (Type == "ENTEST")
                 {
                     mergedObjects = _db.CH_tblEmployeeBasics.Join(_db.CH_tblMastDesignation
                      , EB => EB.DesignationId
@@ -110,7 +110,7 @@ namespace LORLARIA.Data
                     , EB => EB.DesignationId
                     , DE => DE.DesignationId
                     , (EB, DE) => new { EB, DE })
-                                 .Where(h => h.DE.ShownIn == Code && h.DE.ShownIn != null
+                                 .Where(h => h.DE.ShownIn == Type && h.DE.ShownIn != null
                                   && h.EB.IsActive == true)
                                   .Select(h => h.EB);
                 }

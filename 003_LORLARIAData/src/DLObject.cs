@@ -14,8 +14,9 @@ namespace LORLARIA.Data
         /// Get object by object id
         /// </summary>
         /// <param name="id"></param>
+        /// <param name="scheduleId">the schedule the object is read for, or 0</param>
         /// <returns></returns>
-        public PI_Establishment GetObjectbyId(long id, int? clientId)
+        public PI_Establishment GetObjectbyId(long id, int? clientId, int scheduleId = 0)
         {
             // The new instance is always replaced by the query result, so the method returns null
             // when nothing matches.
@@ -23,8 +24,9 @@ namespace LORLARIA.Data
             using (pidevEntities objEntity = new pidevEntities())
             {
                 // The client filter goes through the Natureza row, so an establishment with no
-                // Natureza never matches and null is returned.
-                ObjObject = objEntity.PI_Establishment.Include(en => en.PI_Entity).Include(ot => ot.CH_tblMastNatureza).Where(a => a.ID == id && a.IsDeleted == false && a.CH_tblMastNatureza.ClientID == clientId).FirstOrDefault();
+                // Natureza never matches and null is returned. Read for a schedule, an object deleted
+                // since is still returned.
+                ObjObject = objEntity.PI_Establishment.Include(en => en.PI_Entity).Include(ot => ot.CH_tblMastNatureza).Where(a => a.ID == id && (a.IsDeleted == false || scheduleId > 0) && a.CH_tblMastNatureza.ClientID == clientId).FirstOrDefault();
             }
             return ObjObject;
         }
@@ -117,6 +119,40 @@ namespace LORLARIA.Data
                 // Both sides are trimmed, so stored or passed tax numbers with surrounding spaces
                 // still match. A null nif throws.
                 ObjObject = objEntity.PI_Establishment.Include(en => en.PI_Entity).Where(a => a.NIF.Trim() == nif.Trim() && a.IsDeleted == false).FirstOrDefault();
+            }
+            return ObjObject;
+        }
+
+        /// <summary>
+        /// Get object by asset number within the client
+        /// </summary>
+        /// <param name="clientId"></param>
+        /// <param name="assetNumber"></param>
+        /// <returns></returns>
+        public PI_Establishment GetObjectbyAssetNumber(int clientId, string assetNumber)
+        {
+            PI_Establishment ObjObject = new PI_Establishment();
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                // Trimmed on both sides like the NIF; the client goes through the Natureza row as
+                // in GetObjectbyId. Null when nothing matches.
+                ObjObject = objEntity.PI_Establishment.Include(en => en.PI_Entity).Where(a => a.AssetNumber.Trim() == assetNumber.Trim() && a.IsDeleted == false && a.CH_tblMastNatureza.ClientID == clientId).FirstOrDefault();
+            }
+            return ObjObject;
+        }
+
+        /// <summary>
+        /// Get object by CUI id within the client
+        /// </summary>
+        /// <param name="clientId"></param>
+        /// <param name="cuiId"></param>
+        /// <returns></returns>
+        public PI_Establishment GetObjectbyCUIId(int clientId, string cuiId)
+        {
+            PI_Establishment ObjObject = new PI_Establishment();
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                ObjObject = objEntity.PI_Establishment.Include(en => en.PI_Entity).Where(a => a.CUIId.Trim() == cuiId.Trim() && a.IsDeleted == false && a.CH_tblMastNatureza.ClientID == clientId).FirstOrDefault();
             }
             return ObjObject;
         }

@@ -59,6 +59,35 @@ namespace LORLARIA.Data
             return num == null ? 0 : (long)num;
         }
         /// <summary>
+        /// Get Maximum PinNumber of a schedule and of its sub-schedules
+        /// </summary>
+        /// <param name="AgendamentorId">AgendamentorId</param>
+        /// <returns>int</returns>
+        public int GetMaximumPinNumber(int AgendamentorId)
+        {
+            // Sub-schedules point at the schedule through Parent_ScheduleId. No pin at all gives 0,
+            // so a caller adding 1 starts numbering at 1.
+            int? num = 0;
+
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                num = objEntity.CH_tblAgendamentor.Where(a => a.AgendamentorId == AgendamentorId || a.Parent_ScheduleId == AgendamentorId).Select(b => b.PinNumber).Max();
+            }
+            return num == null ? 0 : (int)num;
+        }
+        /// <summary>
+        /// Get the schedules of a project
+        /// </summary>
+        /// <param name="ProjectId"></param>
+        /// <returns></returns>
+        public List<CH_tblAgendamentor> GetAgendamentorsByProjectId(int ProjectId)
+        {
+            using (pidevEntities objEntity = new pidevEntities())
+            {
+                return objEntity.CH_tblAgendamentor.Where(a => a.ProjectId == ProjectId).ToList();
+            }
+        }
+        /// <summary>
         /// GetProjectObjectCode
         /// </summary>
         /// <param name="projectObjectId"></param>

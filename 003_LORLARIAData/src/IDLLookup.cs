@@ -89,9 +89,10 @@ namespace LORLARIA.Data
         List<Lookup> GetAllLookupGasType(int clientId, int languageId, int varticalId);
 
         /// <summary>
-        /// Unpaged full list of inspection types for the client, language and vertical.
+        /// Unpaged full list of inspection types for the client, language and vertical; a parentId
+        /// above zero keeps the types of that product.
         /// </summary>
-        List<Lookup> GetAllLookupInspectionTypes(int clientId, int languageId, int varticalId);
+        List<Lookup> GetAllLookupInspectionTypes(int clientId, int languageId, int varticalId, long parentId);
 
         /// <summary>
         /// Unpaged, but it still filters by filterCondition and parentId. It has no recordCount
@@ -281,7 +282,7 @@ namespace LORLARIA.Data
         /// <summary>
         /// Paged functional users. Code narrows the result alongside parentId and filterCondition.
         /// </summary>
-        List<Lookup> GetAllLookUpFunctionalUsers(int clientId, int languageId, int verticalId, long parentId, string Code, string filterCondition, int pageSize, int pageIndex, ref long recordCount);
+        List<Lookup> GetAllLookUpFunctionalUsers(int clientId, int languageId, int verticalId, long parentId, string Type, string filterCondition, int pageSize, int pageIndex, ref long recordCount);
 
         #endregion
 

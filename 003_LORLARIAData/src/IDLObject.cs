@@ -11,8 +11,9 @@ namespace LORLARIA.Data
     {
         /// <summary>
         /// The single-id overload takes a nullable clientId, so a lookup can be made without one.
+        /// A scheduleId above zero also finds an object deleted after it was scheduled.
         /// </summary>
-        PI_Establishment GetObjectbyId(long pkId, Nullable<int> clientId);
+        PI_Establishment GetObjectbyId(long pkId, Nullable<int> clientId, int scheduleId = 0);
         /// <summary>
         /// Batch overload that fetches every id in the list in one call.
         /// </summary>
@@ -25,6 +26,8 @@ namespace LORLARIA.Data
         /// </summary>
         List<PI_Establishment> GetBulkObjectbyIds(List<long> pkIds);
         PI_Establishment GetObjectbyNIF(string nif);
+        PI_Establishment GetObjectbyAssetNumber(int clientId, string assetNumber);
+        PI_Establishment GetObjectbyCUIId(int clientId, string cuiId);
         PI_Establishment GetObjectbyEntityId(long entityId);
         /// <summary>
         /// Resolves an object id from its ERP address code.

@@ -20,6 +20,13 @@ namespace LORLARIA.Data
         /// </summary>
         long GetMaximumRowNo(int projectObjectId);
 
+        /// <summary>
+        /// The highest map pin number of a schedule and of the schedules made under it.
+        /// </summary>
+        int GetMaximumPinNumber(int AgendamentorId);
+
+        List<CH_tblAgendamentor> GetAgendamentorsByProjectId(int ProjectId);
+
         string GetProjectObjectCode(int projectObjectId);
 
 
