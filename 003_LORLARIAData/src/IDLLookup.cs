@@ -937,5 +937,57 @@ namespace LORLARIA.Data
 
         #endregion
 
+        #region Import, mail, letter and invoice lookups
+
+        List<Lookup> GetImportType();
+
+        /// <summary>
+        /// The client's e-mail templates; a parentId above zero keeps those of that product.
+        /// </summary>
+        List<Lookup> GetEmailTemplate(int clientId, long parentId);
+
+        /// <summary>
+        /// The client's report (letter) templates; a parentId above zero keeps those of that
+        /// product.
+        /// </summary>
+        List<Lookup> GetLetterTemplate(int clientId, long parentId);
+
+        /// <summary>
+        /// The mail types as DLEmailTemplate.GetMailType gives them: parentId 0 non-static, 1
+        /// static, any other value all.
+        /// </summary>
+        List<Lookup> GetMailType(long parentId);
+
+        /// <summary>
+        /// The client's entity types a letter or mail can go to, translated.
+        /// </summary>
+        List<Lookup> GetLetterMailReceiver(int clientId, long parentId, int verticalId, int languageId);
+
+        List<Lookup> GetPI_AddressType();
+
+        /// <summary>
+        /// The distinct localities of the client's addresses.
+        /// </summary>
+        List<Lookup> GetLocalidade(int clientId);
+
+        List<Lookup> GetInspectionResultMailType(long parentId);
+
+        /// <summary>
+        /// The distinct names of the communication jobs run.
+        /// </summary>
+        List<Lookup> GetScheduleName(long parentId);
+
+        List<Lookup> GetTransactionType(long parentId);
+
+        List<Lookup> GetComercializadora(long parentId);
+
+        List<Lookup> GetProductEmployee(long parentId);
+
+        List<Lookup> GetPaymentMethods();
+
+        List<Lookup> GetAllTitles();
+
+        #endregion
+
     }
 }

@@ -6,5 +6,6 @@ namespace LORLARIA.Data
     public partial class PI_ImportType
     {
         public long ID { get; set; }
+        public string Description { get; set; }
     }
 }

@@ -12,6 +12,7 @@ namespace LORLARIA.Data
         }
     
         public long ID { get; set; }
+        public string Description { get; set; }
     
         public virtual ICollection<PI_DocumentHeader> PI_DocumentHeader { get; set; }
         public virtual ICollection<PI_Transaction> PI_Transaction { get; set; }
