@@ -890,7 +890,7 @@ namespace LORLARIA.Business
 
                 string strSiteURL = System.Configuration.ConfigurationManager.AppSettings["SiteURL"];
                 string strCommonPath = strSiteURL + "Images/Layout/";
-                return objDlado.GetInspectionActivityDetails(clientId, businessVerticalId, userId, projectID, filterCondition, pageSize, pageIndex, "FO", strCommonPath, out recordCount);
+                return objDlado.GetInspectionActivityDetails(clientId, businessVerticalId, userId, projectID, filterCondition, pageSize, pageIndex, "FO", strCommonPath, ref recordCount);
             }
             catch (WebFaultException<ExceptionContainer> ex)
             {

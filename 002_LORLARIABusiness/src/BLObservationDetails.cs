@@ -39,7 +39,7 @@ namespace LORLARIA.Business
         {
             try
             {
-                LORLARIA.Data.PI_TblObservationDetails DataOBJ =   _IDLObservationDetails.GetObservationDetailsByID(parentId);
+                LORLARIA.Data.PI_TblObservationDetails DataOBJ; _IDLObservationDetails.GetObservationDetailsByID(parentId);
 
                 foreach (string listItem in listItems)
                 {
