@@ -108,7 +108,17 @@ namespace LORLARIA.Data
         {
             All,
             Static,
-            Dynamic
+            Dynamic,
+            // Other column types the business layer names; BLAttributes sends no column filter
+            // for them, so they list every column as All does.
+            Base,
+            Basic,
+            Custom,
+            General,
+            Logical_Name,
+            SmallTextBox,
+            Text,
+            UsedColumn
         }
         #endregion
 
@@ -135,11 +145,13 @@ namespace LORLARIA.Data
             public class DynamicFilter
             {
                 /// <summary>
-                /// How a list filter column compares its value; NONE applies no condition.
+                /// How a list filter column compares its value; NONE applies no condition, IN marks a
+                /// column whose value holds the whole condition.
                 /// </summary>
                 public enum CONDITION
                 {
-                    NONE = 0
+                    NONE = 0,
+                    IN = 1
                 }
             }
         }

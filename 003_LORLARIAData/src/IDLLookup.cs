@@ -89,9 +89,10 @@ namespace LORLARIA.Data
         List<Lookup> GetAllLookupGasType(int clientId, int languageId, int varticalId);
 
         /// <summary>
-        /// Unpaged full list of inspection types for the client, language and vertical.
+        /// Unpaged full list of inspection types for the client, language and vertical; a parentId
+        /// above zero keeps the types of that product.
         /// </summary>
-        List<Lookup> GetAllLookupInspectionTypes(int clientId, int languageId, int varticalId);
+        List<Lookup> GetAllLookupInspectionTypes(int clientId, int languageId, int varticalId, long parentId);
 
         /// <summary>
         /// Unpaged, but it still filters by filterCondition and parentId. It has no recordCount
@@ -281,7 +282,7 @@ namespace LORLARIA.Data
         /// <summary>
         /// Paged functional users. Code narrows the result alongside parentId and filterCondition.
         /// </summary>
-        List<Lookup> GetAllLookUpFunctionalUsers(int clientId, int languageId, int verticalId, long parentId, string Code, string filterCondition, int pageSize, int pageIndex, ref long recordCount);
+        List<Lookup> GetAllLookUpFunctionalUsers(int clientId, int languageId, int verticalId, long parentId, string Type, string filterCondition, int pageSize, int pageIndex, ref long recordCount);
 
         #endregion
 
@@ -933,6 +934,58 @@ namespace LORLARIA.Data
         /// Paged inspection products for entities under pParentID.
         /// </summary>
         List<Lookup> GetAllLookUpInspectionProduct(int clientId, int languageId, int verticalId, int userId, long pParentID, string filterCondition, int pageSize, int pageIndex, ref long recordCount);
+
+        #endregion
+
+        #region Import, mail, letter and invoice lookups
+
+        List<Lookup> GetImportType();
+
+        /// <summary>
+        /// The client's e-mail templates; a parentId above zero keeps those of that product.
+        /// </summary>
+        List<Lookup> GetEmailTemplate(int clientId, long parentId);
+
+        /// <summary>
+        /// The client's report (letter) templates; a parentId above zero keeps those of that
+        /// product.
+        /// </summary>
+        List<Lookup> GetLetterTemplate(int clientId, long parentId);
+
+        /// <summary>
+        /// The mail types as DLEmailTemplate.GetMailType gives them: parentId 0 non-static, 1
+        /// static, any other value all.
+        /// </summary>
+        List<Lookup> GetMailType(long parentId);
+
+        /// <summary>
+        /// The client's entity types a letter or mail can go to, translated.
+        /// </summary>
+        List<Lookup> GetLetterMailReceiver(int clientId, long parentId, int verticalId, int languageId);
+
+        List<Lookup> GetPI_AddressType();
+
+        /// <summary>
+        /// The distinct localities of the client's addresses.
+        /// </summary>
+        List<Lookup> GetLocalidade(int clientId);
+
+        List<Lookup> GetInspectionResultMailType(long parentId);
+
+        /// <summary>
+        /// The distinct names of the communication jobs run.
+        /// </summary>
+        List<Lookup> GetScheduleName(long parentId);
+
+        List<Lookup> GetTransactionType(long parentId);
+
+        List<Lookup> GetComercializadora(long parentId);
+
+        List<Lookup> GetProductEmployee(long parentId);
+
+        List<Lookup> GetPaymentMethods();
+
+        List<Lookup> GetAllTitles();
 
         #endregion
 
