@@ -221,7 +221,7 @@ namespace LORLARIA.Business
                     Lookups = _dlLookup.GetAllLookupInstallationTypes(clientId, languageId, verticalId, filterCondition, parentId);
                     break;
                 case LookupTypes.InspectionTyoe:
-                    Lookups = _dlLookup.GetAllLookupInspectionTypes(clientId, languageId, verticalId);
+                    Lookups = _dlLookup.GetAllLookupInspectionTypes(clientId, languageId, verticalId, parentId);
                     break;
                 case LookupTypes.Location:
                     Lookups = _dlLookup.GetAllLookupLocation(clientId, languageId, verticalId, parentId, filterCondition, pageSize, pageIndex, ref recordCount);
@@ -280,10 +280,10 @@ namespace LORLARIA.Business
                 case LookupTypes.FunctionalUsersInEntity:
                     // The "ENT" and "EST" type codes make the same data-layer call return
                     // functional users of an entity or of an establishment respectively.
-                    Lookups = _dlLookup.GetAllLookUpFunctionalUsers(clientId, languageId, verticalId, parentId, Code: "ENT", filterCondition, pageSize, pageIndex, ref recordCount);
+                    Lookups = _dlLookup.GetAllLookUpFunctionalUsers(clientId, languageId, verticalId, parentId, Type: "ENT", filterCondition, pageSize, pageIndex, ref recordCount);
                     break;
                 case LookupTypes.FunctionalUsersInEstablishment:
-                    Lookups = _dlLookup.GetAllLookUpFunctionalUsers(clientId, languageId, verticalId, parentId, Code: "EST", filterCondition, pageSize, pageIndex, ref recordCount);
+                    Lookups = _dlLookup.GetAllLookUpFunctionalUsers(clientId, languageId, verticalId, parentId, Type: "EST", filterCondition, pageSize, pageIndex, ref recordCount);
                     break;
                 case LookupTypes.TaskCategory:
                     Lookups = GetAllCategories(clientId, languageId, verticalId, userId);
@@ -866,7 +866,7 @@ namespace LORLARIA.Business
                         languageId,
                         verticalId,
                         parentId,
-                        Code: "ENT",
+                        Type: "ENT",
                         "",
                         1000,
                         0,
@@ -876,7 +876,7 @@ namespace LORLARIA.Business
                        languageId,
                        verticalId,
                        parentId,
-                       Code: "EST",
+                       Type: "EST",
                        "",
                        1000,
                        0,
@@ -887,7 +887,7 @@ namespace LORLARIA.Business
                       languageId,
                       verticalId,
                       parentId,
-                      Code: "ENTEST",
+                      Type: "ENTEST",
                       "",
                       1000,
                       0,
