@@ -479,12 +479,12 @@ namespace LORLARIA.Business
             lstObjects = ds.Tables[1].AsEnumerable().Select(item => new JobScheduleObject()
             {
                 EntityId = item.Field<long>("ID_PI_Entity"),
-                ID_PI_Establishment = item.Field<long?>("ID_PI_Establishment"),
+                ID_PI_Establishment = item.Field<long?>("ID_PI_Establishment") ?? 0,
                 EntityName = item.Field<string>("Name")
             }).ToList();
 
             Bulk.EntityLst = lstObjects.Select(x => x.EntityId).Distinct().ToArray();
-            Bulk.EstablishmentLst = lstObjects.Where(x => x.ID_PI_Establishment.HasValue).Select(x => x.ID_PI_Establishment).Distinct().ToArray();
+            Bulk.EstablishmentLst = lstObjects.Where(x => x.ID_PI_Establishment > 0).Select(x => x.ID_PI_Establishment).Distinct().ToArray();
             Bulk.NameOfEntity = lstObjects.Select(x => x.EntityName).Distinct().ToArray();
             return Bulk;
         }
