@@ -95,7 +95,7 @@ namespace LORLARIA.Business
 
             try
             {
-                Int32 IntServiceTypeId = 0;
+                long IntServiceTypeId = 0;
                 BLBusinessVerticals objBusiness = new BLBusinessVerticals();
 
 
