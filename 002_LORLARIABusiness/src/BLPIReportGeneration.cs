@@ -65,7 +65,7 @@ namespace LORLARIA.Business
                 var lstConfiguration = new BLCheckListConfig().GetChecklistConfigurationListbyExecutionID(executionId);
 
                 CH.Business.CHReports.ReportGeneration objRptGen = new CH.Business.CHReports.ReportGeneration();
-                CH.Data.CHDataContext dataContext = new CH.Data.CHDataContext();
+                LORLARIA.Data.pidevEntities dataContext = new LORLARIA.Data.pidevEntities();
 
                 // Root items are not added here, unlike the table and asset formats. A heading
                 // appears only when GetNewNextLevel finds an executed answer beneath it.
@@ -150,7 +150,7 @@ namespace LORLARIA.Business
                 var lstConfiguration = new BLCheckListConfig().GetChecklistConfigurationListbyExecutionID(executionId);
 
                 CH.Business.CHReports.ReportGeneration objRptGen = new CH.Business.CHReports.ReportGeneration();
-                CH.Data.CHDataContext dataContext = new CH.Data.CHDataContext();
+                LORLARIA.Data.pidevEntities dataContext = new LORLARIA.Data.pidevEntities();
 
                 foreach (var item in lstConfiguration)
                 {
@@ -197,7 +197,7 @@ namespace LORLARIA.Business
         /// <summary>
         /// Fill the checklist data to Report Datasource and Answer Datasource
         /// </summary>
-        public void AddItemToList(CH.Data.PI_ChecklistConfiguration item, List<CH.Business.ReportDatasourceAnswers> listAnswerSet, int levelCount)
+        public void AddItemToList(LORLARIA.Data.PI_ChecklistConfiguration item, List<CH.Business.ReportDatasourceAnswers> listAnswerSet, int levelCount)
         {
             CH.Business.ReportDatasource newListItem = new CH.Business.ReportDatasource();
             newListItem.dbLevelDescription = item.Description;
@@ -219,7 +219,7 @@ namespace LORLARIA.Business
         }
 
         //Description: Build answer as well as non-answer expandable sections
-        private void GetNextLevel(CH.Data.CHDataContext dbContext, long executionID, long parentId, int levelCount, List<int> lstAnswerType)
+        private void GetNextLevel(LORLARIA.Data.pidevEntities dbContext, long executionID, long parentId, int levelCount, List<int> lstAnswerType)
         {
             // levelCount is passed by value, so every sibling in this call shares one level, and
             // the caller's count does not change. For example, root 1, its children 2,
@@ -227,13 +227,13 @@ namespace LORLARIA.Business
             levelCount = levelCount + 1;
             List<CH.Business.ReportDatasourceAnswers> answers;
             {
-                foreach (var item in dbContext.PI_ChecklistConfigurations.Where(a => a.ParentId == parentId).OrderBy(a => a.SortOrder).ToList())
+                foreach (var item in dbContext.PI_ChecklistConfiguration.Where(a => a.ParentId == parentId).OrderBy(a => a.SortOrder).ToList())
                 {
                     answers = new List<CH.Business.ReportDatasourceAnswers>();
 
                     // Only question items load answers. Other types are added with an empty list,
                     // so they show as headings.
-                    if (item.Type == 'Q')
+                    if (item.Type == "Q")
                     {
                         answers = new CH.Business.CHReports.ReportGeneration().GetAnswerDetails(dbContext, item.ID, executionID, lstAnswerType);
                     }
@@ -243,7 +243,7 @@ namespace LORLARIA.Business
                     // The walk descends only into 'L' items flagged HasChild. Children of other
                     // item types are never visited.
                     if (item.HasChild == true
-                        && item.Type == 'L')
+                        && item.Type == "L")
                     {
                         GetNextLevel(dbContext, executionID, item.ID, levelCount, lstAnswerType);
                     }
@@ -255,16 +255,16 @@ namespace LORLARIA.Business
         /// This walk matches GetNextLevel but fetches answers through GetAssetAnswerDetails for the
         /// asset report.
         /// </summary>
-        private void GetAssetNextLevel(CH.Data.CHDataContext dbContext, long executionID, long parentId, int levelCount, List<int> lstAnswerType)
+        private void GetAssetNextLevel(LORLARIA.Data.pidevEntities dbContext, long executionID, long parentId, int levelCount, List<int> lstAnswerType)
         {
             levelCount = levelCount + 1;
             List<CH.Business.ReportDatasourceAnswers> answers;
             {
-                foreach (var item in dbContext.PI_ChecklistConfigurations.Where(a => a.ParentId == parentId).OrderBy(a => a.SortOrder).ToList())
+                foreach (var item in dbContext.PI_ChecklistConfiguration.Where(a => a.ParentId == parentId).OrderBy(a => a.SortOrder).ToList())
                 {
                     answers = new List<CH.Business.ReportDatasourceAnswers>();
 
-                    if (item.Type == 'Q')
+                    if (item.Type == "Q")
                     {
                         answers = new CH.Business.CHReports.ReportGeneration().GetAssetAnswerDetails(dbContext, item.ID, executionID, lstAnswerType);
                     }
@@ -272,7 +272,7 @@ namespace LORLARIA.Business
                     AddItemToList(item, answers, levelCount);
 
                     if (item.HasChild == true
-                        && item.Type == 'L')
+                        && item.Type == "L")
                     {
                         GetAssetNextLevel(dbContext, executionID, item.ID, levelCount, lstAnswerType);
                     }
@@ -284,7 +284,7 @@ namespace LORLARIA.Business
         /// Emits only questions that have at least one executed answer, each preceded by its parent
         /// heading. Sections with no executed answers drop out of the report.
         /// </summary>
-        private void GetNewNextLevel(CH.Data.CHDataContext dbContext, long executionID, long parentId, int levelCount, List<int> lstAnswerType)
+        private void GetNewNextLevel(LORLARIA.Data.pidevEntities dbContext, long executionID, long parentId, int levelCount, List<int> lstAnswerType)
         {
             // This records the last parent heading emitted in this call. Every item here shares
             // the same ParentId, so the heading is added at most once per call, just before the
@@ -292,7 +292,7 @@ namespace LORLARIA.Business
             long _levelparentId = 0;
             levelCount = levelCount + 1;
             List<CH.Business.ReportDatasourceAnswers> answers;
-            foreach (var item in dbContext.PI_ChecklistConfigurations.Where(a => a.ParentId == parentId).OrderBy(a => a.SortOrder).ToList())
+            foreach (var item in dbContext.PI_ChecklistConfiguration.Where(a => a.ParentId == parentId).OrderBy(a => a.SortOrder).ToList())
             {
                 answers = new List<CH.Business.ReportDatasourceAnswers>();
 
@@ -322,7 +322,7 @@ namespace LORLARIA.Business
                     {
                         if (item.ParentId != null)
                         {
-                            var _parent = dbContext.PI_ChecklistConfigurations.Where(a => a.ID == item.ParentId).OrderBy(a => a.SortOrder).FirstOrDefault();
+                            var _parent = dbContext.PI_ChecklistConfiguration.Where(a => a.ID == item.ParentId).OrderBy(a => a.SortOrder).FirstOrDefault();
 
                             // A parent that itself has a parent is placed one level above its
                             // questions. A top-level parent is always placed at level 1.
@@ -414,7 +414,7 @@ namespace LORLARIA.Business
 
                 var lstConfiguration = new BLCheckListConfig().GetChecklistConfigurationListbyExecutionID(executionId);
                 CH.Business.CHReports.ReportGeneration objRptGen = new CH.Business.CHReports.ReportGeneration();
-                CH.Data.CHDataContext dataContext = new CH.Data.CHDataContext();
+                LORLARIA.Data.pidevEntities dataContext = new LORLARIA.Data.pidevEntities();
 
                 foreach (var item in lstConfiguration)
                 {
@@ -587,7 +587,7 @@ namespace LORLARIA.Business
                 // Generate also receives "".
                 string strDefaultValue = "";
                 string _executionId = "";
-                List<CH.Data.CH_tblTemplateMapingItem> lstRelatorioReportTemplateMaping = new List<CH.Data.CH_tblTemplateMapingItem>();
+                List<LORLARIA.Data.CH_tblTemplateMapingItem> lstRelatorioReportTemplateMaping = new List<LORLARIA.Data.CH_tblTemplateMapingItem>();
                 lstRelatorioReportTemplateMaping = CH.Data.DLProjectRelatorio.GetTemplateMappingItemforRelatorio(templateId).ToList();
 
                 _executionId = executionId.ToString();
@@ -595,7 +595,7 @@ namespace LORLARIA.Business
 
                 DataColumnCollection dtCol = dtData.Columns;
 
-                foreach (CH.Data.CH_tblTemplateMapingItem reportMaping in lstRelatorioReportTemplateMaping)
+                foreach (LORLARIA.Data.CH_tblTemplateMapingItem reportMaping in lstRelatorioReportTemplateMaping)
                 {
                     // Only the first data row is read. A mapping whose field is not a column is
                     // skipped entirely, unlike in the contract letters, where it becomes a blank
@@ -705,7 +705,7 @@ namespace LORLARIA.Business
                 }
 
                 // Implementation to add task data placeholders to report
-                if (new BLModules().IsEnabledModules(clientId, CH.Business.BaseBusiness.Modules.TaskManager))
+                if (IsEnabledModule(clientId, Modules.TaskManager))
                 {
                     TaskManager.Task objTask = new TaskManager.Task();
                     DataSet dsTasks = new DataSet();
@@ -717,7 +717,7 @@ namespace LORLARIA.Business
                         Placeholders = new PlaceholdersParam();
                         Placeholders.Name = "[#TaskDetails#]";
                         Placeholders.Table = dsTasks.Tables[0];
-                        Placeholders.Table_Width = PlaceholdersParam.TablesWidth.FitWindow;
+                        Placeholders.Table_Width = PlaceholdersParam.TablesWidth.Percent100;
                         Placeholders.Text = "";
                         Placeholders.IsTable = true;
                         Placeholders.StyleName = "Custom1";
@@ -730,7 +730,7 @@ namespace LORLARIA.Business
                             Placeholders = new PlaceholdersParam();
                             Placeholders.Name = "[#TaskStatusCount#]";
                             Placeholders.Table = dsTasks.Tables[1];
-                            Placeholders.Table_Width = PlaceholdersParam.TablesWidth.FitWindow;
+                            Placeholders.Table_Width = PlaceholdersParam.TablesWidth.Percent100;
                             Placeholders.Text = "";
                             Placeholders.IsTable = true;
                             Placeholders.StyleName = "Custom1";
