@@ -276,10 +276,10 @@ namespace LORLARIA.Business
 
                 // The task section is added only when the client has the Task Manager module
                 // enabled.
-                if (new BLModules().IsEnabledModules(clientId, BaseBusiness.Modules.TaskManager))
+                if (new BaseBusiness().IsEnabledModule(clientId, BaseBusiness.Modules.TaskManager))
                 {
                     TaskManager.Task task = new TaskManager.Task();
-                    long? businessVerticals = BaseBusiness.GetBusinessVerticals(clientId, verticalId);
+                    long? businessVerticals = new BLBusinessVerticals().GetBusinessVerticalId(clientId, verticalId);
                     DataSet taskData = task.GetAllTaskforReportWithImages(0, businessVerticals, clientId, verticalId, languageId, projectId);
                     if (taskData != null && taskData.Tables[0].Rows.Count > 0)
                     {

@@ -11,6 +11,25 @@ namespace CH.Business.CHReports
     public class ReportGeneration
     {
         /// <summary>
+        /// The code of the report format (ReportFormats.ReportFormatCode) that the project's
+        /// client has as default; a default set for no product and no checklist is preferred. 0
+        /// when the client has none.
+        /// </summary>
+        public int GetProjectReportType(int projectId)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                int? clientId = db.CH_tblProjectBasics.Where(a => a.ProjectId == projectId).Select(a => a.ClientId).FirstOrDefault();
+                var formatCode = (from RC in db.PI_ClientReportsConfig
+                                  join RF in db.ReportFormats on RC.ID_ReportFormats equals RF.ID
+                                  where RC.ClientID == clientId && RC.IsDefault == true
+                                  orderby (RC.PIServiceTypeId_PI_TblMasterServiceType == null && RC.ServiceTypeId_CH_tblMastserviceType == null) descending, RC.ID
+                                  select RF.ReportFormatCode).FirstOrDefault();
+                return formatCode.GetValueOrDefault();
+            }
+        }
+
+        /// <summary>
         /// The answers of the question, in sort order, each with what the execution recorded for
         /// it (the first detail row). A non-empty answer type list keeps only answers of those
         /// types.
