@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.ServiceModel;
+using System.ServiceModel.Web;
 using System.Data;
 using LORLARIA.Entity;
 using CH.Business;
