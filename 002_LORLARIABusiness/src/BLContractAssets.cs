@@ -336,7 +336,7 @@ namespace LORLARIA.Business
                 // A document number is generated on every save, but an existing record takes it
                 // only when it has no licence number yet, so a licence number once issued is never
                 // replaced here.
-                string strDocNo = new BLDocNoManager().GetDocumentNoBasedOnYear(DocumentType.LicenseContractAsset.ToString(), 0,
+                string strDocNo = new BLDocNoManager().GetDocumentNoBasedOnYear(CH.Business.BaseBusiness.DocumentType.LicenseContractAsset.ToString(), 0,
                     DateTime.Now, DateTime.Now, 0, ClientID, strPublishedDate, tmpAssetMasterId);
 
                 if (objtmpContractAsset.ID > 0)

@@ -607,7 +607,7 @@ namespace LORLARIA.Business
         public bool? SendEmail(int? scheduleId, string Templatecode)
         {
             List<Entity.ProjectBasics> list = new List<Entity.ProjectBasics>();
-            CH.Data.DLProjectDefaultValues dl = new CH.Data.DLProjectDefaultValues();
+            DLProjectDefaultValuesConfig dl = new DLProjectDefaultValuesConfig();
             int? PI_ID = new Nullable<int>(0);
             bool? sendMailBo = new bool?(false);
             BLConfigurationParameters clConfig = new BLConfigurationParameters();
