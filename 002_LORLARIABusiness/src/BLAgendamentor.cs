@@ -13,8 +13,8 @@ namespace LORLARIA.Business
     public class BLAgendamentor
     {
         /// <summary>
-        /// Which appointments of the technician to read: Today reads those dated within the given
-        /// window.
+        /// Which appointments of the technician to read: Today reads those that start within the
+        /// given window.
         /// </summary>
         public enum ScheduleFilter { Today }
 
@@ -23,7 +23,8 @@ namespace LORLARIA.Business
         public DateTime? dbEndTime { get; set; }
 
         /// <summary>
-        /// The technician's appointments dated from fromDate to toDate (both included).
+        /// The technician's timed appointments (start and end time set) that start from fromDate to
+        /// toDate (both included).
         /// </summary>
         public List<BLAgendamentor> GetAgendamentorByScheduleFilter(int technicoId, ScheduleFilter filter, DateTime fromDate, DateTime toDate)
         {
@@ -32,7 +33,8 @@ namespace LORLARIA.Business
                 using (pidevEntities context = new pidevEntities())
                 {
                     return context.CH_tblAgendamentor
-                        .Where(a => a.TechnicoId == technicoId && a.ScheduleDate >= fromDate && a.ScheduleDate <= toDate)
+                        .Where(a => a.TechnicoId == technicoId && a.StartTime >= fromDate && a.StartTime <= toDate
+                            && a.EndTime != null)
                         .Select(a => new { a.AgendamentorId, a.StartTime, a.EndTime }).ToList()
                         .Select(a => new BLAgendamentor { dbAgendamentorId = a.AgendamentorId, dbStartTime = a.StartTime, dbEndTime = a.EndTime }).ToList();
                 }
