@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
+using System.Net;
 using System.ServiceModel.Web;
 using System.Text;
 using CH.Business;
@@ -340,8 +341,9 @@ namespace LORLARIA.Business
             table.Append("<th>" + Translation.GetString("lbl_StartDate", "Start date") + "</th></tr>");
             foreach (GetBPMCreateInspectionMail_Result activity in activities)
             {
-                table.Append("<tr><td>" + activity.ActivityName + "</td><td>" + activity.ChecklistName + "</td><td>" + activity.AssignedTo
-                    + "</td><td>" + activity.AssignedBy + "</td><td>" + activity.StartDate + "</td></tr>");
+                table.Append("<tr><td>" + WebUtility.HtmlEncode(activity.ActivityName) + "</td><td>" + WebUtility.HtmlEncode(activity.ChecklistName)
+                    + "</td><td>" + WebUtility.HtmlEncode(activity.AssignedTo) + "</td><td>" + WebUtility.HtmlEncode(activity.AssignedBy)
+                    + "</td><td>" + WebUtility.HtmlEncode(activity.StartDate) + "</td></tr>");
             }
             table.Append("</table>");
             return table.ToString();
