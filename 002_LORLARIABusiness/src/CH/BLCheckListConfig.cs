@@ -16,8 +16,9 @@ namespace CH.Business
         public string dbType { get; set; }
         /// <summary>
         /// Null for the first row of the sheet; the importer sets a non-null marker on later rows.
-        /// The real parent is resolved on import: ParentLevel names the parent level, else a
-        /// Question goes under the latest Level and an Answer under the latest Question.
+        /// The real parent is resolved on import: an Answer goes under the latest Question; a Level
+        /// or Question under the level ParentLevel names (the sheet's "next level" column), else a
+        /// Question under the latest Level and a Level at the root.
         /// </summary>
         public long? dbParentId { get; set; }
         public string ParentLevel { get; set; }
@@ -74,17 +75,17 @@ namespace CH.Business
                 foreach (BLCheckListConfig row in importList.Where(a => !string.IsNullOrEmpty(a.dbType)))
                 {
                     PI_ChecklistConfiguration parent = null;
-                    if (!string.IsNullOrEmpty(row.ParentLevel) && levelsByName.ContainsKey(row.ParentLevel))
+                    if (row.dbType == "A")
+                    {
+                        parent = lastQuestion;
+                    }
+                    else if (!string.IsNullOrEmpty(row.ParentLevel) && levelsByName.ContainsKey(row.ParentLevel))
                     {
                         parent = levelsByName[row.ParentLevel];
                     }
                     else if (row.dbType == "Q")
                     {
                         parent = lastLevel;
-                    }
-                    else if (row.dbType == "A")
-                    {
-                        parent = lastQuestion;
                     }
 
                     PI_ChecklistConfiguration item = new PI_ChecklistConfiguration()
