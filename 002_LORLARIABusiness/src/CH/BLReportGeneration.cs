@@ -81,5 +81,134 @@ namespace CH.Business
                 return false;
             }
         }
+
+        /// <summary>
+        /// The schedule (CH_tblAgendamentor) the execution belongs to; 0 when it has none.
+        /// </summary>
+        public int GetScheduleIdByExecutionId(long executionId)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return db.PI_ChecklistExecution.Where(a => a.ID == executionId).Select(a => a.AgendamentorId_CH_tblAgendamentor).FirstOrDefault().GetValueOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// The report generation record of the schedule's latest execution for the format,
+        /// created when there is none. A reportTemplateId above 0 picks the template; else the
+        /// record keeps its own, or a new record takes the default template of the execution's
+        /// checklist. reportTemplateId and templateId come back as the template and its version,
+        /// clientFormatType as the record's format. 0, with errorCode DefaultTemplateMissing, when
+        /// no template is found; 0 when the schedule has no execution.
+        /// </summary>
+        public long GetTemplateReportDataV3(int scheduleId, ref int reportTemplateId, ref int templateId, ref int clientFormatType, ref string errorCode)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                var execution = db.PI_ChecklistExecution.Where(a => a.AgendamentorId_CH_tblAgendamentor == scheduleId).OrderByDescending(a => a.ID).FirstOrDefault();
+                if (execution == null)
+                {
+                    return 0;
+                }
+                long executionId = execution.ID;
+                int formatType = clientFormatType;
+                PI_ReportGeneration record = db.PI_ReportGeneration.Where(a => a.ID_PI_ChecklistExecution == executionId && a.FormatType == formatType).OrderByDescending(a => a.ID).FirstOrDefault();
+                int relatorioTemplateId = reportTemplateId;
+                if (relatorioTemplateId <= 0 && record != null)
+                {
+                    relatorioTemplateId = record.RelatorioTemplateId_CH_tblRelatorioTemplate.GetValueOrDefault();
+                }
+                if (relatorioTemplateId <= 0)
+                {
+                    int checklistId = execution.ServiceTypeID_CH_tblMastServiceType;
+                    relatorioTemplateId = db.CH_tblRelatorioTemplate.Where(a => a.IsDefault && (a.ID_CH_tblMastserviceType == checklistId || a.ServiceTypeId == checklistId))
+                        .OrderBy(a => a.RelatorioTemplateId).Select(a => a.RelatorioTemplateId).FirstOrDefault();
+                }
+                if (relatorioTemplateId <= 0)
+                {
+                    errorCode = LORLARIA.Business.Log.ErrorCode.ErrorType.DefaultTemplateMissing.ToString();
+                    return 0;
+                }
+                var version = new DLReportTemplateVersion().GetVersionIdByReportTemplateId(relatorioTemplateId);
+                if (record == null)
+                {
+                    record = new PI_ReportGeneration
+                    {
+                        ID_PI_ChecklistExecution = executionId,
+                        ProjectId_CH_tblProjectBasics = execution.ProjectID_CH_tblProjectBasics,
+                        FormatType = formatType,
+                        VersionNumber = "1",
+                        IsDefault = true,
+                        CreationDate = DateTime.Now
+                    };
+                    db.PI_ReportGeneration.Add(record);
+                }
+                record.RelatorioTemplateId_CH_tblRelatorioTemplate = relatorioTemplateId;
+                record.RelatorioTemplateVersionId_CH_tblRelatorioTemplateVersion = version == null ? (int?)null : version.RelatorioTemplateVersionId;
+                db.SaveChanges();
+
+                reportTemplateId = relatorioTemplateId;
+                templateId = record.RelatorioTemplateVersionId_CH_tblRelatorioTemplateVersion.GetValueOrDefault();
+                clientFormatType = record.FormatType.GetValueOrDefault();
+                return record.ID;
+            }
+        }
+
+        /// <summary>
+        /// True when the schedule is closed and its report generation record holds the full path
+        /// of a file that exists (stored by UpdateFileInInspectionClosed); filePath is then that
+        /// path.
+        /// </summary>
+        public bool GetReportFile(long reportGenerationId, int scheduleId, ref string filePath)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                bool closed = db.CH_tblAgendamentor.Any(a => a.AgendamentorId == scheduleId && a.ClosedDate != null);
+                string reportFile = db.PI_ReportGeneration.Where(a => a.ID == reportGenerationId).Select(a => a.ReportFile).FirstOrDefault();
+                if (closed && !string.IsNullOrEmpty(reportFile) && Path.IsPathRooted(reportFile) && File.Exists(reportFile))
+                {
+                    filePath = reportFile;
+                    return true;
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The version number of the report generation record.
+        /// </summary>
+        public string GetReportGenerationVersion(long reportGenerationId)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                return db.PI_ReportGeneration.Where(a => a.ID == reportGenerationId).Select(a => a.VersionNumber).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// Once the schedule is closed its report no longer changes: the file made is stored on
+        /// the report generation record so that GetReportFile returns it from then on.
+        /// </summary>
+        public void UpdateFileInInspectionClosed(long reportGenerationId, long scheduleId, string filePath)
+        {
+            if (string.IsNullOrEmpty(filePath))
+            {
+                return;
+            }
+            using (pidevEntities db = new pidevEntities())
+            {
+                if (!db.CH_tblAgendamentor.Any(a => a.AgendamentorId == scheduleId && a.ClosedDate != null))
+                {
+                    return;
+                }
+                var record = db.PI_ReportGeneration.FirstOrDefault(a => a.ID == reportGenerationId);
+                if (record != null)
+                {
+                    record.ReportFile = filePath;
+                    record.ModifiedDate = DateTime.Now;
+                    db.SaveChanges();
+                }
+            }
+        }
     }
 }

@@ -11,6 +11,48 @@ namespace CH.Business.CHReports
     public class ReportGeneration
     {
         /// <summary>
+        /// The code of the report format (ReportFormats.ReportFormatCode) that the client of the
+        /// schedule has as default for the checklist of its latest execution; failing that, for
+        /// its product; failing that, for no product and no checklist. 0 when there is none.
+        /// </summary>
+        public int GetReportType(int scheduleId)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                var execution = db.PI_ChecklistExecution.Where(a => a.AgendamentorId_CH_tblAgendamentor == scheduleId).OrderByDescending(a => a.ID).FirstOrDefault();
+                if (execution == null)
+                {
+                    return 0;
+                }
+                int checklistId = execution.ServiceTypeID_CH_tblMastServiceType;
+                int projectId = execution.ProjectID_CH_tblProjectBasics;
+                int? clientId = db.CH_tblProjectBasics.Where(a => a.ProjectId == projectId).Select(a => a.ClientId).FirstOrDefault();
+                int? productId = db.CH_tblMastserviceType.Where(a => a.ServiceTypeId == checklistId).Select(a => a.PIServiceTypeId).FirstOrDefault();
+                var formatCode = (from RC in db.PI_ClientReportsConfig
+                                  join RF in db.ReportFormats on RC.ID_ReportFormats equals RF.ID
+                                  where RC.ClientID == clientId && RC.IsDefault == true
+                                     && (RC.ServiceTypeId_CH_tblMastserviceType == checklistId
+                                         || (RC.ServiceTypeId_CH_tblMastserviceType == null && (RC.PIServiceTypeId_PI_TblMasterServiceType == productId || RC.PIServiceTypeId_PI_TblMasterServiceType == null)))
+                                  orderby (RC.ServiceTypeId_CH_tblMastserviceType == checklistId) descending, (RC.PIServiceTypeId_PI_TblMasterServiceType == productId) descending, RC.ID
+                                  select RF.ReportFormatCode).FirstOrDefault();
+                return formatCode.GetValueOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// True when the format fills a Word template (ReportFormatType "T"); an unknown format
+        /// counts as a Word report.
+        /// </summary>
+        public bool IsWordReport(int formatCode)
+        {
+            using (pidevEntities db = new pidevEntities())
+            {
+                var format = db.ReportFormats.Where(a => a.ReportFormatCode == formatCode).Select(a => a.ReportFormatType).FirstOrDefault();
+                return format == null || format == "T";
+            }
+        }
+
+        /// <summary>
         /// The code of the report format (ReportFormats.ReportFormatCode) that the project's
         /// client has as default; a default set for no product and no checklist is preferred. 0
         /// when the client has none.
