@@ -1,5 +1,11 @@
 using System;
 using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.ServiceModel.Web;
+using CH.Business;
+using OfficeOpenXml;
 using LORLARIA.Business;
 using Xunit;
 
@@ -35,6 +41,47 @@ namespace LORLARIA.Tests
             Assert.Equal("Door", rows[1].Name);
             Assert.Equal(0, rows[1].Count);
             Assert.Empty(((DataTable)null).DataTableToList<Row>());
+        }
+
+        [Fact]
+        public void ChecklistExportWritesATranslatedHeaderRowAndEveryRowToExcel()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Question", typeof(string));
+            table.Columns.Add("Weight", typeof(int));
+            table.Rows.Add("Door closes", 2);
+            table.Rows.Add("Alarm rings", 5);
+
+            string path = new BLV3ExportExcel().ExportChecklist(table);
+            try
+            {
+                using (var package = new ExcelPackage(new FileInfo(path)))
+                {
+                    var sheet = package.Workbook.Worksheets.First();
+                    int last = sheet.Dimension.End.Row;
+                    // The rows come last, in order, after a header row that, without a
+                    // translation for a column, holds the column's name.
+                    Assert.Equal("Alarm rings", sheet.Cells[last, 1].Text);
+                    Assert.Equal("5", sheet.Cells[last, 2].Text);
+                    Assert.Equal("Door closes", sheet.Cells[last - 1, 1].Text);
+                    Assert.Equal("Question", sheet.Cells[last - 2, 1].Text);
+                    Assert.Equal("Weight", sheet.Cells[last - 2, 2].Text);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AFailedDataCallReachesTheServiceCallerAsAFaultNamingTheMethod()
+        {
+            long count = 0;
+            var fault = Assert.Throws<WebFaultException<ExceptionContainer>>(() => new BLBrand().GetAllBrandPaging(1, "", 0, 0, 10, "Description ASC", ref count));
+            Assert.Equal("GetAllBrandPaging", fault.Detail.Method);
+            Assert.False(string.IsNullOrEmpty(fault.Detail.Message));
+            Assert.Equal(HttpStatusCode.InternalServerError, fault.StatusCode);
         }
     }
 }
