@@ -109,7 +109,7 @@ namespace LORLARIA.Business
 
                 }
             }
-            catch (WebFaultException ex)
+            catch (WebFaultException<ExceptionContainer> ex)
             {
                 throw ex;
             }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.ServiceModel.Web;
 using LORLARIA.Business;
 using LORLARIA.Data;
 
@@ -151,6 +152,56 @@ namespace CH.Business
                 templateId = record.RelatorioTemplateVersionId_CH_tblRelatorioTemplateVersion.GetValueOrDefault();
                 clientFormatType = record.FormatType.GetValueOrDefault();
                 return record.ID;
+            }
+        }
+
+        /// <summary>
+        /// The Word report of the schedule's latest execution (WordReportRework), made in its
+        /// template and stored like V3GenerateReport does: the format is the client's default for
+        /// the schedule unless formatType is given, the template the record's (or the
+        /// checklist's default) unless reportTemplateId is given, and the file is named fileName,
+        /// else after the record's file id (or template) and version. A closed schedule whose file
+        /// was stored gets that file. reportGenerationId comes back as the record used. Returns
+        /// the URL of the file. clientId, languageId and verticalId are not read: the schedule
+        /// gives the client, and the layout needs no language or vertical.
+        /// </summary>
+        public string GenerateReport(int scheduleId, int clientId, int languageId, int verticalId, ref string errorCode, ref long reportGenerationId, string reportOutputFormat = "PDF", string fileName = "", int reportTemplateId = 0, int formatType = 0, bool printScore = false)
+        {
+            try
+            {
+                CH.Business.CHReports.ReportGeneration reportGeneration = new CH.Business.CHReports.ReportGeneration();
+                int clientFormatType = formatType > 0 ? formatType : reportGeneration.GetReportType(scheduleId);
+                if (clientFormatType <= 0)
+                {
+                    errorCode = LORLARIA.Business.Log.ErrorCode.ErrorType.MissingReportFormatType.ToString();
+                    throw ExceptionContainer.PIException(BLTranslation.GetString("lblReportTemplateMissing", "Default Format Type is Missing"), "GenerateReport");
+                }
+                int templateId = 0;
+                reportGenerationId = GetTemplateReportDataV3(scheduleId, ref reportTemplateId, ref templateId, ref clientFormatType, ref errorCode);
+                if (reportGenerationId <= 0)
+                {
+                    throw ExceptionContainer.PIException(BLTranslation.GetString("msg_ReportTemplateMissing", "Please configure Report Template"), "GenerateReport");
+                }
+                string filePath = string.Empty;
+                if (!GetReportFile(reportGenerationId, scheduleId, ref filePath))
+                {
+                    CH.Business.CHReports.BLReportGenerateParameters parameters = new CH.Business.CHReports.BLReportGenerateParameters().GetParameters(reportGenerationId, templateId, clientFormatType);
+                    if (string.IsNullOrEmpty(fileName))
+                    {
+                        fileName = (parameters.FileID ?? parameters.TemplateName.Split('.')[0]) + "_V" + GetReportGenerationVersion(reportGenerationId);
+                    }
+                    filePath = reportGeneration.GenerateWordReport(Convert.ToInt32(parameters.ProjectId), Convert.ToInt32(parameters.TemplateId), parameters.TemplateName, parameters.CheckListExecutionId, Convert.ToString(templateId), fileName, string.Empty, null, reportOutputFormat, printScore);
+                    UpdateFileInInspectionClosed(reportGenerationId, scheduleId, filePath);
+                }
+                return GetFileURL(filePath);
+            }
+            catch (WebFaultException<ExceptionContainer> ex)
+            {
+                throw ex;
+            }
+            catch (Exception ex)
+            {
+                throw ExceptionContainer.PIException(ex, "GenerateReport");
             }
         }
 
