@@ -28,7 +28,8 @@ namespace CH.Business
         /// The Garteto report of the execution (GartetoReport) in a copy of the template: the
         /// project's test results (TestReportGartetoDetail) under the execution's result, the
         /// photos of each question grouped by answer, and the answer images at their [#IMG_
-        /// bookmarks. Returns the path of the .docx made, for GenerateTicket.
+        /// bookmarks. Returns the path of the .docx made, for GenerateTicket. reportGenerationId is
+        /// not read.
         /// </summary>
         public string GenerateGartetoReport(int projectId, int templateId, string templateName, long executionId, long reportGenerationId, string version, string fileName, string docVersion)
         {
@@ -82,7 +83,8 @@ namespace CH.Business
 
         /// <summary>
         /// Writes the placeholders (datasources) into the report file made for the execution and,
-        /// for PDF output or none given, converts it. Returns the path of the file made.
+        /// for PDF output or none given, converts it. Returns the path of the file made. The ids,
+        /// verticalId and languageId are not read: the file and the datasources come made.
         /// </summary>
         public string GenerateTicket(long executionId, long reportGenerationId, string reportFileName, int templateId, List<PlaceholdersParam> datasources, string reportOutputFormat, int verticalId, int languageId)
         {

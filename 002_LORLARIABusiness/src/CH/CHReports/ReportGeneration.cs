@@ -143,7 +143,8 @@ namespace CH.Business.CHReports
         /// The Word report of the execution with the score of every chosen answer beside it
         /// (WordReportRework with PrintScore), filled in a copy of the template; the placeholders
         /// (datasources, the custom fields of the execution) are then written and, for PDF
-        /// output, the copy is converted. Returns the path of the file made.
+        /// output, the copy is converted. Returns the path of the file made. reportGenerationId,
+        /// verticalId and languageId are not read: the datasources come filled.
         /// </summary>
         public string GenerateReportWithScore(int projectId, int templateId, string templateName, long executionId, long reportGenerationId, string version, string fileName, string docVersion, List<PlaceholdersParam> datasources, string reportOutputFormat, int verticalId, int languageId)
         {
