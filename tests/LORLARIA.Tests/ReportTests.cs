@@ -4,6 +4,9 @@ using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport;
+using Placeholders = WELMERIA.MSWord.Placeholders;
+using PlaceholdersParam = WELMERIA.MSWord.PlaceholdersParam;
+using DataTable = System.Data.DataTable;
 using StyleDataSource = WELMERIA.MSWord.StyleDataSource;
 using Xunit;
 using Pdf = iTextSharp.text;
@@ -104,6 +107,43 @@ namespace LORLARIA.Tests
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void TemplatePlaceholdersAreFilledInTheBodyHeaderAndCustomTables()
+        {
+            using (var stream = new MemoryStream())
+            using (var document = WordprocessingDocument.Create(stream, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                var main = document.AddMainDocumentPart();
+                main.Document = new Document(new Body(
+                    new Paragraph(new Run(new Text("Client: [#ClientName#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })),
+                    new Paragraph(new Run(new Text("Remarks: [#Remarks#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })),
+                    new Paragraph(new Run(new Text("[#CustomTable01#]")))));
+                main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles();
+                var header = main.AddNewPart<HeaderPart>();
+                header.Header = new Header(new Paragraph(new Run(new Text("[#ReportCode#]"))));
+
+                var table = new DataTable();
+                table.Columns.Add("A");
+                table.Columns.Add("B");
+                table.Rows.Add("x", "");
+                var placeholders = new Placeholders();
+                placeholders.Items.Add(new PlaceholdersParam { Name = "[#ClientName#]", Text = "Acme & Sons" });
+                placeholders.Items.Add(new PlaceholdersParam { Name = "[#Remarks#]", Text = " " });
+                placeholders.Items.Add(new PlaceholdersParam { Name = "[#ReportCode#]", Text = "R-7" });
+                placeholders.Items.Add(new PlaceholdersParam { Name = "[#CustomTable#]", IsTable = true, Table = table });
+
+                placeholders.UpdateValues(document, "-");
+
+                var texts = main.Document.Body.Elements<Paragraph>().Select(p => p.InnerText).ToList();
+                Assert.Equal("Client: Acme & Sons", texts[0]);
+                // An empty value prints the default.
+                Assert.Equal("Remarks: -", texts[1]);
+                // A custom table's cells become placeholders named by row and column.
+                Assert.Equal("-", texts[2]);
+                Assert.Equal("R-7", header.Header.InnerText);
             }
         }
     }
