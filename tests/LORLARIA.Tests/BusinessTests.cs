@@ -18,6 +18,7 @@ namespace LORLARIA.Tests
             public long ID { get; set; }
             public string Name { get; set; }
             public int Count { get; set; }
+            public int? Score { get; set; }
         }
 
         [Fact]
@@ -27,8 +28,9 @@ namespace LORLARIA.Tests
             table.Columns.Add("ID", typeof(int));
             table.Columns.Add("Name", typeof(string));
             table.Columns.Add("Count", typeof(string));
-            table.Rows.Add(7, "Lift", "3");
-            table.Rows.Add(DBNull.Value, "Door", "x");
+            table.Columns.Add("Score", typeof(int));
+            table.Rows.Add(7, "Lift", "3", 5);
+            table.Rows.Add(DBNull.Value, "Door", "x", DBNull.Value);
 
             var rows = table.DataTableToList<Row>();
 
@@ -36,11 +38,23 @@ namespace LORLARIA.Tests
             Assert.Equal(7L, rows[0].ID);
             Assert.Equal("Lift", rows[0].Name);
             Assert.Equal(3, rows[0].Count);
+            Assert.Equal(5, rows[0].Score);
             // A cell that can't be converted keeps the property's default and the row is kept.
             Assert.Equal(0L, rows[1].ID);
             Assert.Equal("Door", rows[1].Name);
             Assert.Equal(0, rows[1].Count);
+            Assert.Null(rows[1].Score);
             Assert.Empty(((DataTable)null).DataTableToList<Row>());
+        }
+
+        [Fact]
+        public void APasswordOfAUserWithAShortIdAndNameVerifiesAndAWrongOneDoesNot()
+        {
+            string stored = LORLARIA.Security.Encrypt.cryptData("Secret1", "5", "ana", string.Empty);
+            string marker = stored.Substring(stored.Length - 1, 1);
+
+            Assert.Equal(stored, LORLARIA.Security.Encrypt.cryptData("Secret1", "5", "ana", marker));
+            Assert.NotEqual(stored, LORLARIA.Security.Encrypt.cryptData("Secret2", "5", "ana", marker));
         }
 
         [Fact]

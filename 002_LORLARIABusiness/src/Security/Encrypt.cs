@@ -32,6 +32,7 @@ namespace LORLARIA.Security
                 marker = MarkerChars[one[0] % MarkerChars.Length].ToString();
             }
             byte[] salt = Encoding.UTF8.GetBytes((id ?? string.Empty) + "|" + (userName ?? string.Empty) + "|" + marker);
+            if (salt.Length < 8) Array.Resize(ref salt, 8);
             using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(Encoding.UTF8.GetBytes(data ?? string.Empty), salt, Iterations, HashAlgorithmName.SHA256))
             {
                 return Convert.ToBase64String(pbkdf2.GetBytes(HashBytes)) + marker;
