@@ -327,6 +327,18 @@ namespace LORLARIA.Business
                 {
                     tasklist = ds.Tables[0].AsEnumerable().OrderBy(item => item.Field<long>("ID")).Select(item => new TaskDetails
                     {
+                        ID = item.Field<long>("ID"),
+                        ID_TM_Task = item.Field<long>("ID_TM_Task"),
+                        Description = item.Field<string>("Description"),
+                        ImageName = item.Field<string>("ImageName"),
+                        ImageId = item.Field<string>("ImageID"),
+                        ImageCount = item.Field<int>("ImageCount"),
+                        ImagePath = (item.Field<string>("ImageID") == null) ? string.Empty : TaskManager.Utility.GetFilePath(item.Field<string>("ImageID"), TaskManager.Utility.FileType.TaskManager),
+                        CreationDate = item.Field<DateTime>("CreationDate"),
+                        CreatedUser = item.Field<string>("CreatedUser"),
+                        CreateUserId_External = item.Field<long?>("CreateUserId_External"),
+                        CreateUserId_Internal = item.Field<long?>("CreateUserId_Internal"),
+                        ParentId = item.Field<long?>("ParentId")
                     }).ToList();
                 }
 

@@ -327,12 +327,12 @@ namespace LORLARIA.Business
                 else if (!string.IsNullOrEmpty(filters.StartDate))
                 {
                     filters.StartDate = string.Format("{0:yyyy\\/MM\\/dd}", Convert.ToDateTime(filters.StartDate));
-                    whereConditions = whereConditions + " AND CONVERT(varchar(50),T.CreatedDate,111) between '" + filters.StartDate + "'";
+                    whereConditions = whereConditions + " AND CONVERT(varchar(50),T.CreatedDate,111) >= '" + filters.StartDate + "'";
                 }
                 else if (!string.IsNullOrEmpty(filters.EndDate))
                 {
                     filters.EndDate = string.Format("{0:yyyy\\/MM\\/dd}", Convert.ToDateTime(filters.EndDate));
-                    whereConditions = whereConditions + " And '" + filters.EndDate + "'";
+                    whereConditions = whereConditions + " AND CONVERT(varchar(50),T.CreatedDate,111) <= '" + filters.EndDate + "'";
                 }
 
                 if (!string.IsNullOrEmpty(filters.productID))

@@ -533,18 +533,19 @@ namespace LORLARIA.Business
         }
         /// <summary>
         /// Returns true when any active execution row has a lower sort order than the given
-        /// activity. Rows from every project are counted. A missing activity gives a SortOrder of
-        /// 0.
+        /// activity in its project. A missing activity gives a SortOrder of 0.
         /// </summary>
         public bool getStatus(long ActivityID)
         {
             int SortOrder = 0;
+            int ProjectID = 0;
             List<PI_BPMActivitiesExecution> rejectActivity = new List<PI_BPMActivitiesExecution>();
             using (pidevEntities _db = new pidevEntities())
             {
                 SortOrder = _db.PI_BPMActivitiesExecution.Where(SC => SC.ID == ActivityID && SC.Active == true).Select(SC => SC.SortOrder).FirstOrDefault();
+                ProjectID = _db.PI_BPMActivitiesExecution.Where(SC => SC.ID == ActivityID && SC.Active == true).Select(SC => SC.ProjectId_CH_tblProjectBasics).FirstOrDefault();
 
-                rejectActivity = _db.PI_BPMActivitiesExecution.Where(SC => SC.SortOrder < SortOrder && SC.Active == true).ToList();
+                rejectActivity = _db.PI_BPMActivitiesExecution.Where(SC => SC.ProjectId_CH_tblProjectBasics == ProjectID && SC.SortOrder < SortOrder && SC.Active == true).ToList();
             }
             if (rejectActivity.Count > 0)
             {

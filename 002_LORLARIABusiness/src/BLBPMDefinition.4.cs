@@ -496,10 +496,10 @@ namespace LORLARIA.Business
                             // Open throws and the whole report fails.
                             string filePath = ConfigurationManager.AppSettings["FileTransferLocation"] + pdfFilePath[loop];
                             PdfDocument mainPDFDoc = PdfReader.Open(filePath, PdfDocumentOpenMode.Import);
-                            using (mainPDF)
+                            using (PdfDocument reportPDF = PdfReader.Open(localpath2, PdfDocumentOpenMode.Modify))
                             {
-                                CopyPages(mainPDFDoc, mainPDF);
-                                mainPDF.Save(localpath2);
+                                CopyPages(mainPDFDoc, reportPDF);
+                                reportPDF.Save(localpath2);
                             }
                         }
 

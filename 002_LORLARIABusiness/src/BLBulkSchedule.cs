@@ -265,14 +265,13 @@ namespace LORLARIA.Business
                     ID_PI_Establishment = item.Field<long>("ID_PI_Establishment"),
                 }).ToList<LORLARIA.Entity.JobScheduleObject>();
 
-                // Every activity starts with the same DurationInterval value taken from the local
-                // variable. ID 0 marks each execution row as new.
+                // Each activity takes its own DurationInterval. ID 0 marks each execution row as new.
                 lstACtivityExe = objDLADOConnection.GetWorkflowExecutionDetails(bulkSchedule.ChecklistId).AsEnumerable().Select(item => new LORLARIA.Entity.BPMActivitiesExecution
                 {
                     ID = 0,
                     ID_PI_BPMDefinitionActivites = item.Field<long>("ID"),
                     IsDeleted = false,
-                    DurationInterval = DurationInterval,
+                    DurationInterval = item.Field<int?>("DurationInterval"),
                     IsAllowMultipleUser = item.Field<bool>("IsAllowMultipleUsers"),
                     ActivityType = item.Field<string>("ActivityType"),
                 }).ToList<LORLARIA.Entity.BPMActivitiesExecution>();

@@ -483,8 +483,7 @@ namespace LORLARIA.Business
                         _DLChecklistConfig.RemoveRepeateQuestionAnswersBookmark(objData.ID);
                     }
 
-                    // The row ID is passed as the sort order argument here.
-                    _dlExec.UpdateChecklistConfig(_PI_ChecklistConfiguration.ID, _PI_ChecklistConfiguration.ID, _PI_ChecklistConfiguration.Description);
+                    _dlExec.UpdateChecklistConfig(_PI_ChecklistConfiguration.ID, _PI_ChecklistConfiguration.SortOrder, _PI_ChecklistConfiguration.Description);
                 }
 
                 BLFOSyncTables _Default = new BLFOSyncTables();
@@ -1258,9 +1257,10 @@ namespace LORLARIA.Business
                 else
                 {
                     // Any other child type is treated as a nested level and searched recursively.
-                    // The result of that first nested level is returned at once, so siblings after
-                    // it are not looked at.
-                    return CheckAnswerExecutedByParentId(levelId.ID);
+                    if (CheckAnswerExecutedByParentId(levelId.ID))
+                    {
+                        return true;
+                    }
                 }
             }
             return false;

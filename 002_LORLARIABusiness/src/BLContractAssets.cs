@@ -312,7 +312,7 @@ namespace LORLARIA.Business
                 objtmpContractAsset.ID_PI_CertificationLevel = objContractAssets.CertificationLevel;
                 objtmpContractAsset.Certification_Desc = objContractAssets.CertificationDesc;
                 objtmpContractAsset.Status = objContractAssets.AssetStatus;
-                objtmpContractAsset.ValidTo= (DateTime)objContractAssets.ContractToDate;
+                objtmpContractAsset.ValidTo= objContractAssets.ContractToDate;
                 objtmpContractAsset.Seal_Removal_Date= objContractAssets.SealRemovalDate;
                 objtmpContractAsset.Active = true;
                 objtmpContractAsset.LongDescription = objContractAssets.Observation;

@@ -368,6 +368,10 @@ namespace LORLARIA.Business
             {
                 Contract = new PI_ContractMaster();
             }
+            // The stored URLs, read before they are overwritten. A stored document is deleted
+            // only when its new URL is empty.
+            string oldDocumentUrl = Contract.DocumentUrl;
+            string oldDocumentUrl1 = Contract.DocumentUrl1;
             Contract.ID_BusinessVerticals = new BLBusinessVerticals().GetBusinessVerticalId(clientId, verticalId);
             Contract.ContractName = loData.ContractName;
             Contract.ID_PI_Entity_Producer = loData.ID_PI_Entity_Producer;
@@ -386,11 +390,6 @@ namespace LORLARIA.Business
             Contract.Active = true;
             if (loData.ID > 0)
             {
-                // These hold the incoming URLs, because Contract was overwritten above. A stored
-                // document is deleted only when its new URL is empty.
-                string oldDocumentUrl = Contract.DocumentUrl;
-                string oldDocumentUrl1 = Contract.DocumentUrl1;
-
                 // The previous status is read before Update so the transition can be detected.
                 string oldContractStatus = _idlContracts.GetContractStatus(loData.ID);
 

@@ -80,6 +80,8 @@ namespace LORLARIA.Business
                     ReportFile = serverReportFilePath,
                     ReportDatasource = ReportDatasourceList.Select(a => new ReportData
                     {
+                        ID = a.dbID,
+                        ParentID = a.dbParentId,
                         Description = a.dbLevelDescription,
                         AlternateDescription = a.dbAltDescription,
                         HeadingLevel = Convert.ToInt32(a.dbOrderId),
@@ -165,6 +167,8 @@ namespace LORLARIA.Business
                     ReportFile = serverReportFilePath,
                     ReportDatasource = ReportDatasourceList.Select(a => new ReportData
                     {
+                        ID = a.dbID,
+                        ParentID = a.dbParentId,
                         Description = a.dbLevelDescription,
                         AlternateDescription = a.dbAltDescription,
                         HeadingLevel = Convert.ToInt32(a.dbOrderId),
@@ -429,6 +433,8 @@ namespace LORLARIA.Business
                     ReportFile = serverReportFilePath,
                     ReportDatasource = ReportDatasourceList.Select(a => new ReportData
                     {
+                        ID = a.dbID,
+                        ParentID = a.dbParentId,
                         Description = a.dbLevelDescription,
                         AlternateDescription = a.dbAltDescription,
                         HeadingLevel = Convert.ToInt32(a.dbOrderId),
@@ -574,7 +580,7 @@ namespace LORLARIA.Business
 
         /// <summary>
         /// Fills bookmarks and placeholders in the report file at strReportPath. It returns the
-        /// derived PDF path on success and an empty string when generation reports failure.
+        /// path of the file made on success and an empty string when generation reports failure.
         /// </summary>
         private string GenerateDynamicDatasource(int clientId, int languageId, int verticalId, int projectId, long executionId, long attributeFamilyId, int templateId, string strReportPath, string reportOutputType, int scheduleId)
         {
@@ -765,7 +771,7 @@ namespace LORLARIA.Business
                 // have edited the file.
                 if (oDoc.Generate(strDefaultValue))
                 {
-                    return strReportPath.ToLower().Replace(".docx", ".pdf");
+                    return oDoc.ReportFilePath;
                 }
 
                 return string.Empty;

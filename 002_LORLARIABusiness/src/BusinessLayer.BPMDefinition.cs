@@ -88,8 +88,8 @@ namespace LORLARIA.Business
                     BLSchedule bl = new BLSchedule();
                     LORLARIA.Data.DLADOConnection dbCon = new LORLARIA.Data.DLADOConnection();
                     // The child copies the parent's StartTime and EndTime, and the current time is
-                    // passed alongside them.
-                    newSchedule = bl.ReInspectionSchedule(userId, parentAgendamentorId, referenceSch.StartTime, referenceSch.EndTime, DateTime.Now, userId, serviceId, "", "", "", "", 0);
+                    // its validity (schedule) date.
+                    newSchedule = bl.ReInspectionSchedule(userId, parentAgendamentorId, DateTime.Now, referenceSch.StartTime, referenceSch.EndTime, userId, serviceId, "", "", "", "", 0);
                     // The link to the parent is saved after the child exists, since it needs the
                     // new AgendamentorId.
                     dbCon.SaveParentAgendamentorId(parentAgendamentorId, newSchedule.AgendamentorId, description,false);
