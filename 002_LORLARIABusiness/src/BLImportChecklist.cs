@@ -1358,9 +1358,7 @@ namespace LORLARIA.Business
                     if ((wksheet.Cells[i, 18].Value != null) && !String.IsNullOrEmpty(Convert.ToString(wksheet.Cells[i, 18].Value)))
                     {
                         String IsCheckedText = Convert.ToString(wksheet.Cells[i, 18].Value).Trim();
-                        // This only fails when the header has spaces inside it. Any single-word
-                        // header passes, whatever its text.
-                        if (IsCheckedText.Replace(" ", String.Empty) != IsCheckedText)
+                        if (IsCheckedText.Replace(" ", String.Empty) != S_IsForceTask)
                         {
                             G_validateIsForceTask = Convert.ToString(wksheet.Cells[i, 18].Value) + " " + Translation.GetString("lbl_IsForceTask", "is not a valid column header in the template!. Please change the column header as") + " " + S_IsForceTask;
                         }

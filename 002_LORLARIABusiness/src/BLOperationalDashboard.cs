@@ -737,10 +737,9 @@ namespace LORLARIA.Business
                         {
                             endDate = listOfDates[itrCount].AddSeconds(-0.001);
                         }
-                        // The lower bound is exclusive. A record stamped exactly at a bucket's
-                        // start, such as midnight on its first day, goes to the earlier bucket, or
-                        // to none for the first bucket.
-                        var filteredList = dataList.Where(b => b.InspectionDate > startDate && b.InspectionDate <= endDate).ToList();
+                        // The lower bound is inclusive, so a record stamped at a bucket's start,
+                        // such as midnight on its first day, falls in that bucket.
+                        var filteredList = dataList.Where(b => b.InspectionDate >= startDate && b.InspectionDate <= endDate).ToList();
 
                         QuantitativeAnalysisData analysisData = new QuantitativeAnalysisData();
                         analysisData.InspectionCount = filteredList.Count;

@@ -145,9 +145,11 @@ namespace LORLARIA.Business
                 objReportingTemplate.ClientID_CH_tblClientBasic = objReportTemplate.ClientID_CH_tblClientBasic;
                 objReportingTemplate.AnswerType = objReportTemplate.AnswerType;
                 objReportingTemplate.IsReportVersion = objReportTemplate.IsReportVersion;
-                // This is called after the fields are copied and before the insert or update.
-                // Service type IDs that are not set are passed as 0. Its return value is not used.
-                _IDLReportTemplate.GetReportTemplateTypeDefault(objReportingTemplate.TemplateType, objReportingTemplate.RelatorioTemplateId, objReportingTemplate.PIServiceTypeId.GetValueOrDefault(0), objReportingTemplate.ID_CH_tblMastserviceType.GetValueOrDefault(0));
+                // When the saved template is the default, the existing default is cleared after the
+                // fields are copied and before the insert or update. Service type IDs that are not
+                // set are passed as 0. Its return value is not used.
+                if (objReportingTemplate.IsDefault)
+                    _IDLReportTemplate.GetReportTemplateTypeDefault(objReportingTemplate.TemplateType, objReportingTemplate.RelatorioTemplateId, objReportingTemplate.PIServiceTypeId.GetValueOrDefault(0), objReportingTemplate.ID_CH_tblMastserviceType.GetValueOrDefault(0));
 
                 if (objReportingTemplate.RelatorioTemplateId > 0)
                 {

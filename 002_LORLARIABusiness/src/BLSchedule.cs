@@ -404,10 +404,11 @@ namespace LORLARIA.Business
                             else
                             {
                                 // Same one-minute-shrunk overlap test as for new appointments,
-                                // applied when an existing appointment is edited.
+                                // applied when an existing appointment is edited; the edited
+                                // appointment itself is left out.
                                 clAgendamentorList = clAgendamentor.GetAgendamentorByScheduleFilter(technicoId, BLAgendamentor.ScheduleFilter.Today, ScheduleStartDate.AddSeconds(1), ScheduleStartDate.AddHours(23).AddMinutes(59))
-                                .Where(a => ((a.dbAgendamentorId == loData.AgendamentorId) && (a.dbStartTime.Value.AddMinutes(1) >= loData.StartTime && a.dbStartTime.Value.AddMinutes(1) <= loData.EndTime)) || (a.dbEndTime.Value.AddMinutes(-1) >= loData.StartTime && a.dbEndTime.Value.AddMinutes(-1) <= loData.EndTime) || (loData.StartTime >= a.dbStartTime.Value.AddMinutes(1) && loData.StartTime <= a.dbEndTime.Value.AddMinutes(-1)) ||
-                                      (loData.EndTime >= a.dbStartTime.Value.AddMinutes(1) && loData.EndTime <= a.dbEndTime.Value.AddMinutes(-1))).ToList();
+                                .Where(a => (a.dbAgendamentorId != loData.AgendamentorId) && ((a.dbStartTime.Value.AddMinutes(1) >= loData.StartTime && a.dbStartTime.Value.AddMinutes(1) <= loData.EndTime) || (a.dbEndTime.Value.AddMinutes(-1) >= loData.StartTime && a.dbEndTime.Value.AddMinutes(-1) <= loData.EndTime) || (loData.StartTime >= a.dbStartTime.Value.AddMinutes(1) && loData.StartTime <= a.dbEndTime.Value.AddMinutes(-1)) ||
+                                      (loData.EndTime >= a.dbStartTime.Value.AddMinutes(1) && loData.EndTime <= a.dbEndTime.Value.AddMinutes(-1)))).ToList();
                             }
 
                             if (clAgendamentorList.Count > 0)

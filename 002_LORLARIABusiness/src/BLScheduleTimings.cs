@@ -33,8 +33,7 @@ namespace LORLARIA.Business
         #region Schedule Timings
         /// <summary>
         /// Upserts the timing row of loData.AgendamentorId: an existing row is overwritten,
-        /// otherwise a new one is added. The returned value is the id passed in loData, not the
-        /// stored row's id.
+        /// otherwise a new one is added. The returned value is the stored row's id.
         /// </summary>
         public int SaveScheduleTimings(int clientId, int languageId, int verticalId, LORLARIA.Entity.ScheduleTimings loData)
         {
@@ -56,7 +55,7 @@ namespace LORLARIA.Business
                     _dlScheduleTiming.Update(tblObj);
                 else
                     _dlScheduleTiming.Add(tblObj);
-                return loData.AgendamentorTimingsId;
+                return tblObj.AgendamentorTimingsId;
             }
             catch(WebFaultException<ExceptionContainer> ex)
             {

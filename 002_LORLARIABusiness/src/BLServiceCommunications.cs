@@ -66,9 +66,7 @@ namespace LORLARIA.Business
 			if (_piSC.ID > 0)
 			{
 				_piSC.ModifiedDate = GetCurrentDateTime(clientId);
-				// The update path also writes CreatedUserId, so an edit replaces the original
-				// creator with the editing user.
-				_piSC.CreatedUserId = userId;
+				_piSC.ModifiedUserId = userId;
 				_iDLServiceCommunications.Update(_piSC);
 			}
 			else

@@ -123,9 +123,7 @@ namespace LORLARIA.Business
 
 
                 //Check if Establishment already exist
-                Transfer objPreviousTransfer = new Transfer();
-                // objPreviousTransfer starts as a new empty Transfer, not null, so the origin
-                // overwrite below also runs when isCurrentLocation is false.
+                Transfer objPreviousTransfer = null;
                 Transfer objCurrentTransfer = new Transfer();
                 //If isCurrentLocation,  check if any Transfer record is marked isCurrentLocation - true, if yes, mark it as false
                 if (objTransaction.EstablishmentID > 0 && objTransaction.isCurrentLocation == true)
@@ -161,9 +159,9 @@ namespace LORLARIA.Business
                 objCurrentTransfer.ID_RigMaster_From = objTransaction.ID_RigMaster_From;
                 objCurrentTransfer.ID_RigMaster_To = objTransaction.ID_RigMaster_To;
 
-                // The origin always comes from where the previous move ended, replacing the from
-                // values sent by the caller. Example: previous move to location 5 and rig 2 gives
-                // a new move from 5 and 2.
+                // For a new current location the origin comes from where the previous move ended,
+                // replacing the from values sent by the caller. Example: previous move to location
+                // 5 and rig 2 gives a new move from 5 and 2.
                 if (objPreviousTransfer != null) // - Previous Transfer Details
                 {
                     objCurrentTransfer.ID_LocationMaster_From = objPreviousTransfer.ID_LocationMaster_To;
