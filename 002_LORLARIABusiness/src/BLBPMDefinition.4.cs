@@ -612,7 +612,7 @@ namespace LORLARIA.Business
                 // existing maximum of 4 gives pin 5.
                 PinNumber = objBL.GetMaximumPinNumber(AgendaDetails.AgendamentorId) + 1;
 
-                AgenSubDetails = objBL.ReInspectionSchedule(UserID, ParentAgendamentorId, AgendaDetails.StartTime, AgendaDetails.EndTime, DateTime.Now,
+                AgenSubDetails = objBL.ReInspectionSchedule(UserID, ParentAgendamentorId, DateTime.Now, AgendaDetails.StartTime, AgendaDetails.EndTime,
                                 UserID, ServiceId, "", Longitude_X, Lattitude_Y, PinColorCode,PinNumber);
 
                 AgendamentorId = AgenSubDetails.AgendamentorId;
