@@ -453,7 +453,7 @@ namespace LORLARIA.Business
 
                             // Create the output document.
                             if (File.Exists(localpath2))
-                                headerPDF = PdfReader.Open(localpath2, PdfDocumentOpenMode.Import);
+                                headerPDF = PdfReader.Open(localpath2, PdfDocumentOpenMode.Modify);
                             {
                                 using (PdfDocument oPdfOutputDocument = headerPDF)
                                 {
@@ -476,7 +476,7 @@ namespace LORLARIA.Business
                             // The activity pages are appended after whatever the output already
                             // holds. With no DORBEBEX or task file, they become the whole report.
                             if(File.Exists(localpath2))
-                                mainPDFDoc = PdfReader.Open(localpath2, PdfDocumentOpenMode.Import);
+                                mainPDFDoc = PdfReader.Open(localpath2, PdfDocumentOpenMode.Modify);
                             using (mainPDFDoc)
                             {
                                 using (PdfDocument oPdfInputDocument = PdfReader.Open(localpath, PdfDocumentOpenMode.Import))
