@@ -73,6 +73,11 @@ namespace LORLARIA.WordReport
         public string dbProjectObjectCode { get; set; }
         public string dbResult { get; set; }
         public string dbScheduleCode { get; set; }
+        /// <summary>
+        /// Name of the signature images: CUS_&lt;RequrenteImage&gt;.png for the requester and
+        /// &lt;RequrenteImage&gt;.png for the inspector, in the signatures folder.
+        /// </summary>
+        public string RequrenteImage { get; set; }
         public DataTable dttable1 { get; set; }
         public DataTable dttable2 { get; set; }
         #endregion

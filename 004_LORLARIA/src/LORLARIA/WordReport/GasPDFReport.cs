@@ -396,10 +396,10 @@ namespace LORLARIA.WordReport
 
         private PdfPTable datatable2()
         {
-            PdfPTable table = new PdfPTable(6);
+            PdfPTable table = new PdfPTable(5);
             PDFStyle style = new PDFStyle();
 
-            // With no appliances, a single "Não existentes" cell spanning all 6 columns replaces
+            // With no appliances, a single "Não existentes" cell spanning all 5 columns replaces
             // both the header and the rows.
             if (GasReport.dbApplianceList.Count > 0)
             {
@@ -424,7 +424,7 @@ namespace LORLARIA.WordReport
                 table.AddCell(cell1);
 
                 PdfPCell cell2 = new PdfPCell(new Phrase("Modelo", style.DetailsFont()));
-                // The model spans two of the six columns, so each row is 1+1+2+1 = 5 columns wide.
+                // The model spans two of the five columns, so each row is 1+1+2+1 = 5 columns wide.
                 cell2.Colspan = 2;
                 cell2.Border = 0;
                 cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
@@ -501,7 +501,7 @@ namespace LORLARIA.WordReport
             else
             {
                 PdfPCell cell4 = new PdfPCell(new Phrase("Não existentes", style.DetailsFont()));
-                cell4.Colspan = 6;
+                cell4.Colspan = 5;
 
                 cell4.BorderWidth = 0;
                 cell4.BorderWidthBottom = 0;
@@ -547,7 +547,7 @@ namespace LORLARIA.WordReport
 
             //For Requerent
             string imagePath1 = Utilities.GetFileType(Utilities.FileType.Signatures, false);
-            imagePath1 = string.Format("{0}{1}{2}{3}", imagePath1, "CUS_", " GasReport.RequrenteImage", ".png");
+            imagePath1 = string.Format("{0}{1}{2}{3}", imagePath1, "CUS_", GasReport.RequrenteImage, ".png");
             //If image is present, only then add to document
             if (File.Exists(imagePath1))
             {
@@ -568,7 +568,7 @@ namespace LORLARIA.WordReport
 
             //For inspector
             string imagePath2 = Utilities.GetFileType(Utilities.FileType.Signatures, false);
-            imagePath2 = string.Format("{0}{1}{2}", imagePath2, "GasReport.RequrenteImage", ".png");
+            imagePath2 = string.Format("{0}{1}{2}", imagePath2, GasReport.RequrenteImage, ".png");
             //If image is present, only then add to document
             if (File.Exists(imagePath2))
             {
@@ -1018,7 +1018,7 @@ namespace LORLARIA.WordReport
                 var questionList = value.Answers.Where(a => a.IsExecuted).ToList<ReportDataAnswers>();
                 if (questionList.Count.Equals(1))
                 {
-                    var answer = value.Answers.FirstOrDefault();
+                    var answer = questionList.FirstOrDefault();
                     // A single free-text answer becomes its own indented row, followed by its
                     // images. Its text is not added to the question line.
                     if (answer.IsFreeText)
@@ -1530,9 +1530,9 @@ namespace LORLARIA.WordReport
             if (GasReport.dbRecommendations.Count > 0)
             {
 
-                foreach (var rec in GasReport.dbRecommendations)
+                foreach (var rec in GasReport.dbRecommendations.SelectMany(r => r.RecommendationName))
                 {
-                    PdfPCell cell = new PdfPCell(new Phrase("   -" + rec.ToString(), style.DetailsFont()));
+                    PdfPCell cell = new PdfPCell(new Phrase("   -" + rec, style.DetailsFont()));
                     cell.Border = 0;
                     cell.Colspan = 2;
                     cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right

@@ -146,12 +146,11 @@ System.Convert.ToString(ClientInfo.ReportFileName));
 
 
                     }
-                    // Heading cells are held back instead of written at once. A run of headings is
-                    // written only when the next question has at least one executed answer. After
-                    // every question the list is emptied, whether or not it was written. So a
-                    // section whose questions have no executed answers leaves no heading in the
-                    // report. If two headings come in a row and are followed by an answered
-                    // question, both are written.
+                    // Heading cells are held back instead of written at once. The pending headings
+                    // are written before the next question that has at least one executed answer,
+                    // and the list is emptied once they are written, so a section keeps its
+                    // heading when its first questions have no executed answer. If two headings
+                    // come in a row and are followed by an answered question, both are written.
                     List<PdfPCell> level = new List<PdfPCell>();
                     foreach (var p in ReportDatasource)
                     {
@@ -163,20 +162,18 @@ System.Convert.ToString(ClientInfo.ReportFileName));
                         }
                         else
                         {
-                            // A question with no answers, or with none executed, is skipped
-                            // entirely, together with its pending headings.
+                            // A question with no answers, or with none executed, is skipped; its
+                            // pending headings wait for the next answered question.
                             if (p.Answers.Count > 0 && IsExecuted(p.Answers))
                             {
                                 foreach (PdfPCell pcell in level)
                                 {
                                     style3.AddCell(pcell);
                                 }
+                                level = new List<PdfPCell>();
                                 List<PdfPRow> rows = this.AppendQuestionAnswers(p);
                                 style3.Rows.AddRange(rows);
                             }
-                            // Reset after each question so that headings never carry over past
-                            // one.
-                            level = new List<PdfPCell>();
                         }
                     }
 
@@ -471,7 +468,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
             styleInspection.AddCell(InspectionEnvCell);
 
             PdfPCell GasTypeCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_PDFGasType", "Frequency : ") + this.ClientInfo.GasType, FontObj.DetailsFont()));
-            GasTypeCell.Colspan = 1;
+            GasTypeCell.Colspan = 2;
             GasTypeCell.Border = 0;
             GasTypeCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             GasTypeCell.HorizontalAlignment = Element.ALIGN_LEFT;
@@ -541,10 +538,10 @@ System.Convert.ToString(ClientInfo.ReportFileName));
             styleInspectionCodes.AddCell(InspectionDateCell);
 
             string InspectionTime = "";
-            if (ClientInfo.ProcessInspectionDate != null)
+            if (ClientInfo.ProcessInspectionTime != null)
             {
                 // 24-hour time. For example, 2:05 pm is shown as "14:05".
-                InspectionTime = ClientInfo.ProcessInspectionDate.Value.ToString("HH:mm");
+                InspectionTime = ClientInfo.ProcessInspectionTime.Value.ToString("HH:mm");
             }
             else
             {
