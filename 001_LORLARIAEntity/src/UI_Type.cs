@@ -16,13 +16,6 @@ namespace LORLARIA.Entity
         BMACC = 6,
         SPACC = 7,
         ANDRO = 8,
-        // The interface names the menu code uses for the codes above.
-        Web = BOV3,
-        Mobile = iPAD3,
-        ClientPortal = CLPO,
-        BOVClientPortal = BMACC,
-        SPClientPortal = SPACC,
-        AndroidMobile = ANDRO,
         Home = 9
     }
 }

@@ -51,13 +51,13 @@ namespace LORLARIA.Business
                 // Each interface type maps to a fixed UI type code stored with the menu rows; the
                 // codes must match the data exactly.
                 switch(UI_type){
-	                case UI_Type.Web:
+	                case UI_Type.BOV3:
                         objWelmeriaUI = _IDLWelmeriaUI.GetDefualtPage(ClientID, businessVerticalId, EmployeeID, "BOV3"); 
 	                    break;
-	                case UI_Type.Mobile:
+	                case UI_Type.iPAD3:
                         objWelmeriaUI = _IDLWelmeriaUI.GetDefualtPage(ClientID, businessVerticalId, EmployeeID, "iPAD3");
 	                    break;
-	                case UI_Type.ClientPortal:
+	                case UI_Type.CLPO:
                         objWelmeriaUI = _IDLWelmeriaUI.GetDefualtPage(ClientID, businessVerticalId, EmployeeID, "CLPO"); 
 	                    break;
 	
@@ -98,25 +98,25 @@ namespace LORLARIA.Business
                 // This switch covers more interface types than GetDefaultPage; a type added here
                 // is not added there.
                 switch(UI_type){
-	                case UI_Type.Web:
+	                case UI_Type.BOV3:
                         lstWELMERIA_UI = _IDLWelmeriaUI.GetAllWelmeriaUI(ClientID, "BOV3", loginUserId); 
 	                    break;
-	                case UI_Type.Mobile:
+	                case UI_Type.iPAD3:
                         lstWELMERIA_UI = _IDLWelmeriaUI.GetAllWelmeriaUI(ClientID, "iPAD3", loginUserId);
 	                    break;
-	                case UI_Type.ClientPortal:
+	                case UI_Type.CLPO:
 		                 lstWELMERIA_UI = _IDLWelmeriaUI.GetAllWelmeriaUI(ClientID, "CLPO", loginUserId); 
 	                    break;
 
-                    case UI_Type.BOVClientPortal:
+                    case UI_Type.BMACC:
                         lstWELMERIA_UI = _IDLWelmeriaUI.GetAllWelmeriaUI(ClientID, "BMACC", loginUserId);
                         break;
 
-                    case UI_Type.SPClientPortal:
+                    case UI_Type.SPACC:
                         lstWELMERIA_UI = _IDLWelmeriaUI.GetAllWelmeriaUI(ClientID, "SPACC", loginUserId);
                         break;
 
-                    case UI_Type.AndroidMobile:
+                    case UI_Type.ANDRO:
                         lstWELMERIA_UI = _IDLWelmeriaUI.GetAllWelmeriaUI(ClientID, "ANDRO", loginUserId);
                         break;
 	
