@@ -463,10 +463,10 @@ namespace LORLARIA.Data
 
         /// <summary>
         /// The client's active checklists of the product parentId (every product when zero or
-        /// less) as Checklist entries; templates come only with isActiveOnly false. With an
+        /// less) as Checklist entries; templates come only with isIncludeTemplate true. With an
         /// objectId the object's default checklist setting gives IsDefault.
         /// </summary>
-        public List<Checklist> GetAllCustomChecklist(int clientId, int languageId, int verticalId, int userId, int parentId, bool isActiveOnly, long objectId)
+        public List<Checklist> GetAllCustomChecklist(int clientId, int languageId, int verticalId, int userId, int parentId, bool isIncludeTemplate, long objectId)
         {
             using (pidevEntities _db = new pidevEntities())
             {
@@ -474,7 +474,7 @@ namespace LORLARIA.Data
                            join P in _db.PI_TblMasterServiceType on C.PIServiceTypeId equals P.PIServiceTypeId
                            where P.ClientID_CH_tblClientBasic == clientId && C.Active == true
                            select C);
-                if (isActiveOnly)
+                if (!isIncludeTemplate)
                 {
                     row = row.Where(a => a.IsTemplate == null || a.IsTemplate == false);
                 }

@@ -289,11 +289,11 @@ namespace LORLARIA.Data
         #region Get All Checklist
 
         /// <summary>
-        /// Returns Checklist entities. isActiveOnly restricts the result to active checklists, and
+        /// Returns Checklist entities. isIncludeTemplate false leaves templates out, and
         /// objectId narrows it to one object. parentId is an int here, not a long as in most other
         /// methods.
         /// </summary>
-        List<Checklist> GetAllCustomChecklist(int clientId, int languageId, int verticalId, int userId, int parentId, bool isActiveOnly, long objectId);
+        List<Checklist> GetAllCustomChecklist(int clientId, int languageId, int verticalId, int userId, int parentId, bool isIncludeTemplate, long objectId);
 
         #endregion //Get All Checklist
 
