@@ -5,6 +5,8 @@ namespace LORLARIA.Entity
     /// </summary>
     public class EnterpriseDetails
     {
+        public int ClientID { get; set; }
+        public string ClientName { get; set; }
     }
 
     /// <summary>

@@ -87,14 +87,15 @@ namespace LORLARIA.Data
         }
 
         /// <summary>
-        /// One row per enterprise settings record; RecordCount is the number of rows.
+        /// The enterprises (clients) the employee belongs to; RecordCount is the number of rows.
         /// </summary>
         public List<EnterpriseDetails> GetEnterpriseDetails(int UserId, int EmployeeID, ref long RecordCount)
         {
             using (LORLARIA.Data.pidevEntities dc = new pidevEntities())
             {
-                List<EnterpriseDetails> lstResult = (from ES in dc.PI_EnterpriseSettings
-                                                     select ES.ClientID_CH_tblClientBasic).ToList().Select(a => new EnterpriseDetails()).ToList();
+                List<EnterpriseDetails> lstResult = (from CU in dc.CompanyUsers
+                                                     where CU.EmployeeId_CH_tblEmployeeBasics == EmployeeID
+                                                     select new EnterpriseDetails { ClientID = CU.CH_tblClientBasic.ClientID, ClientName = CU.CH_tblClientBasic.ClientName }).ToList();
                 RecordCount = lstResult.Count();
                 return lstResult;
             }
