@@ -1,12 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 
 namespace LORLARIA.Data
 {
     /// <summary>
     /// Stored procedure calls for schedule acceptance, invoice report, entity users and products,
-    /// job history and the paged lookups of score severity and corrective actions.
+    /// job history and the paged lookups of score severity and corrective actions. The stored
+    /// procedures called here are named after their methods.
     /// </summary>
     public partial class DLADOConnection : BaseData
     {
@@ -25,6 +28,20 @@ namespace LORLARIA.Data
             cmd.Parameters.Add(recordCountParameter);
             DataTable dtResult = Execute(cmd);
             recordCount = Convert.ToInt64(recordCountParameter.Value);
+            return dtResult;
+        }
+
+        /// <summary>
+        /// A lookup page as a table with the columns ID (of idType), Description and ParentId (int).
+        /// </summary>
+        private static DataTable LookupTable(Type idType, IEnumerable<object[]> rows)
+        {
+            DataTable dtResult = new DataTable();
+            dtResult.Columns.Add("ID", idType);
+            dtResult.Columns.Add("Description", typeof(string));
+            dtResult.Columns.Add("ParentId", typeof(int));
+            foreach (object[] row in rows)
+                dtResult.Rows.Add(row[0], row[1], row[2] ?? DBNull.Value);
             return dtResult;
         }
 
@@ -233,57 +250,35 @@ namespace LORLARIA.Data
         }
 
         /// <summary>
-        /// The users an entity can be given (columns EmployeeId and EmployeeName).
+        /// The entity's technician (columns EmployeeId and EmployeeName); no row when none is set.
         /// </summary>
         public DataTable GetEntityUserDetails(int EntityId)
         {
-            try
-            {
-                if (OpenConnection())
-                {
-                    SqlCommand cmd = new SqlCommand("udp_GetEntityUserDetails", m_dbConnection);
-                    cmd.CommandType = CommandType.StoredProcedure;
-                    cmd.Parameters.Add("@EntityId", SqlDbType.BigInt).Value = EntityId;
-                    return Execute(cmd);
-                }
-                return null;
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            finally
-            {
-                CloseConnection();
-            }
+            var user = new DLEntity().GetUserDetails(EntityId);
+            DataTable dtResult = new DataTable();
+            dtResult.Columns.Add("EmployeeId", typeof(int));
+            dtResult.Columns.Add("EmployeeName", typeof(string));
+            if (user != null)
+                dtResult.Rows.Add(user.EmployeeId, user.EmployeeName);
+            return dtResult;
         }
 
         /// <summary>
-        /// Sets the user (employee) of an entity; a null EmployeeId clears it.
+        /// Sets the technician (employee) of an entity; a null EmployeeId clears it. False when
+        /// no entity has that id.
         /// </summary>
         public bool UpdateEntityUserDetails(long EntityId, long? EmployeeId, int UserId)
         {
-            try
+            using (pidevEntities db = new pidevEntities())
             {
-                if (OpenConnection())
-                {
-                    SqlCommand cmd = new SqlCommand("udp_UpdateEntityUserDetails", m_dbConnection);
-                    cmd.CommandType = CommandType.StoredProcedure;
-                    cmd.Parameters.Add("@EntityId", SqlDbType.BigInt).Value = EntityId;
-                    cmd.Parameters.Add("@EmployeeId", SqlDbType.BigInt).Value = (object)EmployeeId ?? DBNull.Value;
-                    cmd.Parameters.Add("@UserId", SqlDbType.Int).Value = UserId;
-                    cmd.ExecuteNonQuery();
-                    return true;
-                }
-                return false;
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            finally
-            {
-                CloseConnection();
+                PI_Entity entity = db.PI_Entity.Where(a => a.ID == EntityId).FirstOrDefault();
+                if (entity == null)
+                    return false;
+                entity.EmployeeId_CH_tblEmployeeBasics_Technico = (int?)EmployeeId;
+                entity.ModifiedUserId = UserId;
+                entity.ModifiedDate = DateTime.Now;
+                db.SaveChanges();
+                return true;
             }
         }
 
@@ -321,85 +316,53 @@ namespace LORLARIA.Data
 
         /// <summary>
         /// Lookup page of the score severities (pass cut-off configurations) of a business
-        /// vertical: columns ID (bigint), Description, ParentId (int).
+        /// vertical, of the product parentId when it is above zero, in their sort order: columns
+        /// ID (bigint), Description, ParentId (int, the product).
         /// </summary>
         public DataTable GetPassCutoffConfiguration(long businessVerticalId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
-            try
+            using (pidevEntities db = new pidevEntities())
             {
-                if (OpenConnection())
-                {
-                    SqlCommand cmd = new SqlCommand("udp_GetPassCutoffConfigurationLookup", m_dbConnection);
-                    cmd.CommandType = CommandType.StoredProcedure;
-                    cmd.Parameters.Add("@businessVerticalId", SqlDbType.BigInt).Value = businessVerticalId;
-                    cmd.Parameters.Add("@parentId", SqlDbType.BigInt).Value = parentId;
-                    cmd.Parameters.Add("@filterCondition", SqlDbType.NVarChar).Value = (object)filterCondition ?? DBNull.Value;
-                    return ExecutePaged(cmd, pageSize, pageIndex, ref recordCount);
-                }
-                return null;
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            finally
-            {
-                CloseConnection();
+                var query = db.PI_PassCutoffConfiguration.Where(a => a.ID_BusinessVerticals == businessVerticalId && (parentId <= 0 || a.Id_Product == parentId));
+                if (!string.IsNullOrEmpty(filterCondition))
+                    query = query.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
+                recordCount = query.Count();
+                return LookupTable(typeof(long), query.OrderBy(a => a.SortOrder).ThenBy(a => a.Description).Skip(pageIndex * pageSize).Take(pageSize).ToList()
+                    .Select(a => new object[] { a.ID, a.Description, a.Id_Product }));
             }
         }
 
         /// <summary>
-        /// Lookup page of the corrective action groups: columns ID (int), Description, ParentId (int).
+        /// Lookup page of the corrective action groups, of the product parentId when it is above
+        /// zero, by description: columns ID (int), Description, ParentId (int, the product).
         /// </summary>
         public DataTable GetCorrectiveActionsGroup(long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
-            try
+            using (pidevEntities db = new pidevEntities())
             {
-                if (OpenConnection())
-                {
-                    SqlCommand cmd = new SqlCommand("udp_GetCorrectiveActionsGroupLookup", m_dbConnection);
-                    cmd.CommandType = CommandType.StoredProcedure;
-                    cmd.Parameters.Add("@parentId", SqlDbType.BigInt).Value = parentId;
-                    cmd.Parameters.Add("@filterCondition", SqlDbType.NVarChar).Value = (object)filterCondition ?? DBNull.Value;
-                    return ExecutePaged(cmd, pageSize, pageIndex, ref recordCount);
-                }
-                return null;
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            finally
-            {
-                CloseConnection();
+                var query = db.PI_CorrectiveActionsGroup.Where(a => parentId <= 0 || a.Id_Product == parentId);
+                if (!string.IsNullOrEmpty(filterCondition))
+                    query = query.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
+                recordCount = query.Count();
+                return LookupTable(typeof(int), query.OrderBy(a => a.Description).Skip(pageIndex * pageSize).Take(pageSize).ToList()
+                    .Select(a => new object[] { a.ID, a.Description, a.Id_Product }));
             }
         }
 
         /// <summary>
-        /// Lookup page of the corrective actions of a group (parentId): columns ID (int),
-        /// Description, ParentId (int).
+        /// Lookup page of the corrective actions of a group (parentId), by description: columns
+        /// ID (int), Description, ParentId (int, the group).
         /// </summary>
         public DataTable GetCorrectiveActions(long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
-            try
+            using (pidevEntities db = new pidevEntities())
             {
-                if (OpenConnection())
-                {
-                    SqlCommand cmd = new SqlCommand("udp_GetCorrectiveActionsLookup", m_dbConnection);
-                    cmd.CommandType = CommandType.StoredProcedure;
-                    cmd.Parameters.Add("@parentId", SqlDbType.BigInt).Value = parentId;
-                    cmd.Parameters.Add("@filterCondition", SqlDbType.NVarChar).Value = (object)filterCondition ?? DBNull.Value;
-                    return ExecutePaged(cmd, pageSize, pageIndex, ref recordCount);
-                }
-                return null;
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            finally
-            {
-                CloseConnection();
+                var query = db.PI_TblCorrectiveActions.Where(a => a.ID_PI_CorrectiveActionsGroup == parentId);
+                if (!string.IsNullOrEmpty(filterCondition))
+                    query = query.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
+                recordCount = query.Count();
+                return LookupTable(typeof(int), query.OrderBy(a => a.Description).Skip(pageIndex * pageSize).Take(pageSize).ToList()
+                    .Select(a => new object[] { a.Id, a.Description, a.ID_PI_CorrectiveActionsGroup }));
             }
         }
     }
