@@ -435,7 +435,7 @@ namespace LORLARIA.Business
                 {
                     Entity.ContractAssets contractasset = new Entity.ContractAssets();
                     if (isContract)
-                        contractasset = _IDLContractAssets.GetContractAssetDetailsbyID(ID);
+                        contractasset = _IDLContractAssets.GetContractAssetsbyID(ID);
                     else
                         contractasset = _IDLContractAssets.GetAssetDetailsbyID(ID);
                     return contractasset;

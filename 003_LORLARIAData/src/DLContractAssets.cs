@@ -398,16 +398,6 @@ namespace LORLARIA.Data
             }
         }
         /// <summary>
-        /// Contract asset details by contract asset ID, with contract, producer and seal data.
-        /// </summary>
-        public ContractAssets GetContractAssetDetailsbyID(long ID)
-        {
-            using (pidevEntities db = new pidevEntities())
-            {
-                return SelectContractAssets(db, db.PI_ContractAssets.Where(a => a.ID == ID)).FirstOrDefault();
-            }
-        }
-        /// <summary>
         /// Asset details by asset master ID, with no contract; the producer is the asset's entity.
         /// </summary>
         public ContractAssets GetAssetDetailsbyID(long ID)

@@ -41,7 +41,6 @@ namespace LORLARIA.Data
         int CheckInspectionAssetDependencyCount(long contractAssetId);
         int CheckServiceCommunicationDependencyCount(long contractAssetId);
         List<ContractAssets> GetAllContractAssetsForProducerPaging(long ProducerId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
-        ContractAssets GetContractAssetDetailsbyID(long ID);
         ContractAssets GetAssetDetailsbyID(long ID);
         /// <summary>
         /// conditionField picks which date is compared with filterDateTime. isReSend includes
