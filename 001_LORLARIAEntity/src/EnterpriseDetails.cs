@@ -8,11 +8,4 @@ namespace LORLARIA.Entity
         public int ClientID { get; set; }
         public string ClientName { get; set; }
     }
-
-    /// <summary>
-    /// An external user's details.
-    /// </summary>
-    public class ExternalUser
-    {
-    }
 }

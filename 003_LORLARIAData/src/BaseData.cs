@@ -117,8 +117,7 @@ namespace LORLARIA.Data
             General,
             Logical_Name,
             SmallTextBox,
-            Text,
-            UsedColumn
+            Text
         }
         #endregion
 

@@ -57,17 +57,5 @@ namespace LORLARIA.Data
                 return db.PI_ResultDescription.Where(a => a.ServiceTypeId_CH_tblMastServiceType == checklistId).ToList();
             }
         }
-
-        /// <summary>
-        /// The result description of one result type under a checklist (service type); null when
-        /// there is none.
-        /// </summary>
-        public PI_ResultDescription GetResultDescriptionDetails(int checklistId, string resultType)
-        {
-            using (pidevEntities db = new pidevEntities())
-            {
-                return db.PI_ResultDescription.Where(a => a.ServiceTypeId_CH_tblMastServiceType == checklistId && a.ResultType == resultType).FirstOrDefault();
-            }
-        }
     }
 }

@@ -17,6 +17,5 @@ namespace LORLARIA.Data
         /// </summary>
         List<ChecklistResultType> GetAllResultTypePaging(long serviceTypeId, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount);
         List<PI_ResultDescription> GetResultDescriptionByChecklistId(int checklistId);        
-        PI_ResultDescription GetResultDescriptionDetails(int checklistId, string resultType);
     }
 }

@@ -5,6 +5,5 @@ namespace LORLARIA.Data
     /// </summary>
     public interface IDLImportInspectionDetails : IRepository<PI_INSP_IMPORT_DETAILS>
     {
-        long SaveImportInspectionDetails(PI_INSP_IMPORT_DETAILS objData);
     }
 }
