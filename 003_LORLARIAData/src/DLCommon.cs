@@ -179,10 +179,6 @@ namespace LORLARIA.Data
 
 
         /// <summary>
-        /// Joins with commas the e-mail addresses of contacts of type "E" under the given parent
-        /// marked "TO"; no matches give an empty string.
-        /// </summary>
-        /// <summary>
         /// The product of the schedule's checklist, with its object and inspector; null when no
         /// schedule has this id.
         /// </summary>
@@ -199,6 +195,10 @@ namespace LORLARIA.Data
             }
         }
 
+        /// <summary>
+        /// Joins with commas the e-mail addresses of contacts of type "E" under the given parent
+        /// marked "TO"; no matches give an empty string.
+        /// </summary>
         public string GetTOContactEmailId(long id)
         {
             using (pidevEntities dbContext = new pidevEntities())

@@ -106,11 +106,6 @@ namespace LORLARIA.Data
         }
 
         /// <summary>
-        /// Lists the products the user may still assign to a series: products assigned to
-        /// loginUserId for this client, minus those already mapped to another active series of the
-        /// same type and year.
-        /// </summary>
-        /// <summary>
         /// Counts the client's other active series with the same document type (ignoring case) and
         /// year; the row with ID is left out so an edit does not count itself.
         /// </summary>
@@ -123,6 +118,11 @@ namespace LORLARIA.Data
             }
         }
 
+        /// <summary>
+        /// Lists the products the user may still assign to a series: products assigned to
+        /// loginUserId for this client, minus those already mapped to another active series of the
+        /// same type and year.
+        /// </summary>
         public List<Lookup> GetDocumentTypeProducts(int clientId, int loginUserId, string documentType, int year, long ID)
         {
             List<int> lstExistProductIds = new List<int>();

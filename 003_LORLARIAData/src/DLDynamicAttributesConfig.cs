@@ -141,11 +141,6 @@ namespace LORLARIA.Data
                 }
             }
         }
-        /// <summary>
-        /// Method Name : GetDynamicAttribute() To Get DynamicAttribute.
-        /// Purpose : To Get DynamicAttribute
-        /// Parameter : long
-        /// </summary>
         public List<DynamicAttributeConfig> GetAllDynamicAttributePaging(int ClientID, int VerticalID, int LanguageId, int ObjectTypeID, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
             List<DynamicAttributeConfig> lstResult = new List<DynamicAttributeConfig>();
@@ -229,6 +224,11 @@ namespace LORLARIA.Data
             // To get data as per pagination.
             return lstResult.Skip(jtStartIndex).Take(jtPageSize).ToList();
         }
+        /// <summary>
+        /// Method Name : GetDynamicAttribute() To Get DynamicAttribute.
+        /// Purpose : To Get DynamicAttribute
+        /// Parameter : long
+        /// </summary>
         public PI_DynamicAttributes GetDynamicAttribute(long ID)
         {
             using (pidevEntities Context = new pidevEntities())

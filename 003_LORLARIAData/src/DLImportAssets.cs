@@ -6,11 +6,6 @@ namespace LORLARIA.Data
    public class DLImportAssets : Repository<PI_ImportAssets>, IDLImportAssets
     {
         /// <summary>
-        /// to get the import assets record by id
-        /// </summary>
-        /// <param name="ID">import assets id</param>
-        /// <returns>returns the import assets record</returns>
-        /// <summary>
         /// The client's asset imports created between fromDate and the end of toDate, newest
         /// first, with the name of the user who ran each; recordcount is the total before paging.
         /// </summary>
@@ -46,6 +41,11 @@ namespace LORLARIA.Data
             }
         }
 
+        /// <summary>
+        /// to get the import assets record by id
+        /// </summary>
+        /// <param name="ID">import assets id</param>
+        /// <returns>returns the import assets record</returns>
         public PI_ImportAssets GetImportAssetsbyID(long ID)
         {
             // The new instance is replaced by the query result, so null comes back when no record

@@ -7,10 +7,6 @@ namespace LORLARIA.Data
     public class DLInspectionMails : Repository<PI_InspectionCommunication>, IDLInspectionMails
     {
         /// <summary>
-        /// Returns null when the mail has no linked inspection communication row, because the inner
-        /// join drops it.
-        /// </summary>
-        /// <summary>
         /// Mails sent for the client's inspections, newest first. Project, product, schedule and
         /// object narrow the list when above zero; the dates bound the schedule date. pageIndex is
         /// zero-based, and recordCount is the total before paging.
@@ -63,6 +59,10 @@ namespace LORLARIA.Data
             }
         }
 
+        /// <summary>
+        /// Returns null when the mail has no linked inspection communication row, because the inner
+        /// join drops it.
+        /// </summary>
         public InspectionMail GetMailDetailbyID(int mailId)
         {
             using (pidevEntities context = new pidevEntities())
