@@ -1112,10 +1112,7 @@ namespace LORLARIA.Data
                     ReturnValue.DbType = DbType.Int64;
                     command.Parameters.Add(ReturnValue);
                     command.ExecuteNonQuery();
-                    // The new id is read from the output parameter of the first execution, and
-                    // that value is the one returned.
                     long returnVal = (long)command.Parameters["@InActiveReviewAllActivity"].Value;
-                    command.ExecuteNonQuery();
                     return returnVal;
                 }
                 else
