@@ -480,10 +480,8 @@ namespace LORLARIA.Data
                         }
                     }
 
-                    // In this overload, the fallback has no AuditBO branch. An IsAudit call whose
-                    // specific procedure is missing ends up on
-                    // "udp_INSPECTIONSLIST_IPAD_sel_paging", unless IsBO is also set, in which
-                    // case it goes to BO.
+                    // A missing specific procedure maps to the generic AuditBO, BO or IPAD
+                    // procedure in the same precedence order used for the specific name.
                     if (!this.CheckEnterpriceSPExits(storeProcedureName))
                     {
                         if (myInspections)
@@ -491,6 +489,10 @@ namespace LORLARIA.Data
                             if (attributesFamilyId > 0)
                             {
                                 storeProcedureName = "udp_INSPECTIONSLIST_IPAD_sel_paging";
+                            }
+                            else if (IsAudit)
+                            {
+                                storeProcedureName = "udp_INSPECTIONSLIST_AuditBO_sel_paging";
                             }
                             else if (IsBO)
                             {
