@@ -239,10 +239,9 @@ namespace LORLARIA.Data
                     users1 = users1.Where(a => a.EmployeeName.ToLower().Contains(filterCondition.ToLower()));
                 }
 
-                recordCount = users.Count() + users1.Count();
-
                 // Union drops a user who appears in both sets, so each employee is listed once.
                 users = users.Union(users1);
+                recordCount = users.Count();
 
                 users = users.OrderBy(a => a.EmployeeName);
 
