@@ -74,10 +74,10 @@ namespace LORLARIA.Data
             using (pidevEntities context = new pidevEntities())
             {
                 bool isResultChanged = false;
-                // The join is not restricted by scheduleId or checklistId, so the first ResultType
-                // of the whole join decides the check below.
+                // The result type of the checklist's product decides the check below.
                 string serviceTypeResult = (from P in context.PI_TblMasterServiceType
                                             join C in context.CH_tblMastserviceType on P.PIServiceTypeId equals C.PIServiceTypeId
+                                            where C.ServiceTypeId == checklistId
                                             select P.ResultType).FirstOrDefault();
 
                 var execution = context.PI_ChecklistExecution.Where(CE => CE.AgendamentorId_CH_tblAgendamentor == scheduleId).FirstOrDefault();
