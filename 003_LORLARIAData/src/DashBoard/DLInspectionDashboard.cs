@@ -572,17 +572,18 @@ namespace LORLARIA.Data.DashBoard
                         }
                         else if (Parameter.Equals("AverageFeedback"))
                         {
-                            // No precision or scale is set here, unlike the non-drill-down
-                            // feedback method.
                             AverageFeedbackout.ParameterName = "@AverageFeedback";
                             AverageFeedbackout.Direction = ParameterDirection.Output;
                             AverageFeedbackout.DbType = DbType.Decimal;
+                            AverageFeedbackout.Precision = 5;
+                            AverageFeedbackout.Scale = 1;
                             SqlCMD.Parameters.Add(AverageFeedbackout);
                         }
                     }
-                    // Only RecordCount is written back; the ref totals and average keep the
-                    // caller's values.
                     dtResults = objADOConnection.Execute(SqlCMD);
+                    TotalInspCount = Convert.ToInt64(TotalInspCountout.Value);
+                    TotalQuestion = Convert.ToInt64(TotalQuestionout.Value);
+                    AverageFeedback = AverageFeedbackout.Value != System.DBNull.Value ? Convert.ToDecimal(AverageFeedbackout.Value) : 0;
                     // A DBNull row count becomes 0 instead of throwing.
                     if (recordCount.Value != System.DBNull.Value)
                     {
