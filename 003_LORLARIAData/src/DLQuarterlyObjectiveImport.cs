@@ -53,13 +53,10 @@ namespace LORLARIA.Data
                 // Rolled-back batches are excluded; a null IsRollBack counts as active. The whole
                 // date range is loaded into memory before searching and paging.
                 var objData = dbEntities.PI_QuaterlyObjectiveImport.Where(a => a.CreatedDate >= fromDate && a.CreatedDate <= toDate && (a.IsRollBack == false || a.IsRollBack == null)).OrderByDescending(a => a.ID).ToList();
-                // Search must not be null; an empty or blank search leaves the newest-first order
-                // in place.
+                // Search must not be null; the search keeps the newest-first order.
                 if (Search.Trim() != string.Empty)
                 {
-                    // With a search the order flips to oldest first, so the same page index shows
-                    // different rows depending on whether a search was given.
-                    objData = objData.Where(a => a.FileCode.ToLower().Contains(Search.ToLower())).OrderBy(a => a.ID).ToList();
+                    objData = objData.Where(a => a.FileCode.ToLower().Contains(Search.ToLower())).ToList();
                 }
                 // The count covers all filtered rows, before paging, so the grid can show the
                 // total.
