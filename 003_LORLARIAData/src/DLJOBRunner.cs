@@ -19,9 +19,7 @@ namespace LORLARIA.Data
         {
             using (pidevEntities dbContext = new pidevEntities())
             {
-                // jobId is not used. This returns the first job with status "N", whatever ID is
-                // passed in.
-                return dbContext.PI_JOBRunner.Where(a => a.Status == "N").FirstOrDefault();
+                return dbContext.PI_JOBRunner.Where(a => a.ID == jobId).FirstOrDefault();
 
             }
         }
