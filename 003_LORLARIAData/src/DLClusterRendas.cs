@@ -92,10 +92,7 @@ namespace LORLARIA.Data
         }
         public long UpdateData(PI_ClusterRendas objClusterRendas)
         {
-            // Update goes through the same Add call as insert, so whether this updates an existing
-            // row depends on how the base repository handles an entity that already has an ID.
-            this.Add(objClusterRendas);
-            // To return Primary Key after insert.
+            this.Update(objClusterRendas);
             return objClusterRendas.ID;
         }
         /// <summary>
