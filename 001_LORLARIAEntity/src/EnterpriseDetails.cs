@@ -5,12 +5,7 @@ namespace LORLARIA.Entity
     /// </summary>
     public class EnterpriseDetails
     {
-    }
-
-    /// <summary>
-    /// An external user's details.
-    /// </summary>
-    public class ExternalUser
-    {
+        public int ClientID { get; set; }
+        public string ClientName { get; set; }
     }
 }
