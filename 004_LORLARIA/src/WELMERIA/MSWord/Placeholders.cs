@@ -228,11 +228,10 @@ namespace WELMERIA.MSWord
 
                                 // The replacement works on the paragraph's raw XML with a
                                 // case-sensitive match, although the Contains test above ignores
-                                // case. A name that differs only in case passes the test, changes
-                                // nothing, and still sets changed, so the paragraph is removed
-                                // with no copy inserted.
+                                // case. A name that differs only in case, or that Word split across
+                                // runs, changes nothing, so the paragraph is left as it is.
                                 outerxml = outerxml.Replace(objPlaceholder.Name, phValue);
-                                changed = true;
+                                changed = changed || outerxml != sourceParagraph.OuterXml;
                             }
                         }
                         else if (objPlaceholder.IsTable)
