@@ -64,6 +64,13 @@ namespace LORLARIA.WordReport.SPFT
                         param.Text = Prefix + param.Text;
                     }
                     this.placeholders.UpdateValues(wordDocument, DefaultPrintValue);
+                    // Only InspectionResults builds the table; InspectionTypes is not read in this
+                    // method. The table goes in before the default pass, which would otherwise
+                    // replace its "[#tinspectionresults#]" marker.
+                    if (InspectionResults != null)
+                    {
+                        AddInspectionResults(wordDocument);
+                    }
                     // The supplied items are replaced here, so after Generate the object no longer
                     // holds the caller's list.
                     this.placeholders.Items = CollectDefaultPlaceholders(wordDocument, DefaultPrintValue);
@@ -72,12 +79,6 @@ namespace LORLARIA.WordReport.SPFT
                     if (this.placeholders.Items.Count > 0)
 
                         this.placeholders.UpdateValues(wordDocument, "");
-                    // Only InspectionResults builds the table; InspectionTypes is not read in this
-                    // method.
-                    if (InspectionResults != null)
-                    {
-                        AddInspectionResults(wordDocument);
-                    }
                     wordDocument.Close();
                 }
                 if (PDF)
