@@ -69,12 +69,12 @@ namespace LORLARIA.WordReport
                         foreach (var assetCategoryId in lstInspectionAssetDetails.Where(a => a.ProducerID == producerId).OrderBy(a => a.CategoryDescription).Select(a => a.AssetCategoryID).Distinct().ToList())
                         {
 
-                            bookmarkStart.Parent.InsertBeforeSelf(AppendParagraph(lstInspectionAssetDetails.Where(a => a.ProducerID == producerId).Select(a => a.CategoryDescription).FirstOrDefault(), "2"));
+                            bookmarkStart.Parent.InsertBeforeSelf(AppendParagraph(lstInspectionAssetDetails.Where(a => a.ProducerID == producerId && a.AssetCategoryID == assetCategoryId).Select(a => a.CategoryDescription).FirstOrDefault(), "2"));
                             // Brands are listed only for assets that match both the current
                             // producer and the current category.
                             foreach (var brandId in lstInspectionAssetDetails.Where(a => a.ProducerID == producerId && a.AssetCategoryID == assetCategoryId).OrderBy(a => a.BrandDescription).Select(a => a.BrandID).Distinct().ToList())
                             {
-                                bookmarkStart.Parent.InsertBeforeSelf(AppendParagraph(lstInspectionAssetDetails.Where(a => a.ProducerID == producerId).Select(a => a.BrandDescription).FirstOrDefault(), "3"));
+                                bookmarkStart.Parent.InsertBeforeSelf(AppendParagraph(lstInspectionAssetDetails.Where(a => a.ProducerID == producerId && a.AssetCategoryID == assetCategoryId && a.BrandID == brandId).Select(a => a.BrandDescription).FirstOrDefault(), "3"));
                                 // Within a brand, assets are sorted by AssetCode, and each gets
                                 // its own heading, result line and full question block.
                                 foreach (var asset in lstInspectionAssetDetails.Where(a => a.ProducerID == producerId && a.BrandID == brandId && a.AssetCategoryID == assetCategoryId).OrderBy(a => a.AssetCode).ToList())
