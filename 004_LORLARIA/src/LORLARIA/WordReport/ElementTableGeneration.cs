@@ -449,8 +449,8 @@ namespace LORLARIA.WordReport
                 tcPr.Append(gridSpan1);
             }
 
-            // Cells in row 0 are marked as continuing a vertical merge. In later rows, column 0
-            // gets a VerticalMerge with no value set.
+            // Cells in row 0 start a vertical merge. In later rows, column 0 gets a VerticalMerge
+            // with no value set, which continues it.
             if (rowno == 0)
             {
                 tableCellBorders1 =
@@ -459,7 +459,7 @@ namespace LORLARIA.WordReport
                                                 new BottomBorder { Val = new DocumentFormat.OpenXml.EnumValue<BorderValues>(BorderValues.Single), Size = 4, Space = 0, Color = "000000" },
                                                 new RightBorder { Val = new DocumentFormat.OpenXml.EnumValue<BorderValues>(BorderValues.Inset), Size = 4, Space = 0, Color = "000000" }
                                                 );
-                VerticalMerge verticalMerge1 = new VerticalMerge() { Val = MergedCellValues.Continue };
+                VerticalMerge verticalMerge1 = new VerticalMerge() { Val = MergedCellValues.Restart };
                 tcPr.Append(verticalMerge1);
             }
             else
