@@ -57,8 +57,8 @@ namespace LORLARIA.WordReport
                 if (intBaserecord != Convert.ToString(Item.dbScale))
                 {
                     // Before a new group starts, the finished table of the previous group is
-                    // flushed into its own paragraph and the pyramid for the scales above it is
-                    // drawn, so each pyramid follows its group's table.
+                    // flushed into its own paragraph and the pyramid of that group is drawn, so
+                    // each pyramid follows its group's table.
                     if (isPyramidDraw)
                     {
                         r.Append(t);
@@ -69,12 +69,9 @@ namespace LORLARIA.WordReport
                         r = null;
                         tr = null;
                         isPyramidDraw = false;
-                        // Takes every item whose scale is strictly greater than the group just
-                        // closed, across the whole list, not just the next group. For scales 1, 2,
-                        // 3 this draws a pyramid from scales 2 and 3 after group 1 and from scale
-                        // 3 after group 2.
-                        FilteredListForRestterandpace = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => x.dbScale > Convert.ToInt32(intBaserecord)).ToList();
-                        // The highest scale has nothing above it, so no pyramid follows its table.
+                        // intBaserecord still holds the scale of the group just closed, so the
+                        // pyramid takes that scale's items, from the whole list.
+                        FilteredListForRestterandpace = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => Convert.ToString(x.dbScale) == intBaserecord).ToList();
                         if (FilteredListForRestterandpace.Count > 0)
                         {
                             CheckListExecutionDrawPramid(xelement, FilteredListForRestterandpace);
@@ -328,7 +325,7 @@ namespace LORLARIA.WordReport
                 p.Append(r);
                 xelement.Parent.InsertBeforeSelf(p);
                 isPyramidDraw = false;
-                FilteredListForRestterandpace = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => x.dbScale > Convert.ToInt32(intBaserecord)).ToList();
+                FilteredListForRestterandpace = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => Convert.ToString(x.dbScale) == intBaserecord).ToList();
                 if (FilteredListForRestterandpace.Count > 0)
                 {
                     CheckListExecutionDrawPramid(xelement, FilteredListForRestterandpace);
