@@ -557,8 +557,7 @@ namespace LORLARIA.WordReport
                                                 // With more than one visible option, the cell lists
                                                 // all visible option descriptions joined by "/". For
                                                 // example, "Sim/Não/N.A.". No separator is added
-                                                // after the entry whose position equals the full
-                                                // answer count minus one.
+                                                // after the last visible option.
                                                 if (dblstAnswer1.Where(x => (((x.IsdbDescriptionHide == false) || (x.IsdbDescriptionHide == null)))).Count() > 1)
                                                 {
                                                     str1 = "";
@@ -567,7 +566,7 @@ namespace LORLARIA.WordReport
                                                     foreach (var ans1 in dblstAnswer1.Where
                                                         (s => ((s.IsdbDescriptionHide == false) || (s.IsdbDescriptionHide == null))).OrderBy(x => x.dbAnswerID))
                                                     {
-                                                        if ((dblstAnswer1.Count - 1) == listcount)
+                                                        if ((dblstAnswer1.Count(s => ((s.IsdbDescriptionHide == false) || (s.IsdbDescriptionHide == null))) - 1) == listcount)
                                                         {
                                                             spilty = "";
                                                         }
