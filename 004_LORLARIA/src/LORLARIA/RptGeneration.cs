@@ -20,8 +20,8 @@ namespace LORLARIA
             public static Paragraph PrintCheckBox(string pText, bool pselected)
             {
                 // The begin marker carries the form-field data. Word reads the field as this begin
-                // run, the FORMCHECKBOX code run and then the separate run, so these three runs
-                // must stay in that order in the paragraph.
+                // run, the FORMCHECKBOX code run and then the end run, so these three runs must
+                // stay in that order in the paragraph.
                 FieldChar field = new FieldChar() { FieldCharType = FieldCharValues.Begin };
                 BookmarkStart bookmarkStart = new BookmarkStart()
                 {
@@ -92,7 +92,7 @@ namespace LORLARIA
                 run2.Append(fieldCode1);
 
                 Run run3 = new Run();
-                FieldChar fieldChar2 = new FieldChar() { FieldCharType = FieldCharValues.Separate };
+                FieldChar fieldChar2 = new FieldChar() { FieldCharType = FieldCharValues.End };
                 run3.Append(fieldChar2);
 
                 BookmarkEnd bookmarkEnd1 = new BookmarkEnd() { Id = "0" };
