@@ -1,16 +1,21 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
+using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport;
 using Placeholders = WELMERIA.MSWord.Placeholders;
 using PlaceholdersParam = WELMERIA.MSWord.PlaceholdersParam;
-using DataTable = System.Data.DataTable;
 using StyleDataSource = WELMERIA.MSWord.StyleDataSource;
 using Xunit;
 using Pdf = iTextSharp.text;
 using iTextSharp.text.pdf;
+using LORLARIA.WordReport.Customer.Garteto;
+using InspectionType = LORLARIA.WordReport.SPFT.InspectionType;
 
 namespace LORLARIA.Tests
 {
@@ -120,7 +125,9 @@ namespace LORLARIA.Tests
                 main.Document = new Document(new Body(
                     new Paragraph(new Run(new Text("Client: [#ClientName#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })),
                     new Paragraph(new Run(new Text("Remarks: [#Remarks#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })),
-                    new Paragraph(new Run(new Text("[#CustomTable01#]")))));
+                    new Paragraph(new Run(new Text("[#CustomTable01#]"))),
+                    // Word split this placeholder across two runs.
+                    new Paragraph(new Run(new Text("Site: [#Client")), new Run(new Text("Name#]")))));
                 main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles();
                 var header = main.AddNewPart<HeaderPart>();
                 header.Header = new Header(new Paragraph(new Run(new Text("[#ReportCode#]"))));
@@ -143,7 +150,327 @@ namespace LORLARIA.Tests
                 Assert.Equal("Remarks: -", texts[1]);
                 // A custom table's cells become placeholders named by row and column.
                 Assert.Equal("-", texts[2]);
+                // A placeholder the raw XML doesn't hold whole is left, and its paragraph kept.
+                Assert.Equal("Site: [#ClientName#]", texts[3]);
                 Assert.Equal("R-7", header.Header.InnerText);
+            }
+        }
+
+        private static string TempFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        private static Paragraph P(string text)
+        {
+            return new Paragraph(new Run(new Text(text) { Space = SpaceProcessingModeValues.Preserve }));
+        }
+
+        private static Paragraph Bookmark(string name)
+        {
+            return new Paragraph(new BookmarkStart { Name = name, Id = "9" }, new BookmarkEnd { Id = "9" });
+        }
+
+        /// <summary>A Word file (document or template) with the report styles and the given body.</summary>
+        private static string MakeWordFile(string path, WordprocessingDocumentType type, params OpenXmlElement[] body)
+        {
+            using (var document = WordprocessingDocument.Create(path, type))
+            {
+                var main = document.AddMainDocumentPart();
+                main.Document = new Document(new Body(body));
+                main.AddNewPart<DocumentSettingsPart>().Settings = new Settings();
+                main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles(new[] { "Normal", "Heading1", "Heading2", "Answers", "Result" }
+                    .Select(id => new Style { Type = StyleValues.Paragraph, StyleId = id, Default = id == "Normal" }));
+            }
+            return path;
+        }
+
+        private static List<string> BodyTexts(string path)
+        {
+            using (var document = WordprocessingDocument.Open(path, false))
+            {
+                return document.MainDocumentPart.Document.Body.Elements<Paragraph>().Select(p => p.InnerText).ToList();
+            }
+        }
+
+        /// <summary>The cells' text of each table, found by name: a table put in a run reads back as unknown elements.</summary>
+        private static List<List<List<string>>> Tables(OpenXmlElement body)
+        {
+            return body.Descendants().Where(t => t.LocalName == "tbl").Select(t => t.ChildElements.Where(r => r.LocalName == "tr")
+                .Select(r => r.ChildElements.Where(c => c.LocalName == "tc").Select(c => c.InnerText).ToList()).ToList()).ToList();
+        }
+
+        private static ReportDataAnswers Answer(string text, bool executed, decimal? scale = null, string observation = null, long asset = 0)
+        {
+            return new ReportDataAnswers { Description = text, IsExecuted = executed, Scale = scale, Observation = observation, InspectionAssetID = asset, Images = new Dictionary<string, string>() };
+        }
+
+        private static ReportData Question(string text, params ReportDataAnswers[] answers)
+        {
+            return new ReportData { LevelType = "Q", Description = text, Answers = answers.ToList() };
+        }
+
+        [Fact]
+        public void DotxTemplateBecomesADocumentThatKeepsItsTextAndNamesItsTemplate()
+        {
+            string folder = TempFolder();
+            try
+            {
+                string template = MakeWordFile(folder + "letter.dotx", WordprocessingDocumentType.Template, P("Dear [#Name#]"), P("Regards"));
+
+                TemplateConverter.ConvertDOTXtoDOCX.Convert(template, folder + "letter.docx");
+
+                using (var document = WordprocessingDocument.Open(folder + "letter.docx", false))
+                {
+                    Assert.Equal(WordprocessingDocumentType.Document, document.DocumentType);
+                    Assert.Equal(new[] { "Dear [#Name#]", "Regards" }, document.MainDocumentPart.Document.Body.Elements<Paragraph>().Select(p => p.InnerText));
+                    var link = document.MainDocumentPart.DocumentSettingsPart.ExternalRelationships.Single();
+                    Assert.EndsWith("/attachedTemplate", link.RelationshipType);
+                    Assert.Equal(new Uri(template), link.Uri);
+                }
+                using (var document = WordprocessingDocument.Open(template, false))
+                {
+                    Assert.Equal(WordprocessingDocumentType.Template, document.DocumentType);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void TicketPlaceholdersAreWrittenIntoTheDocxAndIntoThePdf()
+        {
+            string folder = TempFolder();
+            try
+            {
+                var results = new Dictionary<string, string>();
+                foreach (string format in new[] { "DOCX", "PDF" })
+                {
+                    string file = MakeWordFile(folder + format + ".docx", WordprocessingDocumentType.Document, P("Client: [#ClientName#]"), P("Ticket [#TicketNo#][#Unknown#]"));
+                    var data = new List<PlaceholdersParam>
+                    {
+                        new PlaceholdersParam { Name = "[#ClientName#]", Text = "Acme" },
+                        new PlaceholdersParam { Name = "[#TicketNo#]", Text = "T-42" },
+                    };
+                    results[format] = new CH.Business.SPFTReportGeneration().GenerateTicket(1, 2, file, 3, data, format, 0, 0);
+                }
+
+                Assert.Equal(folder + "DOCX.docx", results["DOCX"]);
+                // A placeholder without a value gets the default, here empty.
+                Assert.Equal(new[] { "Client: Acme", "Ticket T-42" }, BodyTexts(results["DOCX"]));
+                Assert.Equal(folder + "PDF.pdf", results["PDF"]);
+                using (var reader = new PdfReader(results["PDF"]))
+                {
+                    string page = System.Text.Encoding.ASCII.GetString(reader.GetPageContent(1));
+                    Assert.Contains("(Client: Acme)", page);
+                    Assert.Contains("(Ticket T-42)", page);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void SpftReportInsertsTheResultsTableBeforeGivingTheOtherPlaceholdersTheDefault()
+        {
+            string folder = TempFolder();
+            try
+            {
+                string file = MakeWordFile(folder + "report.docx", WordprocessingDocumentType.Document, P("Site [#Site#]"), P("[#tinspectionresults#]"), P("Inspector [#Inspector#]"));
+                var report = new LORLARIA.WordReport.SPFT.Report(new List<PlaceholdersParam> { new PlaceholdersParam { Name = "[#Site#]", Text = "North" } })
+                {
+                    ReportFilePath = file,
+                    InspectionResults = new List<InspectionType> { new InspectionType { TypeName = "Approved", Used = true }, new InspectionType { TypeName = "Rejected" } }
+                };
+
+                report.Generate("-");
+
+                using (var document = WordprocessingDocument.Open(file, false))
+                {
+                    var body = document.MainDocumentPart.Document.Body;
+                    Assert.Equal(new[] { "Site North", "ApprovedXRejected", "Inspector -" }, body.Elements<Paragraph>().Select(p => p.InnerText));
+                    var rows = Tables(body).Single();
+                    Assert.Equal(new[] { "Approved", "X" }, rows[0]);
+                    Assert.Equal(new[] { "Rejected", "" }, rows[1]);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ChecklistWordReportWritesHeadingsQuestionsWithChosenAnswersAndObservations()
+        {
+            string folder = TempFolder();
+            try
+            {
+                string file = MakeWordFile(folder + "checklist.docx", WordprocessingDocumentType.Document, P("Report"), Bookmark("CONTEUDOPRINCIPAL"));
+                var data = new List<ReportData>
+                {
+                    new ReportData { LevelType = "L", HeadingLevel = 1, Description = "Kitchen", Answers = new List<ReportDataAnswers>() },
+                    Question("Door closes", Answer("Yes", true, 3.6m), Answer("No", false, 0m)),
+                    Question("Floor", Answer("Dry", true), Answer("Clean", true, 1m)),
+                    Question("Sink", Answer("Leaks", true, null, "under the tap")),
+                };
+
+                new WordReportRework { ReportFile = file, ReportDatasource = data, PrintScore = true }.GenerateReport();
+
+                Assert.Equal(new[] { "Report", "Kitchen", "Door closes: Yes [4]", "Floor: Dry/Clean [1]", "Sink", "Leaks: under the tap", "" }, BodyTexts(file));
+                using (var document = WordprocessingDocument.Open(file, false))
+                {
+                    var styles = document.MainDocumentPart.Document.Body.Elements<Paragraph>().Select(p => p.ParagraphProperties?.ParagraphStyleId?.Val.Value).ToList();
+                    Assert.Equal(new[] { null, "Heading1", "Normal", "Normal", "Normal", "Answers", null }, styles);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void AssetsReportHeadsEachAssetWithItsOwnCategoryAndBrand()
+        {
+            string folder = TempFolder();
+            try
+            {
+                string file = MakeWordFile(folder + "assets.docx", WordprocessingDocumentType.Document, Bookmark("CONTEUDOPRINCIPAL"));
+                var assets = new List<InspectionAssetDetails>
+                {
+                    new InspectionAssetDetails { InspectionAssetID = 1, ProducerID = 5, ProducerDescription = "Farm One", AssetCategoryID = 1, CategoryDescription = "Boilers", BrandID = 1, BrandDescription = "Acme", AssetCode = "A1", AssetDescription = "Boiler", AssetLicenseNumber = "L-1", Result = "Pass" },
+                    new InspectionAssetDetails { InspectionAssetID = 2, ProducerID = 5, ProducerDescription = "Farm One", AssetCategoryID = 2, CategoryDescription = "Pumps", BrandID = 2, BrandDescription = "Zeta", AssetCode = "A2", AssetDescription = "Pump", Result = "Fail" },
+                };
+                var data = new List<ReportData> { Question("Pressure ok", Answer("Yes", true, asset: 1), Answer("No", true, asset: 2)) };
+
+                new AssetsReport { ReportFile = file, ReportDatasource = data, lstInspectionAssetDetails = assets }.GenerateReport();
+
+                Assert.Equal(new[]
+                {
+                    "Farm One", "Boilers", "Acme", "Boiler - L-1", "Result : Pass", "Pressure ok: Yes",
+                    "Pumps", "Zeta", "Pump", "Result : Fail", "Pressure ok: No", ""
+                }, BodyTexts(file));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void GartetoReportWritesOneResultTablePerTestSetAndClearsImagePlaceholders()
+        {
+            string folder = TempFolder();
+            try
+            {
+                string file = MakeWordFile(folder + "garteto.docx", WordprocessingDocumentType.Document, Bookmark("CONTEUDOPRINCIPAL"), P("[#IMG_1#]"));
+                var tests = new DataSet();
+                foreach (string name in new[] { "Water", "Soil" })
+                {
+                    var table = tests.Tables.Add(name);
+                    table.Columns.Add("Test");
+                    table.Columns.Add("Value");
+                    table.Rows.Add(name + " pH", "7");
+                    table.Rows.Add(name + " lead", "0");
+                }
+                var answer = Answer("Photo", true);
+                answer.BookMark = "[#IMG_1#]";
+                answer.Images.Add("missing.jpg", "");
+                var report = new GartetoReport
+                {
+                    ReportFile = file,
+                    ReportDatasource = new GartetoDataSource
+                    {
+                        ReportDatasource = tests,
+                        TestResult = new Dictionary<string, string> { { "Water", "Pass" }, { "Soil", "Fail" } },
+                        ReportImages = new List<RepeatQuestions>(),
+                        ReportInspectionDatasource = new List<ReportData> { Question("Photos", answer) }
+                    }
+                };
+
+                report.GenerateReport();
+
+                using (var document = WordprocessingDocument.Open(file, false))
+                {
+                    var body = document.MainDocumentPart.Document.Body;
+                    var tables = Tables(body);
+                    Assert.Equal(2, tables.Count);
+                    Assert.Equal("TEST RESULTS : Pass", tables[0][0][0]);
+                    Assert.Equal(new[] { "Test", "Value" }, tables[0][1]);
+                    Assert.Equal(new[] { "Water pH", "7" }, tables[0][2]);
+                    Assert.Equal(new[] { "Water lead", "0" }, tables[0][3]);
+                    Assert.Equal("TEST RESULTS : Fail", tables[1][0][0]);
+                    Assert.Equal(new[] { "Soil lead", "0" }, tables[1][3]);
+                    // The image file is missing, so the placeholder goes without an image.
+                    Assert.DoesNotContain("[#IMG_", body.InnerText);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>Runs the certificate job in an application domain whose configuration sets DocumentFileLocation.</summary>
+        public class CertificateHost : MarshalByRefObject
+        {
+            public string Generate()
+            {
+                MakeWordFile(Utilities.GetFileType(Utilities.FileType.Template, true) + "cert.dotx", WordprocessingDocumentType.Template,
+                    P("Certificate for [#Client#]"), P("[#tt#]"), P("[#tinspectionresults#]"), P("Number [#Number#]"));
+                var certificate = new LORLARIA.WordReport.SPFT.Certificate(new List<PlaceholdersParam>
+                {
+                    new PlaceholdersParam { Name = "[#Client#]", Text = "Acme" },
+                    new PlaceholdersParam { Name = "[#Number#]", Text = "C-7" },
+                })
+                {
+                    TemplateFile = "cert.dotx",
+                    CertificateName = "cert-7.docx",
+                    InspectionTypes = new List<InspectionType> { new InspectionType { TypeName = "Gas", Used = true }, new InspectionType { TypeName = "Electric" } },
+                    InspectionResults = new List<InspectionType> { new InspectionType { TypeName = "Approved" }, new InspectionType { TypeName = "Rejected", Used = true } },
+                };
+                return certificate.Generate() ? certificate.ReportFilePath : null;
+            }
+        }
+
+        [Fact]
+        public void CertificateIsMadeFromItsTemplateWithPlaceholdersAndTheTypeAndResultTables()
+        {
+            string folder = TempFolder();
+            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            config.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", "DocumentFileLocation"), new XAttribute("value", folder)));
+            config.Save(folder + "host.config");
+            var domain = AppDomain.CreateDomain("certificate", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = folder + "host.config" });
+            try
+            {
+                var host = (CertificateHost)domain.CreateInstanceAndUnwrap(typeof(CertificateHost).Assembly.FullName, typeof(CertificateHost).FullName);
+                string file = host.Generate();
+
+                Assert.StartsWith(folder, file);
+                Assert.EndsWith("cert-7.docx", file);
+                using (var document = WordprocessingDocument.Open(file, false))
+                {
+                    var body = document.MainDocumentPart.Document.Body;
+                    Assert.Equal(WordprocessingDocumentType.Document, document.DocumentType);
+                    Assert.Equal(new[] { "Certificate for Acme", "GasXElectric", "ApprovedRejectedX", "Number C-7" }, body.Elements<Paragraph>().Select(p => p.InnerText));
+                    var tables = Tables(body);
+                    Assert.Equal(new[] { "Gas", "X" }, tables[0][0]);
+                    Assert.Equal(new[] { "Electric", "" }, tables[0][1]);
+                    Assert.Equal(new[] { "Approved", "" }, tables[1][0]);
+                    Assert.Equal(new[] { "Rejected", "X" }, tables[1][1]);
+                }
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(folder, true);
             }
         }
     }
