@@ -12,8 +12,9 @@ namespace LORLARIA.Business
     {
         /// <summary>
         /// Adds a new ("N") system notification for the technician about the schedule: the template
-        /// code as title and code, the mail body as text, the schedule id as reference, in the
-        /// business vertical of the schedule's client (its first one when it has several). A
+        /// code as title and code, the mail body as text, with the schedule and its project, entity,
+        /// product and inspection type, in the business vertical of the schedule's client (its first
+        /// one when it has several), through udp_InsertNotification. A
         /// technician id of 0 sends nothing; returns the notification id, or 0.
         /// </summary>
         public static long PushNotification(this BLNotifications notifications, int agendamentorId, int technicoId, int loginUserId, string templateCode, string message)
@@ -23,27 +24,33 @@ namespace LORLARIA.Business
             {
                 using (pidevEntities context = new pidevEntities())
                 {
-                    int? clientId = (from AG in context.CH_tblAgendamentor
-                                     join PB in context.CH_tblProjectBasics on AG.ProjectId equals PB.ProjectId
-                                     where AG.AgendamentorId == agendamentorId
-                                     select PB.ClientId).FirstOrDefault();
+                    var schedule = (from AG in context.CH_tblAgendamentor
+                                    join PB in context.CH_tblProjectBasics on AG.ProjectId equals PB.ProjectId
+                                    where AG.AgendamentorId == agendamentorId
+                                    select new { PB.ClientId, PB.ProjectId, PB.EntityId_PI_Entity, PB.PIServiceTypeID, AG.InspectionType }).FirstOrDefault();
+                    int? clientId = schedule != null ? schedule.ClientId : null;
                     long? verticalId = context.BUSINESSVERTICALS.Where(BV => BV.ID_CLIENTBASIC == clientId).OrderBy(BV => BV.ID).Select(BV => (long?)BV.ID).FirstOrDefault();
 
-                    PI_Notifications nobj = new PI_Notifications();
-                    nobj.ReferenceValue = agendamentorId.ToString();
+                    Entity.Notification nobj = new Entity.Notification();
+                    nobj.AgendamentorID = agendamentorId;
                     nobj.Message = templateCode;
                     nobj.NotficationMessage = message;
-                    nobj.EmployeeId = technicoId;
-                    nobj.CreatorUserId = loginUserId;
-                    nobj.Status = "N";
+                    nobj.UserID = technicoId;
+                    nobj.CreatedUserId = loginUserId;
+                    nobj.status = "N";
                     nobj.NotificationCode = templateCode;
                     nobj.IsSystemNotification = true;
-                    nobj.ID_BusinessVerticals = verticalId;
+                    nobj.ID_BusinessVerticals = verticalId.GetValueOrDefault();
                     nobj.CreationDate = DateTime.Now;
                     nobj.IsDelete = false;
-                    context.PI_Notifications.Add(nobj);
-                    context.SaveChanges();
-                    return nobj.ID;
+                    if (schedule != null)
+                    {
+                        nobj.ProjectID = schedule.ProjectId;
+                        nobj.EntityID = schedule.EntityId_PI_Entity.GetValueOrDefault();
+                        nobj.PIServiceTypeId_PI_TblMasterServiceType = schedule.PIServiceTypeID;
+                        nobj.InspectionType = schedule.InspectionType;
+                    }
+                    return new DLADOConnection().SaveNotification(nobj);
                 }
             }
             catch (Exception ex)

@@ -10,32 +10,31 @@ namespace LORLARIA.Business
     {
         /// <summary>
         /// Saves a notification for userId: the mail's subject (pushTexts[0]) as its message and its
-        /// text (pushTexts[1]) as its notification text, with the notification code and status;
-        /// the reference is the task id. The schedule, entity, project, product, details and
-        /// inspection type are not stored by this table.
+        /// text (pushTexts[1]) as its notification text, with the notification code and status, the
+        /// schedule, entity, project, product and inspection type, through udp_InsertNotification.
+        /// The procedure stores neither the task id nor the details.
         /// </summary>
         public static long SavePushNotification(string[] pushTexts, long businessVerticalId, int scheduleId, long entityId, int projectId, int userId,
             long? productId, string notificationCode, string status, long taskId, string details, string inspectionType)
         {
-            using (pidevEntities db = new pidevEntities())
+            LORLARIA.Entity.Notification notification = new LORLARIA.Entity.Notification
             {
-                PI_Notifications notification = new PI_Notifications
-                {
-                    EmployeeId = userId,
-                    Message = pushTexts != null && pushTexts.Length > 0 ? pushTexts[0] : null,
-                    NotficationMessage = pushTexts != null && pushTexts.Length > 1 ? pushTexts[1] : null,
-                    NotificationCode = notificationCode,
-                    Status = status,
-                    ReferenceValue = taskId.ToString(),
-                    IsSystemNotification = true,
-                    ID_BusinessVerticals = businessVerticalId,
-                    CreationDate = DateTime.Now,
-                    IsDelete = false
-                };
-                db.PI_Notifications.Add(notification);
-                db.SaveChanges();
-                return notification.ID;
-            }
+                UserID = userId,
+                Message = pushTexts != null && pushTexts.Length > 0 ? pushTexts[0] : null,
+                NotficationMessage = pushTexts != null && pushTexts.Length > 1 ? pushTexts[1] : null,
+                NotificationCode = notificationCode,
+                status = status,
+                IsSystemNotification = true,
+                ID_BusinessVerticals = businessVerticalId,
+                AgendamentorID = scheduleId,
+                EntityID = entityId,
+                ProjectID = projectId,
+                PIServiceTypeId_PI_TblMasterServiceType = (int?)productId,
+                InspectionType = inspectionType,
+                CreationDate = DateTime.Now,
+                IsDelete = false
+            };
+            return new DLADOConnection().SaveNotification(notification);
         }
     }
 }

@@ -135,11 +135,22 @@ namespace TaskManager
         }
 
         /// <summary>
-        /// Saves the task's workflow and current step once its workflow execution steps exist.
+        /// Saves the task with its workflow and current step through udp_UpdateTask, userId as the
+        /// modifying user; the procedure takes no business vertical.
         /// </summary>
         public void SaveOrUpdateTask(long userId, Task task, long businessVerticalId)
         {
-            UpdateTaskWorkFlowDetails(task);
+            using (pidevEntities db = new pidevEntities())
+            {
+                db.udp_UpdateTask(task.ID, task.TaskTitle, task.StatusType, task.InspectionResult, task.ID_PI_ChecklistExecutionDetails,
+                    task.DueDate.HasValue ? task.DueDate.Value.ToString("s") : null, task.ID_User_Internal_Owner, task.ID_User_External_Owner,
+                    task.CreateUserId, userId, task.Priority.ToString(), task.Severity.ToString(), task.isShowContactUsers, task.ID_TaskType,
+                    task.AgendamentorId_CH_tblAgendamentor, task.ID_PI_BPMTaskDetails, task.RootCause, task.CorrectiveAction, task.ISOClause,
+                    task.ID_PI_Establishment, task.ID_PI_Contact, task.ParentTaskId, task.EntityId, task.ServiceTypeId, task.ID_PI_TaskWorkFlow,
+                    task.ID_PI_TaskWorkflowExecutionDetails, task.SubTaskCategory, task.HorizontalDeployment,
+                    task.HDDate.HasValue ? task.HDDate.Value.ToString("s") : null, task.HorizontalDescription, task.NCClassification,
+                    (int?)task.ID_TM_Status, null, null).FirstOrDefault();
+            }
         }
     }
 
