@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Data.SqlClient;
 using LORLARIA.Data;
 using Translation = LORLARIA.TranslationLayer.Translation;
@@ -12,41 +15,57 @@ namespace LORLARIA.Business
     public static class TaskReport
     {
         /// <summary>
-        /// The tasks of the schedule (first table: title, status and due date, with translated
-        /// column names) and how many tasks each status holds (second table).
+        /// The tasks of the schedule from udp_GetAllTaskList_Report (first table: task, question,
+        /// answer, severity, due date and status, with translated column names), and any further
+        /// table the procedure returns.
         /// </summary>
         public static DataSet GetAllTaskforReport(this TaskManager.Task task, int scheduleId, long businessVerticalId, int clientId, int verticalId, int languageId)
         {
-            DataSet result = new DataSet();
-            DataTable tasks = Query("SELECT T.TaskTitle, S.Description AS TaskStatus, T.DueDate FROM TM_Task T LEFT JOIN TM_Status S ON S.ID = T.ID_TM_Status"
-                + " WHERE T.AgendamentorId_CH_tblAgendamentor = @ScheduleId ORDER BY T.ID", scheduleId, 0);
-            Rename(tasks, "TaskTitle", Translation.GetString(clientId, verticalId, languageId, "lbl_Task", "Task"));
-            Rename(tasks, "TaskStatus", Translation.GetString(clientId, verticalId, languageId, "lbl_Status", "Status"));
+            DataSet result = Procedure("udp_GetAllTaskList_Report", scheduleId, businessVerticalId, null);
+            DataTable tasks = result.Tables[0];
+            Rename(tasks, "TaskDescription", Translation.GetString(clientId, verticalId, languageId, "lbl_Task", "Task"));
+            Rename(tasks, "Question", Translation.GetString(clientId, verticalId, languageId, "lbl_Question", "Question"));
+            Rename(tasks, "Answer", Translation.GetString(clientId, verticalId, languageId, "lbl_Answer", "Answer"));
+            Rename(tasks, "Severity", Translation.GetString(clientId, verticalId, languageId, "lbl_Severity", "Severity"));
             Rename(tasks, "DueDate", Translation.GetString(clientId, verticalId, languageId, "lbl_DueDate", "Due Date"));
-            result.Tables.Add(tasks);
-
-            DataTable statusCount = Query("SELECT S.Description AS TaskStatus, COUNT(T.ID) AS TaskCount FROM TM_Task T LEFT JOIN TM_Status S ON S.ID = T.ID_TM_Status"
-                + " WHERE T.AgendamentorId_CH_tblAgendamentor = @ScheduleId GROUP BY S.Description ORDER BY S.Description", scheduleId, 0);
-            Rename(statusCount, "TaskStatus", Translation.GetString(clientId, verticalId, languageId, "lbl_Status", "Status"));
-            Rename(statusCount, "TaskCount", Translation.GetString(clientId, verticalId, languageId, "lbl_Count", "Count"));
-            result.Tables.Add(statusCount);
+            Rename(tasks, "Status", Translation.GetString(clientId, verticalId, languageId, "lbl_Status", "Status"));
             return result;
         }
 
         /// <summary>
-        /// The task entries that carry an image (task title, entry text and ImageID, the image file
-        /// name), for the schedule, or for the whole project when scheduleId is 0.
+        /// The tasks from udp_GetAllTaskList_Report2 (due date, status and assignee), for the
+        /// schedule, or for the whole project when scheduleId is 0; a task with images gets their
+        /// file names (the ImageID of its entries) in the columns Image1, Image2, ... The hidden
+        /// (hdn_) columns are left out.
         /// </summary>
         public static DataSet GetAllTaskforReportWithImages(this TaskManager.Task task, int scheduleId, long? businessVerticalId, int clientId, int verticalId, int languageId, int projectId)
         {
-            DataSet result = new DataSet();
-            DataTable images = Query("SELECT T.TaskTitle, D.Description, D.ImageID FROM TM_Task T INNER JOIN TM_TaskDetail D ON D.ID_TM_Task = T.ID"
-                + " LEFT JOIN CH_tblAgendamentor A ON A.AgendamentorId = T.AgendamentorId_CH_tblAgendamentor"
-                + " WHERE D.ImageID IS NOT NULL AND D.ImageID <> '' AND ((@ScheduleId > 0 AND T.AgendamentorId_CH_tblAgendamentor = @ScheduleId) OR (@ScheduleId = 0 AND A.ProjectId = @ProjectId))"
-                + " ORDER BY T.ID, D.ID", scheduleId, projectId);
-            Rename(images, "TaskTitle", Translation.GetString(clientId, verticalId, languageId, "lbl_Task", "Task"));
-            Rename(images, "Description", Translation.GetString(clientId, verticalId, languageId, "lbl_Description", "Description"));
-            result.Tables.Add(images);
+            DataSet result = Procedure("udp_GetAllTaskList_Report2", scheduleId, businessVerticalId, projectId);
+            DataTable tasks = result.Tables[0];
+            foreach (DataRow row in tasks.Rows)
+            {
+                if (row.Field<int?>("hdn_ImageCount").GetValueOrDefault() == 0)
+                {
+                    continue;
+                }
+                List<string> images = new DLADOConnection().GetAllTaskDetails(row.Field<long>("TaskId"), 0).Tables[0].AsEnumerable()
+                    .Select(a => a.Field<string>("ImageID")).Where(a => !string.IsNullOrEmpty(a)).ToList();
+                for (int i = 1; i <= images.Count; i++)
+                {
+                    if (!tasks.Columns.Contains("Image" + i))
+                    {
+                        tasks.Columns.Add("Image" + i);
+                    }
+                    row["Image" + i] = images[i - 1];
+                }
+            }
+            foreach (DataColumn column in tasks.Columns.Cast<DataColumn>().Where(c => c.ColumnName.StartsWith("hdn_")).ToList())
+            {
+                tasks.Columns.Remove(column);
+            }
+            Rename(tasks, "DueDate", Translation.GetString(clientId, verticalId, languageId, "lbl_DueDate", "Due Date"));
+            Rename(tasks, "Status", Translation.GetString(clientId, verticalId, languageId, "lbl_Status", "Status"));
+            Rename(tasks, "AssignedTo", Translation.GetString(clientId, verticalId, languageId, "lbl_AssignedTo", "Assigned to"));
             return result;
         }
 
@@ -58,19 +77,25 @@ namespace LORLARIA.Business
             }
         }
 
-        private static DataTable Query(string sql, int scheduleId, int projectId)
+        private static DataSet Procedure(string name, int scheduleId, long? businessVerticalId, int? projectId)
         {
             DLADOConnection connection = new DLADOConnection();
             try
             {
+                DataSet result = new DataSet();
                 if (connection.OpenConnection())
                 {
-                    SqlCommand command = new SqlCommand(sql, connection.m_dbConnection);
+                    SqlCommand command = new SqlCommand(name, connection.m_dbConnection);
+                    command.CommandType = CommandType.StoredProcedure;
                     command.Parameters.Add("@ScheduleId", SqlDbType.Int).Value = scheduleId;
-                    command.Parameters.Add("@ProjectId", SqlDbType.Int).Value = projectId;
-                    return connection.Execute(command);
+                    command.Parameters.Add("@BusinessVerticalId", SqlDbType.BigInt).Value = (object)businessVerticalId ?? DBNull.Value;
+                    if (projectId.HasValue)
+                    {
+                        command.Parameters.Add("@ProjectId", SqlDbType.Int).Value = projectId.Value;
+                    }
+                    new SqlDataAdapter(command).Fill(result);
                 }
-                return new DataTable();
+                return result;
             }
             finally
             {
