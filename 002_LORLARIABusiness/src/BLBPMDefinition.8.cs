@@ -16,8 +16,9 @@ namespace LORLARIA.Business
     /// project's creator), the approvers (the members of the BPM definition's user group) and the
     /// activity responsibles (the employees of the project's active activity executions). Each
     /// mail takes its subject and message from the client's template of a mail type
-    /// (PI_MailType.EmailTemplateCode), placeholders written [#FieldName#]; without such a
-    /// template or without a recipient nothing is sent. The mails are queued in tblMail.
+    /// (PI_MailType.EmailTemplateCode, looked up and filled by EmailBusiness), placeholders
+    /// written [#FieldName#] with the names that PI_EmailTemplates offers for the mail; without
+    /// such a template or without a recipient nothing is sent. The mails are queued in tblMail.
     /// </summary>
     public partial class BLBPMDefinition
     {
@@ -35,7 +36,7 @@ namespace LORLARIA.Business
         public const string TaskMailCode = "BPM_TASKS";
 
         /// <summary>
-        /// Tells the requester the approver's decision (status) with the project's latest comment.
+        /// Tells the requester the approver's decision (status); the names of lstScheduleAppovalnotify.
         /// </summary>
         public long NotifyComments(int projectId, int clientId, int userId, string status)
         {
@@ -43,7 +44,7 @@ namespace LORLARIA.Business
             {
                 using (pidevEntities db = new pidevEntities())
                 {
-                    List<EmailDataSource> fields = CommentFields(db, projectId, userId, status);
+                    List<EmailDataSource> fields = DecisionFields(db, userId, status);
                     return QueueProjectMail(db, projectId, clientId, CommentsMailCode, GetRequester(db, projectId), fields);
                 }
             }
@@ -59,7 +60,7 @@ namespace LORLARIA.Business
 
         /// <summary>
         /// Tells the requester and the activity responsibles that the project's schedule was
-        /// rejected, with the project's latest comment.
+        /// rejected; the names of lstScheduleAppovalnotify.
         /// </summary>
         public long notifyafterReject(int projectId, int clientId, int userId, string status)
         {
@@ -67,7 +68,7 @@ namespace LORLARIA.Business
             {
                 using (pidevEntities db = new pidevEntities())
                 {
-                    List<EmailDataSource> fields = CommentFields(db, projectId, userId, status);
+                    List<EmailDataSource> fields = DecisionFields(db, userId, status);
                     List<int?> recipients = GetRequester(db, projectId);
                     recipients.AddRange(GetResponsibles(db, projectId));
                     return QueueProjectMail(db, projectId, clientId, RejectedMailCode, recipients, fields);
@@ -85,7 +86,7 @@ namespace LORLARIA.Business
 
         /// <summary>
         /// Tells the activity responsibles that the project was approved, with the list of its
-        /// activities (GetBPMCreateInspectionMail).
+        /// activities (GetBPMCreateInspectionMail); the names of lstBPMCreate.
         /// </summary>
         public long NotificationAfterApproval(int projectId, int clientId)
         {
@@ -93,9 +94,7 @@ namespace LORLARIA.Business
             {
                 using (pidevEntities db = new pidevEntities())
                 {
-                    List<EmailDataSource> fields = new List<EmailDataSource>();
-                    fields.Add(MailField("Activities", ActivityTable(db, projectId)));
-                    return QueueProjectMail(db, projectId, clientId, ApprovedMailCode, GetResponsibles(db, projectId), fields);
+                    return QueueProjectMail(db, projectId, clientId, ApprovedMailCode, GetResponsibles(db, projectId), ActivityFields(db, projectId, null));
                 }
             }
             catch (WebFaultException<ExceptionContainer> ex)
@@ -110,7 +109,8 @@ namespace LORLARIA.Business
 
         /// <summary>
         /// Tells the approvers that the project waits for their approval, with the project's
-        /// creation mail body (udp_projectcreationMail) and its activities.
+        /// creation mail body (udp_projectcreationMail) as InspectionDetails and its first activity;
+        /// the names of lstAuditCreation.
         /// </summary>
         public long NotificationAuditApproveRequired(int projectId, int clientId)
         {
@@ -119,10 +119,7 @@ namespace LORLARIA.Business
                 string projectDetails = new DLADOConnection().BPMCreationMail(projectId);
                 using (pidevEntities db = new pidevEntities())
                 {
-                    List<EmailDataSource> fields = new List<EmailDataSource>();
-                    fields.Add(MailField("ProjectDetails", projectDetails));
-                    fields.Add(MailField("Activities", ActivityTable(db, projectId)));
-                    return QueueProjectMail(db, projectId, clientId, ApproveRequiredMailCode, GetApprovers(db, projectId), fields);
+                    return QueueProjectMail(db, projectId, clientId, ApproveRequiredMailCode, GetApprovers(db, projectId), ActivityFields(db, projectId, projectDetails));
                 }
             }
             catch (WebFaultException<ExceptionContainer> ex)
@@ -138,7 +135,7 @@ namespace LORLARIA.Business
         /// <summary>
         /// Tells the requester and the activity responsibles that an activity execution
         /// (activityId) changed: activityCode is its activity status, statusText the new state
-        /// and userId who changed it.
+        /// and userId who changed it; the names of lstBPMstatus.
         /// </summary>
         public long ProjectUpdationMail(string activityCode, string statusText, long activityId, int userId)
         {
@@ -153,11 +150,7 @@ namespace LORLARIA.Business
                         return 0;
                     }
                     int projectId = activity.ProjectId_CH_tblProjectBasics;
-                    List<EmailDataSource> fields = new List<EmailDataSource>();
-                    fields.Add(MailField("ActivityName", activity.ActivityName));
-                    fields.Add(MailField("ActivityStatus", activityCode));
-                    fields.Add(MailField("Status", statusText));
-                    fields.Add(MailField("UpdatedBy", EmployeeName(db, userId)));
+                    List<EmailDataSource> fields = StatusFields(db, projectId, activityId, activity.ActivityName, statusText, DateTime.Now);
                     List<int?> recipients = GetRequester(db, projectId);
                     recipients.AddRange(GetResponsibles(db, projectId));
                     return QueueProjectMail(db, projectId, null, InspectionCloseType, recipients, fields);
@@ -175,7 +168,7 @@ namespace LORLARIA.Business
 
         /// <summary>
         /// Tells the responsibles of each reopened activity execution that their activity was
-        /// rejected and is to be done again.
+        /// rejected and is to be done again; the names of lstBPMstatus.
         /// </summary>
         public void ProjectUpdationRejectionMail(List<PI_BPMActivitiesExecution> activities)
         {
@@ -189,11 +182,8 @@ namespace LORLARIA.Business
                                                  where U.ID_PI_BPMActivitiesExecution == activity.ID
                                                  select U.EmployeeId).ToList();
                         recipients.Add(activity.EmployeeId_CH_tblEmployeeBasics);
-                        List<EmailDataSource> fields = new List<EmailDataSource>();
-                        fields.Add(MailField("ActivityName", activity.ActivityName));
-                        fields.Add(MailField("Comments", activity.Observation));
-                        fields.Add(MailField("StartDate", activity.StartDate.ToString("dd/MM/yyyy")));
-                        fields.Add(MailField("UpdatedBy", EmployeeName(db, activity.ModifiedUserId)));
+                        List<EmailDataSource> fields = StatusFields(db, activity.ProjectId_CH_tblProjectBasics, activity.ID, activity.ActivityName,
+                            Translation.GetString("lbl_Rejected", "Rejected"), activity.ActualCompletedDate);
                         QueueProjectMail(db, activity.ProjectId_CH_tblProjectBasics, null, InspectionRejectionType, recipients, fields);
                     }
                 }
@@ -210,17 +200,15 @@ namespace LORLARIA.Business
 
         /// <summary>
         /// Tells the requester and the activity responsibles the tasks (non-conformities) raised
-        /// in the project (udp_getProjectTaskDetails).
+        /// in the project (udp_getProjectTaskDetails) as NCDetails; the names of lstAuditCompletion.
         /// </summary>
         public long TaskNotification(int projectId)
         {
             try
             {
-                string tasks = new DLADOConnection().NCMail(projectId);
                 using (pidevEntities db = new pidevEntities())
                 {
-                    List<EmailDataSource> fields = new List<EmailDataSource>();
-                    fields.Add(MailField("Tasks", tasks));
+                    List<EmailDataSource> fields = CompletionFields(db, projectId);
                     List<int?> recipients = GetRequester(db, projectId);
                     recipients.AddRange(GetResponsibles(db, projectId));
                     return QueueProjectMail(db, projectId, null, TaskMailCode, recipients, fields);
@@ -239,7 +227,7 @@ namespace LORLARIA.Business
         /// <summary>
         /// Tells the requester, the approvers and the activity responsibles that the project
         /// reached a new state; code is the mail type of that state (such as PROJECT_COMPLETE or
-        /// AUDIT_COMPLETE).
+        /// AUDIT_COMPLETE); the names of lstAuditCompletion.
         /// </summary>
         public long notificationAfterStatusChange(int projectId, string code)
         {
@@ -250,7 +238,7 @@ namespace LORLARIA.Business
                     List<int?> recipients = GetRequester(db, projectId);
                     recipients.AddRange(GetApprovers(db, projectId));
                     recipients.AddRange(GetResponsibles(db, projectId));
-                    return QueueProjectMail(db, projectId, null, code, recipients, new List<EmailDataSource>());
+                    return QueueProjectMail(db, projectId, null, code, recipients, CompletionFields(db, projectId));
                 }
             }
             catch (WebFaultException<ExceptionContainer> ex)
@@ -310,29 +298,70 @@ namespace LORLARIA.Business
         }
 
         /// <summary>
-        /// The decision (status), who took it and the project's latest history comment.
+        /// The decision (Status) and who took it (UserName).
         /// </summary>
-        private static List<EmailDataSource> CommentFields(pidevEntities db, int projectId, int userId, string status)
+        private static List<EmailDataSource> DecisionFields(pidevEntities db, int userId, string status)
         {
-            string comments = db.CH_tblProjectHistory.Where(a => a.ProjectID == projectId)
-                .OrderByDescending(a => a.ProjectHistoryDate).ThenByDescending(a => a.ProjectHistoryId)
-                .Select(a => a.ProjectHistoryComments).FirstOrDefault();
             List<EmailDataSource> fields = new List<EmailDataSource>();
             fields.Add(MailField("Status", status));
-            fields.Add(MailField("Comments", comments));
-            fields.Add(MailField("CommentedBy", EmployeeName(db, userId)));
+            fields.Add(MailField("UserName", EmployeeName(db, userId)));
             return fields;
         }
 
         /// <summary>
-        /// The project's activities (name, checklist, responsible, start date) as an HTML table,
-        /// in their order.
+        /// The activity execution's name, checklist, status and completion date.
         /// </summary>
-        private static string ActivityTable(pidevEntities db, int projectId)
+        private static List<EmailDataSource> StatusFields(pidevEntities db, int projectId, long activityId, string activityName, string status, DateTime? completedDate)
+        {
+            List<EmailDataSource> fields = new List<EmailDataSource>();
+            fields.Add(MailField("ActivityName", activityName));
+            fields.Add(MailField("ChecklistName", Activities(db, projectId).Where(a => a.Id == activityId).Select(a => a.ChecklistName).FirstOrDefault()));
+            fields.Add(MailField("Status", status));
+            fields.Add(MailField("CompletedDate", completedDate.HasValue ? completedDate.Value.ToString("dd/MM/yyyy") : string.Empty));
+            return fields;
+        }
+
+        /// <summary>
+        /// The first activity's name, checklist, start date and responsible (Assignee), and
+        /// InspectionDetails: details, or the table of the project's activities when null.
+        /// </summary>
+        private static List<EmailDataSource> ActivityFields(pidevEntities db, int projectId, string details)
+        {
+            List<GetBPMCreateInspectionMail_Result> activities = Activities(db, projectId);
+            GetBPMCreateInspectionMail_Result first = activities.FirstOrDefault() ?? new GetBPMCreateInspectionMail_Result();
+            List<EmailDataSource> fields = new List<EmailDataSource>();
+            fields.Add(MailField("ActivityName", first.ActivityName));
+            fields.Add(MailField("ChecklistName", first.ChecklistName));
+            fields.Add(MailField("StartDate", first.StartDate));
+            fields.Add(MailField("Assignee", first.AssignedTo));
+            fields.Add(MailField("InspectionDetails", details ?? ActivityTable(activities)));
+            return fields;
+        }
+
+        /// <summary>
+        /// The activity fields and the project's tasks (udp_getProjectTaskDetails) as NCDetails.
+        /// </summary>
+        private static List<EmailDataSource> CompletionFields(pidevEntities db, int projectId)
+        {
+            List<EmailDataSource> fields = ActivityFields(db, projectId, null);
+            fields.Add(MailField("NCDetails", new DLADOConnection().NCMail(projectId)));
+            return fields;
+        }
+
+        /// <summary>
+        /// The project's activities (GetBPMCreateInspectionMail) in their order.
+        /// </summary>
+        private static List<GetBPMCreateInspectionMail_Result> Activities(pidevEntities db, int projectId)
         {
             int? creatorId = db.CH_tblProjectBasics.Where(a => a.ProjectId == projectId).Select(a => a.CreatorUserId).FirstOrDefault();
-            List<GetBPMCreateInspectionMail_Result> activities = db.GetBPMCreateInspectionMail(projectId, EmployeeName(db, creatorId)).ToList()
-                .OrderBy(a => a.SortOrder).ToList();
+            return db.GetBPMCreateInspectionMail(projectId, EmployeeName(db, creatorId)).ToList().OrderBy(a => a.SortOrder).ToList();
+        }
+
+        /// <summary>
+        /// The activities (name, checklist, responsible, start date) as an HTML table.
+        /// </summary>
+        private static string ActivityTable(List<GetBPMCreateInspectionMail_Result> activities)
+        {
             StringBuilder table = new StringBuilder("<table border='1'><tr>");
             table.Append("<th>" + Translation.GetString("lbl_Activity", "Activity") + "</th>");
             table.Append("<th>" + Translation.GetString("lbl_Checklist", "Checklist") + "</th>");
@@ -351,26 +380,28 @@ namespace LORLARIA.Business
 
         /// <summary>
         /// Queues the mail of the mail type for the employees' e-mail addresses, from the template
-        /// of the client (clientId, or the project's client when null) and of the project's
-        /// product, else of the client, else of every client. The project's code and name are
-        /// added to the fields. Returns the mail's id; 0 when there is no template or recipient.
+        /// of the client (clientId, or the project's client when null), else of every client
+        /// (EmailBusiness). The project's fields are added to the fields: ProjectCode,
+        /// InspectionCode (the project code), ProjectName, EntityName and JobSite (the project's
+        /// entity), ProductName, ProcessName (the BPM definition), AuditType and "Created By" (the
+        /// requester). Returns the mail's id; 0 when there is no template or recipient.
         /// </summary>
         private long QueueProjectMail(pidevEntities db, int projectId, int? clientId, string mailTypeCode, IEnumerable<int?> employeeIds, List<EmailDataSource> fields)
         {
             var project = db.CH_tblProjectBasics.Where(a => a.ProjectId == projectId)
-                .Select(a => new { a.ClientId, a.PIServiceTypeID, a.ProjectCode, a.ProjectName }).FirstOrDefault();
+                .Select(a => new
+                {
+                    a.ClientId, a.ProjectCode, a.ProjectName, a.TypeofAudit,
+                    EntityName = db.PI_Entity.Where(e => e.ID == a.EntityId_PI_Entity).Select(e => e.Name).FirstOrDefault(),
+                    ProductName = db.PI_TblMasterServiceType.Where(p => p.PIServiceTypeId == a.PIServiceTypeID).Select(p => p.Description).FirstOrDefault(),
+                    ProcessName = db.PI_BPMDefinition.Where(d => d.ID == a.ID_PI_BPMDefinition).Select(d => d.BPMName).FirstOrDefault(),
+                    CreatedBy = db.CH_tblEmployeeBasics.Where(e => e.EmployeeId == a.CreatorUserId).Select(e => e.EmployeeName).FirstOrDefault()
+                }).FirstOrDefault();
             if (project == null)
             {
                 return 0;
             }
-            int? client = clientId ?? project.ClientId;
-            PI_EmailTemplates template = (from ET in db.PI_EmailTemplates
-                                          join MT in db.PI_MailType on ET.ID_PI_MailType equals (int?)MT.ID
-                                          where MT.EmailTemplateCode == mailTypeCode
-                                             && (ET.ClientID == client || ET.ClientID == null)
-                                             && (ET.PIServiceTypeId_PI_TblMasterServiceType == project.PIServiceTypeID || ET.PIServiceTypeId_PI_TblMasterServiceType == null)
-                                          orderby ET.ClientID descending, ET.PIServiceTypeId_PI_TblMasterServiceType descending
-                                          select ET).FirstOrDefault();
+            PI_EmailTemplates template = EmailBusiness.GetTemplate(db, (clientId ?? project.ClientId).GetValueOrDefault(), mailTypeCode);
             List<int> ids = employeeIds.Where(a => a.HasValue).Select(a => a.Value).Distinct().ToList();
             List<string> mailIds = db.CH_tblEmployeeBasics.Where(a => ids.Contains(a.EmployeeId) && a.EmailId != null && a.EmailId != "")
                 .Select(a => a.EmailId).Distinct().ToList();
@@ -379,33 +410,22 @@ namespace LORLARIA.Business
                 return 0;
             }
             fields.Add(MailField("ProjectCode", project.ProjectCode));
+            fields.Add(MailField("InspectionCode", project.ProjectCode));
             fields.Add(MailField("ProjectName", project.ProjectName));
-            tblMail mail = new tblMail
+            fields.Add(MailField("EntityName", project.EntityName));
+            fields.Add(MailField("JobSite", project.EntityName));
+            fields.Add(MailField("ProductName", project.ProductName));
+            fields.Add(MailField("ProcessName", project.ProcessName));
+            fields.Add(MailField("Created By", project.CreatedBy));
+            if (project.TypeofAudit.HasValue)
             {
-                MAIL_FROM = ConfigurationManager.AppSettings["MailFrom"],
-                MAIL_TO = EmailStringConversion(mailIds),
-                MAIL_SUBJECT = FillMailFields(template.MAIL_SUBJECT, fields),
-                MAIL_MESSAGE = FillMailFields(template.MAIL_MESSAGE, fields)
-            };
+                fields.Add(MailField("AuditType", getAuditType().Where(a => a.ID == project.TypeofAudit).Select(a => a.Description).FirstOrDefault()));
+            }
+            tblMail mail = EmailBusiness.NewMail(EmailStringConversion(mailIds), EmailBusiness.FillPlaceholders(template.MAIL_SUBJECT, fields),
+                EmailBusiness.FillPlaceholders(template.MAIL_MESSAGE, fields));
             db.tblMails.Add(mail);
             db.SaveChanges();
             return mail.MAIL_ID;
-        }
-
-        /// <summary>
-        /// Replaces every [#FieldName#] of the text with the field's value.
-        /// </summary>
-        private static string FillMailFields(string text, List<EmailDataSource> fields)
-        {
-            if (string.IsNullOrEmpty(text))
-            {
-                return string.Empty;
-            }
-            foreach (EmailDataSource field in fields)
-            {
-                text = text.Replace("[#" + field.FieldName + "#]", field.FieldValue ?? string.Empty);
-            }
-            return text;
         }
     }
 }

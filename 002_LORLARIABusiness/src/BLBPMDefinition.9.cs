@@ -16,7 +16,7 @@ namespace LORLARIA.Business
         /// of the site and the schedule of that service (BLSchedule.SaveSchedule, which also gives
         /// the project its status), then one execution per activity of lstActivityExecutionDetails
         /// in their order, filled from the activity's definition. The activity responsibles are
-        /// told by the inspection creation mail. Returns the new project's id.
+        /// told by the inspection creation mail (the names of lstBPMCreate). Returns the new project's id.
         /// </summary>
         public int ProjectCreation(BPMScheduleDetails scheduleDetails)
         {
@@ -141,9 +141,7 @@ namespace LORLARIA.Business
                         dlConnection.SaveExecutionDetails(activity);
                     }
 
-                    List<EmailDataSource> fields = new List<EmailDataSource>();
-                    fields.Add(MailField("Activities", ActivityTable(db, project.ProjectId)));
-                    QueueProjectMail(db, project.ProjectId, scheduleDetails.ClientID, InspectionCreateType, GetResponsibles(db, project.ProjectId), fields);
+                    QueueProjectMail(db, project.ProjectId, scheduleDetails.ClientID, InspectionCreateType, GetResponsibles(db, project.ProjectId), ActivityFields(db, project.ProjectId, null));
                 }
                 return project.ProjectId;
             }

@@ -174,7 +174,7 @@ namespace CH.Business
         /// Replaces every [#FieldName#] of the text with the field's value; a null value leaves an
         /// empty string.
         /// </summary>
-        internal static string FillPlaceholders(string text, IEnumerable<EmailDataSource> fields)
+        public static string FillPlaceholders(string text, IEnumerable<EmailDataSource> fields)
         {
             if (string.IsNullOrEmpty(text) || fields == null)
             {
@@ -190,7 +190,7 @@ namespace CH.Business
         /// <summary>
         /// A mail row from the MailFrom sender to mailTo.
         /// </summary>
-        internal static tblMail NewMail(string mailTo, string subject, string message)
+        public static tblMail NewMail(string mailTo, string subject, string message)
         {
             return new tblMail
             {
@@ -210,7 +210,7 @@ namespace CH.Business
         /// The client's template of the mail type with this code; a template of no client serves
         /// every client. Null when there is none.
         /// </summary>
-        private static PI_EmailTemplates GetTemplate(pidevEntities context, int clientId, string mailTypeCode)
+        public static PI_EmailTemplates GetTemplate(pidevEntities context, int clientId, string mailTypeCode)
         {
             return (from ET in context.PI_EmailTemplates
                     join MT in context.PI_MailType on ET.ID_PI_MailType equals (int?)MT.ID
