@@ -16,7 +16,8 @@ namespace LORLARIA.Business
         /// of the site and the schedule of that service (BLSchedule.SaveSchedule, which also gives
         /// the project its status), then one execution per activity of lstActivityExecutionDetails
         /// in their order, filled from the activity's definition. The activity responsibles are
-        /// told by the inspection creation mail (the names of lstBPMCreate). Returns the new project's id.
+        /// told by the inspection creation mail (the names of lstBPMCreate). Returns the new
+        /// project's id.
         /// </summary>
         public int ProjectCreation(BPMScheduleDetails scheduleDetails)
         {
