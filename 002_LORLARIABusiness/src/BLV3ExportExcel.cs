@@ -952,15 +952,15 @@ namespace LORLARIA.Business
         }
 
         /// <summary>
-        /// Writes the table as passed, with no added header row, no translation and no column
-        /// filtering.
+        /// Writes the table as passed, under a header row of its column names, with no translation
+        /// and no column filtering.
         /// </summary>
         public string ExportEntityRegistration(DataTable dt)
         {
             try
             {
                 //Export to excel
-                ExcelPackage excel = new ExportExcel().ExportToExcelFromDataTable("Export Contracts", dt);
+                ExcelPackage excel = new ExportExcel().ExportToExcelFromDataTable("Export Contracts", dt, true);
                 string exceltet = Guid.NewGuid().ToString() + ".xlsx";
                 string filePath = Path.GetTempPath() + exceltet;
                 byte[] bin = excel.GetAsByteArray();

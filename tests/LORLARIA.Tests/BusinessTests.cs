@@ -58,14 +58,15 @@ namespace LORLARIA.Tests
                 using (var package = new ExcelPackage(new FileInfo(path)))
                 {
                     var sheet = package.Workbook.Worksheets.First();
-                    int last = sheet.Dimension.End.Row;
-                    // The rows come last, in order, after a header row that, without a
-                    // translation for a column, holds the column's name.
-                    Assert.Equal("Alarm rings", sheet.Cells[last, 1].Text);
-                    Assert.Equal("5", sheet.Cells[last, 2].Text);
-                    Assert.Equal("Door closes", sheet.Cells[last - 1, 1].Text);
-                    Assert.Equal("Question", sheet.Cells[last - 2, 1].Text);
-                    Assert.Equal("Weight", sheet.Cells[last - 2, 2].Text);
+                    // Row 1 is the header row, which without a translation for a column holds the
+                    // column's name; the rows follow it in order, and nothing else.
+                    Assert.Equal(3, sheet.Dimension.End.Row);
+                    Assert.Equal("Question", sheet.Cells[1, 1].Text);
+                    Assert.Equal("Weight", sheet.Cells[1, 2].Text);
+                    Assert.Equal("Door closes", sheet.Cells[2, 1].Text);
+                    Assert.Equal("2", sheet.Cells[2, 2].Text);
+                    Assert.Equal("Alarm rings", sheet.Cells[3, 1].Text);
+                    Assert.Equal("5", sheet.Cells[3, 2].Text);
                 }
             }
             finally
