@@ -10,16 +10,18 @@ namespace LORLARIA.WordReport
 {
     /// <summary>
     /// The table format of the checklist report: each level is a heading, as in WordReportRework,
-    /// and the answered questions below it form a table of question, answer and observation. It
-    /// also writes repeated-question data and task data, with their images, at a bookmark of the
-    /// report.
+    /// and the answered questions below it form a table of question, answer and observation, each
+    /// question followed by its answers' dynamic tables and images as WordReportRework prints
+    /// them. It also writes repeated-question data and task data, with their images, at a bookmark
+    /// of the report.
     /// </summary>
     public class NewReportFormat : WordReportRework
     {
         /// <summary>
         /// Writes the report items before the "CONTEUDOPRINCIPAL" bookmark of ReportFile; the table
         /// headers are translated for the client, vertical and language. Questions without an
-        /// executed answer are left out.
+        /// executed answer are left out; the answer images are read from the execution images
+        /// folder under the "DocumentFileLocation" app setting.
         /// </summary>
         public void GenerateReport(int clientId, int verticalId, int languageId)
         {
@@ -38,6 +40,7 @@ namespace LORLARIA.WordReport
                     Translation.GetString(clientId, verticalId, languageId, "lbl_Observation", "Observation")
                 };
                 DataTable rows = null;
+                WELMERIA.MSWord.Image images = new WELMERIA.MSWord.Image();
                 foreach (ReportData data in ReportDatasource)
                 {
                     if (data.LevelType == "L")
@@ -70,6 +73,21 @@ namespace LORLARIA.WordReport
                     string observation = string.Join("; ", executed.Select(a => !string.IsNullOrEmpty(a.FormulaDescription)
                         ? a.FormulaDescription + " = " + Convert.ToString(a.FormulaResultValue) : a.Observation).Where(a => !string.IsNullOrEmpty(a)));
                     rows.Rows.Add(data.HideInReport ? string.Empty : data.Description, answer, observation);
+                    // The answers' dynamic tables and images follow their question, printed as
+                    // WordReportRework prints them, so the table of the questions above closes.
+                    if (executed.Any(a => (a.DynamicDescription != null && a.DynamicDescription.Rows.Count > 0) || a.Images.Count > 0))
+                    {
+                        InsertTable(document, place, rows);
+                        rows = null;
+                        foreach (ReportDataAnswers dynamicAnswer in executed.Where(a => a.DynamicDescription != null))
+                        {
+                            InsertTable(document, place, dynamicAnswer.DynamicDescription);
+                        }
+                        foreach (ReportDataAnswers imageAnswer in executed.Where(a => a.Images.Count > 0))
+                        {
+                            images.ImagePrinting(document, place, imageAnswer.Images);
+                        }
+                    }
                 }
                 InsertTable(document, place, rows);
                 document.MainDocumentPart.Document.Save();

@@ -1,12 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.ServiceModel.Web;
+using System.Xml.Linq;
 using CH.Business;
+using DocumentFormat.OpenXml.Packaging;
 using OfficeOpenXml;
 using LORLARIA.Business;
+using LORLARIA.WordReport;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 
 namespace LORLARIA.Tests
@@ -72,6 +77,90 @@ namespace LORLARIA.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        /// <summary>Runs the table-format report in an application domain whose configuration sets DocumentFileLocation.</summary>
+        public class TableReportHost : MarshalByRefObject
+        {
+            public void Generate(string reportFile)
+            {
+                var readings = new DataTable();
+                readings.Columns.Add("Floor");
+                readings.Columns.Add("Reading");
+                readings.Rows.Add("1", "0.4");
+                readings.Rows.Add("2", "0.7");
+                Func<string, string, ReportDataAnswers> answer = (text, observation) =>
+                    new ReportDataAnswers { Description = text, Observation = observation, IsExecuted = true, Images = new Dictionary<string, string>() };
+                var door = answer("Yes", null);
+                door.DynamicDescription = readings;
+                var alarm = answer("No", "Faint");
+                alarm.Images.Add("alarm.png", "Bell");
+                new NewReportFormat
+                {
+                    ReportFile = reportFile,
+                    ReportDatasource = new List<ReportData>
+                    {
+                        new ReportData { LevelType = "L", HeadingLevel = 1, Description = "Lift" },
+                        new ReportData { LevelType = "Q", Description = "Door closes", Answers = new List<ReportDataAnswers> { door } },
+                        new ReportData { LevelType = "Q", Description = "Alarm rings", Answers = new List<ReportDataAnswers> { alarm } },
+                        new ReportData { LevelType = "Q", Description = "Light works", Answers = new List<ReportDataAnswers> { answer("Yes", null) } },
+                    }
+                }.GenerateReport(1, 1, 1);
+            }
+        }
+
+        [Fact]
+        public void TableReportPrintsTheDynamicTableAndImagesOfAnAnswerAfterItsQuestion()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder + "Images/Execution");
+            byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
+            File.WriteAllBytes(folder + "Images/Execution/alarm.png", png);
+            string report = folder + "report.docx";
+            using (var document = WordprocessingDocument.Create(report, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                var main = document.AddMainDocumentPart();
+                main.Document = new W.Document(new W.Body(new W.Paragraph(new W.BookmarkStart { Name = "CONTEUDOPRINCIPAL", Id = "1" }, new W.BookmarkEnd { Id = "1" })));
+                main.AddNewPart<StyleDefinitionsPart>().Styles = new W.Styles(
+                    new W.Style { Type = W.StyleValues.Paragraph, StyleId = "Normal", Default = true },
+                    new W.Style { Type = W.StyleValues.Paragraph, StyleId = "Heading1" });
+            }
+            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            config.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", "DocumentFileLocation"), new XAttribute("value", folder)));
+            config.Save(folder + "host.config");
+            var domain = AppDomain.CreateDomain("tablereport", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = folder + "host.config" });
+            try
+            {
+                ((TableReportHost)domain.CreateInstanceAndUnwrap(typeof(TableReportHost).Assembly.FullName, typeof(TableReportHost).FullName)).Generate(report);
+                using (var document = WordprocessingDocument.Open(report, false))
+                {
+                    // Each block of the body: a table as its rows, a paragraph with a picture as
+                    // "image", any other paragraph as its text. The picture's table stands inside
+                    // a paragraph, as WordReportRework prints it, so it is read as markup.
+                    var blocks = document.MainDocumentPart.Document.Body.Elements().Select(e => e is W.Table
+                        ? string.Join("|", e.Elements<W.TableRow>().Select(r => string.Join(",", r.Elements<W.TableCell>().Select(c => c.InnerText))))
+                        : e.OuterXml.Contains("<w:drawing") ? "image" : e.InnerText).Where(b => b != "").ToList();
+                    Assert.Equal(new[]
+                    {
+                        "Lift",
+                        "Question,Answer,Observation|Door closes,Yes,",
+                        "Floor,Reading|1,0.4|2,0.7",
+                        "Question,Answer,Observation|Alarm rings,No,Faint",
+                        "image",
+                        "Question,Answer,Observation|Light works,Yes,",
+                    }, blocks);
+                    string picture = System.Text.RegularExpressions.Regex.Match(document.MainDocumentPart.Document.Body.OuterXml, "r:embed=\"([^\"]+)\"").Groups[1].Value;
+                    using (var stream = document.MainDocumentPart.GetPartById(picture).GetStream())
+                    {
+                        Assert.Equal(png.Length, stream.Length);
+                    }
+                }
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(folder, true);
             }
         }
 

@@ -240,7 +240,7 @@ namespace WELMERIA.MSWord
 
         #region Images in table rows
 
-        internal void ImagePrinting(
+        public void ImagePrinting(
                     WordprocessingDocument oDocument, OpenXmlElement xElement,
                     Dictionary<string, string> images)
         {
