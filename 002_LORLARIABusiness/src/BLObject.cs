@@ -34,7 +34,7 @@ namespace LORLARIA.Business
 
                 Dictionary<string, object> pending_tasks = new Dictionary<string, object>();
                 Dictionary<string, object> d = new Dictionary<string, object>();
-                emp = _dlObject.GetObjectbyId(id,clientId);
+                emp = _dlObject.GetObjectbyId(id,clientId,scheduleId);
                 if (emp != null)
                 {
 
