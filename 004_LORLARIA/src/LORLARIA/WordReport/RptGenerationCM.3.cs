@@ -8,7 +8,6 @@ using System.Linq;
 
 using WELMERIA.MSWord;
 using static WELMERIA.MSWord.Formatting;
-using LORLARIA.WordReport.Properties;
 using DocumentFormat.OpenXml.Wordprocessing;
 using M = DocumentFormat.OpenXml.Math;
 

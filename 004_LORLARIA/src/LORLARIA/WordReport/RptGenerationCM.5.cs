@@ -11,7 +11,6 @@ using WELMERIA.Utilities;
 using Table = DocumentFormat.OpenXml.Wordprocessing.Table;
 using TableRow = DocumentFormat.OpenXml.Wordprocessing.TableRow;
 using LORLARIA.WordReport.DataSource;
-using LORLARIA.WordReport.Properties;
 using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
 using TableCell = DocumentFormat.OpenXml.Wordprocessing.TableCell;
 using TableCellProperties = DocumentFormat.OpenXml.Wordprocessing.TableCellProperties;

@@ -8,7 +8,6 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport.DataSource;
 using System.Data.SqlClient;
 using OpenXmlPowerTools;
-using LORLARIA.WordReport.Properties;
 using static LORLARIA.WordReport.RptGeneration;
 
 namespace LORLARIA.WordReport
