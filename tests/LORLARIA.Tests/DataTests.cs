@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Entity;
+using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.Infrastructure;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using LORLARIA.Data;
 using LORLARIA.Entity;
@@ -38,6 +42,26 @@ namespace LORLARIA.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void TheContextLoadsTheWholeModelAndTranslatesABrandQueryToSqlWithoutADatabase()
+        {
+            using (var context = new pidevEntities())
+            {
+                var workspace = ((IObjectContextAdapter)context).ObjectContext.MetadataWorkspace;
+                // Loading the classes checks each entity type of the model against its class.
+                workspace.LoadFromAssembly(typeof(pidevEntities).Assembly);
+                int sets = typeof(pidevEntities).GetProperties().Count(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>));
+                Assert.Equal(sets, workspace.GetEntityContainer("pidevEntities", DataSpace.CSpace).EntitySets.Count);
+                Assert.Equal(sets, workspace.GetItems<System.Data.Entity.Core.Metadata.Edm.EntityType>(DataSpace.OSpace).Count);
+
+                var sql = context.PI_Brand.Where(b => b.BUSINESSVERTICAL.ID_CLIENTBASIC == 7).Select(b => new { b.Description, b.PI_Entity.Name }).ToString();
+                Assert.Contains("[dbo].[PI_Brand] AS [Extent1]", sql);
+                Assert.Contains("JOIN [dbo].[BUSINESSVERTICAL] AS [Extent2] ON [Extent1].[ID_BusinessVerticals] = [Extent2].[ID]", sql);
+                Assert.Contains("JOIN [dbo].[PI_Entity] AS [Extent3] ON [Extent1].[ID_PI_Entity] = [Extent3].[ID]", sql);
+                Assert.Contains("[Extent2].[ID_CLIENTBASIC]", sql);
             }
         }
     }
