@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.ServiceModel.Web;
-using System.Xml.Linq;
 using CH.Business;
 using DocumentFormat.OpenXml.Packaging;
 using OfficeOpenXml;
@@ -140,13 +139,11 @@ namespace LORLARIA.Tests
                     new W.Style { Type = W.StyleValues.Paragraph, StyleId = "Normal", Default = true },
                     new W.Style { Type = W.StyleValues.Paragraph, StyleId = "Heading1" });
             }
-            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            config.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", "DocumentFileLocation"), new XAttribute("value", folder)));
-            config.Save(folder + "host.config");
-            var domain = AppDomain.CreateDomain("tablereport", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = folder + "host.config" });
+            AppDomain domain;
+            var host = ReportTests.InDomainWithDocumentFileLocation<TableReportHost>(folder, out domain);
             try
             {
-                ((TableReportHost)domain.CreateInstanceAndUnwrap(typeof(TableReportHost).Assembly.FullName, typeof(TableReportHost).FullName)).Generate(report);
+                host.Generate(report);
                 using (var document = WordprocessingDocument.Open(report, false))
                 {
                     // Each block of the body: a table as its rows, a paragraph with a picture as

@@ -163,6 +163,19 @@ namespace LORLARIA.Tests
             return folder;
         }
 
+        /// <summary>
+        /// A new application domain whose configuration is the tests' own with DocumentFileLocation
+        /// set to folder (the setting can't be changed at run time), and in it a new T.
+        /// </summary>
+        internal static T InDomainWithDocumentFileLocation<T>(string folder, out AppDomain domain) where T : MarshalByRefObject
+        {
+            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            config.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", "DocumentFileLocation"), new XAttribute("value", folder)));
+            config.Save(folder + "host.config");
+            domain = AppDomain.CreateDomain(typeof(T).Name, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = folder + "host.config" });
+            return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
+        }
+
         private static Paragraph P(string text)
         {
             return new Paragraph(new Run(new Text(text) { Space = SpaceProcessingModeValues.Preserve }));
@@ -444,13 +457,10 @@ namespace LORLARIA.Tests
         public void CertificateIsMadeFromItsTemplateWithPlaceholdersAndTheTypeAndResultTables()
         {
             string folder = TempFolder();
-            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            config.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", "DocumentFileLocation"), new XAttribute("value", folder)));
-            config.Save(folder + "host.config");
-            var domain = AppDomain.CreateDomain("certificate", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = folder + "host.config" });
+            AppDomain domain;
+            var host = InDomainWithDocumentFileLocation<CertificateHost>(folder, out domain);
             try
             {
-                var host = (CertificateHost)domain.CreateInstanceAndUnwrap(typeof(CertificateHost).Assembly.FullName, typeof(CertificateHost).FullName);
                 string file = host.Generate();
 
                 Assert.StartsWith(folder, file);
