@@ -39,6 +39,8 @@ namespace LORLARIA.Data
                     toDate = toDate.Value.AddDays(1).AddSeconds(-1);
                 }
 
+                string email = CommunicationType.Email.ToString();
+                string phone = CommunicationType.Phone.ToString();
                 var filterResult = (from SC in context.PI_ServiceCommunication
                                     join M in context.tblMails on SC.Mail_ID_TblMail equals M.MAIL_ID
                                     where SC.ID_PI_Entity == entityId
@@ -49,7 +51,7 @@ namespace LORLARIA.Data
                                         ID_PI_Entity = SC.ID_PI_Entity,
                                         Mail_id_tblMail = M.MAIL_ID,
                                         CommunicationDateTime = SC.CommunicationDate,
-                                        CommunicationType = (SC.CommunicationType == "E" ? CommunicationType.Email.ToString() : (SC.CommunicationType == "P" ? CommunicationType.Phone.ToString() : "")),
+                                        CommunicationType = (SC.CommunicationType == "E" ? email : (SC.CommunicationType == "P" ? phone : "")),
                                         MAIL_SUBJECT = M.MAIL_SUBJECT,
                                         IsViewed = SC.IsViewed
                                     }).AsQueryable();

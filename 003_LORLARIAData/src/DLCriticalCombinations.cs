@@ -26,8 +26,8 @@ namespace LORLARIA.Data
                                                 ProductId = P.PIServiceTypeId,
                                                 Description = PC.Description,
                                                 ProductDescription = P.Description,
-                                                MinimumScore = PC.MinScore.GetValueOrDefault(),
-                                                Order = PC.SortOrder.GetValueOrDefault()
+                                                MinimumScore = PC.MinScore ?? 0,
+                                                Order = PC.SortOrder ?? 0
                                             }).ToList();
 
                 // A null Search throws here; an all-blank Search skips the filter.

@@ -8,6 +8,7 @@ namespace LORLARIA.Data
         public long ID { get; set; }
         public string Code { get; set; }
         public string Description { get; set; }
+        public Nullable<long> ID_BusinessVerticals { get; set; }
     
         public virtual BUSINESSVERTICAL BUSINESSVERTICAL { get; set; }
     }

@@ -7,7 +7,7 @@ namespace LORLARIA.Data
     {
         public long ID { get; set; }
         public Nullable<long> MAIL_ID_tblMail { get; set; }
-        public Nullable<long> AgendamentorId_CH_tblagendamentor { get; set; }
+        public Nullable<int> AgendamentorId_CH_tblagendamentor { get; set; }
     
         public virtual CH_tblAgendamentor CH_tblAgendamentor { get; set; }
         public virtual CH_tblProjectBasics CH_tblProjectBasics { get; set; }

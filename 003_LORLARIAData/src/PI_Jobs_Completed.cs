@@ -23,6 +23,7 @@ namespace LORLARIA.Data
         public Nullable<System.DateTime> JobStartDateTime { get; set; }
         public string JobStatus { get; set; }
         public string JobType { get; set; }
+        public Nullable<int> PIServiceTypeId_PI_TblMasterServiceType { get; set; }
         public Nullable<int> RelatorioTemplateId_CH_tblRelatorioTemplate { get; set; }
         public string ScheduleName { get; set; }
         public Nullable<int> SuccessCount { get; set; }

@@ -275,13 +275,13 @@ namespace LORLARIA.Data
         /// <returns>Returns a dictionary</returns>
         public virtual Dictionary<string, object> AssignEntityToDictionary(T loData)
         {
-            // Collection properties and types from the PI.Data namespace are skipped, so only
-            // scalar values are copied, keyed by property name.
+            // Collection properties and types from the LORLARIA.Data namespace are skipped, so
+            // only scalar values are copied, keyed by property name.
             Dictionary<string, object> dic = new Dictionary<string, object>();
             PropertyInfo[] properties = loData.GetType().GetProperties();
             foreach (PropertyInfo prop in properties)
             {
-                if (prop.PropertyType.Name != "ICollection`1" && !prop.PropertyType.FullName.Contains("PI.Data."))
+                if (prop.PropertyType.Name != "ICollection`1" && !prop.PropertyType.FullName.Contains("LORLARIA.Data."))
                 {
                     dic.Add(prop.Name, prop.GetValue(loData));
                 }

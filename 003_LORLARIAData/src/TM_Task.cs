@@ -13,6 +13,7 @@ namespace LORLARIA.Data
         }
     
         public long ID { get; set; }
+        public Nullable<long> ID_PI_ChecklistExecutionDetails { get; set; }
     
         public virtual CH_tblAgendamentor CH_tblAgendamentor { get; set; }
         public virtual PI_ChecklistConfiguration PI_ChecklistConfiguration { get; set; }

@@ -18,5 +18,6 @@ namespace LORLARIA.Data
         public Nullable<bool> PermissionView { get; set; }
     
         public virtual CH_tblAccessLevel CH_tblAccessLevel { get; set; }
+        public virtual WELMERIA_UI WELMERIA_UI { get; set; }
     }
 }

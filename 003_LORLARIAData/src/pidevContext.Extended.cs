@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Infrastructure;
+using System.Data.SqlClient;
 
 namespace LORLARIA.Data
 {
@@ -426,13 +429,18 @@ namespace LORLARIA.Data
         /// <summary>
         /// Wrapper for procedure GetMultiLineObservationsPaging
         /// </summary>
-        public virtual ObjectResult<LORLARIA.Entity.MultiLineObservation> GetMultiLineObservationsPaging(int? clientId)
+        public virtual IEnumerable<LORLARIA.Entity.MultiLineObservation> GetMultiLineObservationsPaging(int? clientId)
         {
-            var clientIdParameter = clientId.HasValue ?
-                new ObjectParameter("clientId", clientId) :
-                new ObjectParameter("clientId", typeof(int));
+            var clientIdParameter = new SqlParameter("@clientId", SqlDbType.Int) { Value = clientId.HasValue ? (object)clientId.Value : DBNull.Value };
 
-            return ((IObjectContextAdapter)this).ObjectContext.ExecuteFunction<LORLARIA.Entity.MultiLineObservation>("GetMultiLineObservationsPaging", clientIdParameter);
+            // The rows are read into a class of this assembly: a class of the entity part would make
+            // Entity Framework load that assembly, three of whose classes share their names with
+            // entity types of the model.
+            return this.Database.SqlQuery<MultiLineObservationRow>("GetMultiLineObservationsPaging @clientId", clientIdParameter);
+        }
+
+        private class MultiLineObservationRow : LORLARIA.Entity.MultiLineObservation
+        {
         }
     }
 }

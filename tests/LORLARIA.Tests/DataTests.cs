@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
+using System.Data.SqlClient;
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.Infrastructure;
 using System.Globalization;
@@ -46,7 +47,7 @@ namespace LORLARIA.Tests
         }
 
         [Fact]
-        public void TheContextLoadsTheWholeModelAndTranslatesABrandQueryToSqlWithoutADatabase()
+        public void TheContextLoadsTheWholeModelAndTranslatesTheDataQueriesToSqlWithoutADatabase()
         {
             using (var context = new pidevEntities())
             {
@@ -62,7 +63,46 @@ namespace LORLARIA.Tests
                 Assert.Contains("JOIN [dbo].[BUSINESSVERTICAL] AS [Extent2] ON [Extent1].[ID_BusinessVerticals] = [Extent2].[ID]", sql);
                 Assert.Contains("JOIN [dbo].[PI_Entity] AS [Extent3] ON [Extent1].[ID_PI_Entity] = [Extent3].[ID]", sql);
                 Assert.Contains("[Extent2].[ID_CLIENTBASIC]", sql);
+
+                // The navigation properties and the null defaults that the lookups, lists and the
+                // task deletion use, as they use them.
+                Assert.Contains("JOIN [dbo].[BUSINESSVERTICAL] AS [Extent2] ON [Extent1].[ID_BusinessVerticals] = [Extent2].[ID]",
+                    context.PI_ContractStatus.Where(PB => PB.BUSINESSVERTICAL.ID_CLIENTBASIC == 7 && PB.BUSINESSVERTICAL.ID_VERTICALS == 2).ToString());
+                Assert.Contains("[AgendamentorId_CH_tblagendamentor]",
+                    context.PI_InspectionCommunication.Where(IC => IC.CH_tblAgendamentor.CH_tblProjectBasics.ClientId == 7).Select(IC => IC.CH_tblAgendamentor.ProjectId).ToString());
+                Assert.Contains("[PIServiceTypeId_PI_TblMasterServiceType]",
+                    context.PI_Jobs_Completed.Where(JC => JC.ScheduleName != null && JC.PI_TblMasterServiceType.PIServiceTypeId == 3).ToString());
+                Assert.Contains("[ID_PI_ChecklistExecutionDetails]",
+                    context.TM_Task.Where(a => a.PI_ChecklistExecutionDetails.ID == 5).ToString());
+                Assert.Contains("JOIN [dbo].[WELMERIA_UI] AS [Extent2] ON [Extent1].[ID_WELMERIA_UI] = [Extent2].[ID]",
+                    context.WELMERIA_UI_AccessLevels.Include("WELMERIA_UI").ToString());
+                Assert.Contains("[MinScore]",
+                    context.PI_PassCutoffConfiguration.Select(PC => new CriticalCombinations { MinimumScore = PC.MinScore ?? 0, Order = PC.SortOrder ?? 0 }).ToString());
             }
+        }
+
+        [Fact]
+        public void AnEntityBecomesADictionaryOfItsScalarValuesWithoutItsNavigationProperties()
+        {
+            var brand = new PI_Brand { ID = 42, Description = "Acme", ID_BusinessVerticals = 3, BUSINESSVERTICAL = new BUSINESSVERTICAL { ID = 3 } };
+
+            var values = new DLBrand().AssignEntityToDictionary(brand);
+
+            Assert.Equal(42L, values["ID"]);
+            Assert.Equal("Acme", values["Description"]);
+            Assert.Equal(3L, values["ID_BusinessVerticals"]);
+            Assert.False(values.ContainsKey("BUSINESSVERTICAL"));
+            Assert.False(values.ContainsKey("PI_Entity"));
+        }
+
+        [Fact]
+        public void TheObservationListReachesTheDatabaseConnection()
+        {
+            long count = 0;
+            var fault = Record.Exception(() => new DLObservation().GetAllObservationPaging(1, null, 0, 10, "", ref count));
+
+            // Nothing listens on the tests' server: the call gets past the model to the connection.
+            Assert.IsType<SqlException>(fault.GetBaseException());
         }
     }
 }
