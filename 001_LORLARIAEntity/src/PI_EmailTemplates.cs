@@ -107,8 +107,8 @@ namespace LORLARIA.Entity
     {
         /// <summary>
         /// These lists are static but rebuilt by every constructor call, so they are empty
-        /// references until the first instance is created and are replaced, not shared safely, when
-        /// instances are created concurrently.
+        /// references until the first instance is created and are replaced, one constructor at a
+        /// time, when instances are created concurrently.
         /// </summary>
         public static System.Collections.ArrayList lstCommonFeilds;
         public static System.Collections.ArrayList lstCertificate;
@@ -201,12 +201,15 @@ namespace LORLARIA.Entity
         /// Flag carried with the template record; nothing in this class reads it.
         /// </summary>
         public bool isStatic { get; set; }
+        private static readonly object templateListsLock = new object();
         /// <summary>
         /// Each list below is reassigned to a new ArrayList, so any reference a caller kept from an
         /// earlier construction keeps the old contents.
         /// </summary>
         public PI_EmailTemplates()
         {
+            lock (templateListsLock)
+            {
             lstCommonFeilds = new System.Collections.ArrayList();
             lstCommonFeilds.Add("InspectionCode");
             lstCommonFeilds.Add("TechnicoEmail");
@@ -622,6 +625,7 @@ namespace LORLARIA.Entity
             lstMailVerificationSuccess.Add("FullName");
             lstMailVerificationSuccess.Add("UserName");
             lstMailVerificationSuccess.Add("Password");
+            }
         }
     }
 
