@@ -32,7 +32,7 @@ namespace LORLARIA.Business
         private static OdbcConnection m_dbConnection;
 
         private DataTable dtFill = new DataTable();
-        string ServiceKey = "<service-key>";
+        string ServiceKey = System.Configuration.ConfigurationManager.AppSettings["ACTServiceKey"] ?? "<service-key>";
         string ACTServiceAddress = System.Configuration.ConfigurationManager.AppSettings["ACTServiceURL"];
 
         #region Constructor
@@ -55,7 +55,7 @@ namespace LORLARIA.Business
                 }
                 if (m_dbConnection.State != ConnectionState.Open)
                 {
-                    string DSNCONN = "Dsn=si331_dsn;Host=cluster;Server=idict_tcp;Service=idict_tcp;Protocol=onsoctcp;Database=si331;Uid=db_user;Pwd=<password>;";
+                    string DSNCONN = System.Configuration.ConfigurationManager.AppSettings["ACTDSNConnection"] ?? "Dsn=si331_dsn;Host=cluster;Server=idict_tcp;Service=idict_tcp;Protocol=onsoctcp;Database=si331;Uid=db_user;Pwd=<password>;";
                     m_dbConnection.ConnectionString = @DSNCONN;
                     m_dbConnection.Open();
                     Logger.TraceLog("ACT DB connection is open", "");
@@ -239,7 +239,7 @@ namespace LORLARIA.Business
             string responJsonText = string.Empty;
             try
             {
-                HttpClient oOHttpClient = new HttpClient
+                using (HttpClient oOHttpClient = new HttpClient
                 {
                     DefaultRequestHeaders =
 
@@ -249,7 +249,8 @@ namespace LORLARIA.Business
                             new MediaTypeWithQualityHeaderValue("application/json")
                         }
                     }
-                };
+                })
+                {
                 // The operation name is appended directly to ACTServiceURL, so the configured URL
                 // must end with a path separator.
                 HttpResponseMessage message = await oOHttpClient.PostAsync(ACTServiceAddress + callFunction, new StringContent(moddata, Encoding.UTF8, "application/json"));
@@ -260,6 +261,7 @@ namespace LORLARIA.Business
                     
                 }
                 return responJsonText;
+                }
 
             }
             catch (Exception exp)
