@@ -57,19 +57,16 @@ namespace LORLARIA.Business
             // rows.
             var Quary = "Select skip " + (pageIndex * pageSize).ToString() + " first " + pageSize.ToString() + " * FROM TIGTLTR";
 
-            // The parentId passed in is replaced here, so every call filters on this one tax
-            // number whatever the caller sent.
-            parentId = "500000000";
-
+            // When a parentId is given, the list is limited to that owner's tax number.
             if (!string.IsNullOrEmpty(parentId))
-                Quary = Quary + " WHERE AENTNFC = " + parentId;
+                Quary = Quary + " WHERE AENTNFC = '" + BLACTIntegration.SqlText(parentId) + "'";
             
 
             if (!string.IsNullOrEmpty(filterCondition))
             {
 
-                // parentId is always set above, so the WHERE branch is always taken and the else
-                // branch cannot run.
+                // The WHERE branch is taken when a parentId was given; otherwise the else branch
+                // starts the clause.
                 if (Quary.Contains("WHERE"))
                     Quary = Quary + " AND ALTRCOD Like '%" + BLACTIntegration.SqlText(filterCondition) + "%'";
                 else
@@ -100,11 +97,9 @@ namespace LORLARIA.Business
 
             var Quary = "Select skip " + (pageIndex * pageSize).ToString() + " first " + pageSize.ToString() + " * FROM TIGTLTR";
 
-            // As in GetAllLookUpObject, the owner tax number is fixed and the caller's parentId is
-            // ignored.
-            parentId = "500000000";
+            // As in GetAllLookUpObject, the caller's parentId limits the list to that owner.
             if (!string.IsNullOrEmpty(parentId))
-                Quary = Quary + " WHERE AENTNFC = '" + parentId + "'";
+                Quary = Quary + " WHERE AENTNFC = '" + BLACTIntegration.SqlText(parentId) + "'";
 
             if (!string.IsNullOrEmpty(filterCondition))
             {
@@ -147,10 +142,8 @@ namespace LORLARIA.Business
                 Repository<PI_Establishment> objE = new Repository<PI_Establishment>();
                 PI_Establishment objEstablishment = new PI_Establishment();
                 
-                // The nif argument is replaced, so only the name picks the row, within this fixed
-                // owner.
-                nif = "500000000";
-                string Quary = string.Format("Select * FROM TIGTLTR WHERE AENTNFC = '{0}' AND ALTRCOD = '{1}'",nif,BLACTIntegration.SqlText(name));
+                // The nif and name together pick the row.
+                string Quary = string.Format("Select * FROM TIGTLTR WHERE AENTNFC = '{0}' AND ALTRCOD = '{1}'",BLACTIntegration.SqlText(nif),BLACTIntegration.SqlText(name));
                 dt = connection.ExecuteQuery(Quary);
                 if (dt.Rows.Count > 0)
                 {
@@ -196,14 +189,9 @@ namespace LORLARIA.Business
                 DLObject objO = new DLObject();
                 List<CustomDictionary> list = new List<CustomDictionary>();
                 CustomDictionary objQuary = new CustomDictionary();
-                // The stored establishment is loaded, then its key, district and county fields are
-                // overwritten with fixed values before saving.
+                // The stored establishment is loaded and its own fields are saved.
                 objeEntity = objO.GetObjectbyId(objectId, clientId, 0);
                 string UserId = "9501";
-                objeEntity.NIF = "500000000";
-                objeEntity.NameofEstablishment ="38E004";
-                objeEntity.District = "14";
-                objeEntity.County = "16";
 
                 objQuary.Key = "AENTNFC"; objQuary.Value = objeEntity.NIF;
                 list.Add(objQuary);
@@ -226,8 +214,7 @@ namespace LORLARIA.Business
                 objQuary.Key = "ACAECOD"; objQuary.Value = "56301";
                 list.Add(objQuary);
                 objQuary = new CustomDictionary();
-                // District and County were just assigned non-null values, so these null checks
-                // never fall back to the empty string.
+                // A null District or County is saved as the empty string.
                 objQuary.Key = "ADISCOD"; objQuary.Value = objeEntity.District == null ? "" : objeEntity.District;
                 list.Add(objQuary);
                 objQuary = new CustomDictionary();
@@ -291,7 +278,7 @@ namespace LORLARIA.Business
                  string strQuery;
                  // The row key is the tax number together with the establishment code. The update
                  // below uses the same pair in its WHERE clause.
-                 string Data = string.Format("Select * FROM TIGTLTR WHERE AENTNFC = '{0}' AND ALTRCOD = '{1}'", objeEntity.NIF,objeEntity.NameofEstablishment);
+                 string Data = string.Format("Select * FROM TIGTLTR WHERE AENTNFC = '{0}' AND ALTRCOD = '{1}'", BLACTIntegration.SqlText(objeEntity.NIF),BLACTIntegration.SqlText(objeEntity.NameofEstablishment));
                 BLACTIntegration connection = new BLACTIntegration();
                 DataTable dt = new DataTable();
                 dt = connection.ExecuteQuery(Data);
@@ -305,7 +292,7 @@ namespace LORLARIA.Business
                 }
                 else
                     //update
-                    strQuery = "Update TIGTLTR SET " + moquery + " WHERE AENTNFC = '" + objeEntity.NIF + "' AND ALTRCOD = '" + objeEntity.NameofEstablishment + "'";
+                    strQuery = "Update TIGTLTR SET " + moquery + " WHERE AENTNFC = '" + BLACTIntegration.SqlText(objeEntity.NIF) + "' AND ALTRCOD = '" + BLACTIntegration.SqlText(objeEntity.NameofEstablishment) + "'";
 
 
 
