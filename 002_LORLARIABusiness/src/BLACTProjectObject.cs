@@ -24,6 +24,7 @@ namespace LORLARIA.Business
             try
             {
                 string query = "Select skip " + (pageIndex * pageSize).ToString() + " first " + pageSize.ToString() + " 0 as hdn_ID, 0 as 'hdn_ScheduleId', APINNUM as 'hdn_ProjectObjectId', 0 as 'hdn_ProjectServiceId',en.AENTNOM as EntityName, en.AENTNFC as EntityNIF, APINNUM as ProjectCode FROM TGAIEPI po INNER JOIN TIGTENT en ON en.AENTNFC = po.AENTNFC";
+                string countQuery = "Select count(*) FROM TGAIEPI po INNER JOIN TIGTENT en ON en.AENTNFC = po.AENTNFC";
                 // A null or empty filter returns the page unfiltered. Otherwise quotes are doubled
                 // and APINNUM is matched as a substring.
                 if (!string.IsNullOrEmpty(filterCondition))
@@ -32,14 +33,18 @@ namespace LORLARIA.Business
                     if (query.Contains("WHERE"))
                     {
                         query += " AND APINNUM Like '%" + safeFilter + "%'";
+                        countQuery += " AND APINNUM Like '%" + safeFilter + "%'";
                     }
                     else
                     {
                         query += " WHERE APINNUM Like '%" + safeFilter + "%'";
+                        countQuery += " WHERE APINNUM Like '%" + safeFilter + "%'";
                     }
                 }
 
                 BLACTIntegration _BLACTIntegration = new BLACTIntegration();
+                DataTable dtCount = _BLACTIntegration.ExecuteQuery(countQuery);
+                recordCount = dtCount != null && dtCount.Rows.Count > 0 ? Convert.ToInt64(dtCount.Rows[0][0]) : 0;
                 return _BLACTIntegration.ExecuteQuery(query);
 
             }
