@@ -861,7 +861,7 @@ namespace LORLARIA.Business
             }
             
             objDocumentlist.Documents = documents;
-            RecordCount = dttable.Rows.Count;
+            RecordCount = Math.Max(RecordCount, dttable.Rows.Count);
             return objDocumentlist;
         }
 
