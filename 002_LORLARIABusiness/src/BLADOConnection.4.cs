@@ -412,7 +412,7 @@ namespace LORLARIA.Business
                     filters.StartDate = string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(filters.StartDate));
                     filters.EndDate = string.Format("{0:dd/MM/yyyy}", Convert.ToDateTime(filters.EndDate));
                     filterCriteria += " AND (CONVERT(DATE,J.StartDate,103) >= CONVERT(DATE, "+ ("'" + filters.StartDate + "'") + " , 103)"
-                        + " OR CONVERT(DATE,J.EndDate,103) <= CONVERT(DATE, " + ("'" + filters.EndDate + "'") + " , 103))";
+                        + " AND CONVERT(DATE,J.EndDate,103) <= CONVERT(DATE, " + ("'" + filters.EndDate + "'") + " , 103))";
                 }
 
                 else if (!string.IsNullOrEmpty(filters.StartDate))
