@@ -288,10 +288,10 @@ namespace LORLARIA.Business
                 return objDLADOConnection.GetSyncListByTableCode(clientID, verticalId, userId, tableCode)
                     .AsEnumerable().Select(x => new FOSyncTable
                     {
-                        dbClientID = (int?)(x["ClientID"] ?? 0),
-                        dbTableName = (string)(x["TableCode"] ?? ""),
-                        dbReferenceId = (Int64)(x["ReferenceId"] ?? 0),
-                        dbRefreshValue = (string)(x["RefreshValue"] ?? "")
+                        dbClientID = x.Field<int?>("ClientID") ?? 0,
+                        dbTableName = x.Field<string>("TableCode") ?? "",
+                        dbReferenceId = x.Field<Int64?>("ReferenceId") ?? 0,
+                        dbRefreshValue = x.Field<string>("RefreshValue") ?? ""
                     }).ToList();
             }
             catch (System.Exception ex)
