@@ -363,15 +363,15 @@ namespace LORLARIA.Business
                             } 
                             result.Status = lsts;
 
-                            // Only an ActivityStatus equal to none of "C", "E" and "F" clears the
-                            // negated test. As written, any non-null ActivityStatus makes the
-                            // right-hand test true, because no string equals all three. So
-                            // IsEnable is true only when ActivityStatus is null and the stored
-                            // execution-details id is at least the activity's ID. Example: a
+                            // An ActivityStatus of "C", "E" or "F" clears the negated test; any
+                            // other non-null ActivityStatus makes the right-hand test true. So
+                            // IsEnable is true only when ActivityStatus is null or one of the
+                            // three, and the stored execution-details id is at least the
+                            // activity's ID. Example: a
                             // stored id of 0 (null) against activity ID 42 gives 0 < 42, so the
                             // task is disabled.
                             if ((_ID_PI_TaskWorkflowExecutionDetails ?? 0) < objTaskWorkFlowExDetails.ID ||
-                              (objTaskWorkFlowExDetails.ActivityStatus != null && (!objTaskWorkFlowExDetails.ActivityStatus.Equals("C") || !objTaskWorkFlowExDetails.ActivityStatus.Equals("E") || !objTaskWorkFlowExDetails.ActivityStatus.Equals("F"))))
+                              (objTaskWorkFlowExDetails.ActivityStatus != null && (!objTaskWorkFlowExDetails.ActivityStatus.Equals("C") && !objTaskWorkFlowExDetails.ActivityStatus.Equals("E") && !objTaskWorkFlowExDetails.ActivityStatus.Equals("F"))))
                                 result.IsEnable = false;
                             else
                                 result.IsEnable = true;
