@@ -334,6 +334,8 @@ namespace LORLARIA.Business
                 ID_BusinessVertical = item.Field<long>("BusinessVerticalId")
             }).FirstOrDefault();
             objUser = GetUserRegistrationDetails(string.Empty, UniqueGuid);
+            if (enterpriceProperties == null || objUser == null)
+                return 0;
 
             int?[] productIdList = { enterpriceProperties.RoleId };
             userInfo.UserID = 0;
