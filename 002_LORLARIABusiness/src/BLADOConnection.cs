@@ -197,7 +197,7 @@ namespace LORLARIA.Business
                     objAtt = lstAtt.lstAttribute.Find(a => a.ColumnName == attValue.Key);
                     if (objAtt != null)
                     {
-                        if (objAtt.UniqueValue != null && objAtt.UniqueValue == true)
+                        if (objAtt.UniqueValue != null && objAtt.UniqueValue == true && attValue.Value != null)
                         {
                             if (dl.CheckDynamicAttributeUniqueValue(clientId, languageId, verticalId, attFamily, attributesFamilyId,
                                                                     null, lstAttributeValues, objAtt.ColumnName_Text, attValue.Value.ToString()) > 0)
@@ -710,7 +710,7 @@ namespace LORLARIA.Business
     BLListFilterColumns obj = new BLListFilterColumns();
 
     //Start date and end date is having time, need to remove time and format it to strandard format.
-    if (StartDate != null) StartDate = string.Format("{0:yyyy/MM/dd}", Convert.ToDateTime(StartDate));
+    if (!string.IsNullOrEmpty(StartDate)) StartDate = string.Format("{0:yyyy/MM/dd}", Convert.ToDateTime(StartDate));
     if (!string.IsNullOrEmpty(EndDate)) EndDate = string.Format("{0:yyyy/MM/dd}", Convert.ToDateTime(EndDate));
 
     string strListName = "Dashboard_ChecklistExecutionList";
@@ -734,7 +734,7 @@ namespace LORLARIA.Business
         lstBLListFilterColumns.Add(obj);
     }
     // ENTITY FILTER
-    if (entityId != null)
+    if (entityId != null && entityId.Split(',').Any(s => { long v; return long.TryParse(s.Trim(), out v); }))
     {
         obj = new BLListFilterColumns();
         obj.DataType = "X";
