@@ -295,9 +295,13 @@ namespace LORLARIA.Business
                     DocNoManagerMaster objDocNoManagerMaster = new DocNoManagerMaster();
                     if (string.IsNullOrEmpty(advanceSchedule.ProjectCode))
                     {
-                        // A project code is only generated when none is given. A given code is not
-                        // copied onto the new project here.
+                        // A project code is only generated when none is given. A given code is
+                        // copied onto the new project.
                         objProjectBasics.ProjectCode = objDocNoManagerMaster.GetDocumentNumberBasedonYear(CH.Business.BaseBusiness.DocumentType.PRO.ToString(), UserId, objProjectBasics.CreationDate.HasValue ? objProjectBasics.CreationDate.GetValueOrDefault() : System.DateTime.Now, DateTime.Now, advanceSchedule.ProductId.GetValueOrDefault(), ClientId, DateTime.Now,"", Convert.ToInt64(objProjectBasics.EntityId_PI_Entity.GetValueOrDefault()),null);
+                    }
+                    else
+                    {
+                        objProjectBasics.ProjectCode = advanceSchedule.ProjectCode;
                     }
                     objProjectBasics.Cancelled = false;
                     objProjectBasics.IsTaxadeUrgencia = false;
@@ -406,8 +410,8 @@ namespace LORLARIA.Business
                                 advanceSchedule.ObjectId = objId;
                             }
                             // When every inspection uses the same invoice object, the invoice
-                            // address is saved only on the first pass. Later passes fall to the
-                            // else branch and point the invoice at the site object.
+                            // address is saved only on the first pass. Later passes keep the
+                            // invoice object saved on the first pass.
                             if ((i == 1 || advanceSchedule.IsAllInspectionsUseSameInvoiceObject == false)
                                 && advanceSchedule.ChangeInvoiceAddress
                                 && advanceSchedule.lstInVoiceObjectDetails != null && advanceSchedule.lstInVoiceObjectDetails.Count > 0)
@@ -435,7 +439,7 @@ namespace LORLARIA.Business
                                 long objId = new BLObject().SaveObject(ClientId, LanguageId, verticalId, UserId, advanceSchedule.lstInVoiceObjectDetails, AttributeFamily.InvoiceObject);
                                 advanceSchedule.InvoiceObjectId = objId;
                             }
-                            else
+                            else if (!advanceSchedule.ChangeInvoiceAddress || advanceSchedule.lstInVoiceObjectDetails == null || advanceSchedule.lstInVoiceObjectDetails.Count == 0)
                             {
 
                                 advanceSchedule.InvoiceObjectId = advanceSchedule.ObjectId;
@@ -455,6 +459,14 @@ namespace LORLARIA.Business
                             advanceSchedule.InspDistWithOutQty = item.InspDistWithQty;
                             advanceSchedule.ReInspDistWithQty = item.InspDistWithQty;
                             advanceSchedule.ReInspDistWithOutQty = item.InspDistWithQty;
+                            // From the second pass on, the ids written back by the previous call
+                            // are cleared so a new project object, service and schedule are added.
+                            if (i > 1)
+                            {
+                                advanceSchedule.ProjectObjectId = 0;
+                                advanceSchedule.ProjectServiceId = null;
+                                advanceSchedule.AgendamentorId = null;
+                            }
                             // Once a call returns false, flag stays false, but the loop keeps
                             // running and creating the rest.
                             flag = flag && CreateProjectObjectAndSchedule(advanceSchedule, ClientId, verticalId, LanguageId, UserId, entityId);
