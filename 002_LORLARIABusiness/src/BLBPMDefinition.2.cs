@@ -126,14 +126,14 @@ namespace LORLARIA.Business
                     {
                         // The lowest detail ID is taken as the starting activity of the escalation
                         // workflow.
-                        var minval = _db.PI_EscalationWorkFlowDetails.Where(b => b.ID_PI_EscalationWorkFlow == EsacalationWorkflowID).Min(a => a.ID);
+                        var minval = _db.PI_EscalationWorkFlowDetails.Where(b => b.ID_PI_EscalationWorkFlow == EsacalationWorkflowID).OrderBy(a => a.ID).Select(a => a.ID).FirstOrDefault();
                         objDetails = _db.PI_EscalationWorkFlowDetails.Where(a => a.ID_PI_EscalationWorkFlow == EsacalationWorkflowID && a.ID == minval).ToList();
                     }
                 }
 
                 // The workflow ID is checked again outside the context, because the details were
                 // loaded only when it was set.
-                if (EsacalationWorkflowID != null)
+                if (EsacalationWorkflowID != null && objDetails.Count > 0)
                 {
                     obj.Inspection_ID = ProjectID;
                     obj.AlertDate = loDatas.GetAlterDate(0, 0, null);
