@@ -366,7 +366,7 @@ namespace LORLARIA.Business
                SortOrder = item.Field<long?>("SortOrder"),
                AllowParallel = item.Field<bool>("IsAllowParallel"),
                hdn_IsAllowClone = item.Field<bool>("hdn_IsAllowClone"),
-               IsAllowMultipleUsers = item.Field<bool>("IsAllowMultipleUsers"),                   
+               IsAllowMultipleUsers = item.Field<bool?>("IsAllowMultipleUsers"),                   
                ServiceTypeId_CH_TblMastServiceType = item.Field<int?>("ServiceTypeId_CH_TblMastServiceType"),
                hdn_IsAllowToChangeResponse = item.Field<bool?>("IsAllowToChangeResponse"),
                hdn_AcceptLabelDescription = item.Field<string>("hdn_AcceptLabelDescription"),
