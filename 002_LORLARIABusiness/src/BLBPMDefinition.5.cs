@@ -44,6 +44,7 @@ namespace LORLARIA.Business
             BLSchedule objBLSchedule = new BLSchedule();
             List<BPMscheduleIDs> objScheuleIDs = new List<BPMscheduleIDs>();
             List<BPMChecklistIDs> objChecklistIDs = new List<BPMChecklistIDs>();
+            List<int?> objChecklistScheduleIDs = new List<int?>();
             string notes = "";
             var startDate = System.DateTime.Now;
 
@@ -103,7 +104,7 @@ namespace LORLARIA.Business
                     {
                         // Each field is read with its own query on the same activity. If the
                         // activity does not exist, the bools and startNo come back null and
-                        // revisionCount is null, so the Replace on it throws.
+                        // revisionCount is null, which is treated as an empty separator.
                         bool? ReInspectionRequired = (from a in db.PI_BPMActivitiesExecution where a.ID == ActivityID select a.ReInspectionRequired).FirstOrDefault();
                         bool? RevisionRequired = (from a in db.PI_BPMActivitiesExecution where a.ID == ActivityID select a.RevisionRequired).FirstOrDefault();
                         int? startNo = (from a in db.PI_BPMActivitiesExecution where a.ID == ActivityID select a.StartNo).FirstOrDefault();
@@ -112,7 +113,7 @@ namespace LORLARIA.Business
                         string lastWords = "";
                         // Spaces are stripped from the separator so that it matches the text
                         // stored in the project code.
-                        revisionCount = revisionCount.Replace(" ", String.Empty);
+                        revisionCount = (revisionCount ?? String.Empty).Replace(" ", String.Empty);
                         int ProjectID = (from a in db.PI_BPMActivitiesExecution where a.ID == ActivityID select a.ProjectId_CH_tblProjectBasics).FirstOrDefault();
                         projectCode = (from a in db.CH_tblProjectBasics where a.ProjectId == ProjectID select a.ProjectCode).FirstOrDefault();
                         // Only codes longer than 7 characters are checked for an existing revision
@@ -147,9 +148,9 @@ namespace LORLARIA.Business
                         }
 
 
-                        // This condition is true whenever failedToActivityId is non-zero, and also
-                        // when it is null.
-                        if ((failedToActivityId != 0) || failedToActivityId != null)
+                        // This condition is true only when failedToActivityId is set and
+                        // non-zero.
+                        if ((failedToActivityId != 0) && failedToActivityId != null)
                         {
                             lstBpmdata = (from a in db.PI_BPMActivitiesExecution where a.ProjectId_CH_tblProjectBasics == ProjectID && a.Type == "T" && a.Active == true select a).ToList();
                             int ActivityfailedFrom = (from a in lstBpmdata
@@ -244,7 +245,7 @@ namespace LORLARIA.Business
                                                 for (int i = 0; i < objChecklistIDs.Count; i++)
                                                 {
 
-                                                    if (objChecklistIDs[i].checklistID == checklistID)
+                                                    if (objChecklistIDs[i].checklistID == checklistID && objChecklistScheduleIDs[i] == activityScheduleID)
                                                     {
                                                         lstBpmdata[j].AgendamentorId_CH_tblagendamentor = objChecklistIDs[i].scheduleID;
                                                         newParentAgendaId = objChecklistIDs[i].scheduleID;
@@ -277,6 +278,7 @@ namespace LORLARIA.Business
                                         // it as a top-level appointment.
                                         dLADOConnection.SaveParentAgendamentorId(0, bPMChecklistIDs.scheduleID, "", false);
                                         objChecklistIDs.Add(bPMChecklistIDs);
+                                        objChecklistScheduleIDs.Add(activityScheduleID);
                                         lstBpmdata[j].AgendamentorId_CH_tblagendamentor = objAgendamentor.AgendamentorId;
                                     }
 
@@ -329,9 +331,9 @@ namespace LORLARIA.Business
                                 dLADOConnection.UpdateRejectActivity(lstBpmdata);
                             }
 
-                            // A null RevisionRequired counts as required; only an explicit false
-                            // skips the renumbering.
-                            if (RevisionRequired != false)
+                            // A null RevisionRequired counts as required; an explicit false, or an
+                            // empty separator, skips the renumbering.
+                            if (RevisionRequired != false && revisionCount.Length > 0)
                             {
                                 // When the separator already sits in the tail of the code, the
                                 // number after its first occurrence is incremented. For example,
