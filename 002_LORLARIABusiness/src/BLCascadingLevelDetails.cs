@@ -33,10 +33,10 @@ namespace LORLARIA.Business
                 if (_objCascade == null)
                     _objCascade = new PI_CCCascadingLevelTypes();
 
-                // The caller's ID overwrites the ID of any row found above. If the caller sends 0
-                // for a level that already exists, the code takes the insert branch below with a
-                // fresh creation stamp.
-                _objCascade.ID = objData.ID;
+                // The ID of a row found above is kept, so a level that already exists is updated
+                // even when the caller sends 0. Otherwise the caller's ID is used.
+                if (_objCascade.ID <= 0)
+                    _objCascade.ID = objData.ID;
                 _objCascade.Description = objData.Description;
                 _objCascade.ID_PI_CCCascadingDropdownMaster = objData.ID_PI_CCCascadingDropdownMaster;
                 _objCascade.Level = objData.Level;
