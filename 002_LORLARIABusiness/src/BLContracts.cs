@@ -567,8 +567,8 @@ namespace LORLARIA.Business
 
                 using (pidevEntities _ObjEntity = new pidevEntities())
                 {
-                    // FirstOrDefault followed by ToString throws when no row or email is found, so
-                    // a contract without a client name, producer email or owner email fails here.
+                    // FirstOrDefault followed by ToString throws when no client name is found. A
+                    // missing producer or owner email is treated as empty.
                     clientName = (from CM in _ObjEntity.PI_ContractMaster
                                   join CB in _ObjEntity.CH_tblClientBasic on CM.BUSINESSVERTICAL.ID_CLIENTBASIC equals CB.ClientID
                                   where CM.ID == contractId
@@ -577,24 +577,24 @@ namespace LORLARIA.Business
                     mailTo = (from CM in _ObjEntity.PI_ContractMaster
                               join E in _ObjEntity.PI_Entity on CM.ID_PI_Entity_Producer equals E.ID
                               where CM.ID == contractId
-                              select E.Email).FirstOrDefault().ToString();
+                              select E.Email).FirstOrDefault() ?? string.Empty;
 
                     // The producer comes first. The owner is appended after ", " or used alone
                     // when the producer email is blank. For example, "p@x" plus "o@x" gives "p@x,
                     // o@x".
                     if (!string.IsNullOrEmpty(mailTo.Trim()))
                     {
-                        mailTo = mailTo + ", " + (from CM in _ObjEntity.PI_ContractMaster
+                        mailTo = (mailTo + ", " + (from CM in _ObjEntity.PI_ContractMaster
                                                   join E in _ObjEntity.PI_Entity on CM.ID_PI_Entity_Owner equals E.ID
                                                   where CM.ID == contractId
-                                                  select E.Email).FirstOrDefault().ToString();
+                                                  select E.Email).FirstOrDefault()).TrimEnd(',', ' ');
                     }
                     else
                     {
                         mailTo = (from CM in _ObjEntity.PI_ContractMaster
                                   join E in _ObjEntity.PI_Entity on CM.ID_PI_Entity_Owner equals E.ID
                                   where CM.ID == contractId
-                                  select E.Email).FirstOrDefault().ToString();
+                                  select E.Email).FirstOrDefault() ?? string.Empty;
                     }
 
                 }
@@ -642,21 +642,21 @@ namespace LORLARIA.Business
                     mailTo = (from CM in _ObjEntity.PI_ContractMaster
                               join E in _ObjEntity.PI_Entity on CM.ID_PI_Entity_Producer equals E.ID
                               where CM.ID == contractId
-                              select E.Email).FirstOrDefault().ToString();
+                              select E.Email).FirstOrDefault() ?? string.Empty;
 
                     if (!string.IsNullOrEmpty(mailTo.Trim()))
                     {
-                        mailTo = mailTo + ", " + (from CM in _ObjEntity.PI_ContractMaster
+                        mailTo = (mailTo + ", " + (from CM in _ObjEntity.PI_ContractMaster
                                                   join E in _ObjEntity.PI_Entity on CM.ID_PI_Entity_Owner equals E.ID
                                                   where CM.ID == contractId
-                                                  select E.Email).FirstOrDefault().ToString();
+                                                  select E.Email).FirstOrDefault()).TrimEnd(',', ' ');
                     }
                     else
                     {
                         mailTo = (from CM in _ObjEntity.PI_ContractMaster
                                   join E in _ObjEntity.PI_Entity on CM.ID_PI_Entity_Owner equals E.ID
                                   where CM.ID == contractId
-                                  select E.Email).FirstOrDefault().ToString();
+                                  select E.Email).FirstOrDefault() ?? string.Empty;
                     }
                 }
                 List<EmailDataSource> lstEmailSource = GetContractMailDataSource(contractId);
