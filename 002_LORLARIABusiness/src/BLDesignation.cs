@@ -144,8 +144,8 @@ namespace LORLARIA.Business
                 {
                     throw ExceptionContainer.PIException(Translation.GetString("Msg_DuplicateRecords", "Record already exists.. Please try another value"), "SaveDesignation");
                 }
-                // The existing record is looked up by DesignationId, not by DesignationIdIdent.
-                CH_tblMastDesignation objResult = _IDLDesignation.GetDesignationbyID(objDesignation.DesignationId);
+                // The existing record is looked up by its row key, DesignationIdIdent.
+                CH_tblMastDesignation objResult = _IDLDesignation.GetDesignationbyID(Convert.ToInt32(objDesignation.DesignationIdIdent));
                 // This is read before the branch but only used for inserts.
                 int maxDesignationId = _IDLDesignation.GetCountOfDesignationId();
                 if (objResult == null)
