@@ -390,7 +390,7 @@ namespace LORLARIA.Business
                sourceSortOrder = dsSource.SortOrder;
                destinationSortOrder = dsDestination.SortOrder;
                objCashInflow.UpdateSortOrder(sourceId, destinationId, sourceSortOrder, destinationSortOrder);
-               return false;
+               return true;
            }
            catch (WebFaultException<CH.Business.ExceptionContainer> ex)
            {
