@@ -131,6 +131,7 @@ namespace LORLARIA.Business
                     objDocumentMaster[0].ValidFrom = objDocument.ValidFrom;
                     objDocumentMaster[0].ValidTo = objDocument.ValidTo;
                     objDocumentMaster[0].IsAutoRenewal = objDocument.IsAutoRenewal;
+                    objDocumentMaster[0].Description = objDocument.Description;
                     objDocumentMaster[0].IsActive = objDocument.IsActive;
 
                     // The row was found by this ID, so it is normally positive here and only the
@@ -164,6 +165,7 @@ namespace LORLARIA.Business
                     objDocMaster.ValidFrom = objDocument.ValidFrom;
                     objDocMaster.ValidTo = objDocument.ValidTo;
                     objDocMaster.IsAutoRenewal = objDocument.IsAutoRenewal;
+                    objDocMaster.Description = objDocument.Description;
                     objDocMaster.IsActive = objDocument.IsActive;
 
                     // ID was just set to 0, so this test is always false here and only the created
@@ -220,6 +222,7 @@ namespace LORLARIA.Business
                                                  ValidFrom = (row["ValidFrom"] != System.DBNull.Value) ? Convert.ToDateTime(row["ValidFrom"]) : System.DateTime.Now,
                                                  ValidTo = (row["ValidTo"] != System.DBNull.Value) ? Convert.ToDateTime(row["ValidTo"]) : System.DateTime.Now,
                                                  IsAutoRenewal = (row["IsAutoRenewal"] != System.DBNull.Value) ? Convert.ToBoolean(row["IsAutoRenewal"]) : false,
+                                                 Description = (row["Description"] != System.DBNull.Value) ? Convert.ToString(row["Description"]) : "",
                                                  IsActive = (row["IsActive"] != System.DBNull.Value) ? Convert.ToBoolean(row["IsActive"]) : false,
                                                  CreatedUserId = (row["CreatedUserId"] != System.DBNull.Value) ? Convert.ToInt32(row["CreatedUserId"]) : 0,
                                                  CreatedDate = (row["CreatedDate"] != System.DBNull.Value) ? Convert.ToDateTime(row["CreatedDate"]) : System.DateTime.Now,
@@ -239,6 +242,7 @@ namespace LORLARIA.Business
                     Document.ValidFrom = objDocumentMaster[0].ValidFrom;
                     Document.ValidTo = objDocumentMaster[0].ValidTo;
                     Document.IsAutoRenewal = objDocumentMaster[0].IsAutoRenewal;
+                    Document.Description = objDocumentMaster[0].Description;
                     Document.IsActive = objDocumentMaster[0].IsActive;
                     Document.CreatedUserId = objDocumentMaster[0].CreatedUserId;
                     Document.CreatedDate = objDocumentMaster[0].CreatedDate;
