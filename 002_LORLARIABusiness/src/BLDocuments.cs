@@ -242,7 +242,8 @@ namespace LORLARIA.Business
                 {
                     // An existing execution row for this document switches the ADO call to update,
                     // so re-saving a document moves its escalation instead of adding a second one.
-                    if (p.PI_EscalationExecution.Where(a => a.ID_PI_Documents == new Guid(objDoc.ID)).Count() > 0)
+                    Guid documentId = new Guid(objDoc.ID);
+                    if (p.PI_EscalationExecution.Where(a => a.ID_PI_Documents == documentId).Count() > 0)
                     {
                         EscalationExecution.IsUpdate = true;  
                     }
