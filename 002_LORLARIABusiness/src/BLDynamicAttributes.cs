@@ -193,8 +193,8 @@ namespace LORLARIA.Business
                         }
                         else
                         {
-                            // A null value throws on ToString here.
-                            ObjectDynamicValue = dle.SaveDynamicAttributes(clientId, verticalId, ObjectId, objconfig.ID, attValue.Value.ToString(), LoginId);
+                            // A null value is stored as an empty string.
+                            ObjectDynamicValue = dle.SaveDynamicAttributes(clientId, verticalId, ObjectId, objconfig.ID, Convert.ToString(attValue.Value), LoginId);
                         }                       
                     }
                 }
