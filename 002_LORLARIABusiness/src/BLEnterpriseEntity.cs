@@ -54,9 +54,8 @@ namespace LORLARIA.Business
                     //Save the Entity Record.
                     this._dlEnterpriseEntity.Add(_objEntity);
                 }
-                // The incoming ID is returned, not the new key, so an insert returns the value
-                // that was passed in (0 for a new record).
-                return loData.ID;
+                // The entity ID is returned, which holds the new key after an insert.
+                return _objEntity.ID;
             }
             catch (WebFaultException<ExceptionContainer> wex)
             {
