@@ -37,9 +37,7 @@ namespace LORLARIA.Business
                 // An empty table yields an empty list, never null.
                 if (dt.Rows.Count > 0)
                 {
-                    // Null columns fall back to 0 or an empty string, except NotificationFor,
-                    // which is cast to the NotificationFor enum without a null check, so a null
-                    // there throws and is wrapped by the general catch.
+                    // Null columns fall back to 0 or an empty string.
                     list = dt.AsEnumerable().Select(row => new EntityNotification
                     {
                         ID = Convert.ToInt32(row["ID"]),
@@ -49,7 +47,7 @@ namespace LORLARIA.Business
                         ID_PI_NotificationDefinition = row["ID_PI_NotificationDefinition"] != DBNull.Value ? Convert.ToInt32(row["ID_PI_NotificationDefinition"]) : 0,
                         NotificationFor = row["NotificationFor"] != DBNull.Value ? Convert.ToInt32(row["NotificationFor"]) : 0,
                         PIServiceTypeId_PI_TblMasterServiceType = row["PIServiceTypeId_PI_TblMasterServiceType"] != DBNull.Value ? Convert.ToInt32(row["PIServiceTypeId_PI_TblMasterServiceType"]) : 0,
-                        NotificationApplyFor = ((NotificationFor)row["NotificationFor"]).ToString(),
+                        NotificationApplyFor = row["NotificationFor"] != DBNull.Value ? ((NotificationFor)row["NotificationFor"]).ToString() : string.Empty,
                         NotificationName = row["NotificationName"] != DBNull.Value ? Convert.ToString(row["NotificationName"]) : string.Empty,
                         ProductDescription = row["Description"] != DBNull.Value ? Convert.ToString(row["Description"]) : string.Empty
                     }).ToList();
