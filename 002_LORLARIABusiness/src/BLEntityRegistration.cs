@@ -71,7 +71,8 @@ namespace LORLARIA.Business
                         address = arrays[0];
                         if (arrays.Length == 3)
                         {
-                            postalcode = arrays[2].Substring(0, arrays[2].IndexOf(' '));
+                            int spaceIndex = arrays[2].IndexOf(' ');
+                            postalcode = spaceIndex >= 0 ? arrays[2].Substring(0, spaceIndex) : arrays[2];
                         }
                         if (arrays.Length > 1)
                         {
