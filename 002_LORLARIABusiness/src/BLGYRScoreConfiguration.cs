@@ -104,11 +104,14 @@ namespace LORLARIA.Business
                 }
                 objTaskStatus.ID = objConfigurationData.ID;
                 objTaskStatus.Color = objConfigurationData.Color;
-                // All four audit fields are copied from the input first. Only the pair for the
-                // current branch is then overwritten, so the other pair keeps whatever the caller
-                // sent.
-                objTaskStatus.CreatedDate = objConfigurationData.CreatedDate;
-                objTaskStatus.CreatedUserID = objConfigurationData.CreatedUserID;
+                // The modified pair is copied from the input first; the created pair is copied
+                // only for new rows, so updates keep the stored values. Only the pair for the
+                // current branch is then overwritten.
+                if (objTaskStatus.ID <= 0)
+                {
+                    objTaskStatus.CreatedDate = objConfigurationData.CreatedDate;
+                    objTaskStatus.CreatedUserID = objConfigurationData.CreatedUserID;
+                }
                 objTaskStatus.Description = objConfigurationData.Description;
                 objTaskStatus.ID_PI_ComparisonType = objConfigurationData.ID_PI_ComparisonType.GetValueOrDefault();
                 objTaskStatus.ModifiedUserID = objConfigurationData.ModifiedUserID;
