@@ -232,8 +232,7 @@ namespace LORLARIA.Business
 
                             // The Type is matched after trimming and is case-sensitive. A
                             // non-empty Type other than Level, Question or Answer matches no
-                            // branch. Such a row is still added to the list with no dbType and
-                            // marked "Success".
+                            // branch. Such a row is marked as an error and is not stored.
                             if (Type.Trim() == "Level")
                             {
                                 _IsQuestionExist = true;
@@ -401,6 +400,14 @@ namespace LORLARIA.Business
                                     // below.
                                     continue;
                                 }
+                            }
+                            else
+                            {
+                                _IsError = true;
+                                dr["UploadStatus"] = "Error";
+                                dr["UploadDescription"] = Translation.GetString(ClientID, verticalId, languageId, "msg_InvalidType", "Type must be Level, Question or Answer.");
+                                NoncompliantCount++;
+                                continue;
                             }
 
                             #endregion
