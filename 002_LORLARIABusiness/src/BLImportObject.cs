@@ -272,10 +272,12 @@ namespace LORLARIA.Business
                     {
                         foreach (DataRow dr in loXLData.Rows)
                         {
+                            int firstRowIndex = objSqlCmd.Rows.Count;
                             try
                             {
                                 InspectionLogging loIns = new InspectionLogging();
                                 skipRow = false;
+                                msg = "";
                                 rowCount++;
                                 long naturezaId = 0;
                                 int LevelNumber = 1;
@@ -304,11 +306,8 @@ namespace LORLARIA.Business
                                             skipRow = true;
                                             msg = (msg + " ** " + Translation.GetString(ClientId, verticalId, languageId, "lbl_ObjectImport_InvalidIsActive", "IsActive should be either True or False")).ToString().Trim();
                                             liUploadErrorcount = liUploadErrorcount + 1;
-                                            // This break leaves the foreach over sheet rows, not
-                                            // just the current row. Import stops at the first row
-                                            // with an empty IsActive, and that row is never
-                                            // marked.
-                                            break;
+                                            // The row stays in the loop so that it is marked as an
+                                            // error below.
                                         }
                                         if (activevalue.Trim().ToLower() == "true")
                                         {
@@ -446,6 +445,8 @@ namespace LORLARIA.Business
                                 if (skipRow)
                                 {
                                     liUploadErrorcount++;
+                                    while (objSqlCmd.Rows.Count > firstRowIndex)
+                                        objSqlCmd.Rows.RemoveAt(firstRowIndex);
                                 }
                                 else
                                 {
@@ -476,17 +477,24 @@ namespace LORLARIA.Business
                             }
                             catch (WebFaultException<CH.Business.ExceptionContainer> wex)
                             {
+                                dr["UploadStatus"] = "Error";
                                 dr["UploadDescription"] = wex.Detail.Message;
+                                liUploadErrorcount++;
+                                while (objSqlCmd.Rows.Count > firstRowIndex)
+                                    objSqlCmd.Rows.RemoveAt(firstRowIndex);
                             }
                             catch (System.Exception ex)
                             {
+                                dr["UploadStatus"] = "Error";
                                 dr["UploadDescription"] = ex.Message;
+                                liUploadErrorcount++;
+                                while (objSqlCmd.Rows.Count > firstRowIndex)
+                                    objSqlCmd.Rows.RemoveAt(firstRowIndex);
                             }
                         }
 
                         // All object rows are inserted in one bulk call after the loop. Rows from
-                        // sheet rows marked as errors may already be in the table and are still
-                        // inserted.
+                        // sheet rows marked as errors are removed from the table before this call.
                         conn.InsertBulkObject(objSqlCmd, ClientId, languageId, verticalId);
 
                         if (liUploadErrorcount > 0)
