@@ -244,9 +244,9 @@ namespace LORLARIA.Business
                             }
                             
                             // objEntCluster starts as a new instance and is only set to null by
-                            // the next-tier lookup. This branch is therefore reached only when no
-                            // higher tier exists.
-                            if (objEntCluster == null && objClusterRendaExist == null)
+                            // the next-tier lookup. This branch is therefore reached when no
+                            // higher tier exists, or when the target was met with no active log.
+                            if ((objEntCluster == null || !isClusterProcess) && objClusterRendaExist == null)
                             {
                                 Cluster objClsfrom = objCluster.GetClusterbyID(objEntClusterRend.ClusterID ?? 0);
                                 objClusterRendaImportLog.ID_PI_ClusterRendas_From = objEntClusterRend.ID;
@@ -449,7 +449,7 @@ namespace LORLARIA.Business
                         Total_Records = a.Total_Records,
                         Deleted = a.Deleted,
                         ErrorMessage = Translation.GetString(clientId, verticalId, languageId, a.FileStatus, a.FileStatus),
-                        EmployeeName = db.CH_tblEmployeeBasics.Where(EB => EB.EmployeeId == a.CreatedUserId).Select(EB => EB.EmployeeName).FirstOrDefault().ToString(),
+                        EmployeeName = Convert.ToString(db.CH_tblEmployeeBasics.Where(EB => EB.EmployeeId == a.CreatedUserId).Select(EB => EB.EmployeeName).FirstOrDefault()),
                         CreatedDate = a.CreatedDate,
                         CreatedUserId = a.CreatedUserId,
                         RollBackActiveID=_dlImport.RollBackActive(),
@@ -514,9 +514,10 @@ namespace LORLARIA.Business
                     string colName = "000" + col;
                     if (worksheet.Cells[1, col].Value != null)
                     {
-                        // An extra column's name is the header text before its first underscore.
+                        // An extra column's name is the header text before its first underscore,
+                        // or the whole header text when it has no underscore.
                         int firstposition = worksheet.Cells[1, col].Value.ToString().IndexOf("_");
-                        colName = worksheet.Cells[1, col].Value.ToString().Substring(0, firstposition);
+                        colName = firstposition >= 0 ? worksheet.Cells[1, col].Value.ToString().Substring(0, firstposition) : worksheet.Cells[1, col].Value.ToString();
                         dt.Columns.Add(colName);
                     }
                     else
