@@ -104,13 +104,16 @@ namespace LORLARIA.Business
                     lodata.Result = loData.Result;
                     lodata.ResultDisplayText = loData.ResultDisplayText;
 
-                    // The branch follows the incoming ID. On update the created user and date are
-                    // copied from the request, so a caller that leaves them out overwrites the
-                    // stored values.
+                    // The branch follows the incoming ID. On update the stored created user and
+                    // date are kept; they are taken from the request only when no stored record
+                    // was found.
                     if (loData.ID > 0)
                     {
-                        lodata.CreatedUserId = loData.CreatedUserId;
-                        lodata.CreatedDate = loData.CreatedDate;
+                        if (lodata.ID == 0)
+                        {
+                            lodata.CreatedUserId = loData.CreatedUserId;
+                            lodata.CreatedDate = loData.CreatedDate;
+                        }
                         lodata.ModifiedUserId = userId;
                         // Timestamps come from GetCurrentDateTime(clientId), taking the clientId,
                         // while the end-date and result updates below call it without one.
