@@ -60,7 +60,7 @@ namespace LORLARIA.Business
                 PdfSharp.PageSize Pagesize = PdfSharp.PageSize.A4;
 
                 string localpath1 = string.Empty;
-                string filename = "invoice_report_";
+                string filename = "invoice_report_" + Guid.NewGuid().ToString("N");
                 int j = 0;
                 string[] InsList = null;
                 if (insuranceContent != null)
@@ -118,7 +118,7 @@ namespace LORLARIA.Business
 
                             PdfDocument Pdf1 = PdfGenerator.GeneratePdf(insContent, myconfig);
                             // The counter j gives each section its own temp file, for example
-                            // invoice_report__0.pdf and invoice_report__1.pdf.
+                            // invoice_report_<id>_0.pdf and invoice_report_<id>_1.pdf.
                             localpath2 = localpath + filename + "_" + j + ".pdf";
                             Pdf1.Save(localpath2);
 
@@ -160,7 +160,10 @@ namespace LORLARIA.Business
                 localpath2 = localpath + filename + "_DORBEBEX.pdf";
 
                 localpath += filename + "_insplist.pdf";
-                pdfDocument.Save(localpath);
+                if (pdfDocument.PageCount > 0)
+                {
+                    pdfDocument.Save(localpath);
+                }
 
 
                 // The summary file is written only when there is summary content. The File.Exists
@@ -204,6 +207,14 @@ namespace LORLARIA.Business
                         CopyPages(two5, one1);
                         one1.Save(localpath1);
                     }
+                }
+                if (File.Exists(localpath2))
+                {
+                    File.Delete(localpath2);
+                }
+                if (File.Exists(localpath))
+                {
+                    File.Delete(localpath);
                 }
                 return localpath1;
 
