@@ -44,12 +44,12 @@ namespace LORLARIA.Business
                 if (ID > 0)
                 {
                     var s = _IDLLookUpValues.GetLookUpValuesbyID(ID);
-                    // ID_PI_LookupMaster is not copied here, although the paging list does fill
-                    // it.
+                    // ID_PI_LookupMaster is copied here, as the paging list also fills it.
                     return new LookUpValues
                     {
                         ID = s.ID,
                         Description = s.Description,
+                        ID_PI_LookupMaster = s.ID_PI_LookupMaster,
                         CreatedDate = s.CreatedDate,
                         CreatedUserId = s.CreatedUserId,
                         ModifiedDate = s.ModifiedDate,
