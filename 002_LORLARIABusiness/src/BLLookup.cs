@@ -642,7 +642,7 @@ namespace LORLARIA.Business
                     Lookups.Add(new Lookup()
                     {
                         Description = GetTranslationString("lbl_JobInspectionDate", "Inspection Date"),
-                        Value = 1
+                        Value = 3
                     });
                     Lookups.Insert(0, new Lookup()
                     {
@@ -1175,7 +1175,7 @@ namespace LORLARIA.Business
                     ID_PI_AssetCategory = a.ID_PI_AssetCategory,
                     ID_PI_Entity = a.ID_PI_Entity,
                     ID_PI_Establishment = a.ID_PI_Establishment,
-                    ID_PI_ContractMaster = a.ID,
+                    ID_PI_ContractMaster = a.ID_PI_ContractMaster,
                     ID_PI_Brand = a.ID_PI_Brand,
                     Active = a.Active,
                     ValidTo = a.ValidTo,
