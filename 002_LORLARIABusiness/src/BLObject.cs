@@ -645,12 +645,24 @@ namespace LORLARIA.Business
             try
             {
                 PI_Establishment poItem = new PI_Establishment();
+                if (loData.ID > 0)
+                {
+                    // An existing site keeps the stored fields that a transaction does not carry.
+                    // The entity and object type read with it are let go, so a new entity or
+                    // object type below does not clash with them when the site is saved.
+                    poItem = _dlObject.GetObjectbyId(loData.ID, clientId, 0) ?? poItem;
+                    poItem.PI_Entity = null;
+                    poItem.CH_tblMastNatureza = null;
+                }
 
                 poItem.ID = loData.ID;
                 poItem.ID_PI_Entity = loData.ID_PI_Entity;
-                poItem.CountryId_CH_tblMastCountry = null;
-                poItem.RegionId_CH_tblMastRegions = null;
-                poItem.ID_PI_PostalCode = null;
+                if (loData.ID <= 0)
+                {
+                    poItem.CountryId_CH_tblMastCountry = null;
+                    poItem.RegionId_CH_tblMastRegions = null;
+                    poItem.ID_PI_PostalCode = null;
+                }
                 poItem.PostalCode = loData.PostalCode;
                 poItem.NaturezaId_CH_tblMastNatureza = loData.NaturezaId_CH_tblMastNatureza;
                 poItem.NIF = loData.NIF;
