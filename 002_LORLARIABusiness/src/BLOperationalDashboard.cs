@@ -254,9 +254,9 @@ namespace LORLARIA.Business
                         objData.QuestionID = Convert.ToInt64(row["QuestionID"]);
                         objData.Question = Convert.ToString(row["Question"]);
                         objData.ScheduleID = Convert.ToInt64(row["ScheduleID"]);
-                        // A null Type counts as "1", which is a positive response. Any other value
+                        // A null Type counts as "True", which is a positive response. Any other value
                         // must parse as a boolean string, or Convert.ToBoolean throws later.
-                        objData.Type = Convert.ToString((row["Type"] == DBNull.Value) ? "1" : row["Type"]);
+                        objData.Type = Convert.ToString((row["Type"] == DBNull.Value) ? "True" : row["Type"]);
                         objData.InspectionDate = Convert.ToDateTime(row["InspectionDate"]);
                         detailsList.Add(objData);
 
@@ -283,7 +283,7 @@ namespace LORLARIA.Business
                 // This value is computed but not used below.
                 var sortedForSubmissionDate = detailsList
                 .OrderByDescending(a => a.InspectionDate)
-                .Select(a => Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", a.InspectionDate)))
+                .Select(a => DateTime.ParseExact(string.Format("{0:dd/MM/yyyy}", a.InspectionDate), "dd/MM/yyyy", CultureInfo.CurrentCulture))
                 .Distinct()
                 .ToList();
 
@@ -474,10 +474,10 @@ namespace LORLARIA.Business
                     || dateFilterType == (int)DateFilter.LastMonth)
                 {
                     // The reference period is the whole previous calendar month. For any day in
-                    // March it is 1 February to the last day of February, and the end date carries
-                    // no time of day.
+                    // March it is 1 February to the last day of February, and the end is the last
+                    // moment of that day.
                     homoFilterFrom = new DateTime(fromDate.Year, fromDate.Month, 1).AddMonths(-1);
-                    homoFilterTo = new DateTime(fromDate.Year, fromDate.Month, 1).AddDays(-1);
+                    homoFilterTo = new DateTime(fromDate.Year, fromDate.Month, 1).AddSeconds(-0.001);
                 }
                 else if (dateFilterType == (int)DateFilter.ThisQuarter
                     || dateFilterType == (int)DateFilter.LastQuarter
@@ -486,12 +486,12 @@ namespace LORLARIA.Business
                     // Quarter and year filters are compared with the whole previous calendar year,
                     // not with the previous quarter.
                     homoFilterFrom = new DateTime(fromDate.Year, 1, 1).AddYears(-1);
-                    homoFilterTo = new DateTime(fromDate.Year, 1, 1).AddDays(-1);
+                    homoFilterTo = new DateTime(fromDate.Year, 1, 1).AddSeconds(-0.001);
                 }
                 else if (dateFilterType == (int)DateFilter.LastYear)
                 {
                     homoFilterFrom = new DateTime(fromDate.Year, 1, 1).AddYears(-1);
-                    homoFilterTo = new DateTime(fromDate.Year, 1, 1).AddDays(-1);
+                    homoFilterTo = new DateTime(fromDate.Year, 1, 1).AddSeconds(-0.001);
                 }
                 else
                 {
@@ -506,12 +506,12 @@ namespace LORLARIA.Business
                     else if (totalDays > 7 && totalDays <= 31)
                     {
                         homoFilterFrom = new DateTime(fromDate.Year, fromDate.Month, 1).AddMonths(-1);
-                        homoFilterTo = new DateTime(fromDate.Year, fromDate.Month, 1).AddDays(-1);
+                        homoFilterTo = new DateTime(fromDate.Year, fromDate.Month, 1).AddSeconds(-0.001);
                     }
                     else if (totalDays > 31)
                     {
                         homoFilterFrom = new DateTime(fromDate.Year, 1, 1).AddYears(-1);
-                        homoFilterTo = new DateTime(fromDate.Year, 1, 1).AddDays(-1);
+                        homoFilterTo = new DateTime(fromDate.Year, 1, 1).AddSeconds(-0.001);
                     }
                 }
 
