@@ -411,10 +411,11 @@ namespace LORLARIA.Business
                 {
                     for (int i = 0; i < pIServiceTypeList.Count; i++)
                     {
-                        // Each product is rebuilt with only these fields and Default forced to
-                        // false; fields not set here are passed as their defaults to the update.
+                        // Each product starts from its stored row, with these fields set and
+                        // Default forced to false.
                         var serviceEntity = new PI_TblMasterServiceType();
                         serviceEntity.PIServiceTypeId = pIServiceTypeList[i].dbPIServiceTypeId;
+                        serviceEntity = _dlPIService.GetProductbyId(serviceEntity.PIServiceTypeId) ?? serviceEntity;
                         serviceEntity.ProductCode = pIServiceTypeList[i].dbProductCode;
                         serviceEntity.ResultType = pIServiceTypeList[i].dbResultType;
                         serviceEntity.UnitPrice = pIServiceTypeList[i].dbUnitPrice;
@@ -444,15 +445,11 @@ namespace LORLARIA.Business
         {
             try
             {
-                // Checks run in this order, so user mappings are already deleted when a later
-                // check throws, and they are not restored.
+                // Dependency checks run first; user mappings are deleted only after every check
+                // has passed.
                 if (_dlPIService.CheckProductChecklistDependencyRecords(id) > 0)
                 {
                     throw ExceptionContainer.PIException(GetTranslationString(ClientID, VerticalID, LanguageID, "msg_ProductChecklistDependency", "Checklists created. Please delete checklists before deleting product"), "DeleteProduct");
-                }
-                if (_dlPIService.CheckUserProductMappingDependencyRecords(id) > 0)
-                {
-                    new DLUsersProduct().DeleteUserProductbyProductId(id);
                 }
                 if (_dlPIService.CheckProductDocumentNoMappingDependencyRecords(id) > 0)
                 {
@@ -469,6 +466,10 @@ namespace LORLARIA.Business
                 if (_dlPIService.CheckProductBudgetPlansDependencyRecords(id) > 0)
                 {
                     throw ExceptionContainer.PIException(GetTranslationString(ClientID, VerticalID, LanguageID, "msg_ProductBudgetPlanDependency", "Unable to Delete. Record used in Commission calculation. Please delete related records"), "DeleteProduct");
+                }
+                if (_dlPIService.CheckUserProductMappingDependencyRecords(id) > 0)
+                {
+                    new DLUsersProduct().DeleteUserProductbyProductId(id);
                 }
                 if (_dlPIService.CheckProductEnterpriseDependencyRecords(id) > 0)
                 {
