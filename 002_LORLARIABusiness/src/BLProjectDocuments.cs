@@ -166,7 +166,7 @@ namespace LORLARIA.Business
                     {
                         Doc.DocumentID = new Guid(documents.DocumentID);
                     }
-                    else
+                    else if (Doc.DocumentID == null || Doc.DocumentID == Guid.Empty)
                     {
                         documents.DocumentID = System.Guid.NewGuid().ToString();
                         Doc.DocumentID = new Guid(documents.DocumentID);
