@@ -199,6 +199,7 @@ namespace LORLARIA.Business
                                                 long loRecordId = 0;
                                                 fileURL = rptGeneration.GenerateReport(scheduleId, 0, 0, 0, ref errorCode, ref loRecordId, reportOutputFormat);
                                             }
+                                            filePath = reportFileName;
 
                                         }
                                         else
