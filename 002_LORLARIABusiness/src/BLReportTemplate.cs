@@ -9,6 +9,7 @@ using CH.Business;
 using PI.TranslationLayer;
 using Translation = PI.TranslationLayer.Translation;
 using System.ServiceModel.Web;
+using System.Transactions;
 
 namespace LORLARIA.Business
 {
@@ -196,6 +197,8 @@ namespace LORLARIA.Business
         {
             try
             {
+                using (var scope = new TransactionScope())
+                {
                 LORLARIA.Data.CH_tblRelatorioTemplate objClientReportTemplate = new LORLARIA.Data.CH_tblRelatorioTemplate();
                 var version = new BLReportTemplateVersion();
 
@@ -203,19 +206,21 @@ namespace LORLARIA.Business
                 version.DeleteReportTemplateVersion(ID);
 
                 blMapping.DeleteTemplateMappingItems(ID);
-                // The row is looked up only after the dependents are gone. An unknown ID has
-                // therefore already had its versions and mappings cleared when "Record not Found"
+                // The row is looked up only after the dependents are gone. For an unknown ID the
+                // cleared versions and mappings are rolled back when "Record not Found"
                 // is thrown.
                 objClientReportTemplate = _IDLReportTemplate.GetClientReportTemplateByID(ID);
 
                 if (objClientReportTemplate != null)
                 {
                     _IDLReportTemplate.Remove(objClientReportTemplate);
+                    scope.Complete();
                     return true;
                 }
                 else
                 {
                     throw ExceptionContainer.PIException(Translation.GetString("Msg_RecordNotFound", "Record not Found"), "DeleteReportTemplate");
+                }
                 }
             }
 
