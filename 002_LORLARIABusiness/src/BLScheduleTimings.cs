@@ -78,6 +78,8 @@ namespace LORLARIA.Business
                 {
                     CH_tblAgendamentorTimings tblObj = new CH_tblAgendamentorTimings();
                     tblObj = _dlScheduleTiming.GetScheduleTimingbyScheduleId(scheduleId);
+                    if (tblObj == null)
+                        return false;
                     _dlScheduleTiming.Remove(tblObj);
                     return true;
                 }
