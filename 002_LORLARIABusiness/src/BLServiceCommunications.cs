@@ -139,6 +139,8 @@ namespace LORLARIA.Business
 						
 						// The record is saved as new before the letter and mail are made, so a
 						// failure later in this pass leaves a row with status N for that asset.
+						try
+						{
 						_iDLServiceCommunications.Add(_piSrC);
 
 						// Mail is sent only when Add gave the record an ID; otherwise the asset is
@@ -163,6 +165,11 @@ namespace LORLARIA.Business
 
 							_iDLServiceCommunications.Update(_piSrC);
 							successCount++;
+						}
+						}
+						catch (Exception)
+						{
+							// The asset is not counted as a success; the remaining assets are still processed.
 						}
 
 					}
