@@ -140,7 +140,7 @@ namespace LORLARIA.Business
             try
             {
                 var objUserEstablishment = _IDLUserEstablishment.GetUserEstablishment(employeeID);
-                if (objUserEstablishment > 0)
+                if (isAccessAllEstablishment && objUserEstablishment > 0)
                 {
                     _IDLUserEstablishment.DeleteEstablishment(employeeID);
                 }
