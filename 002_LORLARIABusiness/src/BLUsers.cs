@@ -385,7 +385,7 @@ namespace LORLARIA.Business
                         enterprises = enterprises.OrderBy(a => a.Telephone).ToList();
                         break;
                     case "Telephone DESC":
-                        enterprises = enterprises.OrderByDescending(a => a.EmployeeName).ToList();
+                        enterprises = enterprises.OrderByDescending(a => a.Telephone).ToList();
                         break;
 
                     default:
@@ -477,7 +477,7 @@ namespace LORLARIA.Business
                         enterprises = enterprises.OrderBy(a => a.Telephone).ToList();
                         break;
                     case "Telephone DESC":
-                        enterprises = enterprises.OrderByDescending(a => a.EmployeeName).ToList();
+                        enterprises = enterprises.OrderByDescending(a => a.Telephone).ToList();
                         break;
                     default:
                         enterprises = enterprises.OrderBy(a => a.EmployeeCode).ToList();
