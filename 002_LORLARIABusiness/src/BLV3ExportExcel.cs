@@ -110,11 +110,10 @@ namespace LORLARIA.Business
                         dr = dt.NewRow();
                         foreach (DataColumn column in dsdt.Columns)
                         {
-                            // && binds tighter than ||, so hdn_CommAVG passes this test even
-                            // though it is an hdn_ column. Every other column needs no hdn_ prefix
-                            // and must be CL_, FixedValue, VariableValue, Commission or
+                            // hdn_ columns have no column in the sheet and are left out. The
+                            // numeric columns are CL_, FixedValue, VariableValue, Commission and
                             // QR_Percentage.
-                            if (!column.ColumnName.Contains("hdn_") && (column.ColumnName.Contains("CL_") || column.ColumnName == "FixedValue" || column.ColumnName == "VariableValue" || column.ColumnName == "Commission" || column.ColumnName == "QR_Percentage") || column.ColumnName == "hdn_CommAVG")
+                            if (!column.ColumnName.Contains("hdn_") && (column.ColumnName.Contains("CL_") || column.ColumnName == "FixedValue" || column.ColumnName == "VariableValue" || column.ColumnName == "Commission" || column.ColumnName == "QR_Percentage"))
                             {
                                 // "{0:n}" gives a grouped number with two decimals in the client's
                                 // culture. For example, 1234.5 becomes "1,234.50" under en-US and
@@ -123,7 +122,7 @@ namespace LORLARIA.Business
                                 string Data = String.Format(new CultureInfo(GetCultureSetting(clientId)), "{0:n}", row[column.ColumnName]);
                                 dr[dr.Table.Columns[column.ColumnName].Ordinal] = Data;
                             }
-                            else
+                            else if (!column.ColumnName.Contains("hdn_"))
                             {
                                 dr[dr.Table.Columns[column.ColumnName].Ordinal] = row[column.ColumnName];
                             }
@@ -376,7 +375,7 @@ namespace LORLARIA.Business
                         dr = dt.NewRow();
                         foreach (DataColumn column in dsdt.Columns)
                         {
-                            // Same precedence as the Pesquisa export: hdn_CommAVG is
+                            // && binds tighter than ||, so hdn_CommAVG is
                             // number-formatted despite its hdn_ prefix. The other numeric columns
                             // must not be hdn_.
                             if (!column.ColumnName.Contains("hdn_") && (column.ColumnName.Contains("CL_") || column.ColumnName == "FixedValue" || column.ColumnName == "VariableValue" || column.ColumnName == "Commission" || column.ColumnName == "QR_Percentage") || column.ColumnName == "hdn_CommAVG")
