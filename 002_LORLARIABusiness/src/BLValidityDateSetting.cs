@@ -25,9 +25,10 @@ namespace LORLARIA.Business
         /// </summary>
         public List<Entity.ValidityDateSetting> GetPagingValiditySetting(string Search, int jtStartIndex, int jtPageSize, int clientId, int languageId, int verticalId, string jtSorting, int CheckListID, ref long RecordCount)
         {
-            // The data layer pages and counts first, so RecordCount and the page boundaries ignore
-            // the search filter applied below.
-            var results = _dlValidity.GetPagingValiditySetting(Search, jtStartIndex, jtPageSize, jtSorting, CheckListID, ref RecordCount);
+            // With a search text all rows are fetched so the filter below can set RecordCount and
+            // the page boundaries; otherwise the data layer pages and counts.
+            bool isSearching = Search.Trim() != string.Empty;
+            var results = _dlValidity.GetPagingValiditySetting(Search, isSearching ? 0 : jtStartIndex, isSearching ? int.MaxValue : jtPageSize, jtSorting, CheckListID, ref RecordCount);
             
             string pass = GetTranslationString(clientId, verticalId, languageId, "lbl_ResultApproved", "Approved");
             string pending = GetTranslationString(clientId, verticalId, languageId, "lbl_ResultPending", "Pending");
@@ -50,6 +51,8 @@ namespace LORLARIA.Business
                                              x.InspectionResult.ToLower().Contains(Search.ToLower()) ||
                                              x.IntervalType.ToLower().Contains(Search.ToLower()) ||
                                              x.Interval.ToString().Contains(Search)).ToList();
+                RecordCount = results.Count;
+                results = results.Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
             
             return results;
