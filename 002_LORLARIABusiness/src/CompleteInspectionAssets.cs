@@ -131,6 +131,8 @@ namespace LORLARIA.Business
                     if (Schedule.ClosedDate == null)
                     {
                     
+                        Result = string.Empty;
+                        ResultDisplayText = string.Empty;
                         inspectionAssetResultdetails = InspectionResultDetails.ProcessInspectionAssetResult(scheduleId, inspectionAssetId);
                         if (inspectionAssetResultdetails != null)
                         {
