@@ -151,6 +151,10 @@ namespace LORLARIA.Data
             {
                 throw ex;
             }
+            finally
+            {
+                CloseConnection();
+            }
         }
         /// <summary>
         /// Stores a new code revision for the project. Returns true once the procedure has run and
@@ -181,6 +185,10 @@ namespace LORLARIA.Data
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                CloseConnection();
             }
         }
 
