@@ -444,7 +444,10 @@ namespace LORLARIA.Data
                             var editableCol = lstAttbuit.lstAttribute.Find(p => p.ColumnName_Text == Convert.ToString(col.Key) && p.Editable == true);
                             if (editableCol != null)
                             {
-                                sqlCommand.Parameters.Add("@" + editableCol.ColumnName_Text, System.Data.SqlDbType.VarChar).Value = col.Value;
+                                if (sqlCommand.Parameters.Contains("@" + editableCol.ColumnName_Text))
+                                    sqlCommand.Parameters["@" + editableCol.ColumnName_Text].Value = col.Value;
+                                else
+                                    sqlCommand.Parameters.Add("@" + editableCol.ColumnName_Text, System.Data.SqlDbType.VarChar).Value = col.Value;
                             }
                             else if (!col.Key.Contains("_ID"))
                             {
