@@ -263,8 +263,8 @@ namespace LORLARIA.Data
                     cmd.Parameters.Add("@DocumentParentId", SqlDbType.Int).Value = Convert.ToInt32(documentId);
                     // A null pageSize or pageIndex is passed as a null parameter value, and the
                     // procedure decides whether that means no paging.
-                    cmd.Parameters.Add("@pageSize", SqlDbType.Int).Value = pageSize;
-                    cmd.Parameters.Add("@pageIndex", SqlDbType.Int).Value = pageIndex;
+                    cmd.Parameters.Add("@pageSize", SqlDbType.Int).Value = (object)pageSize ?? DBNull.Value;
+                    cmd.Parameters.Add("@pageIndex", SqlDbType.Int).Value = (object)pageIndex ?? DBNull.Value;
                     // search goes in as a typed parameter, not concatenated text. Filter
                     // characters reach the procedure as data.
                     cmd.Parameters.Add("@search", SqlDbType.VarChar).Value = search;
@@ -931,7 +931,7 @@ namespace LORLARIA.Data
                     cmd.Parameters.Add("@notificationFor", SqlDbType.NVarChar).Value = notificationFor;
                     // A null userId is sent as a null parameter value, and the procedure treats
                     // that as no specific user.
-                    cmd.Parameters.Add("@userId", SqlDbType.Int).Value = userId;
+                    cmd.Parameters.Add("@userId", SqlDbType.Int).Value = (object)userId ?? DBNull.Value;
                     SqlParameter outputParameter = new SqlParameter();
                     // Both outputs are nvarchar(max). The procedure writes the subject to @headers
                     // and the body to @content.
@@ -1065,7 +1065,7 @@ namespace LORLARIA.Data
                     cmd.Parameters.Add("@ProductID", SqlDbType.NVarChar).Value = ProductID;
                     // A null ID_PI_TaskType is sent as a null parameter value. Whether that counts
                     // as a duplicate is decided in the procedure.
-                    cmd.Parameters.Add("@ID_PI_TaskType", SqlDbType.NVarChar).Value = ID_PI_TaskType;
+                    cmd.Parameters.Add("@ID_PI_TaskType", SqlDbType.NVarChar).Value = (object)ID_PI_TaskType ?? DBNull.Value;
                     SqlParameter outputParameter = new SqlParameter();
                     outputParameter.ParameterName = "@ReturnId";
                     outputParameter.Direction = ParameterDirection.Output;
@@ -1111,14 +1111,13 @@ namespace LORLARIA.Data
                         cmd.CommandType = CommandType.StoredProcedure;
                         cmd.Parameters.AddWithValue("@ProductID", ProductID);
                         cmd.Parameters.AddWithValue("@ID_PI_TaskType", ID_PI_TaskType);
-                        // With AddWithValue, a null workflow id leaves the parameter value null,
-                        // and ADO.NET then sends the parameter without a value. A procedure that
-                        // has no default for that parameter will then fail.
-                        cmd.Parameters.AddWithValue("@ID_PI_TaskWorkFlow", ID_PI_TaskWorkFlow);
+                        // A null workflow id is sent as DBNull, so the procedure receives a
+                        // null parameter value.
+                        cmd.Parameters.AddWithValue("@ID_PI_TaskWorkFlow", (object)ID_PI_TaskWorkFlow ?? DBNull.Value);
                         // The trailing space in this and the next names is kept as written. SQL
                         // Server binds by name, so changing it must be checked against the
                         // procedure's declaration.
-                        cmd.Parameters.AddWithValue("@ID_PI_EscalationWorkFlow ", ID_PI_EscalationWorkFlow);
+                        cmd.Parameters.AddWithValue("@ID_PI_EscalationWorkFlow ", (object)ID_PI_EscalationWorkFlow ?? DBNull.Value);
                         cmd.Parameters.AddWithValue("@CreatedUserId ", CreatedUserId);
                         cmd.Parameters.AddWithValue("@CreatedDate ", CreatedDate);
                         cmd.Parameters.AddWithValue("@ModifiedUserId", ModifiedUserId);
@@ -1146,8 +1145,8 @@ namespace LORLARIA.Data
                         cmd.Parameters.AddWithValue("@ID", ID);
                         cmd.Parameters.AddWithValue("@ProductID", ProductID);
                         cmd.Parameters.AddWithValue("@ID_PI_TaskType", ID_PI_TaskType);
-                        cmd.Parameters.AddWithValue("@ID_PI_TaskWorkFlow", ID_PI_TaskWorkFlow);
-                        cmd.Parameters.AddWithValue("@ID_PI_EscalationWorkFlow ", ID_PI_EscalationWorkFlow);
+                        cmd.Parameters.AddWithValue("@ID_PI_TaskWorkFlow", (object)ID_PI_TaskWorkFlow ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue("@ID_PI_EscalationWorkFlow ", (object)ID_PI_EscalationWorkFlow ?? DBNull.Value);
                         cmd.Parameters.AddWithValue("@CreatedUserId ", CreatedUserId);
                         cmd.Parameters.AddWithValue("@CreatedDate ", CreatedDate);
                         cmd.Parameters.AddWithValue("@ModifiedUserId", ModifiedUserId);
