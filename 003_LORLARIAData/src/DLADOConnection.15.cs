@@ -501,6 +501,10 @@ namespace LORLARIA.Data
             {
                 throw ex;
             }
+            finally
+            {
+                CloseConnection();
+            }
         }
 
         public long SaveSupervisorDetails(long BPMExecutionID, int[] ImmediateSupervisors)
@@ -674,6 +678,10 @@ namespace LORLARIA.Data
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                CloseConnection();
             }
         }
 
