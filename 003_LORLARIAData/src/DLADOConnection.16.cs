@@ -542,13 +542,17 @@ namespace LORLARIA.Data
                         return true;
                     }
                 }
-                // Unlike the other methods there is no finally block here, so this path does not
-                // call CloseConnection.
+                // As in the other methods, the finally block below calls CloseConnection on this
+                // path too.
                 return false;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                this.CloseConnection();
             }
         }
 
