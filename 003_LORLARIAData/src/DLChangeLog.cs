@@ -35,7 +35,7 @@ namespace LORLARIA.Data
                 if (!String.IsNullOrEmpty(tableName))
                 {
                     // The table name must match exactly after trimming both sides.
-                    Logvalues = Logvalues.Where(a => a.tablename.Trim() == tableName.Trim()).ToList();
+                    Logvalues = Logvalues.Where(a => a.tablename != null && a.tablename.Trim() == tableName.Trim()).ToList();
                 }
                 if (!String.IsNullOrEmpty(search))
                 {
