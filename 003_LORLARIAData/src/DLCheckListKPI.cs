@@ -32,12 +32,12 @@ namespace LORLARIA.Data
                 //Filtering
                 if (Search.Trim() != string.Empty)
                 {
-                    // This runs in memory, so a null Description, Code or Usage, or a SortOrder
-                    // without a value, throws instead of being skipped.
-                    lstChecklistKPI = lstChecklistKPI.Where(a => a.Description.ToLower().Contains(Search.ToLower()) ||
-                                                                 a.Code.ToLower().Contains(Search.ToLower()) ||
-                                                                 a.Usage.ToLower().Contains(Search.ToLower()) ||
-                                                                 a.SortOrder.Value.ToString().Contains(Search)).OrderBy(a => a.Description).ToList();
+                    // This runs in memory; a null Description, Code or Usage, or a SortOrder
+                    // without a value, is skipped rather than matched.
+                    lstChecklistKPI = lstChecklistKPI.Where(a => (a.Description != null && a.Description.ToLower().Contains(Search.ToLower())) ||
+                                                                 (a.Code != null && a.Code.ToLower().Contains(Search.ToLower())) ||
+                                                                 (a.Usage != null && a.Usage.ToLower().Contains(Search.ToLower())) ||
+                                                                 (a.SortOrder.HasValue && a.SortOrder.Value.ToString().Contains(Search))).OrderBy(a => a.Description).ToList();
                 }
 
                 //Sorting
