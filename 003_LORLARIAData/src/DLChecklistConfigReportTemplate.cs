@@ -53,17 +53,10 @@ namespace LORLARIA.Data
             {
                 foreach (CHECKLISTCONFIGREPORTTEMPLATE item in DLT.CHECKLISTCONFIGREPORTTEMPLATEs.Where(a => a.ID_PI_CHECKLISTCONFIGURATION == ID).ToList())
                 {
-                    // Remove is handed a fresh copy without the row's key values, not the entity
-                    // this context loaded.
-                    CHECKLISTCONFIGREPORTTEMPLATE OBJ = new CHECKLISTCONFIGREPORTTEMPLATE();
-
-                    OBJ.ID_PI_CHECKLISTCONFIGURATION = item.ID_PI_CHECKLISTCONFIGURATION;
-                    OBJ.CREATORUSERID = item.CREATORUSERID;
-                    OBJ.RelatorioTemplateId_CH_tblRelatorioTemplate = item.RelatorioTemplateId_CH_tblRelatorioTemplate;
-                    OBJ.CREATIONDATE = item.CREATIONDATE;
-
-                    Remove(OBJ);
+                    // The entity this context loaded is the one removed.
+                    DLT.CHECKLISTCONFIGREPORTTEMPLATEs.Remove(item);
                 }
+                DLT.SaveChanges();
                 return ID;
             }
         }
