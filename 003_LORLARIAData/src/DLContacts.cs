@@ -109,7 +109,8 @@ namespace LORLARIA.Data
                 var data = context.PI_Contacts.Where(a => a.ParentID == parentID && a.Type.ToUpper() == type.ToUpper());
                 if (!string.IsNullOrEmpty(filterCondition))
                 {
-                    // The columns are lowered but the filter text is used as passed.
+                    // The columns and the filter text are both lowered before matching.
+                    filterCondition = filterCondition.ToLower();
                     data = data.Where(a => a.ContactName.ToLower().Contains(filterCondition) ||
                         a.EMail.ToLower().Contains(filterCondition) ||
                         a.Mobile.ToLower().Contains(filterCondition) ||
