@@ -90,7 +90,7 @@ namespace LORLARIA.Data
                 // skips the filter.
                 if (!String.IsNullOrEmpty(search))
                 {
-                    lstResult = lstResult.Where(a => a.ContractNumber.ToLower().Contains(search.ToLower()) || a.ContractName.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || a.AssetSeals.ToLower().Contains(search.ToLower()) || a.AssetStatus.ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
+                    lstResult = lstResult.Where(a => a.ContractNumber.ToLower().Contains(search.ToLower()) || a.ContractName.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || (a.AssetSeals != null && a.AssetSeals.ToLower().Contains(search.ToLower())) || a.AssetStatus.ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
                     {
                         ID = a.ID,
                         ContractNumber = a.ContractNumber,
@@ -102,9 +102,10 @@ namespace LORLARIA.Data
                         ContractToDate = a.ContractToDate
                     }).ToList();
                 }
-                // jtSorting is applied only when both jtStartIndex and jtPageSize are -1.
-                // Otherwise the list keeps its SignatureDate descending order.
-                if (jtStartIndex == -1 && jtPageSize == -1)
+                // jtSorting is applied whenever it is given; without it the list keeps its
+                // SignatureDate descending order. With both jtStartIndex and jtPageSize at -1 the
+                // whole list is returned.
+                if (jtSorting != null)
                 {
                     if (jtSorting != null)
                     {
@@ -164,6 +165,10 @@ namespace LORLARIA.Data
 
                 // RecordCount counts every matching row before paging.
                 RecordCount = lstResult.Count();
+                if (jtStartIndex == -1 && jtPageSize == -1)
+                {
+                    return lstResult;
+                }
                 return lstResult.Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
         }
@@ -196,7 +201,7 @@ namespace LORLARIA.Data
 
                 if (!String.IsNullOrEmpty(search))
                 {
-                    lstResult = lstResult.Where(a => a.ContractNumber.ToLower().Contains(search.ToLower()) || a.ContractName.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || a.AssetSeals.ToLower().Contains(search.ToLower()) || a.AssetStatus.ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
+                    lstResult = lstResult.Where(a => a.ContractNumber.ToLower().Contains(search.ToLower()) || a.ContractName.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || (a.AssetSeals != null && a.AssetSeals.ToLower().Contains(search.ToLower())) || a.AssetStatus.ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
                     {
                         ID = a.ID,
                         ContractNumber = a.ContractNumber,
