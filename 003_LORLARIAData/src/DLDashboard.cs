@@ -48,14 +48,14 @@ namespace LORLARIA.Data
                                 // culture.
                                 var start = DateTime.Parse((ptBR.DateTimeFormat.MonthNames.Select(m => m.ToLower())
                                                                       .ToList().IndexOf(mth.name.ToLower()) + 1) + "-01-" + yr + " 00:00:00", System.Globalization.CultureInfo.InvariantCulture);
-                                // end is the last day of the month at 00:00:00. For March 2021 the
-                                // range is 2021-03-01T00:00:00 to 2021-03-31T00:00:00.
-                                DateTime end = start.AddMonths(1).AddDays(-1);
+                                // end is the first day of the next month at 00:00:00. For March 2021 the
+                                // range is 2021-03-01T00:00:00 up to, but not including, 2021-04-01T00:00:00.
+                                DateTime end = start.AddMonths(1);
 
                                 DataTable DT_CountContract = new DataTable();
                                 // Counts contracts that are not marked 'DELETED' for the company,
                                 // by CreationDate within the range.
-                                string CountContractquery = "select isnull(COUNT(*),0)countData from PI_ContractMaster A join PI_PlanningMaster B on A.ID_PI_PlanningMaster = B.ID where A.ContractStatus <> 'DELETED' and B.Id_CH_tblClientBasic = " + input.companyId + " and A.CreationDate BETWEEN '" + start.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "' AND '" + end.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+                                string CountContractquery = "select isnull(COUNT(*),0)countData from PI_ContractMaster A join PI_PlanningMaster B on A.ID_PI_PlanningMaster = B.ID where A.ContractStatus <> 'DELETED' and B.Id_CH_tblClientBasic = " + input.companyId + " and A.CreationDate >= '" + start.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "' AND A.CreationDate < '" + end.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                                 new DBHelper.DBHelper().GetDataTable(out DT_CountContract, CommandType.Text, CountContractquery);
                                 var count = Convert.ToInt64(DT_CountContract.Rows[0]["countData"]);
 
@@ -86,12 +86,12 @@ namespace LORLARIA.Data
                                 System.Globalization.CultureInfo ptBR = new System.Globalization.CultureInfo("pt-BR");
                                 var start = DateTime.Parse((ptBR.DateTimeFormat.MonthNames.Select(m => m.ToLower())
                                                                       .ToList().IndexOf(mth.name.ToLower()) + 1) + "-01-" + yr + " 00:00:00", System.Globalization.CultureInfo.InvariantCulture);
-                                DateTime end = start.AddMonths(1).AddDays(-1);
+                                DateTime end = start.AddMonths(1);
 
                                 DataTable DT_CountContractAssets = new DataTable();
                                 // Counts contract assets that are not deleted for the company, by
                                 // asset CreationDate.
-                                string CountContractAssetsquery = "select isnull(COUNT(*),0)countData from PI_ContractAssets A join PI_ContractMaster B on A.ID_PI_ContractMaster = B.ID join PI_PlanningMaster C on B.ID_PI_PlanningMaster = C.ID WHERE A.Is_Deleted = 0 and C.Id_CH_tblClientBasic = " + input.companyId + " and A.CreationDate BETWEEN '" + start.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "' AND '" + end.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+                                string CountContractAssetsquery = "select isnull(COUNT(*),0)countData from PI_ContractAssets A join PI_ContractMaster B on A.ID_PI_ContractMaster = B.ID join PI_PlanningMaster C on B.ID_PI_PlanningMaster = C.ID WHERE A.Is_Deleted = 0 and C.Id_CH_tblClientBasic = " + input.companyId + " and A.CreationDate >= '" + start.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "' AND A.CreationDate < '" + end.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                                 new DBHelper.DBHelper().GetDataTable(out DT_CountContractAssets, CommandType.Text, CountContractAssetsquery);
                                 var count = Convert.ToInt64(DT_CountContractAssets.Rows[0]["countData"]);
 
@@ -129,12 +129,12 @@ namespace LORLARIA.Data
                                     System.Globalization.CultureInfo ptBR = new System.Globalization.CultureInfo("pt-BR");
                                     var start = DateTime.Parse((ptBR.DateTimeFormat.MonthNames.Select(m => m.ToLower())
                                                                           .ToList().IndexOf(mth.name.ToLower()) + 1) + "-01-" + yr + " 00:00:00", System.Globalization.CultureInfo.InvariantCulture);
-                                    DateTime end = start.AddMonths(1).AddDays(-1);
+                                    DateTime end = start.AddMonths(1);
 
                                     DataTable DT_CountContractServices = new DataTable();
                                     // The service count is filtered by the contract's
                                     // CreationDate, not by the communication's date.
-                                    string CountContractServicesquery = "select isnull(COUNT(c.ID),0)countData from PI_ServiceCommunication s join PI_ContractAssets a on s.ID_PI_ContractAssets = a.ID join PI_ContractMaster c on a.ID_PI_ContractMaster = c.ID join PI_PlanningMaster p on c.ID_PI_PlanningMaster = p.ID where p.Id_CH_tblClientBasic = " + input.companyId + " and c.CreationDate BETWEEN '" + start.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "' AND '" + end.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+                                    string CountContractServicesquery = "select isnull(COUNT(c.ID),0)countData from PI_ServiceCommunication s join PI_ContractAssets a on s.ID_PI_ContractAssets = a.ID join PI_ContractMaster c on a.ID_PI_ContractMaster = c.ID join PI_PlanningMaster p on c.ID_PI_PlanningMaster = p.ID where p.Id_CH_tblClientBasic = " + input.companyId + " and c.CreationDate >= '" + start.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "' AND c.CreationDate < '" + end.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                                     new DBHelper.DBHelper().GetDataTable(out DT_CountContractServices, CommandType.Text, CountContractServicesquery);
                                     var count = Convert.ToInt64(DT_CountContractServices.Rows[0]["countData"]);
 
