@@ -105,18 +105,20 @@ namespace LORLARIA.Data
                     obj = new BUSINESSVERTICALUSER();
                 }
 
-                // The caller's ID overwrites the ID of the row that was found, so ID and the
-                // employee and vertical pair must refer to the same row.
-                obj.ID = objData.ID;
+                // A row that was found keeps its own ID; the caller's ID is used only when no row
+                // was found.
+                if (obj.ID == 0)
+                {
+                    obj.ID = objData.ID;
+                }
                 obj.EmployeeId_ch_tblEmployeeBasics = objData.EmployeeId_ch_tblEmployeeBasic;
                 obj.Defaultpage = objData.DefaultPage;
                 obj.ID_BusinessVerticals = objData.ID_BusinessVerticals;
                 obj.DashboardDateFilter = objData.DashboardDateFilter;
                 obj.ID_WELMERIA_UI_CP = objData.ID_WELMERIA_UI_CP;
 
-                // Whether to insert depends only on objData.ID being 0, not on whether a row was
-                // found above.
-                if (objData.ID == 0)
+                // A row is inserted only when none was found above and the caller's ID is 0.
+                if (obj.ID == 0)
                 {
                     db.BUSINESSVERTICALUSERS.Add(obj);
                 }
