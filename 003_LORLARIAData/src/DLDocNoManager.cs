@@ -134,7 +134,7 @@ namespace LORLARIA.Data
                 // (matched case-insensitively) and year; excluding ID keeps the products of the
                 // series being edited available to it.
                 var lstMapProducts = dataContext.DocNoManagers.Join(dataContext.DOCNO_PRODUCTMAPPING, a => a.ID, b => b.ID_DOCNOMANAGER, (a, b) => new { a, b })
-                                   .Where(a => a.a.Active == true && a.a.DocumentType.ToLower() == documentType.ToLower() && a.a.ID != ID && a.a.DocumentYear == year && a.a.ClientID_CH_tblClientBasic == clientId).Select(a => a.b).AsQueryable();
+                                   .Where(a => a.a.Active == true && a.a.DocumentType.ToLower() == documentType.ToLower() && a.a.ID != ID && a.a.ClientID_CH_tblClientBasic == clientId).Select(a => a.b).AsQueryable();
 
                  
                 if (year > 0)
