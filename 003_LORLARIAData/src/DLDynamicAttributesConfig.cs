@@ -288,14 +288,13 @@ namespace LORLARIA.Data
                 // left out of the check.
                 if (Id > 0)
                 {
-                    // The check is whether the given text contains a stored description, not exact
-                    // equality. A stored "Color" counts as a duplicate of the input "Body Color".
+                    // The check is whether the given text equals a stored description.
                     // It is scoped by object type only, not by client or vertical.
-                    isDuplicated = objEntity.PI_DynamicAttributes.Any(a => a.NaturezaId_CH_tblMastNatureza == ObjectTypeId && Attribute.Contains(a.Description) && a.ID != Id);
+                    isDuplicated = objEntity.PI_DynamicAttributes.Any(a => a.NaturezaId_CH_tblMastNatureza == ObjectTypeId && a.Description == Attribute && a.ID != Id);
                 }
                 else
                 {
-                    isDuplicated = objEntity.PI_DynamicAttributes.Any(a => a.NaturezaId_CH_tblMastNatureza == ObjectTypeId && Attribute.Contains(a.Description));
+                    isDuplicated = objEntity.PI_DynamicAttributes.Any(a => a.NaturezaId_CH_tblMastNatureza == ObjectTypeId && a.Description == Attribute);
                 }
                 return isDuplicated;
             }
