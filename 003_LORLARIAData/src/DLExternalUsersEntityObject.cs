@@ -211,9 +211,14 @@ namespace LORLARIA.Data {
             using (var uow = new pidevEntities())
             {
                 PI_ExternalUsers l1 = new PI_ExternalUsers();
-                // FirstOrDefault gives null when the user is already gone, and Remove then throws
-                // on that null.
+                // FirstOrDefault gives null when the user is already gone, and then there is
+                // nothing left to remove.
                 l1 = uow.PI_ExternalUsers.Where(a => a.Id == ID).FirstOrDefault();
+
+                if (l1 == null)
+                {
+                    return true;
+                }
 
                 uow.PI_ExternalUsers.Remove(l1);
                 uow.SaveChanges();
