@@ -40,6 +40,7 @@ namespace LORLARIA.Data
                     // Both sides are lowered, so the match ignores case.
                     availableServiceTypes = availableServiceTypes.Where(a => a.P.Description.ToLower().Contains(filterCondition.ToLower()));
                 }
+                recordCount = availableServiceTypes.LongCount();
                 // pageIndex is zero-based: pageIndex 2 with pageSize 10 skips 20 rows and takes
                 // the next 10. Distinct runs after Take, so a page can hold fewer than pageSize
                 // items when rows repeat.

@@ -309,6 +309,7 @@ namespace LORLARIA.Data
                              select new { P, ES });
                 if (!String.IsNullOrEmpty(filterCondition.Trim()))
                     query = query.Where(a => a.P.Description.ToLower().Contains(filterCondition.ToLower()));
+                recordCount = query.LongCount();
                 return query.Skip(pageIndex * pageSize).Take(pageSize)
                             .Select(a => new Lookup()
                             {

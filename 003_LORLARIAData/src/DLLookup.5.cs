@@ -25,6 +25,7 @@ namespace LORLARIA.Data
                 // whitespace-only value skips the text filter.
                 if (!String.IsNullOrEmpty(filterCondition.Trim()))
                     query = query.Where(a => a.P.Description.ToLower().Contains(filterCondition.ToLower()));
+                recordCount = query.LongCount();
 
                 // Paging is taken over the joined rows before Distinct, so a page can hold fewer
                 // than pageSize items once duplicates collapse, and the ordering is not guaranteed
