@@ -123,8 +123,9 @@ namespace LORLARIA.Data
                 }
                 mergedObjects = mergedObjects.OrderBy(a => a.EmployeeName);
                 // Paging is zero-based: with pageSize 20 and pageIndex 2, rows 41 to 60 are
-                // returned. Ordering by name first keeps pages stable, and recordCount is left
-                // unchanged.
+                // returned. Ordering by name first keeps pages stable, and recordCount holds the
+                // total before paging.
+                recordCount = mergedObjects.LongCount();
                 return mergedObjects.Skip(pageSize * pageIndex).Take(pageSize).Select(BP => new Lookup() { Description = BP.EmployeeName, Value = BP.EmployeeId }).ToList();
             }
 
