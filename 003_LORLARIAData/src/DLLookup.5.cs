@@ -48,10 +48,9 @@ namespace LORLARIA.Data
             List<LORLARIA.Entity.Lookup> lookup = new List<LORLARIA.Entity.Lookup>();
             using (pidevEntities entityContext = new pidevEntities())
             {
-                // && binds tighter than ||, so this reads as (visible global formats with no
-                // client and no vertical) OR (any format for this client and vertical), and
-                // Visible is not checked for the client-specific rows.
-                var list = entityContext.ReportFormats.Where(RF => RF.Visible == true && RF.ClientID_CH_tblClientBasic == null && RF.ID_BusinessVerticals == null || RF.ClientID_CH_tblClientBasic == clientId && RF.ID_BusinessVerticals == businessVerticalId).OrderBy(RF => RF.Description).Select(a => new LORLARIA.Entity.Lookup()
+                // Only visible formats are returned: either global formats with no client and no
+                // vertical, or formats for this client and vertical.
+                var list = entityContext.ReportFormats.Where(RF => RF.Visible == true && ((RF.ClientID_CH_tblClientBasic == null && RF.ID_BusinessVerticals == null) || (RF.ClientID_CH_tblClientBasic == clientId && RF.ID_BusinessVerticals == businessVerticalId))).OrderBy(RF => RF.Description).Select(a => new LORLARIA.Entity.Lookup()
                 {
                     Description = a.Description,
                     Value = a.ID
