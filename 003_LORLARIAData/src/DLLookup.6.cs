@@ -281,7 +281,7 @@ namespace LORLARIA.Data
             List<LORLARIA.Entity.Lookup> objectUsersCol = new List<LORLARIA.Entity.Lookup>();
             using (pidevEntities objContext = new pidevEntities())
             {
-                objectUsersCol = objContext.CH_tblRelatorioTemplate.Where(ET => ET.IsServiceTemplate == true || ET.IsServiceTemplate != null).AsQueryable().Select(a => new LORLARIA.Entity.Lookup()
+                objectUsersCol = objContext.CH_tblRelatorioTemplate.Where(ET => ET.IsServiceTemplate == true).AsQueryable().Select(a => new LORLARIA.Entity.Lookup()
                 {
                     Description = a.Description,
                     Value = a.RelatorioTemplateId
