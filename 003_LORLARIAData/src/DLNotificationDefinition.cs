@@ -11,8 +11,8 @@ namespace LORLARIA.Data
     public class DLNotificationDefinition : Repository<PI_NotificationDefinition>, IDLNotificationDefinition
     {
         /// <summary>
-        /// Compares the notification code, not the name argument, against NotificationName within
-        /// the client; returns the count and "N" if a match exists, else the code as passed.
+        /// Compares the notification name against NotificationName within the client; returns
+        /// the count and "N" if a match exists, else the code as passed.
         /// </summary>
         public Tuple<int, string> CheckDuplicationForNotificationDefinition(int clientId, string notificationName, int notificationId, string notificationCode)
         {
@@ -24,7 +24,7 @@ namespace LORLARIA.Data
                     // An id of zero means a new definition, so no row is excluded from the match.
                     if (notificationId == 0)
                     {
-                        count = dbContext.PI_NotificationDefinition.Where(a => a.NotificationName == notificationCode && a.ClientID_CH_tblClientBasic == clientId).Count();
+                        count = dbContext.PI_NotificationDefinition.Where(a => a.NotificationName == notificationName && a.ClientID_CH_tblClientBasic == clientId).Count();
                         if (count > 0)
                         {
                             notificationCode = "N";
@@ -34,7 +34,7 @@ namespace LORLARIA.Data
                     {
                         // For an existing definition its own row is excluded so saving it
                         // unchanged is not reported as a duplicate.
-                        count = dbContext.PI_NotificationDefinition.Where(a => a.NotificationName == notificationCode && a.ID != notificationId && a.ClientID_CH_tblClientBasic == clientId).Count();
+                        count = dbContext.PI_NotificationDefinition.Where(a => a.NotificationName == notificationName && a.ID != notificationId && a.ClientID_CH_tblClientBasic == clientId).Count();
                         if (count > 0)
                         {
                             notificationCode = "N";
