@@ -205,10 +205,10 @@ namespace LORLARIA.Data
                 // establishment's cluster is left unchanged.
                 long? ClusterFromId = 0;
                 PI_ObjectClusterLog objectClusterLog = (context.PI_ObjectClusterLog.Where(a => a.ID == objectClusterLogId)).OrderByDescending(a => a.ID).FirstOrDefault();
-                // Picks the newest inactive entry of the establishment; this is read before the
-                // target entry is deactivated below, so the target itself can never be the one
-                // reactivated here.
-                PI_ObjectClusterLog activeObjectClusterLog = (context.PI_ObjectClusterLog.Where(a => a.isActive == false && a.ID_PI_ESTABLISHMENT == ID)).OrderByDescending(a => a.ID).FirstOrDefault();
+                // Picks the newest inactive entry of the establishment that was not rolled back;
+                // this is read before the target entry is deactivated below, so the target itself
+                // can never be the one reactivated here.
+                PI_ObjectClusterLog activeObjectClusterLog = (context.PI_ObjectClusterLog.Where(a => a.isActive == false && a.ChangeType != "R" && a.ID_PI_ESTABLISHMENT == ID)).OrderByDescending(a => a.ID).FirstOrDefault();
                 if (activeObjectClusterLog != null && activeObjectClusterLog.ID > 0)
                 {
                     activeObjectClusterLog.isActive = true;
