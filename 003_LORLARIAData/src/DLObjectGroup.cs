@@ -196,10 +196,10 @@ namespace LORLARIA.Data
                         }
 
                         // Besides the chosen attributes, each one's ID_ATTRIBUTES value is also
-                        // added as a mapping, once per distinct value. If that value equals a
-                        // chosen ID, the same attribute gets two rows.
+                        // added as a mapping, once per distinct value. A value that is already a
+                        // chosen ID is skipped.
                         var idattribs = objAttributeData.Select(y => y.ID_ATTRIBUTES);
-                        foreach (var itemc in context.ATTRIBUTES.Where(x => idattribs.Contains(x.ID)).Select(y => y.ID_ATTRIBUTES).Distinct())
+                        foreach (var itemc in context.ATTRIBUTES.Where(x => idattribs.Contains(x.ID)).Select(y => y.ID_ATTRIBUTES).Distinct().AsEnumerable().Where(p => !idattribs.Any(c => c == p)))
                         {
                             PI_ObjectGroupAttributes objOGAAtt = new PI_ObjectGroupAttributes();
                             objOGAAtt.ID_ATTRIBUTES = itemc;
