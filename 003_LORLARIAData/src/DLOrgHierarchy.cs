@@ -51,7 +51,7 @@ namespace LORLARIA.Data
                     if (orgId == 0)
                     {
                         //create - findout whether the parent name exists or not by os
-                        count = _context.PI_OrgHierarchy.Where(a => a.OrgName == orgCode && a.ClientID_CH_tblClientBasic == clientId && a.ID_BusinessVerticals == businessVerticalId).Count();
+                        count = _context.PI_OrgHierarchy.Where(a => a.OrgName == orgName && a.ClientID_CH_tblClientBasic == clientId && a.ID_BusinessVerticals == businessVerticalId).Count();
 
                         if (count > 0)
                         {
@@ -63,7 +63,7 @@ namespace LORLARIA.Data
                     else
                     {
                         //edit - checks whether the name  exists for the given client
-                        count = _context.PI_OrgHierarchy.Where(a => a.OrgName == orgCode && a.ID != orgId && a.ClientID_CH_tblClientBasic == clientId && a.ID_BusinessVerticals == businessVerticalId).Count();
+                        count = _context.PI_OrgHierarchy.Where(a => a.OrgName == orgName && a.ID != orgId && a.ClientID_CH_tblClientBasic == clientId && a.ID_BusinessVerticals == businessVerticalId).Count();
 
                         if (count > 0)
                         {
