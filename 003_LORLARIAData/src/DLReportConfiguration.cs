@@ -108,7 +108,7 @@ namespace LORLARIA.Data
 
         /// <summary>
         /// A product or checklist id of 0 is read as none, so it matches rows where that column is
-        /// null. clientId does not take part in this check.
+        /// null. Only rows of the same client are compared.
         /// </summary>
         public int CheckDuplicateRecords(long ID, long reportFormatId, long? productId, long? checklistId, int clientId)
         {
@@ -123,8 +123,8 @@ namespace LORLARIA.Data
 
             using (var context = new pidevEntities())
             { 
-                // A duplicate is another row with the same report format, product and checklist.
-                return context.PI_ClientReportsConfig.Where(a => a.ID_ReportFormats == reportFormatId && a.PIServiceTypeId_PI_TblMasterServiceType == productId && a.ServiceTypeId_CH_tblMastserviceType == checklistId  && a.ID != ID ).OrderBy(a => a.ID).Count();               
+                // A duplicate is another row of the same client with the same report format, product and checklist.
+                return context.PI_ClientReportsConfig.Where(a => a.ID_ReportFormats == reportFormatId && a.PIServiceTypeId_PI_TblMasterServiceType == productId && a.ServiceTypeId_CH_tblMastserviceType == checklistId  && a.ID != ID && a.ClientID == clientId ).OrderBy(a => a.ID).Count();               
             }
         }
 
