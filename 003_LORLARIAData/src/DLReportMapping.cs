@@ -56,9 +56,8 @@ namespace LORLARIA.Data
             int reportVersionId = 0;
             using (var context = new pidevEntities())
             {
-                // Max over an empty sequence of non-nullable ints throws, so a template with no
-                // versions raises an exception instead of returning 0.
-                reportVersionId = context.CH_tblRelatorioTemplateVersion.Where(a => a.RelatorioTemplateId == reportTemplateId).Select(a => a.RelatorioTemplateVersionId).Max();
+                // The ids are read as nullable ints, so a template with no versions returns 0.
+                reportVersionId = context.CH_tblRelatorioTemplateVersion.Where(a => a.RelatorioTemplateId == reportTemplateId).Select(a => (int?)a.RelatorioTemplateVersionId).Max() ?? 0;
             }
             return reportVersionId;
         }
