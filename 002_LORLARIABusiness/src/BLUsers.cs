@@ -1198,7 +1198,7 @@ namespace LORLARIA.Business
                 List<UserPasswordHistory> objPasswordHistory = new List<UserPasswordHistory>();             
                 int i = 0;
                 string hashPass = null;
-                objPasswordHistory = _IDLUserPasswordHistory.GetEmployeePasswordHistory(userId);
+                objPasswordHistory = _IDLUserPasswordHistory.GetEmployeePasswordHistory(userId, !adminLogin);
                 for (i = 0; i < objPasswordHistory.Count; i++)
                 {                    
                     hashPass = objPasswordHistory[i].Password.Substring(objPasswordHistory[i].Password.Length - 1, 1);

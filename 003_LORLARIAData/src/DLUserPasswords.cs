@@ -17,7 +17,7 @@ namespace LORLARIA.Data
         /// </summary>
         /// <param name="EmployeeID"></param>
         /// <returns></returns>
-        public List<UserPasswordHistory> GetEmployeePasswordHistory(int EmployeeID)
+        public List<UserPasswordHistory> GetEmployeePasswordHistory(int EmployeeID, bool IsExternalUser = false)
         {
              List<UserPasswordHistory> employeePasswordHistory = new List<UserPasswordHistory>();
             try
@@ -25,9 +25,8 @@ namespace LORLARIA.Data
                 using (var dbContext = new pidevEntities())
                 {
 
-                    // Newest first by CreationDate, limited to three entries, without the
-                    // IsExternalUser flag, so both kinds of user are mixed.
-                    employeePasswordHistory = dbContext.PI_PasswordHistory.Where(a =>a.EmployeeId_CH_tblEmployeeBasics==EmployeeID)
+                    // Newest first by CreationDate, limited to three entries, of the given kind of user only.
+                    employeePasswordHistory = dbContext.PI_PasswordHistory.Where(a =>a.EmployeeId_CH_tblEmployeeBasics==EmployeeID && a.IsExternalUser == IsExternalUser)
                         .OrderByDescending(a=>a.CreationDate).Select(a => new UserPasswordHistory {
                             EmployeeId_CH_tblEmployeeBasics = a.EmployeeId_CH_tblEmployeeBasics,
                             UserName = a.UserName,

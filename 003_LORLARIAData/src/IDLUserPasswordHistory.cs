@@ -9,7 +9,7 @@ namespace LORLARIA.Data
     /// </summary>
     public interface IDLUserPasswordHistory : IRepository<PI_PasswordHistory>
     {
-        List<UserPasswordHistory> GetEmployeePasswordHistory(int EmployeeID);
+        List<UserPasswordHistory> GetEmployeePasswordHistory(int EmployeeID, bool IsExternalUser = false);
         /// <summary>
         /// Applies the periodic password rule by user kind.
         /// </summary>
