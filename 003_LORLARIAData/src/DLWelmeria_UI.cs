@@ -227,11 +227,11 @@ namespace LORLARIA.Data
         {
             using (pidevEntities db = new pidevEntities())
             {
-                // Only the first access-level row for the page is removed; any others stay.
-                var obj = db.WELMERIA_UI_AccessLevels.Where(a => a.ID_WELMERIA_UI == welmeriaId).FirstOrDefault();
+                // Every access-level row for the page is removed.
+                var obj = db.WELMERIA_UI_AccessLevels.Where(a => a.ID_WELMERIA_UI == welmeriaId).ToList();
                 if (obj != null)
                 {
-                    db.WELMERIA_UI_AccessLevels.Remove(obj);
+                    db.WELMERIA_UI_AccessLevels.RemoveRange(obj);
                     db.SaveChanges();
                 }
             }
