@@ -579,7 +579,7 @@ namespace LORLARIA.Data.Internal_Tables
                     // The next question is searched across the whole checklist by SortOrder, not
                     // only under the same parent. So a question in a later level can follow the
                     // last question of an earlier one, provided SortOrder rises across levels.
-                    Objlevel = db.PI_ChecklistConfiguration.Where(val => val.SortOrder > currentQuest.SortOrder && val.Type == "Q"
+                    Objlevel = currentQuest == null ? null : db.PI_ChecklistConfiguration.Where(val => val.SortOrder > currentQuest.SortOrder && val.Type == "Q"
                                                         && val.ServiceTypeID_CH_tblMastServiceType == checklistId).OrderBy(val => val.SortOrder)
                                                         .FirstOrDefault();
 
@@ -1102,7 +1102,8 @@ namespace LORLARIA.Data.Internal_Tables
                 {
                     // ParentIDs is searched as text for the level's ID. The level counts as
                     // undeletable when any question beneath it is marked undeletable.
-                    var IsParentUndeletable = db.PI_ChecklistConfiguration.Where(a => a.ParentIDs.Contains(Id.ToString())
+                    var idToken = ":" + Id.ToString() + ":";
+                    var IsParentUndeletable = db.PI_ChecklistConfiguration.Where(a => (":" + a.ParentIDs + ":").Contains(idToken)
                                                                                         && a.Type == "Q" && a.IsUndeletable == true).Select(a => a.ID).ToList();
                     if (IsParentUndeletable.Count() > 0)
                     {
