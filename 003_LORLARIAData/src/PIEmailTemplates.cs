@@ -176,9 +176,10 @@ namespace LORLARIA.Data
                     //Update & Save
                     if (ID > 0)
                     {
-                        // An update sends a new object carrying the existing ID, so fields not
-                        // assigned above are sent with their default values.
+                        // An update sends a new object carrying the existing ID; the entity type
+                        // link, which no parameter carries, is read back from the stored row.
                         obj.ID = ID;
+                        obj.Id_PI_EntityType = objEntity.PI_EmailTemplates.Where(a => a.ID == ID).Select(a => a.Id_PI_EntityType).FirstOrDefault();
                         Update(obj);
                     }
                     else
