@@ -188,15 +188,27 @@ namespace LORLARIA.Data
                             prop.SetValue(loData, Convert.ToInt64(attValue.Value.ToString()));
                             break;
                         case "DateTime":
-                            prop.SetValue(loData, ConvertDateTime(attValue.Value.ToString()));
+                            DateTime? dtValue = ConvertDateTime(attValue.Value.ToString());
+                            if (dtValue.HasValue)
+                                prop.SetValue(loData, dtValue.Value);
+                            break;
+                        case "Decimal":
+                            prop.SetValue(loData, Convert.ToDecimal(attValue.Value));
+                            break;
+                        case "Boolean":
+                            prop.SetValue(loData, Convert.ToBoolean(attValue.Value));
                             break;
                         case "Nullable`1":
                             // An empty value for a nullable DateTime matches no branch, so the
-                            // property keeps its current value. For nullable numbers, Convert
-                            // turns a null value into 0, not null.
+                            // property keeps its current value; for any other nullable type it
+                            // is stored as null. For nullable numbers, Convert turns a null value
+                            // into 0, not null.
                             if (prop.PropertyType.FullName.Contains("System.DateTime") 
                                 && !string.IsNullOrEmpty(attValue.Value.ToString()))
                                 prop.SetValue(loData, ConvertDateTime(attValue.Value.ToString()));
+                            else if (!prop.PropertyType.FullName.Contains("System.DateTime")
+                                && attValue.Value != null && string.IsNullOrEmpty(attValue.Value.ToString()))
+                                prop.SetValue(loData, null);
                             else if (prop.PropertyType.FullName.Contains("System.Int16"))
                                 prop.SetValue(loData, Convert.ToInt16(attValue.Value));
                             else if (prop.PropertyType.FullName.Contains("System.Int32"))
