@@ -268,8 +268,8 @@ namespace LORLARIA.WordReport
 
             if (tc != null)
             {
-                // The supplied picture cell replaces the empty one. The centring properties and
-                // the cell properties are appended to it afterwards.
+                // The supplied picture cell replaces the empty one. Its paragraphs are centred and
+                // the cell properties are set on it afterwards.
                 tableCell1 = tc;
                 ParagraphProperties p = new ParagraphProperties
                 {
@@ -278,7 +278,13 @@ namespace LORLARIA.WordReport
                         Val = JustificationValues.Center
                     }
                 };
-                tableCell1.Append(p);
+                foreach (Paragraph cellPara in tableCell1.Elements<Paragraph>())
+                {
+                    if (cellPara.ParagraphProperties == null)
+                        cellPara.ParagraphProperties = (ParagraphProperties)p.CloneNode(true);
+                    else
+                        cellPara.ParagraphProperties.Justification = new Justification { Val = JustificationValues.Center };
+                }
             }
 
             TableCellProperties tableCellProperties2 = new TableCellProperties();
@@ -299,7 +305,7 @@ namespace LORLARIA.WordReport
 
             paragraphProperties1.Append(justification2);
 
-            tableCell1.Append(tableCellProperties2);
+            tableCell1.TableCellProperties = tableCellProperties2;
             tableCell1.Append(paragraph1);
 
             TableCell tableCell2 = new TableCell();
