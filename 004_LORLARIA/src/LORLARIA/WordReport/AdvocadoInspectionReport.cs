@@ -280,6 +280,7 @@ namespace LORLARIA.WordReport
             table.AddCell(cell6);
             table.TotalWidth = document.PageSize.Width - 80f;
             table.WidthPercentage = 70;
+            table.WriteSelectedRows(0, -1, (document.PageSize.Width - table.TotalWidth) / 2, document.Top + table.TotalHeight, writer.DirectContent);
             base.OnEndPage(writer, document);
         }
         public override void OnCloseDocument(PdfWriter writer, Document document)
