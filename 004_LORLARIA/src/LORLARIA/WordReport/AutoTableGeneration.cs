@@ -76,22 +76,19 @@ namespace LORLARIA.WordReport
                 Val = new EnumValue<BorderValues>(BorderValues.Inset),
                 Size = 2,
                 Space = 0
-            },
-            new TableLook() { Val = "04A0" },
-            new TableLayout() { Type = TableLayoutValues.Fixed })));
+            }),
+            new TableLayout() { Type = TableLayoutValues.Fixed },
+            new TableLook() { Val = "04A0" }));
 
             tr = new TableRow();
 
             TableProperties p1;
-            // The style id is looked up by name. When it comes back null or empty, the per-cell
-            // style elements below are skipped.
+            // The style id is looked up by name and set on the table's properties.
             var StyleId = StyleSource.GetTableStyleId("TableCompanyHistory");
 
             // The title cell spans 9 grid columns, whatever the number of captions.
             tr.Append(
                 new TableCell(
-                   Printdata(LstGeneralReportProperties[0].TableCaption, LstGeneralReportProperties[0].TableHeaderForeColor, string.Empty, string.Empty, LstGeneralReportProperties[0].TableCaptionBold
-                   , "Center", false, false, true, false),
                        new TableCellProperties(
                            new GridSpan() { Val = 9 },
                                new NoWrap(),
@@ -99,21 +96,17 @@ namespace LORLARIA.WordReport
                                    {
                                        Val =
                                        TableVerticalAlignmentValues.Center
-                                   })));
+                                   }),
+                   Printdata(LstGeneralReportProperties[0].TableCaption, LstGeneralReportProperties[0].TableHeaderForeColor, string.Empty, string.Empty, LstGeneralReportProperties[0].TableCaptionBold
+                   , "Center", false, false, true, false)));
 
-            if (!string.IsNullOrEmpty(StyleId))
-            {
-                TableStyle style = new TableStyle() { Val = StyleId };
-                tr.GetFirstChild<TableCell>().TableCellProperties.Append(style);
-            }
             
-            p1 = new TableProperties(
-            new TableStyle() { Val = StyleId });
-            tbl.Append(p1);
+            p1 = tbl.GetFirstChild<TableProperties>();
+            p1.TableStyle = new TableStyle() { Val = StyleId };
             tbl.Append(tr);
 
             // BookMarkParent1 must be an OpenXmlElement that has a parent, because the finished
-            // paragraph is placed before that parent.
+            // table is placed before that parent.
             OpenXmlElement OpenXmlBookMark = (OpenXmlElement)BookMarkParent1;
 
             tr = new TableRow();
@@ -123,13 +116,13 @@ namespace LORLARIA.WordReport
                 // Caption cells get the full header formatting (IsSecondHeader true), and each
                 // width comes from TableColoumnsWidth in dxa.
                 TableCell tc1 = new TableCell(
-                            Printdata(TableCaption.TableColoumnsCaption, string.Empty, string.Empty, string.Empty, TableCaption.TableCaptionBold, TableCaption.TableColoumnsAlign, false, false, true, true),
-                           new TableProperties(
+                           new TableCellProperties(
                                new TableCellWidth()
                                {
                                    Width = TableCaption.TableColoumnsWidth,
                                    Type = TableWidthUnitValues.Dxa
-                               }));
+                               }),
+                            Printdata(TableCaption.TableColoumnsCaption, string.Empty, string.Empty, string.Empty, TableCaption.TableCaptionBold, TableCaption.TableColoumnsAlign, false, false, true, true));
 
 
                 // Shading on the cell fills the whole cell background. Printdata also shades the
@@ -148,8 +141,8 @@ namespace LORLARIA.WordReport
                 tr.Append(tc1);
             }
 
-            p1 = new TableProperties(new TableStyle() { Val = StyleId });
-            tbl.Append(p1);
+            p1 = tbl.GetFirstChild<TableProperties>();
+            p1.TableStyle = new TableStyle() { Val = StyleId };
             tbl.Append(tr);
 
             tr = new TableRow();
@@ -166,41 +159,31 @@ namespace LORLARIA.WordReport
                 cellcount = 0;
                 foreach (PropertyInfo column in typeof(T).GetProperties())
                 {
-                    TableCellProperties cellProperties = new TableCellProperties();
-                    if (!string.IsNullOrEmpty(StyleId))
-                    {
-                        TableStyle Style = new TableStyle() { Val = StyleId };
-                        cellProperties.Append(Style);
-                    }
+                    TableCellProperties cellProperties = new TableCellProperties(
+                            new TableCellWidth()
+                            {
+                                Width = LstTableCaption[cellcount].TableColoumnsWidth,
+                                Type = TableWidthUnitValues.Dxa
+                            });
                     tr.Append(
                     new TableCell(
+                        cellProperties,
                         Printdata(Convert.ToString(column.GetValue(ReportProperties, null)) + "".PadLeft(10)
                                     , string.Empty
                                     , string.Empty
                                     , string.Empty
                                     , LstTableCaption[cellcount].TableDetailsBold
-                                    , LstTableCaption[cellcount].TableDetailsAlign, false, false, false, false),
-                        new TableProperties(
-                            new TableCellWidth()
-                            {
-                                Width = LstTableCaption[cellcount].TableColoumnsWidth,
-                                Type = TableWidthUnitValues.Dxa
-                            }),
-                        cellProperties));
+                                    , LstTableCaption[cellcount].TableDetailsAlign, false, false, false, false)));
 
                     cellcount++;
                 }
-                p1 = new TableProperties(new TableStyle() { Val = StyleId });
-                tbl.Append(p1);
+                p1 = tbl.GetFirstChild<TableProperties>();
+                p1.TableStyle = new TableStyle() { Val = StyleId };
                 tbl.Append(tr);
             }
 
-            // The table is appended inside a run inside a new paragraph, and that paragraph is
-            // what gets inserted at the bookmark.
-            run.Append(tbl);
-            paragraph.Append(run);
-
-            OpenXmlBookMark.Parent.InsertBeforeSelf(paragraph);
+            // The table itself is what gets inserted at the bookmark.
+            OpenXmlBookMark.Parent.InsertBeforeSelf(tbl);
             run = null; paragraph = null; tbl = null;
         }
 
@@ -267,7 +250,7 @@ namespace LORLARIA.WordReport
             {
                 if (StyleDataSource.TableHeader != null)
                 {
-                    if (StyleDataSource.TableHeader.StyleRunProperties.RunFonts != null)
+                    if (StyleDataSource.TableHeader.StyleRunProperties != null && StyleDataSource.TableHeader.StyleRunProperties.RunFonts != null)
                     {
                         // The font is set both on the paragraph mark and on the run, so an empty
                         // cell's mark and its text use the same face.
