@@ -193,7 +193,9 @@ namespace LORLARIA.WordReport.Checkhouse
                             GenerateImagePart(imagePart1, imageFileFolder + pMgt.dbPhotoAttachmentPath, ref  imageWidthEMU, ref  imageHeightEMU);
                         i = i + 1;
 
-                        TableCell tCell = new TableCell(GetPhotoImage(rid, pMgt.dbPhotos, pMgt.dbZonaName, pMgt.dbElementName, pMgt.dbParameterName, photoname, pMgt.dbPhotoComment));
+                        Table photoTable = GetPhotoImage(rid, pMgt.dbPhotos, pMgt.dbZonaName, pMgt.dbElementName, pMgt.dbParameterName, photoname, pMgt.dbPhotoComment).Descendants<Table>().First();
+                        photoTable.Remove();
+                        TableCell tCell = new TableCell(photoTable, new Paragraph());
                         tableRow.Append(tCell);
 
                         k++;
@@ -217,9 +219,10 @@ namespace LORLARIA.WordReport.Checkhouse
                         TableRow tableRow1 = new TableRow(new TableCell(GetText(string.Empty)));
                         table.Append(tableRow1);
                     }
-                    // The grid is inserted even when there are no photos. In that case it holds
-                    // only its properties and grid.
-                    bookMarkParent.InsertBeforeSelf(table);
+                    // The grid is inserted only when there are photos, since a table needs at
+                    // least one row.
+                    if (p_PhotoEntity.Count > 0)
+                        bookMarkParent.InsertBeforeSelf(table);
                 }
                 return parent;
             }
@@ -325,6 +328,7 @@ namespace LORLARIA.WordReport.Checkhouse
             {
                 imageData = new byte[imageFileStream.Length];
                 imageFileStream.Read(imageData, 0, imageData.Length);
+                imageFileStream.Position = 0;
                 bmp = new System.Drawing.Bitmap(imageFileStream);
 
                 //get the image dimensions in English metric units (EMUs)
@@ -462,8 +466,8 @@ namespace LORLARIA.WordReport.Checkhouse
                 table1.Append(row1);
                 table1.Append(row2Comment);
 
-                // The whole caption table is appended inside a run and returned as a paragraph,
-                // which then fills one grid cell.
+                // The whole caption table is appended inside a run and returned as a paragraph;
+                // the caller moves the table itself into one grid cell.
                 run1.Append(table1);
 
                 paragraph.Append(run1);
