@@ -523,11 +523,11 @@ namespace LORLARIA.WordReport.Customer.Garteto
                     run15.Append(text11);
                     paragraph15.Append(paragraphProperties13);
                     paragraph15.Append(run15);
-                    tableCell10.Append(paragraph15);
                     tableCell10.Append(tableCells);
+                    tableCell10.Append(paragraph15);
                     tableRow2.Append(tableCell10);
                 }
-                tableRow2.Append(tableRowProperties1);
+                tableRow2.PrependChild(tableRowProperties1);
                 table.Append(tableRow2);
             }
             return table;
@@ -546,19 +546,20 @@ namespace LORLARIA.WordReport.Customer.Garteto
             string ImageName = string.Empty;
             int eImagefilecounter = 0;
             int RowInTable = 0;
+            bool captionFlushed = false;
             long cm165 = 0;
             long cm219 = 0;
             WELMERIA.MSWord.Paragraph categoryPara = new WELMERIA.MSWord.Paragraph();
             categoryPara.Append(new ParagraphProperties(new SpacingBetweenLines { Before = "0", After = "0" }));
             WELMERIA.MSWord.Table oTable = new WELMERIA.MSWord.Table(A4Width, (UInt32Value)0U);
             oTable.Append(new TableProperties(
+new TableStyle() { Val = "GartetoImageTable" },
 new TableBorders(
      new TopBorder
      {
          Val =new EnumValue<BorderValues>(BorderValues.None),
          Size = (UInt32Value)0U
      },
-     new TableStyle() { Val = "GartetoImageTable" },
      new BottomBorder
      {
          Val = new EnumValue<BorderValues>(BorderValues.None),
@@ -638,7 +639,7 @@ new TableBorders(
                         tPath = imagePath + _val.Key + "_1" + ImageName;
                         // The photo is copied to a "_1" file, so the caption can be drawn on the
                         // copy while the original path is freed for the result.
-                        File.Copy(sPath + ImageName, tPath);
+                        if (File.Exists(sPath)) { File.Copy(sPath, tPath, true); }
                     }
                     else
                     {
@@ -646,7 +647,7 @@ new TableBorders(
                         string sExtension = Path.GetExtension(sPath);
                         string sFileName = Path.GetFileNameWithoutExtension(sPath);
                         tPath = imagePath + sFileName + "_1" + sExtension;
-                        File.Copy(imagePath + sFileName + sExtension, tPath);
+                        if (File.Exists(sPath)) { File.Copy(imagePath + sFileName + sExtension, tPath, true); }
                     }
                     if (File.Exists(sPath))
                     {
@@ -720,17 +721,18 @@ new TableBorders(
                             xElement.Parent.InsertBeforeSelf(categoryPara);
                             if (reminingTableCount > 0) { reminingTableCount = reminingTableCount - 1; }
                             RowInTable = 0;
+                            captionFlushed = true;
                             categoryPara = new WELMERIA.MSWord.Paragraph();
                             categoryPara.Append(new ParagraphProperties(new SpacingBetweenLines { Before = "0", After = "0" }));
                             oTable = new WELMERIA.MSWord.Table(A4Width, (UInt32Value)0U);
                             oTable.Append(new TableProperties(
+                     new TableStyle() { Val = "GartetoImageTable" },
            new TableBorders(
                      new TopBorder
                      {
                          Val = new EnumValue<BorderValues>(BorderValues.None),
                          Size = (UInt32Value)0U
                      },
-                     new TableStyle() { Val = "GartetoImageTable" },
                      new BottomBorder
                      {
                          Val = new EnumValue<BorderValues>(BorderValues.None),
@@ -760,6 +762,12 @@ new TableBorders(
                         }
                     }
                 }
+            }
+            if (RowInTable > 0 || !captionFlushed)
+            {
+                if (RowInTable > 0) { oTable.Append(rows); }
+                categoryPara.AppendWithoutRun(oTable);
+                xElement.Parent.InsertBeforeSelf(categoryPara);
             }
         }
         /// <summary>
