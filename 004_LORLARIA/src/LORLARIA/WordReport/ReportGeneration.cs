@@ -226,7 +226,7 @@ namespace LORLARIA.WordReport
                                        let sdtProperties = sdt.GetFirstChild<SdtProperties>()
                                        let tag = sdtProperties == null ? null : sdtProperties.GetFirstChild<Tag>()
                                        where tag != null
-                                       select new { SdtProps = sdtProperties, TagName = tag.GetAttribute("val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main").Value };
+                                       select new { SdtProps = (OpenXmlElement)sdt.GetFirstChild<SdtContentBlock>() ?? sdtProperties, TagName = tag.GetAttribute("val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main").Value };
 
             foreach (var sdtr in taggedContentControl)
             {
@@ -256,8 +256,8 @@ namespace LORLARIA.WordReport
 
                 else if (sdtr.TagName.ToUpper().Contains("VERIFI"))
                 {
-                    // Content is appended to the control's properties element, not its content
-                    // element.
+                    // Content is appended to the control's block content element when it has
+                    // one.
                     sdtr.SdtProps.Append(getFormatText(pVerificoName));
                 }
                 else if (sdtr.TagName.ToUpper().Contains("NOOFEQUIPMENT"))
@@ -290,9 +290,9 @@ namespace LORLARIA.WordReport
                         if (loReltario.dbFieldName != null && loReltario.dbFieldName.ToString() != "" && loReltario.dbFieldName.ToUpper() != "---SELECT---" && !loReltario.dbControlName.ToUpper().StartsWith("ANG_SERVICE") && plControlValuesInfo.Count > 0)
                         {
                             // The mapped field name is read by reflection from the first info row
-                            // only; a field name that matches no property, or a null value, throws
-                            // here.
-                            string fieldValue = plControlValuesInfo[0].GetType().GetProperty(loReltario.dbFieldName).GetValue(plControlValuesInfo[0], null).ToString();
+                            // only; a field name that matches no property throws here, and a null
+                            // value reads as empty.
+                            string fieldValue = Convert.ToString(plControlValuesInfo[0].GetType().GetProperty(loReltario.dbFieldName).GetValue(plControlValuesInfo[0], null));
                             if (!string.IsNullOrEmpty(fieldValue))
                             {
                                 // Inline run controls with a matching alias take the value first;
@@ -356,7 +356,8 @@ namespace LORLARIA.WordReport
         {
             // Select all w:sdt elements with a matching w:alias property.
             var sdts = from s in wordDoc.MainDocumentPart.Document.Descendants<SdtRun>()
-                       where s.SdtProperties.GetFirstChild<Aliases>().Val.Value == alias
+                       let aliases = s.SdtProperties.GetFirstChild<Aliases>()
+                       where aliases != null && aliases.Val.Value == alias
                        select s;
 
             // Only the first match is filled even when several controls share the alias.
@@ -450,7 +451,9 @@ new Text(value)));
                             GenerateImagePart(imagePart, imageFileFolder + ife.dbPhotoAttachmentPath, ref imageWidthEMU, ref imageHeightEMU);
                         }
 
-                        TableCell RFTableCell = new TableCell(GetPhotoImage(rID, ife.dbPhotos, ife.dbZonaName, ife.dbElementName, ife.dbParameterName, ifepath, ife.dbPhotoComment));
+                        Table photoTable = GetPhotoImage(rID, ife.dbPhotos, ife.dbZonaName, ife.dbElementName, ife.dbParameterName, ifepath, ife.dbPhotoComment).Descendants<Table>().First();
+                        photoTable.Remove();
+                        TableCell RFTableCell = new TableCell(photoTable, new Paragraph());
                         RFtContentRow.Append(RFTableCell);
                         topsertchk += 1;
 
@@ -475,8 +478,10 @@ new Text(value)));
                         RFTableElement.Append(RFtableRowString);
                     }
 
-                    // The table goes right after the paragraph that holds the bookmark.
-                    PhotosPlaceholder.Parent.InsertAfterSelf<Table>(RFTableElement);
+                    // The table goes right after the paragraph that holds the bookmark, only when
+                    // there are photos, since a table needs at least one row.
+                    if (gBLPhotos.Count > 0)
+                        PhotosPlaceholder.Parent.InsertAfterSelf<Table>(RFTableElement);
                 }
                 return parent;
 
@@ -638,13 +643,16 @@ new Text(value)));
                 TableCell RFTableCell12 = new TableCell(GetElementHeaderText("Designação"));
                 TableCell RFTableCell13 = new TableCell(GetElementHeaderText("Código"));
 
-                RFTableCell11.Append(new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 5 });
-                RFTableCell11.Append(GetTableProperty());
-                RFTableCell12.Append(GetTableProperty());
-                RFTableCell13.Append(GetTableProperty());
-                RFTableCell11.Append(new TableCellWidth() { Width = "220" });
-                RFTableCell12.Append(new TableCellWidth() { Width = "420" });
-                RFTableCell13.Append(new TableCellWidth() { Width = "280" });
+                TableCellProperties RFTableCellProps11 = GetTableProperty();
+                TableCellProperties RFTableCellProps12 = GetTableProperty();
+                TableCellProperties RFTableCellProps13 = GetTableProperty();
+                RFTableCellProps11.PrependChild(new TableCellBorders(new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 5 }));
+                RFTableCellProps11.PrependChild(new TableCellWidth() { Width = "220" });
+                RFTableCellProps12.PrependChild(new TableCellWidth() { Width = "420" });
+                RFTableCellProps13.PrependChild(new TableCellWidth() { Width = "280" });
+                RFTableCell11.PrependChild(RFTableCellProps11);
+                RFTableCell12.PrependChild(RFTableCellProps12);
+                RFTableCell13.PrependChild(RFTableCellProps13);
 
                 RFtContentRow2.Append(RFTableCell11);
                 RFtContentRow2.Append(RFTableCell12);
@@ -664,8 +672,8 @@ new Text(value)));
 
                 if (placeholder != null)
                 {
-                    // The paragraph is inserted now and filled with the table later; this works
-                    // because the same object is modified in place.
+                    // The paragraph is inserted now and the table is placed after it later; this
+                    // works because the same object stays in the document.
                     placeholder.Parent.InsertAfterSelf<Paragraph>(para);
                 }
 
@@ -731,12 +739,12 @@ new Text(value)));
                     {
                         RFTableCell1 = new TableCell(getText(service.dbServiceType));
                        
-                        RFTableCell1.Append(GetCellMerge(Sno1));
+                        RFTableCell1.PrependChild(GetCellMerge(Sno1));
                     }
                     else
                     {
                         RFTableCell1 = new TableCell(getText(""));
-                        RFTableCell1.Append(GetCellMerge(Sno1));
+                        RFTableCell1.PrependChild(GetCellMerge(Sno1));
                     }
                     // Both branches write the description, so repeated equipment types are not
                     // blanked.
@@ -752,8 +760,8 @@ new Text(value)));
                     }
                     TableCell RFTableCell3 = new TableCell(getText(service.dbCode));
 
-                    RFTableCell2.Append(new TableCellProperties(new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center }));
-                    RFTableCell3.Append(new TableCellProperties(new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center }));
+                    RFTableCell2.PrependChild(new TableCellProperties(new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center }));
+                    RFTableCell3.PrependChild(new TableCellProperties(new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center }));
 
                     tableRow.Append(RFTableCell1);
                     tableRow.Append(RFTableCell2);
@@ -767,10 +775,11 @@ new Text(value)));
                 }
 
 
-                // The table sits inside a run inside a paragraph, as in the other table builders
-                // here.
-                run.Append(EquipementTable);
-                para.Append(run);
+                // The table is placed right after the paragraph inserted at the bookmark.
+                if (para.Parent != null)
+                {
+                    para.InsertAfterSelf<Table>(EquipementTable);
+                }
 
 
                 // Saves the main part now; the caller saves again at the end.
@@ -911,8 +920,9 @@ new Text(value)));
                 // checked.
                 stream.Read(imageBytes, 0, imageBytes.Length);
 
-                // The Bitmap reads the same stream after it has been read to the end, and is used
-                // only for size.
+                // The Bitmap reads the same stream again from the start, and is used only for
+                // size.
+                stream.Position = 0;
                 bmp = new System.Drawing.Bitmap(stream);
             }
 
@@ -1009,10 +1019,8 @@ new Text(value)));
 
 
             OpenXmlElement RFImagePlaceholder = Utilities.GetBookmarkPlace(oDocument, "EXCELIMAGE");
-            Paragraph RFplanoImageParagraph = new Paragraph();
             Table RFTableElement = new Table();
             TableRow RFtContentRow;
-            Run run = new Run();
             if (RFImagePlaceholder != null && pServiceExecutionDataSource != null && pServiceExecutionDataSource.Count > 0)
             {
 
@@ -1045,9 +1053,10 @@ new Text(value)));
 
                 }
 
-                run.Append(RFTableElement);
-                RFplanoImageParagraph.Append(run);
-                RFImagePlaceholder.Parent.InsertAfterSelf<Paragraph>(RFplanoImageParagraph);
+                if (RFTableElement.Elements<TableRow>().Any())
+                {
+                    RFImagePlaceholder.Parent.InsertAfterSelf<Table>(RFTableElement);
+                }
             }
 
 
@@ -1064,10 +1073,8 @@ new Text(value)));
             string pImagesPath;
             long imageWidthEMU = 100;
             long imageHeightEMU = 100;
-            Paragraph RFplanoImageParagraph = new Paragraph();
             Table RFTableElement = new Table();
             TableRow RFtContentRow;
-            Run run = new Run();
             int loDotIndex = 0;
             string fileExtension;
             OpenXmlElement RFPlanoImagePlaceholder;
@@ -1115,9 +1122,10 @@ new Text(value)));
                 }
 
 
-                run.Append(RFTableElement);
-                RFplanoImageParagraph.Append(run);
-                RFPlanoImagePlaceholder.Parent.InsertAfterSelf<Paragraph>(RFplanoImageParagraph);
+                if (RFTableElement.Elements<TableRow>().Any())
+                {
+                    RFPlanoImagePlaceholder.Parent.InsertAfterSelf<Table>(RFTableElement);
+                }
             }
 
             return oDocument;
@@ -1275,9 +1283,8 @@ new Text(value)));
 
             paragraphProp.Append(paragraphStyle);
             run.Append(text);
-            // The paragraph properties are put inside the run rather than at the start of the
-            // paragraph.
-            run.Append(paragraphProp);
+            // The paragraph properties are put at the start of the paragraph, before the run.
+            para.Append(paragraphProp);
             para.Append(run);
             return para;
         }
