@@ -136,6 +136,8 @@ namespace LORLARIA.WordReport
 
             paragraph1.Append(paragraphProperties1);
 
+            run1.Append(text1);
+
             paragraph1.Append(run1);
             return paragraph1;
         }
@@ -245,7 +247,7 @@ namespace LORLARIA.WordReport
             }
             if (bottomBorders)
             {
-                ParagraphBorders p = new ParagraphBorders();
+                ParagraphBorders p = paragraphProperties1.GetFirstChild<ParagraphBorders>() ?? paragraphProperties1.AppendChild(new ParagraphBorders());
                 BottomBorder b = new BottomBorder();
                 // With no top border, the bottom rule is a thick 0.75 pt line close to the text.
                 // With a top border, it copies the top rule's 1.5 pt width and 6 pt gap, so both
@@ -255,7 +257,6 @@ namespace LORLARIA.WordReport
                 else
                     b = new BottomBorder() { Val = BorderValues.Single, Color = StyleDataSource.BorderColor, Size = 12U, Space = 6U };
                 p.Append(b);
-                paragraphProperties1.Append(p);
             }
 
             SpacingBetweenLines spacing = new SpacingBetweenLines() { After = "0" };
