@@ -105,7 +105,7 @@ namespace LORLARIA.WordReport
             AltChunk chunk1 = new AltChunk();
             // Must equal the id the part was added under, or the altChunk points at nothing.
             chunk1.Id = ChunkId;
-            oparent.Append(new DocumentFormat.OpenXml.Wordprocessing.Run(chunk1));
+            oparent.InsertBeforeSelf(chunk1);
         }
         public RptGeneration()
         {
@@ -189,7 +189,7 @@ namespace LORLARIA.WordReport
 
             drtuom = WELMERIA.MSWord.StyleSource.GetStyleId(pStyle);
             DocumentFormat.OpenXml.Wordprocessing.ParagraphStyleId paragraphStyleId7 = new ParagraphStyleId() { Val = drtuom };
-            paraph2.Append(paragraphStyleId7);
+            paraph2.ParagraphStyleId = paragraphStyleId7;
             DocumentFormat.OpenXml.Wordprocessing.Run run3 = new Run();
             text4 = new Text(pText);            
             RunProperties rprTable = new RunProperties();
@@ -227,7 +227,7 @@ namespace LORLARIA.WordReport
             DocumentFormat.OpenXml.Wordprocessing.Run run3 = new Run();
             Text text4 = new Text(pText);            
             DocumentFormat.OpenXml.Wordprocessing.ParagraphStyleId paragraphStyleId7 = new ParagraphStyleId() { Val = spaceStyle };
-            paraph2.Append(paragraphStyleId7);
+            paraph2.ParagraphStyleId = paragraphStyleId7;
             par.Append(paraph2);
 
             run3.Append(text4);
