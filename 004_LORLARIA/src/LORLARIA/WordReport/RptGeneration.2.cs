@@ -136,11 +136,22 @@ namespace LORLARIA.WordReport
                             ParagraphStyleId RptnoParaStyleId1 = new ParagraphStyleId() { Val = WordStylePara.ToString() };
                             Tempproperties.Append(RptnoParaStyleId1);
                             runrptno.Append(txt);
-                            runrptno.Append(Tempproperties);
                             // The run goes into the first child of the bookmark's parent
                             // paragraph, next to the bookmark, not at the bookmark position
                             // itself.
                             RptNo.Parent.FirstChild.Append(runrptno);
+                            var rptNoPara = runrptno.Ancestors<Wordprocessing.Paragraph>().FirstOrDefault();
+                            if (rptNoPara != null)
+                            {
+                                if (rptNoPara.ParagraphProperties == null)
+                                {
+                                    rptNoPara.ParagraphProperties = Tempproperties;
+                                }
+                                else
+                                {
+                                    rptNoPara.ParagraphProperties.ParagraphStyleId = new ParagraphStyleId() { Val = WordStylePara.ToString() };
+                                }
+                            }
                         }
                     }
                     if (LstAppendices.Count > 0)
@@ -518,6 +529,7 @@ namespace LORLARIA.WordReport
                                             if (counter > 0 && flag3 && (!string.IsNullOrEmpty(TableStyleTableRow1.InnerText.Trim())))
                                             {
                                                 tablestyle.Append(TableStyleTableRow1);
+                                                TableStyleTableRow1 = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
                                             }
                                             counter = 0;
                                             flag3 = false;
@@ -692,6 +704,7 @@ namespace LORLARIA.WordReport
                                                 {
                                                     tablestyle.Append(TableStyleTableRow1);
                                                 }
+                                                TableStyleTableRow1 = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
                                             }
                                             flag3 = false;
                                         }
@@ -759,10 +772,6 @@ namespace LORLARIA.WordReport
                                                 // '0' characters trimmed. They end up in one row
                                                 // after check2.
                                                 custr = custr + dbLst.dbAnswerDescription.TrimEnd('0').ToString() + ",";
-                                                if (custr.Length > 1)
-                                                {
-                                                    custr = custr.Remove(custr.Length - 1);
-                                                }
                                             }
                                             else
                                             {
@@ -796,6 +805,10 @@ namespace LORLARIA.WordReport
                                         }
                                         if (IsAnswerDynamic == true)
                                         {
+                                            if (custr.Length > 1)
+                                            {
+                                                custr = custr.Remove(custr.Length - 1);
+                                            }
                                             TableStyleTableCell1 = new TableCell(check2 + "," + custr, stylecell);
                                             TableStyleTableRow1 = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
                                             TableStyleTableRow1.Append(TableStyleTableCell1);
@@ -864,16 +877,16 @@ namespace LORLARIA.WordReport
                                                             Val = new EnumValue<BorderValues>(BorderValues.Inset),
                                                             Size = 2U,
                                                             Space = 0U
-                                                        },
-                                                        new TableLook
-                                                        {
-                                                            Val = "04A0"
-                                                        },
-                                                        new TableLayout
-                                                        {
-                                                            Type = TableLayoutValues.Fixed
                                                         }
-                                                    })
+                                                    }),
+                                                    new TableLayout
+                                                    {
+                                                        Type = TableLayoutValues.Fixed
+                                                    },
+                                                    new TableLook
+                                                    {
+                                                        Val = "04A0"
+                                                    }
                                                 }));
                                                 u = 0;
                                                 Wordprocessing.TableRow headerRow = new Wordprocessing.TableRow();
@@ -1146,10 +1159,15 @@ namespace LORLARIA.WordReport
                                         objTableProperties.Add(objTable);
                                         // The history table is inserted directly before the body
                                         // bookmark.
+                                        if (!string.IsNullOrEmpty(tablestyle.InnerText))
+                                        {
+                                            par = new MSWord.Paragraph();
+                                            par.AppendWithoutRun(tablestyle);
+                                            DetailStartparagraph1.Parent.InsertBeforeSelf(par);
+                                        }
                                         AutoTableGeneration.AutoTablePrintingListToWordReport(DetailStartparagraph1, objTableProperties, objAutoProperties, LstCheckListExecutionCompanyHistory);
                                         // The collecting table is replaced after the history
-                                        // table, so rows collected earlier in it are not flushed
-                                        // into the document.
+                                        // table; rows collected earlier were written above it.
                                         tablestyle = new MSWord.Table("9500");
                                     }
                                     // Calculation results are printed once. Reports of type G3
