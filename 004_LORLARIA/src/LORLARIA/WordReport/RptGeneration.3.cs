@@ -82,9 +82,9 @@ namespace LORLARIA.WordReport
                                                                                 Val = new EnumValue<BorderValues>(BorderValues.Inset),
                                                                                 Size = 2,
                                                                                 Space = 0
-                                                                            },
-                                                                        new TableLook { Val = "04A0" }, new TableLayout { Type = TableLayoutValues.Fixed }
-                                                                    )));
+                                                                            }),
+                                                                        new TableLayout { Type = TableLayoutValues.Fixed },
+                                                                        new TableLook { Val = "04A0" }));
                     i = 0;
 
                     TableRow row = new TableRow();
@@ -119,15 +119,15 @@ namespace LORLARIA.WordReport
                         TableCellProperties tableCellProperties1 = new TableCellProperties();
 
                         // Caption cells start from the TableHeader cell properties, and span,
-                        // no-wrap and centring are added on top.
+                        // no-wrap and centring are set on top, each in its schema place.
                         tableCellProperties1 = WELMERIA.MSWord.StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableHeader);
                         TableCellVerticalAlignment tableCellVerticalAlignment1 = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
 
-                        tableCellProperties1.Append(gridSpan);
-                        tableCellProperties1.Append(noWrap);
-                        tableCellProperties1.Append(tableCellVerticalAlignment1);
+                        tableCellProperties1.GridSpan = gridSpan;
+                        tableCellProperties1.NoWrap = noWrap;
+                        tableCellProperties1.TableCellVerticalAlignment = tableCellVerticalAlignment1;
 
-                        ts.Append(tableCellProperties1);
+                        ts.PrependChild(tableCellProperties1);
                         row.Append(ts);
                         table.Append(row);
                     }
@@ -164,7 +164,7 @@ namespace LORLARIA.WordReport
                                             Fill = WELMERIA.MSWord.StyleDataSource.TableHeader.StyleParagraphProperties.Shading.Fill
                                         };
 
-                                        to.Append(cellProp);
+                                        to.PrependChild(cellProp);
                                     }
                                 }
                             #endregion
@@ -216,7 +216,7 @@ namespace LORLARIA.WordReport
                                             Fill = WELMERIA.MSWord.StyleDataSource.TableContent.StyleParagraphProperties.Shading.Fill
                                         };
 
-                                        tab.Append(cellProp);
+                                        tab.PrependChild(cellProp);
                                     }
                                 }
                             #endregion
@@ -258,7 +258,7 @@ namespace LORLARIA.WordReport
                                                     Fill = WELMERIA.MSWord.StyleDataSource.TableContent.StyleParagraphProperties.Shading.Fill
                                                 };
 
-                                                tab.Append(cellProp);
+                                                tab.PrependChild(cellProp);
                                             }
                                         }
                                     #endregion
@@ -291,14 +291,14 @@ namespace LORLARIA.WordReport
                         table.Append(row);
                     }
 
-                    // The table is wrapped in a run inside a new paragraph, and that paragraph is
-                    // what gets inserted into the document.
-                    run1.Append(table);
+                    // The table is inserted into the document directly, followed by a new
+                    // paragraph holding an empty run.
                     para.Append(run1);
 
-                    // The paragraph is placed before xElement's parent, so xElement must already
+                    // The table and paragraph are placed before xElement's parent, so xElement must already
                     // be attached to a parent. A fresh paragraph is made for each answer set, so
                     // several tables stack above that parent in answer-set order.
+                    xElement.Parent.InsertBeforeSelf<Table>(table);
                     xElement.Parent.InsertBeforeSelf<Paragraph>(para);
                 }
             }
