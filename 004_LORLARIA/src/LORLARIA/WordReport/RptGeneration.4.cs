@@ -47,6 +47,7 @@ namespace LORLARIA.WordReport
 
             tr_ParFinancialImpactTitle.Append(tc_TablefinancialImpact_Stylecell_col1);
             tr_ParFinancialImpactTitle.Append(tc_Tablefinancial_Impactcell_Condition_1);
+            t_TableFinancialImpactTitle.Append(tr_ParFinancialImpactTitle);
 
 
             r_ParFinancialImpactTitle.Append(t_TableFinancialImpactTitle);
@@ -72,9 +73,9 @@ namespace LORLARIA.WordReport
                   new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0U },
                   new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0U },
                   new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0U },
-                  new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0U },
-                  new TableLook() { Val = "04A0" },
-                  new TableLayout() { Type = TableLayoutValues.Fixed })));
+                  new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0U }),
+                new TableLayout() { Type = TableLayoutValues.Fixed },
+                new TableLook() { Val = "04A0" }));
             // The style id can come back null or empty. Each cell-level style below is added only
             // when it is non-empty, but the table-level TableStyle elements are appended whatever
             // the value is.
