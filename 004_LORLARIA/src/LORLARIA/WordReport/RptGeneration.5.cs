@@ -31,8 +31,8 @@ namespace LORLARIA.WordReport
                                                        List<BLExecutionResultView> LstExecutionChkResultView)
        {
            // Builds the "Atenuantes/Agravantes" table: a caption row, a header row, then one row
-           // per result with a status cell and a description cell. The table is wrapped in a run
-           // inside a new paragraph and placed before the marker's parent. An empty list still
+           // per result with a status cell and a description cell. The table is placed before
+           // the marker's parent. An empty list still
            // yields the caption and header rows.
            Paragraph para = new Paragraph();
 
@@ -47,8 +47,8 @@ namespace LORLARIA.WordReport
                    new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                    new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                    new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                   new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                   new TableLook() { Val = "04A0" }, new TableLayout() { Type = TableLayoutValues.Fixed })));
+                   new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+               new TableLayout() { Type = TableLayoutValues.Fixed }, new TableLook() { Val = "04A0" }));
 
            Run run = new Run();
 
@@ -80,38 +80,22 @@ namespace LORLARIA.WordReport
                tcp.Append(noWrap);
                tcp.Append(tbl1);
 
-               if (!string.IsNullOrEmpty(tableStyle))
-               {
-                  var cellStyle = new TableStyle() { Val = tableStyle };
-                  tcp.Append(cellStyle);
-               }
-
-               cell.Append(tcp);
+               cell.PrependChild(tcp);
                row.Append(cell);
-               table.Append(new TableProperties(new TableStyle() { Val = tableStyle }));
+               table.GetFirstChild<TableProperties>().PrependChild(new TableStyle() { Val = tableStyle });
                table.Append(row);
                row = new TableRow();
 
       
             // "".PadLeft(10) is ten spaces, which pad the header text.
-            cell = new TableCell(getTextParaMeterHeader("Tipo"+ "".PadLeft(10), true, true), 
-                                    new TableProperties(new TableCellWidth() { Width = "500", Type = TableWidthUnitValues.Dxa }));
+            cell = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "500", Type = TableWidthUnitValues.Dxa }),
+                                    getTextParaMeterHeader("Tipo"+ "".PadLeft(10), true, true));
 
-            cellDescription = new TableCell(getTextParaMeterHeader(" Descrição " + "".PadLeft(10), true, true), 
-                                    new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+            cellDescription = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                                    getTextParaMeterHeader(" Descrição " + "".PadLeft(10), true, true));
 
-            if (!string.IsNullOrEmpty(tableStyle))
-            {
-                var tablecellStyle = new TableStyle() { Val = tableStyle };
-                var tablecellStyle1 = new TableStyle() { Val = tableStyle };
-                cell.TableCellProperties = new TableCellProperties();
-                cell.TableCellProperties.Append(tablecellStyle);
-                cellDescription.TableCellProperties = new TableCellProperties();
-                cellDescription.TableCellProperties.Append(tablecellStyle1);
-            }
            row.Append(cell);
            row.Append(cellDescription);
-           table.Append(new TableProperties(new TableStyle() { Val = tableStyle }));
            table.Append(row);
 
            string ImagePath;
@@ -172,14 +156,14 @@ namespace LORLARIA.WordReport
                        {
                            strImagenotFound = "Green";
 
-                           cell = new TableCell(getTextObsDetails(strImagenotFound + "".PadLeft(10), false, false, false, "")
-                              , new TableProperties(new TableCellWidth() { Width = "500", Type = TableWidthUnitValues.Dxa }));
+                           cell = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "500", Type = TableWidthUnitValues.Dxa }),
+                                getTextObsDetails(strImagenotFound + "".PadLeft(10), false, false, false, ""));
                        }
                        else
                        {
                            strImagenotFound = "Red";
-                           cell = new TableCell(getTextObsDetails(strImagenotFound + "".PadLeft(10), false, false, false, "")
-                              , new TableProperties(new TableCellWidth() { Width = "500", Type = TableWidthUnitValues.Dxa }));
+                           cell = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "500", Type = TableWidthUnitValues.Dxa }),
+                                getTextObsDetails(strImagenotFound + "".PadLeft(10), false, false, false, ""));
                        }
 
 
@@ -192,13 +176,13 @@ namespace LORLARIA.WordReport
                    
                    if (ExeResultView.dbColorType == true)
                    {
-                       cell = new TableCell(getTextObsDetails("Green" + "".PadLeft(10), false, false, false, "")
-                          , new TableProperties(new TableCellWidth() { Width = "500", Type = TableWidthUnitValues.Dxa }));
+                       cell = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "500", Type = TableWidthUnitValues.Dxa }),
+                            getTextObsDetails("Green" + "".PadLeft(10), false, false, false, ""));
                    }
                    else
                    {
-                       cell = new TableCell(getTextObsDetails("Red" + "".PadLeft(10), false, false, false, "")
-                          , new TableProperties(new TableCellWidth() { Width = "500", Type = TableWidthUnitValues.Dxa }));
+                       cell = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "500", Type = TableWidthUnitValues.Dxa }),
+                            getTextObsDetails("Red" + "".PadLeft(10), false, false, false, ""));
                    }
 
                  
@@ -207,36 +191,20 @@ namespace LORLARIA.WordReport
 
                #endregion "Image GET"
                // A description is padded with ten spaces in the same way as the status text.
-               cellDescription = new TableCell(getTextObsDetails(ExeResultView.dbColorDescription  + "".PadLeft(10), false, false, false, "")
-                  , new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
-
-               // Both cells get their own TableStyle instance. An element can belong to only one
-               // parent, so one instance cannot be shared between cells.
-               if (!string.IsNullOrEmpty(tableStyle))
-               {
-                   var tablecellStyle = new TableStyle() { Val = tableStyle };
-                   var tablecellStyle1 = new TableStyle() { Val = tableStyle };
-                   cell.TableCellProperties = new TableCellProperties();
-                   cell.TableCellProperties.Append(tablecellStyle);
-                   cellDescription.TableCellProperties = new TableCellProperties();
-                   cellDescription.TableCellProperties.Append(tablecellStyle1);
-               }
-
+               cellDescription = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                    getTextObsDetails(ExeResultView.dbColorDescription  + "".PadLeft(10), false, false, false, ""));
 
                row.Append(cell);
                row.Append(cellDescription);
-               table.Append(new TableProperties(new TableStyle() { Val = tableStyle }));
                table.Append(row);
 
            }
            #endregion
-           run.Append(table);
-
            para.Append(run);
 
            // Inserts before the parent of the marker element, not before the marker itself, so the
            // table lands ahead of the block that contains the marker.
-           xelement.Parent.InsertBeforeSelf(para);
+           xelement.Parent.InsertBeforeSelf(table);
 
            table = null;
            para = null;
