@@ -12,7 +12,7 @@ namespace LORLARIA.WordReport
     {
         /// <summary>
         /// Builds the risk-classification table from the header list and inserts it as one
-        /// paragraph. Widths are given in twentieths of a point (dxa): p_totsize sets the whole
+        /// table. Widths are given in twentieths of a point (dxa): p_totsize sets the whole
         /// table, and the three column sizes set the tick box, range and description columns.
         /// </summary>
         public static void CalculationHeaderDescriptionForResultView(OpenXmlElement xelement, List<BLExecutionResultHeader> LstHeaderDescription, bool p_ColorApply, string p_totsize, string p_Fistcolsize, string p_SecColsize, string p_ThirdColsize)
@@ -69,12 +69,12 @@ namespace LORLARIA.WordReport
                           new EnumValue<BorderValues>(BorderValues.Inset),
                           Size = 2,
                           Space = 0
-                      },
-                      new TableLook() { Val = "04A0" },
+                      }),
                       new TableLayout()
                       {
                           Type = TableLayoutValues.Fixed
-                      }));
+                      },
+                      new TableLook() { Val = "04A0" });
 
 
 
@@ -106,9 +106,6 @@ namespace LORLARIA.WordReport
                 if (obj.dbSno == 1)
                 {
 
-                    TableProperties tableProp1 = new TableProperties();
-                    tableStyle1 = new TableStyle() { Val = tableStyleId };
-                    tableProp1.Append(tableStyle1);
                     // tblcount is shared state that is not reset here, so each caption takes the
                     // next table number. With tblcount at 2 the caption reads "Tabela 3 -
                     // Classificação do risco".
@@ -123,14 +120,8 @@ namespace LORLARIA.WordReport
                     n = new NoWrap();
                     gp.Append(gs1);
                     gp.Append(n);
-                    if (!String.IsNullOrEmpty(tableStyleId))
-                    {
-                        tableStyle = new TableStyle() { Val = tableStyleId };
-                        gp.Append(tableStyle);
-                    }
-                    cell.Append(gp);
+                    cell.PrependChild(gp);
                     tr1.Append(cell);
-                    table1.Append(tableProp1);
                     table1.Append(tr1);
                 }
                 else
@@ -156,41 +147,38 @@ namespace LORLARIA.WordReport
                     st = new Shading();
                     if (obj.dbSno == 2)
                     {
-                        calcValue = "#ff0000".ToString();
-                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#ff0000".ToString() };
-                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#ff0000".ToString() };
+                        calcValue = "ff0000".ToString();
+                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000".ToString() };
+                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000".ToString() };
                     }
                     else if (obj.dbSno == 3)
                     {
-                        calcValue = "#ffc000".ToString();
-                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#ffc000".ToString() };
-                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#ffc000".ToString() };
+                        calcValue = "ffc000".ToString();
+                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000".ToString() };
+                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000".ToString() };
                     }
                     else if (obj.dbSno == 4)
                     {
-                        calcValue = "#ffff00".ToString();
-                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#ffff00".ToString() };
-                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#ffff00".ToString() };
+                        calcValue = "ffff00".ToString();
+                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00".ToString() };
+                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00".ToString() };
                     }
                     else if (obj.dbSno == 5)
                     {
-                        calcValue = "#008000".ToString();
-                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#008000".ToString() };
-                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#008000".ToString() };
+                        calcValue = "008000".ToString();
+                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "008000".ToString() };
+                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "008000".ToString() };
                     }
                 }
 
                 if (obj.dbSno != 1)
                 {
-                    TableProperties tableProp1 = new TableProperties();
-                    tableStyle1 = new TableStyle() { Val = tableStyleId };
-                    tableProp1.Append(tableStyle1);
                     OpenXmlElement[] numList1 = new OpenXmlElement[2];
                     // The range and description text are padded with ten trailing spaces.
                     // calcValue is passed on so the text formatting can follow the row colour; in
                     // this branch dbSno is never 1, so both flags are always false.
-                    numList1[0] = getTextObsDetails(obj.dbRange + "".PadLeft(10), obj.dbSno == 1 ? true : false, obj.dbSno == 1 ? true : false,false, calcValue);
-                    numList1[1] = new TableProperties(
+                    numList1[1] = getTextObsDetails(obj.dbRange + "".PadLeft(10), obj.dbSno == 1 ? true : false, obj.dbSno == 1 ? true : false,false, calcValue);
+                    numList1[0] = new TableCellProperties(
                        new TableCellWidth
                         {
                             Width = p_SecColsize,
@@ -200,59 +188,45 @@ namespace LORLARIA.WordReport
 
                     DocumentFormat.OpenXml.Wordprocessing.TableCell tCell1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell();
                     numList1 = new OpenXmlElement[2];
-                    numList1[0] = getTextObsDetails(obj.dbDescription + "".PadLeft(10), obj.dbSno == 1 ? true : false, obj.dbSno == 1 ? true : false,false, calcValue);
-                    numList1[1] = new TableProperties(
+                    numList1[1] = getTextObsDetails(obj.dbDescription + "".PadLeft(10), obj.dbSno == 1 ? true : false, obj.dbSno == 1 ? true : false,false, calcValue);
+                    numList1[0] = new TableCellProperties(
                        new TableCellWidth
                        {
                            Width = p_ThirdColsize,
                            Type = TableWidthUnitValues.Dxa
                        });
                     tCell1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(numList1);
-                    cp = new TableCellProperties();
-                    gp = new TableCellProperties();
+                    cp = cell.GetFirstChild<TableCellProperties>();
+                    gp = tCell1.GetFirstChild<TableCellProperties>();
                     n = new NoWrap();
-                    if (!String.IsNullOrEmpty(tableStyleId))
-                    {
-                        tableStyle = new TableStyle() { Val = tableStyleId };
-                        tableStyle1 = new TableStyle() { Val = tableStyleId };
-                        cp.Append(tableStyle);
-                        gp.Append(tableStyle1);
-                    }
                     // Shading and NoWrap are added only when a colour was picked. Without colour,
-                    // the range and description cells carry only the style reference.
+                    // the range and description cells carry only their width.
                     if (!String.IsNullOrEmpty(calcValue))
                     {
                         cp.Append(s);
                         cp.Append(n);
                         gp.Append(st);
                     }
-                    cell.Append(cp);
-                    tCell1.Append(gp);
                     // Cell order fixes column order: tick box, then range, then description. It
                     // has to match p_Fistcolsize, p_SecColsize and p_ThirdColsize.
                     tr1.Append(cell2);
                     tr1.Append(cell);
                     tr1.Append(tCell1);
-                    table1.Append(tableProp1);
                     table1.Append(tr1);
                 }
                 srNO = srNO + 1;
             }
 
-            // A final TableProperties with the style reference is appended after the last row.
+            // The style reference is placed at the start of the table's own properties.
             tp = new TableProperties();
             tst = new TableStyle() { Val = tableStyleId };
-            tp.Append(tst);
-            table1.Append(tp);
+            tableProp.PrependChild(tst);
 
-            // The table is placed inside a Run within a new paragraph, and that paragraph is what
-            // gets inserted.
-            a.Append(table1);
-
+            // The table itself is what gets inserted; the paragraph and its run stay empty.
             paragraph.Append(a);
             // The table goes in front of the parent of xelement, not in front of xelement itself;
             // xelement must have a parent or this throws.
-            xelement.Parent.InsertBeforeSelf(paragraph);
+            xelement.Parent.InsertBeforeSelf(table1);
 
             table1 = null;
             paragraph = null;
