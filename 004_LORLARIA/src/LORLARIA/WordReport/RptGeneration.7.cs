@@ -61,17 +61,16 @@ namespace LORLARIA.WordReport
                         Val = new EnumValue<BorderValues>(BorderValues.Inset),
                         Size = 2,
                         Space = 0
-                    },
-                    new TableLook()
-                    {
-                        Val = "04A0",
-                    },
+                    }),
                     new TableLayout
                     {
                         Type = TableLayoutValues.Fixed
 
+                    },
+                    new TableLook()
+                    {
+                        Val = "04A0",
                     }
-                    )
                     )
                 );
 
@@ -103,12 +102,12 @@ namespace LORLARIA.WordReport
             }
             NoWrap noWrap2 = new NoWrap();
             TableCellVerticalAlignment tableCellVerticalAlignment2 = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
-            tcp2.Append(gridSpan2);
-            tcp2.Append(noWrap2);
-            tcp2.Append(tableCellVerticalAlignment2);
-            // tcp2 is appended directly to the cell, so this cell can hold a second properties
-            // element besides the one created just above.
-            tc1.Append(tcp2);
+            tcp2.GridSpan = gridSpan2;
+            tcp2.NoWrap = noWrap2;
+            tcp2.TableCellVerticalAlignment = tableCellVerticalAlignment2;
+            // tcp2 replaces the properties element created just above, so this cell holds a
+            // single properties element.
+            tc1.TableCellProperties = tcp2;
 
             tr1.Append(tc1);
             table.Append(tr1);
@@ -120,8 +119,8 @@ namespace LORLARIA.WordReport
             tcp3 = new TableCellProperties();
             // Widths 1000 + 8500 add up to the 9500 dxa table width set above; with fixed layout,
             // changing one means changing the total too.
-            tc1 = new TableCell(getTextParaMeterHeader("Número" + "".PadLeft(10), true, true), new TableProperties(new TableCellWidth { Width = "1000", Type = TableWidthUnitValues.Dxa }));
-            TableCell tc2 = new TableCell(getTextParaMeterHeader("Recomendações " + "".PadLeft(10), true, true), new TableProperties(new TableCellWidth { Width = "8500", Type = TableWidthUnitValues.Dxa }));
+            tc1 = new TableCell(new TableCellProperties(new TableCellWidth { Width = "1000", Type = TableWidthUnitValues.Dxa }), getTextParaMeterHeader("Número" + "".PadLeft(10), true, true));
+            TableCell tc2 = new TableCell(new TableCellProperties(new TableCellWidth { Width = "8500", Type = TableWidthUnitValues.Dxa }), getTextParaMeterHeader("Recomendações " + "".PadLeft(10), true, true));
             tcp1 = WELMERIA.MSWord.StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableHeader);
             tcp3 = WELMERIA.MSWord.StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableHeader);
             if (tc2.TableCellProperties == null)
@@ -132,10 +131,10 @@ namespace LORLARIA.WordReport
             {
                 tc1.TableCellProperties = new TableCellProperties();
             }
-            // Each style object is nested inside the cell's existing properties rather than
-            // replacing them.
-            tc1.TableCellProperties.Append(tcp1);
-            tc2.TableCellProperties.Append(tcp3);
+            // Each style object's settings are copied into the cell's existing properties rather
+            // than replacing them.
+            tc1.TableCellProperties.Append(tcp1.ChildElements.Select(e => e.CloneNode(true)));
+            tc2.TableCellProperties.Append(tcp3.ChildElements.Select(e => e.CloneNode(true)));
 
             tr1.Append(tc1);
             tr1.Append(tc2);
@@ -148,8 +147,8 @@ namespace LORLARIA.WordReport
                 TableRow tr = new TableRow();
                 // Number cell text is "<year> - <sequence>" padded with ten spaces; for year
                 // "2024" the first row reads "2024 - 1".
-                TableCell tc = new TableCell(getTextObsDetails(p_ReportCreationyear + " - " + rowsCount.ToString() + "".PadLeft(10), false, true, false, ""), new TableProperties(new TableCellWidth { Width = "1000", Type = TableWidthUnitValues.Dxa }));
-                tc1 = new TableCell(getTextObsDetails(dbItem.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth { Width = "8500", Type = TableWidthUnitValues.Dxa }));
+                TableCell tc = new TableCell(new TableCellProperties(new TableCellWidth { Width = "1000", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(p_ReportCreationyear + " - " + rowsCount.ToString() + "".PadLeft(10), false, true, false, ""));
+                tc1 = new TableCell(new TableCellProperties(new TableCellWidth { Width = "8500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(dbItem.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""));
                 rowsCount++;
                 tr.Append(tc);
 
@@ -157,14 +156,12 @@ namespace LORLARIA.WordReport
                 table.Append(tr);
             }
 
-            // The table sits inside a run inside a paragraph, and this paragraph is what gets
-            // inserted into the document.
-            runRow.Append(table);
+            // The table itself, not a wrapping paragraph, is what gets inserted into the document.
             paraTblTxt.Append(runRow);
 
             // The insert goes before xelement.Parent, so the marker must have a parent; a marker
             // at the root makes Parent null and the call throws.
-            xelement.Parent.InsertBeforeSelf(paraTblTxt);
+            xelement.Parent.InsertBeforeSelf(table);
             table = null;
             paraTblTxt = null;
             runRow = null;
