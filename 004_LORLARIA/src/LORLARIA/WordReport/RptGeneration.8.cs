@@ -27,7 +27,7 @@ namespace LORLARIA.WordReport
     {
         /// <summary>
         /// Builds a bordered two-column table from LstExecutionCorrectiveList and inserts it before
-        /// the parent of xelement. An empty list still inserts a paragraph that holds a table with
+        /// the parent of xelement. An empty list still inserts a paragraph followed by a table with
         /// no rows.
         /// </summary>
         public static void CalculationHeaderDescriptionValue(OpenXmlElement xelement, List<DataSource.BLExecutionResultHeader> LstExecutionCorrectiveList)
@@ -78,9 +78,9 @@ namespace LORLARIA.WordReport
                        Val = new EnumValue<BorderValues>(BorderValues.Inset),
                        Size = 2,
                        Space = 0
-                   },
-                 new TableLook() { Val = "04A0" },
-                new TableLayout() { Type = TableLayoutValues.Fixed }))
+                   }),
+                 new TableLayout() { Type = TableLayoutValues.Fixed },
+                 new TableLook() { Val = "04A0" })
             );
             // These starting values are replaced inside the loop before they are used.
             Run run = new Run();
@@ -100,13 +100,13 @@ namespace LORLARIA.WordReport
                 // Entries with dbSno equal to 1 pass true for both flags to getTextObsDetails,
                 // which sets the first entry apart from the rest. Ten spaces are added after both
                 // the range and the description.
-                TableCell tableCell1 = new TableCell(getTextObsDetails(datarow.dbRange + "".PadLeft(10), datarow.dbSno == 1 ? true : false, datarow.dbSno == 1 ? true : false), new TableProperties(new TableCellWidth { Width = "1300", Type = TableWidthUnitValues.Dxa }));
+                TableCell tableCell1 = new TableCell(new TableCellProperties(new TableCellWidth { Width = "1300", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(datarow.dbRange + "".PadLeft(10), datarow.dbSno == 1 ? true : false, datarow.dbSno == 1 ? true : false));
                 // The 1300 and 1500 twip cells add up to the 2800 twip fixed table width; change
                 // them together.
-                TableCell tableCell2 = new TableCell(getTextObsDetails(datarow.dbDescription + "".PadLeft(10), datarow.dbSno == 1 ? true : false, datarow.dbSno == 1 ? true : false, true), new TableProperties(new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+                TableCell tableCell2 = new TableCell(new TableCellProperties(new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(datarow.dbDescription + "".PadLeft(10), datarow.dbSno == 1 ? true : false, datarow.dbSno == 1 ? true : false, true));
 
-                // The style is attached to each cell only when an ID was found for
-                // "TableCalculation3". Each cell gets its own new TableStyle, because one element
+                // The style is set on the table only when an ID was found for
+                // "TableCalculation3". Each use gets its own new TableStyle, because one element
                 // can have only one parent.
                 if (!string.IsNullOrEmpty(tblStyleCalculationID))
                 {
@@ -116,26 +116,22 @@ namespace LORLARIA.WordReport
                     tblStyleCalculation1 = new TableStyle() { Val = tblStyleCalculationID };
                     cellProperties1.Append(tblStyleCalculation);
                     cellProperties2.Append(tblStyleCalculation1);
-                    tableCell1.Append(cellProperties1);
-                    tableCell2.Append(cellProperties2);
+                    table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = tblStyleCalculationID };
                 }
 
                 tableRow1.Append(tableCell1);
                 tableRow1.Append(tableCell2);
-                // A new TableProperties holding the style is appended before every row, so the
-                // table ends up with one per entry.
-                table.Append(tbl);
+                // Only the row is appended; the table keeps its single TableProperties.
                 table.Append(tableRow1);
             }
 
-            // The table is placed inside a run within a new paragraph, and that paragraph is what
-            // gets inserted.
-            run.Append(table);
+            // The run goes into a new paragraph, and the table is inserted right after that
+            // paragraph.
             emptyParagraph.Append(run);
 
-            // The new paragraph goes before xelement's parent, not before xelement itself, so
+            // The new paragraph and table go before xelement's parent, not before xelement itself, so
             // xelement must have a parent.
-            xelement.Parent.InsertBeforeSelf(emptyParagraph);
+            xelement.Parent.InsertBeforeSelf(emptyParagraph).InsertAfterSelf(table);
 
             table = null;
             emptyParagraph = null;
