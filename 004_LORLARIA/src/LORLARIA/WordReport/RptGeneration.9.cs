@@ -41,16 +41,12 @@ namespace LORLARIA.WordReport
                         new LeftBorder { Val = BorderValues.Single, Size = 2, Space = 0 },
                         new RightBorder { Val = BorderValues.Single, Size = 2, Space = 0 },
                         new InsideHorizontalBorder { Val = BorderValues.Inset, Size = 2, Space = 0 },
-                        new InsideVerticalBorder { Val = BorderValues.Inset, Size = 2, Space = 0 },
-                        new TableLook { Val = "04A0" },
-                        new TableLayout { Type = TableLayoutValues.Fixed }))
+                        new InsideVerticalBorder { Val = BorderValues.Inset, Size = 2, Space = 0 }),
+                    new TableLayout { Type = TableLayoutValues.Fixed },
+                    new TableLook { Val = "04A0" })
             );
             string strstyle4 = StyleSource.GetTableStyleId("TableCapitals");
-            TableStyle tstyle4;
             TableCellProperties cprop6, cprop7;
-            TableProperties tprop2 = new TableProperties();
-            tstyle4 = new TableStyle { Val = strstyle4 };
-            tprop2.Append(tstyle4);
             Run run = new Run();
             TableRow tr = new TableRow();
             TableCell tcell1 = new TableCell(getTextObsHeaderSpecial("Coberturas e capitais"));
@@ -62,17 +58,11 @@ namespace LORLARIA.WordReport
             cprop6 = new TableCellProperties();
             cprop7 = new TableCellProperties();
             cprop6.Append(gs);
-            // The style reference is added only when a style id was found, so an empty id leaves
-            // the cells unstyled.
-            if (!string.IsNullOrEmpty(strstyle4))
-            {
-                tstyle4 = new TableStyle { Val = strstyle4 };
-                cprop6.Append(tstyle4);
-            }
-            tcell1.Append(cprop6);
+            tcell1.PrependChild(cprop6);
             #region Heading
             tr.Append(tcell1);
-            table.Append(tprop2);
+            // The style reference goes into the table's own properties.
+            table.GetFirstChild<TableProperties>().PrependChild(new TableStyle { Val = strstyle4 });
             table.Append(tr);
             #endregion
             #region Heading Values
@@ -83,25 +73,8 @@ namespace LORLARIA.WordReport
                 tr = new TableRow();
                 // PadLeft(10) on an empty string gives ten spaces, so each description and value
                 // ends with ten trailing spaces.
-                tcell1 = new TableCell(getTextObsDetails(DT.dbCoverageDescription + "".PadLeft(10)), new TableProperties(new TableCellWidth { Width = "4000", Type = TableWidthUnitValues.Dxa }));
-                tcell2 = new TableCell(getTextObsDetails(DT.dbCoverageValue + "".PadLeft(10), false, false, true), new TableProperties(new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-                TableStyle tstyle10 = new TableStyle { Val = strstyle4 };
-
-                tprop2 = new TableProperties();
-                tprop2.Append(tstyle10);
-                // Each data cell gets its own new properties and style objects, because one Open
-                // XML element can belong to only one parent.
-                if (!string.IsNullOrEmpty(strstyle4))
-                {
-                    tstyle4 = new TableStyle { Val = strstyle4 };
-                    tstyle10 = new TableStyle { Val = strstyle4 };
-                    cprop6 = new TableCellProperties();
-                    cprop7 = new TableCellProperties();
-                    cprop6.Append(tstyle4);
-                    cprop7.Append(tstyle10);
-                    tcell1.Append(cprop6);
-                    tcell2.Append(cprop7);
-                }
+                tcell1 = new TableCell(new TableCellProperties(new TableCellWidth { Width = "4000", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(DT.dbCoverageDescription + "".PadLeft(10)));
+                tcell2 = new TableCell(new TableCellProperties(new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(DT.dbCoverageValue + "".PadLeft(10), false, false, true));
 
                 tr.Append(tcell1);
                 tr.Append(tcell2);
@@ -109,11 +82,11 @@ namespace LORLARIA.WordReport
             }
 
             #endregion
-            run.Append(table);
             paragraph.Append(run);
             // The paragraph goes before the parent of the given element, not before the element
             // itself, so xelement must already sit inside the document tree.
             xelement.Parent.InsertBeforeSelf(paragraph);
+            paragraph.InsertAfterSelf(table);
             table = null;
             paragraph = null;
             run = null;
