@@ -81,9 +81,9 @@ namespace LORLARIA.WordReport
                                  Val = BorderValues.Inset,
                                  Size = 2,
                                  Space = 0
-                             },
-                             new TableLook() { Val = "04A0" },
-                             new TableLayout() { Type = TableLayoutValues.Fixed })
+                             }),
+                         new TableLayout() { Type = TableLayoutValues.Fixed },
+                         new TableLook() { Val = "04A0" }
                      )
                  );
 
@@ -95,8 +95,6 @@ namespace LORLARIA.WordReport
 
             #region Bound the content
 
-            TableProperties props = new TableProperties();
-            props.Append(tableStyle_Land);
 
             // The header row always takes its range from the first list entry, whatever its dbSno.
             // An empty list throws here before anything is inserted.
@@ -111,21 +109,15 @@ namespace LORLARIA.WordReport
             TableCellProperties tableCellProperties1 = new TableCellProperties();
             NoWrap noWrap = new NoWrap();
 
-            // When no id is found for the style name, no style element is added to the cell.
-            if (!string.IsNullOrEmpty(tableStyleId))
-            {
-                tableStyle_Land = new TableStyle() { Val = tableStyleId };
-                tableCellProperties.Append(tableStyle_Land);
-            }
-
             tableCellProperties.Append(gridSpan);
             tableCellProperties.Append(noWrap);
-            similarCell.Append(tableCellProperties);
+            similarCell.PrependChild(tableCellProperties);
             observationTableRow_Header.Append(similarCell);
 
             #endregion Bound the content
 
-            table.Append(props);
+            // The style goes into the table's own properties.
+            table.GetFirstChild<TableProperties>().PrependChild(tableStyle_Land);
             table.Append(observationTableRow_Header);
 
             // Entries with dbSno 1 are left out of the body because the header row already covers
@@ -139,20 +131,20 @@ namespace LORLARIA.WordReport
 
                 if (resultHeader.dbSno == 3 || resultHeader.dbSno == 5)
                 {
-                    backgroundColor = Convert.ToString("#ff0000");
+                    backgroundColor = Convert.ToString("ff0000");
                 }
                 else if (resultHeader.dbSno == 4 || resultHeader.dbSno == 6)
                 {
-                    backgroundColor = Convert.ToString("#00b050");
+                    backgroundColor = Convert.ToString("00b050");
                 }
 
                 // Ten spaces are added after the range text. The second argument is true only for
                 // the dbSno 2 row, in both this cell and the description cell.
                 similarCell = new TableCell(
-                                getTextObsDetails(resultHeader.dbRange + "".PadLeft(10), (resultHeader.dbSno == 2) ? true : false, true, false, backgroundColor),
-                                new TableProperties(
+                                new TableCellProperties(
                                     new TableCellWidth { Width = "1300", Type = TableWidthUnitValues.Dxa }
-                                )
+                                ),
+                                getTextObsDetails(resultHeader.dbRange + "".PadLeft(10), (resultHeader.dbSno == 2) ? true : false, true, false, backgroundColor)
                             );
 
                 // Only rows with dbSno of 3 or more get cell properties with the style, the
@@ -160,17 +152,12 @@ namespace LORLARIA.WordReport
                 // settings.
                 if (resultHeader.dbSno >= 3)
                 {
-                    // A fresh TableCellProperties and NoWrap are built for every row because an
-                    // Open XML element can have only one parent. Appending the header cell's
-                    // instances again would throw.
-                    tableCellProperties = new TableCellProperties();
+                    // The cell's own properties, which hold its width, take the shading and
+                    // no-wrap. A fresh NoWrap is built for every row because an Open XML element
+                    // can have only one parent.
+                    tableCellProperties = similarCell.TableCellProperties;
                     noWrap = new NoWrap();
 
-                    if (!string.IsNullOrEmpty(tableStyleId))
-                    {
-                        tableStyle_Land = new TableStyle() { Val = tableStyleId };
-                        tableCellProperties.Append(tableStyle_Land);
-                    }
                     // The fill colour is both passed into the cell text and set as cell shading,
                     // so the whole cell is coloured and not just the run. dbSno 3 and 5 come out
                     // red, 4 and 6 green, and other values have no fill.
@@ -184,25 +171,16 @@ namespace LORLARIA.WordReport
                     }
 
                     tableCellProperties.Append(noWrap);
-                    similarCell.Append(tableCellProperties);
                 }
 
                 // The 6000 dxa width here plus the 1300 dxa range cell make up the 7300 dxa table
                 // width. At 20 dxa per point that is 365 pt, about 5.07 inches.
                 descriptionCell = new TableCell(
-                                getTextObsDetails(resultHeader.dbDescription + "".PadLeft(10), (resultHeader.dbSno == 2) ? true : false, false, false, ""),
-                                new TableProperties(
+                                new TableCellProperties(
                                     new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa }
-                                )
+                                ),
+                                getTextObsDetails(resultHeader.dbDescription + "".PadLeft(10), (resultHeader.dbSno == 2) ? true : false, false, false, "")
                             );
-
-                if (!string.IsNullOrEmpty(tableStyleId))
-                {
-                    tableCellProperties1 = new TableCellProperties();
-                    tableStyle1 = new TableStyle() { Val = tableStyleId };
-                    tableCellProperties1.Append(tableStyle1);
-                    descriptionCell.Append(tableCellProperties1);
-                }
 
                 observationTableRow_Body.Append(similarCell);
                 observationTableRow_Body.Append(descriptionCell);
@@ -210,12 +188,11 @@ namespace LORLARIA.WordReport
                 table.Append(observationTableRow_Body);
             }
 
-            HeaderDescriptionFormulaRun.Append(table);
             para.Append(HeaderDescriptionFormulaRun);
 
-            // The paragraph goes before the parent of the given element, not before the element
+            // The table goes before the parent of the given element, not before the element
             // itself, so the table lands ahead of the whole block that holds that spot.
-            xelement.Parent.InsertBeforeSelf<Paragraph>(para);
+            xelement.Parent.InsertBeforeSelf<Table>(table);
 
             table = null;
             para = null;
