@@ -30,7 +30,7 @@ namespace LORLARIA.WordReport
           Paragraph paragraph = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
           // The fixed layout keeps the column widths from resizing to fit their content. A border
           // size of 2 is in eighths of a point, which gives a quarter-point line.
-          Table table = new Table(new TableProperties(new TableWidth() { Width = "2800", Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = (uint)2, Space = (uint)0 }, new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = (uint)2, Space = (uint)0 }, new TableLook() { Val = "04A0" }, new TableLayout() { Type = TableLayoutValues.Fixed })));
+          Table table = new Table(new TableProperties(new TableWidth() { Width = "2800", Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = (uint)2, Space = (uint)0 }, new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = (uint)2, Space = (uint)0 }), new TableLayout() { Type = TableLayoutValues.Fixed }, new TableLook() { Val = "04A0" }));
          Run run= new Run();
           TableCellProperties tableCellPropertiesHeader  = new TableCellProperties();
           TableCellProperties tableCellPropertiesCarryForwardvitals=new TableCellProperties();
@@ -50,31 +50,20 @@ namespace LORLARIA.WordReport
             tableRowsVitals = new TableRow();
             // A row whose dbSno is 1 gets the emphasised style in both cells, so it shows as the
             // header row; the other rows use the plain style.
-            TableCell tableCellHeader = new TableCell(getTextObsDetails(header.dbRange + "".PadLeft(10), (header.dbSno == 1 ? true : false), header.dbSno == 1 ? true : false), new TableProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }));
-            TableCell tableCellCarryForwardVitals = new TableCell(getTextObsDetails(header.dbDescription + "".PadLeft(10), (header.dbSno == 1 ? true : false), header.dbSno == 1 ? true : false, true), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            // The cell style is appended only when "TableCalculation3" resolves to a non-empty id.
-            if (!string.IsNullOrEmpty(tableStyleId))
-            {
-              tableCellPropertiesHeader = new TableCellProperties();
-              tableCellPropertiesCarryForwardvitals = new TableCellProperties();
-              tableStyleTableCellPropertiesHeader = new TableStyle() { Val = tableStyleId };
-              tableStyleTableCellPropertiesCarryForwardVitals = new TableStyle() { Val = tableStyleId };
-              tableCellPropertiesHeader.Append(tableStyleTableCellPropertiesHeader);
-              tableCellPropertiesCarryForwardvitals.Append(tableStyleTableCellPropertiesCarryForwardVitals);
-              tableCellHeader.Append(tableCellPropertiesHeader);
-              tableCellCarryForwardVitals.Append(tableCellPropertiesCarryForwardvitals);
-            }
+            TableCell tableCellHeader = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(header.dbRange + "".PadLeft(10), (header.dbSno == 1 ? true : false), header.dbSno == 1 ? true : false));
+            TableCell tableCellCarryForwardVitals = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(header.dbDescription + "".PadLeft(10), (header.dbSno == 1 ? true : false), header.dbSno == 1 ? true : false, true));
             tableRowsVitals.Append(tableCellHeader);
             tableRowsVitals.Append(tableCellCarryForwardVitals);
-            table.Append(tablePropertiesCarryForwardVitals);
+            if (table.GetFirstChild<TableProperties>().TableStyle == null)
+              table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = tableStyleId };
             table.Append(tableRowsVitals);
 
           }
-          run.Append(table);
           paragraph.Append(run);
           // The paragraph goes in front of the parent of xelement, not in front of xelement
           // itself, so the marker element is left in place.
           xelement.Parent.InsertBeforeSelf<Paragraph>(paragraph);
+          paragraph.InsertBeforeSelf<Table>(table);
           table = null;
           paragraph = null;
           run = null;
