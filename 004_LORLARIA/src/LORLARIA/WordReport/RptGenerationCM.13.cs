@@ -29,7 +29,7 @@ namespace LORLARIA.WordReport
         /// <param name="LstCoveringValues"></param>
         public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageValues> LstCoveringValues)
         {
-            // The table is built inside a run inside this paragraph, and the paragraph is inserted
+            // The table is built apart from this paragraph, and the table is inserted
             // into the document only at the end.
             Paragraph nPara = new Paragraph();
             string tBHeader = string.Empty;
@@ -50,22 +50,19 @@ namespace LORLARIA.WordReport
                              Val = new EnumValue<BorderValues>(BorderValues.Inset),
                              Size = 2,
                              Space = 0
-                         },
-                         new TableLook() { Val = "04A0" },
-                         new TableLayout() { Type = TableLayoutValues.Fixed })
+                         }),
+                         new TableLayout() { Type = TableLayoutValues.Fixed },
+                         new TableLook() { Val = "04A0" }
                     )
                     );
 
 
-            // The style id may be empty; the first TableProperties is still given a TableStyle
-            // with that value, while cells get one only when it is non-empty.
+            // The style id may be empty; the table's properties are still given a TableStyle with
+            // that value.
             string styleID = StyleSource.GetTableStyleId("TableCapitals");
             DocumentFormat.OpenXml.Wordprocessing.TableStyle tableStyle =
                 new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
                 { Val = styleID };
-
-            DocumentFormat.OpenXml.Wordprocessing.TableProperties tablePr = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
-            tablePr.Append(tableStyle);
 
 
             Run nRun = new Run();
@@ -82,24 +79,12 @@ namespace LORLARIA.WordReport
 
             tcp.Append(nGridSpan);
 
-            // Cell-level style elements are only added when a style id was found, so an empty id
-            // adds nothing to the cells.
-            if (!String.IsNullOrEmpty(styleID))
-            {
-                tableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
-                {
-                    Val = styleID
-                };
-                tcp.Append(tableStyle);
-            }
-
-
-            headerCell.Append(tcp);
+            headerCell.PrependChild(tcp);
             tableRow1.Append(headerCell);
 
-            // The header row must follow the table properties, since rows are appended in display
-            // order.
-            tempTable.Append(tablePr);
+            // The style goes into the table's own properties; the header row follows them, since
+            // rows are appended in display order.
+            tempTable.GetFirstChild<DocumentFormat.OpenXml.Wordprocessing.TableProperties>().PrependChild(tableStyle);
             tempTable.Append(tableRow1);
 
             // An empty list yields a table holding only the header row.
@@ -108,61 +93,28 @@ namespace LORLARIA.WordReport
                 tableRow1 = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
                 // Ten spaces are appended after the description to pad the cell text.
                 headerCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                    getTextObsDetails(drC.dbCoverageDescription + "".PadLeft(10), false, false),
-                    new TableProperties(
-                        new TableCellWidth() { Width = "4000", Type = TableWidthUnitValues.Dxa }));
+                    new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(
+                        new TableCellWidth() { Width = "4000", Type = TableWidthUnitValues.Dxa }),
+                    getTextObsDetails(drC.dbCoverageDescription + "".PadLeft(10), false, false));
 
                 // The amount uses the value's default ToString with the current culture, followed
                 // by ten spaces; the extra true argument is passed only for this column.
                 tableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                    getTextObsDetails(drC.dbCoverageValue.ToString() + "".PadLeft(10), false, false, true),
-                    new TableProperties(
-                        new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+                    new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(
+                        new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                    getTextObsDetails(drC.dbCoverageValue.ToString() + "".PadLeft(10), false, false, true));
 
-
-                // A fresh TableProperties is built each pass but never appended, so only the one
-                // added before the loop is in the table.
-                tablePr = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
-                tableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
-                {
-                    Val = styleID
-                };
-                tablePr.Append(tableStyle);
-
-                if (!String.IsNullOrEmpty(styleID))
-                {
-                    tcp = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
-                    tcpp = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
-                    // Each cell needs its own element instance, because an Open XML element can
-                    // belong to only one parent.
-                    tableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
-                    {
-                        Val = styleID
-                    };
-                    DocumentFormat.OpenXml.Wordprocessing.TableStyle tableStylevalue = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
-                    {
-                        Val = styleID
-                    };
-
-                    tcp.Append(tableStyle);
-                    tcpp.Append(tableStylevalue);
-
-                    headerCell.Append(tcp);
-                    tableCell.Append(tcpp);
-
-                }
 
                 tableRow1.Append(headerCell);
                 tableRow1.Append(tableCell);
                 tempTable.Append(tableRow1);
 
             }
-            nRun.Append(tempTable);
             nPara.Append(nRun);
 
-            // The paragraph goes before the parent of the given element, not before the element
+            // The table goes before the parent of the given element, not before the element
             // itself, so the element must have a parent.
-            xelement.Parent.InsertBeforeSelf(nPara);
+            xelement.Parent.InsertBeforeSelf(tempTable);
             tempTable = null;
             nPara = null;
             nRun = null;
