@@ -93,9 +93,9 @@ namespace LORLARIA.WordReport
                    // reach the document; only the row built next is added.
                    tr1 = new TableRow();
                    tc1 = new TableCell(
-                           getTextLevel(" "), 
-                           new TableProperties(new 
-                               TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                           new TableCellProperties(new 
+                               TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }), 
+                           getTextLevel(" "));
 
                    tr1.Append(tc1);
                    tr1 = new TableRow();
@@ -112,9 +112,9 @@ namespace LORLARIA.WordReport
                         strFactor = objScale.dbScaleDisplayText;
                     }
                    tc1 = new TableCell(
-                           getTextParaMeterHeader(strFactor,false,false),
-                           new TableProperties(new
-                               TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                           new TableCellProperties(new
+                               TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                           getTextParaMeterHeader(strFactor,false,false));
 
                    tr1.Append(tc1);
 
@@ -136,9 +136,9 @@ namespace LORLARIA.WordReport
                                    new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                                    new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                                    new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                                   new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                                   new TableLook() { Val = "04A0" },
-                                   new TableLayout() { Type = TableLayoutValues.Fixed }))
+                                   new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+                               new TableLayout() { Type = TableLayoutValues.Fixed },
+                               new TableLook() { Val = "04A0" })
                        );
 
                    run = new Run();
@@ -173,30 +173,24 @@ namespace LORLARIA.WordReport
                    tr1.Append(tc1);
 
                    // When TableStyleID is empty this still adds a style element with an empty
-                   // value.
+                   // value, to the table's own properties.
                    tableStyle1 = new TableStyle() { Val = TableStyleID };
 
-                   TableProperties tableProperties1;
-                   tableProperties1 = new TableProperties();
-                   tableProperties1.Append(tableStyle1);
-
-                   // Table properties are appended again for each row, so the table ends up with
-                   // several property elements.
-                   table_Main.Append(tableProperties1);
+                   table_Main.GetFirstChild<TableProperties>().TableStyle = tableStyle1;
                    table_Main.Append(tr1);
 
                    tr1 = new TableRow();
                    tableCellProperties1 = new TableCellProperties();
                    tableCellProperties2 = new TableCellProperties();
                    tc1 = new TableCell(
-                           getTextParaMeterHeader("Ranking",true,true),
-                           new TableProperties(new
-                               TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }));
+                           new TableCellProperties(new
+                               TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }),
+                           getTextParaMeterHeader("Ranking",true,true));
 
                    tc2 = new TableCell(
-                           getTextParaMeterHeader("Descrição",true,true),
-                           new TableProperties(new
-                               TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                           new TableCellProperties(new
+                               TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                           getTextParaMeterHeader("Descrição",true,true));
 
                    if (!string.IsNullOrEmpty(TableStyleID))
                    {
@@ -222,12 +216,6 @@ namespace LORLARIA.WordReport
                    tr1.Append(tc1);
                    tr1.Append(tc2);
 
-                   tableStyle1 = new TableStyle() { Val = TableStyleID };
-
-                   tableProperties1 = new TableProperties();
-                   tableProperties1.Append(tableStyle1);
-
-                   table_Main.Append(tableProperties1);
                    table_Main.Append(tr1);
 
                    // Recorded only after the heading and column headers are built, so the close
@@ -249,12 +237,12 @@ namespace LORLARIA.WordReport
 
 
                tc1 = new TableCell(
-                       getTextObsDetails(NextRecord + " ", false, true)
-                       , new TableProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa })
+                       new TableCellProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa })
+                       , getTextObsDetails(NextRecord + " ", false, true)
                    );
                tc2 = new TableCell(
-                       getTextObsDetails(objScale.dbID_RiskFactorDescription, false, false)
-                       , new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                       new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                       , getTextObsDetails(objScale.dbID_RiskFactorDescription, false, false)
                    );
                if (!string.IsNullOrEmpty(TableStyleID))
                {
@@ -283,10 +271,11 @@ namespace LORLARIA.WordReport
 
                tableStyle1 = new TableStyle() { Val = TableStyleID };
 
-               TableProperties tableProperties2 = new TableProperties();
-               tableProperties2.Append(tableStyle1);
-
-               table_Main.Append(tableProperties2);
+               TableProperties tableProperties2 = table_Main.GetFirstChild<TableProperties>();
+               if (tableProperties2.TableStyle == null)
+               {
+                   tableProperties2.TableStyle = tableStyle1;
+               }
                table_Main.Append(tr1);
 
                // Marks the group as holding at least one row; an empty input list leaves it false
