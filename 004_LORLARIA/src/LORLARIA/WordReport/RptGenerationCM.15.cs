@@ -291,7 +291,7 @@ namespace LORLARIA.WordReport
 
             if (bottomBorders)
             {
-                ParagraphBorders bottomborders = new ParagraphBorders();
+                ParagraphBorders bottomborders = paragraphProperties.GetFirstChild<ParagraphBorders>() ?? new ParagraphBorders();
                 BottomBorder bottomText = new BottomBorder();
 
                 // When there is no top border, the bottom rule is a thick 0.75 pt line set close
@@ -307,7 +307,10 @@ namespace LORLARIA.WordReport
                     bottomText = new BottomBorder() { Val = BorderValues.Single, Color = StyleDataSource.BorderColor, Size = (UInt32Value)12U, Space = (UInt32Value)6U };
                     bottomborders.Append(bottomText);
                 }
-                paragraphProperties.Append(bottomborders);
+                if (bottomborders.Parent == null)
+                {
+                    paragraphProperties.Append(bottomborders);
+                }
             }            
            
 
