@@ -153,9 +153,10 @@ namespace LORLARIA.WordReport
             }
             AltChunk altChunk = new AltChunk();
             altChunk.Id = strAltChunkId;
-            // The AltChunk is placed inside a Run in the given paragraph; Word resolves it by the
-            // id above and replaces it with the imported HTML content when the document is opened.
-            oparent.Append(new Run(altChunk));
+            // The AltChunk is placed as a block-level sibling right after the given paragraph; Word
+            // resolves it by the id above and replaces it with the imported HTML content when the
+            // document is opened.
+            oparent.InsertAfterSelf(altChunk);
         }
 
 
