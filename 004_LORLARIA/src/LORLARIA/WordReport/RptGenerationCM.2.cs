@@ -118,16 +118,16 @@ namespace LORLARIA.WordReport
                     {
                         string strTableTag = checkListAnswer.dbBookMarkName;
                         string questionPs = checkListAnswer.dbParentIds;
-                        string[] numbers = questionPs.Split(':');
+                        string[] numbers = questionPs.Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
                         // The parent ids are sorted as strings, not as numbers. For example,
                         // "10:2:9" is processed in the order 10, 2, 9. Each parent id found in the
                         // configuration emits one heading table before the answer, in that order.
                         string[] Pnos = numbers.OrderBy(s => s).ToArray();
                         foreach (string number in Pnos)
                         {
-                            // Every segment of dbParentIds must parse as an integer. An empty
-                            // segment, such as the one produced by a trailing ":", makes
-                            // Convert.ToInt32 throw, and the whole generation fails.
+                            // Every segment of dbParentIds must parse as an integer. Empty
+                            // segments, such as an empty parent string or a trailing ":", are
+                            // dropped by the split above.
                             int tempint = Convert.ToInt32(number);
                             List<BlCheckListConfiguration> question = lstCheckListConfiguration.Where(cnf => cnf.dbTreeQuestionId == tempint).ToList();
                             if (question.Count > 0)
@@ -275,7 +275,7 @@ namespace LORLARIA.WordReport
                         foreach (var ans in completeChecklistAnswer)
                         {
                             string questionPs = ans.dbParentIds;
-                            string[] numbers = questionPs.Split(':');
+                            string[] numbers = questionPs.Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
                             string[] Pnos = numbers.OrderBy(s => s).ToArray();
                             foreach (string number in Pnos)
                             {
@@ -297,8 +297,8 @@ namespace LORLARIA.WordReport
                                         // far.
                                         if (!description.Contains(question[0].dbDescription))
                                         {
-                                            cell.Append(new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new Justification() { Val = JustificationValues.Center }));
                                             cell = new TableCell(question[0].dbDescription + ":", false, false, true, HeadingNumberAssignment);
+                                            cell.PrependChild(new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new Justification() { Val = JustificationValues.Center }));
                                             description = description + " " + question[0].dbDescription;
                                             FontStyle = new ParagraphProperties();
                                             ParagraphStyleId ParaStyleId = new ParagraphStyleId() { Val = "Caption" };
@@ -310,16 +310,16 @@ namespace LORLARIA.WordReport
                                     {
 
                                         HeadingNumberAssignment = AssignHeading(2);
-                                        cell.Append(new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new Justification() { Val = JustificationValues.Left }));
                                         cell = new TableCell("                  -   " + question[0].dbDescription, true);
+                                        cell.PrependChild(new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new Justification() { Val = JustificationValues.Left }));
                                         FontStyle = new ParagraphProperties();
                                         ParagraphStyleId ParaStyleId = new ParagraphStyleId() { Val = "Normal" };
                                         FontStyle.Append(ParaStyleId);
                                     }
 
                                     // When a repeated "L" heading is skipped, cell still holds the
-                                    // value from the end of the previous iteration. The empty cell
-                                    // created after each answer makes this check suppress the row.
+                                    // empty cell set after the previous heading or answer was
+                                    // inserted, so this check suppresses the row.
                                     if (cell.InnerText != string.Empty)
                                     {
                                         tblRowOne.Append(cell);
@@ -331,6 +331,7 @@ namespace LORLARIA.WordReport
                                         // Successive inserts therefore appear in the order they
                                         // are produced, ahead of the bookmark.
                                         bmParent.Parent.InsertBeforeSelf(paraph);
+                                        cell = new TableCell("", true);
 
                                     }
                                 }
