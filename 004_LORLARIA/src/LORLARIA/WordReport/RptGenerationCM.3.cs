@@ -137,7 +137,6 @@ namespace LORLARIA.WordReport
             if (!string.IsNullOrEmpty(TableStyle))
             {
                 DocumentFormat.OpenXml.Wordprocessing.TableStyle tblS = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
-                tcp.Append(tblS);
             }
             th.Append(tcp);
             tr.Append(th);
@@ -328,6 +327,21 @@ namespace LORLARIA.WordReport
                         }
                     }
                 }
+            }
+            if (I > 0)
+            {
+                Screenshot.Append(tr);
+                if (CellText.Where(a => a.Trim().Length > 0).Count() > 0)
+                {
+                    tr = new TableRow();
+                    foreach (string itm1 in CellText)
+                    {
+                        tr.Append(new TableCell(itm1, false));
+                    }
+                    Screenshot.Append(tr);
+                }
+                Screenshotparagraph.AppendWithoutRun(Screenshot);
+                xElement.Parent.InsertBeforeSelf(Screenshotparagraph);
             }
         }
     }
