@@ -51,9 +51,9 @@ namespace LORLARIA.WordReport
                                 new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                                 new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                                 new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                                new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                                new TableLook { Val = "04A0" },
-                                new TableLayout { Type = TableLayoutValues.Fixed })));
+                                new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+                            new TableLayout { Type = TableLayoutValues.Fixed },
+                            new TableLook { Val = "04A0" }));
 
                     ncount = 0;
                     TableRow tr = new TableRow();
@@ -78,10 +78,10 @@ namespace LORLARIA.WordReport
                         ncount = lstObservationHeader.Count;
 
                         TableCellProperties tcpCaption = StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableHeader);
-                        tcpCaption.Append(new GridSpan() { Val = ncount });
-                        tcpCaption.Append(new NoWrap());
-                        tcpCaption.Append(new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center });
-                        tcCaption.Append(tcpCaption);
+                        tcpCaption.GridSpan = new GridSpan() { Val = ncount };
+                        tcpCaption.NoWrap = new NoWrap();
+                        tcpCaption.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
+                        tcCaption.PrependChild(tcpCaption);
                         tr.Append(tcCaption);
 
                         table.Append(tr);
@@ -107,7 +107,7 @@ namespace LORLARIA.WordReport
                                 tblcell = new TableCellProperties();
                                 tblcell = StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableHeader);
                                 tblcell.Shading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = StyleDataSource.TableHeader.StyleParagraphProperties.Shading.Fill };
-                                tc.Append(tblcell);
+                                tc.PrependChild(tblcell);
                             }
 
                             tr.Append(tc);
@@ -140,7 +140,7 @@ namespace LORLARIA.WordReport
                                 tblcell = new TableCellProperties();
                                 tblcell = StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableContent);
                                 tblcell.Shading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = StyleDataSource.TableContent.StyleParagraphProperties.Shading.Fill };
-                                tc.Append(tblcell);
+                                tc.PrependChild(tblcell);
                             }
                             tr.Append(tc);
                         }
@@ -172,7 +172,7 @@ namespace LORLARIA.WordReport
                                         tblcell = new TableCellProperties();
                                         tblcell = StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableContent);
                                         tblcell.Shading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = StyleDataSource.TableContent.StyleParagraphProperties.Shading.Fill };
-                                        tcnew.Append(tblcell);
+                                        tcnew.PrependChild(tblcell);
                                     }
                                     tr.Append(tcnew);
                                 }
@@ -204,8 +204,8 @@ namespace LORLARIA.WordReport
 
                         table.Append(tr);
                     }
-                    // The table is carried inside a run of a new paragraph.
-                    run.Append(table);
+                    // The table is placed ahead of the parent of xElement, followed by a new paragraph.
+                    xElement.Parent.InsertBeforeSelf(table);
 
                     ParaAuto.Append(run);
                     // The paragraph is inserted before the parent of xElement, not before xElement
