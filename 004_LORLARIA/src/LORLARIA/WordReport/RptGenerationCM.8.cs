@@ -86,16 +86,16 @@ namespace LORLARIA.WordReport
                                                               Val = new EnumValue<BorderValues>(BorderValues.Inset),
                                                               Size = 2,
                                                               Space = 0
-                                                          },
-                                                      new TableLook
-                                                      {
-                                                          Val = "04A0"
-                                                      },
+                                                          }
+                                                      ),
                                                         new TableLayout
                                                             {
                                                                 Type = TableLayoutValues.Fixed
-                                                            }
-                                                      )
+                                                            },
+                                                      new TableLook
+                                                      {
+                                                          Val = "04A0"
+                                                      }
                                                  )
                                          );
 
@@ -110,9 +110,6 @@ namespace LORLARIA.WordReport
                 // lookup returns an empty id, no TableStyle is added to the cells.
                 string tablestylename1 = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation4");
 
-                TableStyle tableoutstyle;
-                TableStyle tableoutsinglestyle;
-                TableStyle tableoutsingle1style;
 
 
                 TableCellProperties tblCellPropmerge;
@@ -152,28 +149,10 @@ namespace LORLARIA.WordReport
                         {
                       (OpenXmlElement) noWrap
                         });
-                        if (!string.IsNullOrEmpty(tablestylename1))
-                        {
-                            tableoutstyle = new TableStyle()
-                            {
-                                Val = tablestylename1
-                            };
-                            tblCellPropmerge.Append(new OpenXmlElement[1]
-                            {
-                        (OpenXmlElement) tableoutstyle
-                            });
-                        }
-                        DtblCel.Append(new OpenXmlElement[1]
-                        {
-                      (OpenXmlElement) tblCellPropmerge
-                        });
+                        DtblCel.PrependChild<TableCellProperties>(tblCellPropmerge);
                         tblRow.Append(new OpenXmlElement[1]
                         {
                       (OpenXmlElement) DtblCel
-                        });
-                        table.Append(new OpenXmlElement[1]
-                        {
-                      (OpenXmlElement) tblheaderProp
                         });
                         table.Append(new OpenXmlElement[1]
                         {
@@ -212,7 +191,7 @@ namespace LORLARIA.WordReport
                         blackshad = new Shading();
                         if (header.dbSno == 2)
                         {
-                            showheadercolor = "#ff0000".ToString();
+                            showheadercolor = "ff0000".ToString();
                             // Clear pattern with a Fill value gives a solid background in the fill
                             // colour. "auto" is the pattern colour, and it has no visible effect
                             // with Clear.
@@ -220,62 +199,62 @@ namespace LORLARIA.WordReport
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"#ff0000".ToString()
+                                Fill = (StringValue)"ff0000".ToString()
                             };
                             blackshad = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"#ff0000".ToString()
+                                Fill = (StringValue)"ff0000".ToString()
                             };
                         }
                         else if (header.dbSno == 3)
                         {
-                            showheadercolor = "#ffc000".ToString();
+                            showheadercolor = "ffc000".ToString();
                             shade = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"#ffc000".ToString()
+                                Fill = (StringValue)"ffc000".ToString()
                             };
                             blackshad = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"#ffc000".ToString()
+                                Fill = (StringValue)"ffc000".ToString()
                             };
                         }
                         else if (header.dbSno == 4)
                         {
-                            showheadercolor = "#ffff00".ToString();
+                            showheadercolor = "ffff00".ToString();
                             shade = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"#ffff00".ToString()
+                                Fill = (StringValue)"ffff00".ToString()
                             };
                             blackshad = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"#ffff00".ToString()
+                                Fill = (StringValue)"ffff00".ToString()
                             };                            
                         }
                         else if (header.dbSno == 5)
                         {
-                            showheadercolor = "#008000".ToString();
+                            showheadercolor = "008000".ToString();
                             shade = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"#008000".ToString()
+                                Fill = (StringValue)"008000".ToString()
                             };
 
                             blackshad = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"#008000".ToString()
+                                Fill = (StringValue)"008000".ToString()
                             };                            
                         }
                     }
@@ -285,46 +264,25 @@ namespace LORLARIA.WordReport
                         {
                             Val = tablestylename1
                         });
-                        TableProperties tablePropertiesb = new TableProperties(new TableCellWidth()
+                        TableCellProperties tablePropertiesb = new TableCellProperties(new TableCellWidth()
                         {
                             Width = p_SecColsize,
                             Type = TableWidthUnitValues.Dxa
                         });
                         // PadLeft(10) on an empty string produces ten spaces, which are appended
                         // after the range text.
-                        DtblCel = new TableCell((OpenXmlElement)getTextObsDetails(header.dbRange + "".PadLeft(10), header.dbSno == 1L ? true : false, header.dbSno == 1L ? true : false, false, showheadercolor), (OpenXmlElement)tablePropertiesb);
-                        TableProperties tableProperties = new TableProperties(new TableCellWidth()
+                        DtblCel = new TableCell((OpenXmlElement)getTextObsDetails(header.dbRange + "".PadLeft(10), header.dbSno == 1L ? true : false, header.dbSno == 1L ? true : false, false, showheadercolor));
+                        TableCellProperties tableProperties = new TableCellProperties(new TableCellWidth()
                         {
                             Width = p_ThirdColsize,
                             Type = TableWidthUnitValues.Dxa
                         });
                         // The description text gets the same ten trailing spaces as the range
                         // text.
-                        TableCell DtblCell = new TableCell((OpenXmlElement)getTextObsDetails(header.dbDescription + "".PadLeft(10), header.dbSno == 1L ? true : false, header.dbSno == 1L ? true : false, false, showheadercolor), (OpenXmlElement)tableProperties);
-                        tblCellProp = new TableCellProperties();
-                        tblCellPropmerge = new TableCellProperties();
+                        TableCell DtblCell = new TableCell((OpenXmlElement)getTextObsDetails(header.dbDescription + "".PadLeft(10), header.dbSno == 1L ? true : false, header.dbSno == 1L ? true : false, false, showheadercolor));
+                        tblCellProp = tablePropertiesb;
+                        tblCellPropmerge = tableProperties;
                         noWrap = new NoWrap();
-                        // The two cells get separate TableStyle elements for the same reason as
-                        // the shading: one element cannot be shared between two cells.
-                        if (!string.IsNullOrEmpty(tablestylename1))
-                        {
-                            tableoutsinglestyle = new TableStyle()
-                            {
-                                Val = tablestylename1
-                            };
-                            tableoutsingle1style = new TableStyle()
-                            {
-                                Val = tablestylename1
-                            };
-                            tblCellProp.Append(new OpenXmlElement[1]
-                            {
-                        (OpenXmlElement) tableoutsinglestyle
-                            });
-                            tblCellPropmerge.Append(new OpenXmlElement[1]
-                            {
-                        (OpenXmlElement) tableoutsingle1style
-                            });
-                        }
                         // An empty colour string means no shading and no NoWrap is added. The
                         // description cell gets its own Shading instance, because an Open XML
                         // element can belong to only one parent at a time.
@@ -343,14 +301,8 @@ namespace LORLARIA.WordReport
                         (OpenXmlElement) blackshad
                             });
                         }
-                        DtblCel.Append(new OpenXmlElement[1]
-                        {
-                      (OpenXmlElement) tblCellProp
-                        });
-                        DtblCell.Append(new OpenXmlElement[1]
-                        {
-                      (OpenXmlElement) tblCellPropmerge
-                        });
+                        DtblCel.PrependChild<TableCellProperties>(tblCellProp);
+                        DtblCell.PrependChild<TableCellProperties>(tblCellPropmerge);
                         tblRow.Append(new OpenXmlElement[1]
                         {
                       (OpenXmlElement) objTCell2
@@ -365,34 +317,18 @@ namespace LORLARIA.WordReport
                         });
                         table.Append(new OpenXmlElement[1]
                         {
-                      (OpenXmlElement) tblBodyProp
-                        });
-                        table.Append(new OpenXmlElement[1]
-                        {
                       (OpenXmlElement) tblRow
                         });
                     }
                 }
-                // Style properties are appended once more after all rows. This happens even when
-                // the list is empty, so an empty list still inserts a paragraph that holds a table
-                // with no rows.
+                // The table style is set once in the table properties after all rows. This happens
+                // even when the list is empty, so an empty list still inserts a table with no rows.
                 tblheaderProp = new TableProperties();
                 TableStyle tableoutdemostyle = new TableStyle()
                 {
                     Val = tablestylename1
                 };
-                tblheaderProp.Append(new OpenXmlElement[1]
-                {
-          (OpenXmlElement) tableoutdemostyle
-                });
-                table.Append(new OpenXmlElement[1]
-                {
-          (OpenXmlElement) tblheaderProp
-                });
-                run.Append(new OpenXmlElement[1]
-                {
-          (OpenXmlElement) table
-                });
+                table.GetFirstChild<TableProperties>().PrependChild<TableStyle>(tableoutdemostyle);
                 paragraph.Append(new OpenXmlElement[1]
                 {
           (OpenXmlElement) run
@@ -400,7 +336,7 @@ namespace LORLARIA.WordReport
                 // The table goes before the parent of the placeholder element, so the placeholder
                 // must already be attached to a parent. Its own paragraph stays in the document
                 // after the table.
-                xelement.Parent.InsertBeforeSelf<Paragraph>(paragraph);
+                xelement.Parent.InsertBeforeSelf<Table>(table);
                 // The locals are cleared after insertion. The inserted elements now belong to the
                 // document tree.
                 table = (Table)null;
