@@ -64,10 +64,9 @@ namespace LORLARIA.WordReport
                         Val = new EnumValue<Wrd.BorderValues>(Wrd.BorderValues.Inset),
                         Size = 2,
                         Space = 0
-                    },
-                    new Wrd.TableLook() { Val = "04A0" },
-                    new Wrd.TableLayout() { Type = Wrd.TableLayoutValues.Fixed }
-                 )
+                    }),
+                    new Wrd.TableLayout() { Type = Wrd.TableLayoutValues.Fixed },
+                    new Wrd.TableLook() { Val = "04A0" }
              )
          );
 
@@ -92,10 +91,10 @@ namespace LORLARIA.WordReport
             }
             Wrd.NoWrap nw = new Wrd.NoWrap();
             Wrd.TableCellVerticalAlignment tcva = new DocumentFormat.OpenXml.Wordprocessing.TableCellVerticalAlignment() { Val = Wrd.TableVerticalAlignmentValues.Center };
-            tcp.Append(gridsp);
-            tcp.Append(nw);
-            tcp.Append(tcva);
-            tc.Append(tcp);
+            tcp.GridSpan = gridsp;
+            tcp.NoWrap = nw;
+            tcp.TableCellVerticalAlignment = tcva;
+            tc.TableCellProperties = tcp;
             tr.Append(tc);
 
             table.Append(tr);
@@ -104,14 +103,14 @@ namespace LORLARIA.WordReport
             Wrd.TableCellProperties tcp1 = new Wrd.TableCellProperties();
             // PadLeft(10) on an empty string adds ten trailing spaces to the header text.
             tc = new Wrd.TableCell(
-             getTextParaMeterHeader("Número"+"".PadLeft(10), true, true),
-             new Wrd.TableProperties(
-              new Wrd.TableCellWidth() { Width = "1000", Type = Wrd.TableWidthUnitValues.Dxa }));
+             new Wrd.TableCellProperties(
+              new Wrd.TableCellWidth() { Width = "1000", Type = Wrd.TableWidthUnitValues.Dxa }),
+             getTextParaMeterHeader("Número"+"".PadLeft(10), true, true));
 
             Wrd.TableCell tc1 = new Wrd.TableCell(
-             getTextParaMeterHeader("Recomendações " + "".PadLeft(10), true, true),
-             new Wrd.TableProperties(
-              new Wrd.TableCellWidth() { Width = "8500", Type = Wrd.TableWidthUnitValues.Dxa }));
+             new Wrd.TableCellProperties(
+              new Wrd.TableCellWidth() { Width = "8500", Type = Wrd.TableWidthUnitValues.Dxa }),
+             getTextParaMeterHeader("Recomendações " + "".PadLeft(10), true, true));
             tcp = new Wrd.TableCellProperties();
             tcp = StyleSource.ApplyTableCellProperties(StyleSource.StyleType.TableHeader);
             tcp1 = new Wrd.TableCellProperties();
@@ -124,10 +123,10 @@ namespace LORLARIA.WordReport
             {
                 tc1.TableCellProperties = new Wrd.TableCellProperties();
             }
-            // The header style properties are nested inside the cell's own TableCellProperties,
+            // The header style settings are copied into the cell's own TableCellProperties,
             // which the null checks above make sure exist.
-            tc.TableCellProperties.Append(tcp);
-            tc1.TableCellProperties.Append(tcp1);
+            tc.TableCellProperties.Append(tcp.ChildElements.Select(e => e.CloneNode(true)));
+            tc1.TableCellProperties.Append(tcp1.ChildElements.Select(e => e.CloneNode(true)));
 
             tr.Append(tc);
             tr.Append(tc1);
@@ -141,13 +140,13 @@ namespace LORLARIA.WordReport
                 // The number reads as year, dash, counter. For example, a year of "2023" and a
                 // third item give "2023 - 3", followed by ten spaces.
                 Wrd.TableCell tc2 = new Wrd.TableCell(
-                    getTextObsDetails(p_ReportCreationyear + " - " + z + "".PadLeft(10), false, true, false, ""),
-                 new Wrd.TableProperties(
-                  new Wrd.TableCellWidth() { Width = "1000", Type = Wrd.TableWidthUnitValues.Dxa }));
+                    new Wrd.TableCellProperties(
+                  new Wrd.TableCellWidth() { Width = "1000", Type = Wrd.TableWidthUnitValues.Dxa }),
+                 getTextObsDetails(p_ReportCreationyear + " - " + z + "".PadLeft(10), false, true, false, ""));
                 Wrd.TableCell tc3 = new Wrd.TableCell(
-                 getTextObsDetails(LstCorrectiveitem.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""),
-                 new Wrd.TableProperties(
-                  new Wrd.TableCellWidth() { Width = "8500", Type = Wrd.TableWidthUnitValues.Dxa }));
+                 new Wrd.TableCellProperties(
+                  new Wrd.TableCellWidth() { Width = "8500", Type = Wrd.TableWidthUnitValues.Dxa }),
+                 getTextObsDetails(LstCorrectiveitem.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""));
 
                 // The counter is raised only after both cells of the row use it.
                 z = z + 1;
@@ -155,12 +154,11 @@ namespace LORLARIA.WordReport
                 tr.Append(tc3);
                 table.Append(tr);
             }
-            run1.Append(table);
             p.Append(run1);
 
-            // The paragraph goes before the parent of xelement, not before xelement itself, so the
+            // The table goes before the parent of xelement, not before xelement itself, so the
             // table lands one level up, in front of whatever contains the given spot.
-            xelement.Parent.InsertBeforeSelf(p);
+            xelement.Parent.InsertBeforeSelf(table);
             table = null; p = null; run1 = null;
         }
 
