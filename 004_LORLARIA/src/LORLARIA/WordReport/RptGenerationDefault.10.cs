@@ -66,7 +66,6 @@ namespace LORLARIA.WordReport
             //end 1A-----------------------------------------------
 
             Word.TableStyle TableStyle1;
-            TableProperties TableProperties1;
 
             foreach (BLCheckListExecution objCheckListExeScalePyramidRetrieve in LstExecutionRiskFactorCalculationScaleValueWise)
             {
@@ -93,9 +92,9 @@ namespace LORLARIA.WordReport
                         tablerow = null;
                         blCount = false;
 
-                        // Takes the records with intStatus 1 from the full input list; the pyramid
-                        // is drawn only when at least one exists.
-                        LstExecutionRiskFactorCalculationScaleValueWisePerScale = LstExecutionRiskFactorCalculationScaleValueWise.Where(cond => cond.intStatus == 1).ToList();
+                        // Takes the records with intStatus 1 of the closed group's scale from the
+                        // input list; the pyramid is drawn only when at least one exists.
+                        LstExecutionRiskFactorCalculationScaleValueWisePerScale = LstExecutionRiskFactorCalculationScaleValueWise.Where(cond => cond.intStatus == 1 && Convert.ToString(cond.dbScale) == intBaserecord).ToList();
                         if (LstExecutionRiskFactorCalculationScaleValueWisePerScale.Count > 0)
                         {
                             CheckListExecutionDrawPramid(xelement, LstExecutionRiskFactorCalculationScaleValueWisePerScale);
@@ -122,9 +121,9 @@ namespace LORLARIA.WordReport
                     //Row1
                     tablecell = new TableCell
                     (
-                        getTextLevel(" "),
-                        new TableProperties(
-                            new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                        new TableCellProperties(
+                            new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                        getTextLevel(" ")
                     );
                     tablerow.Append(tablecell);
 
@@ -142,9 +141,9 @@ namespace LORLARIA.WordReport
                     }
 
                     tablecell = new TableCell(                        
-                        getTextParaMeterHeader(""),
-                        new TableProperties(
-                            new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                        new TableCellProperties(
+                            new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                        getTextParaMeterHeader("")
                     );
                     tablerow.Append(tablecell);
 
@@ -170,13 +169,12 @@ namespace LORLARIA.WordReport
                                     new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                                     new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                                 new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                                    new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                                    new TableLook() { Val = "04A0" },
-                                new TableLayout()
+                                    new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+                                    new TableLayout()
                                 {
                                     Type = TableLayoutValues.Fixed
-                                }
-                                )
+                                },
+                                    new TableLook() { Val = "04A0" }
 
                             )
                         );
@@ -223,10 +221,9 @@ namespace LORLARIA.WordReport
                     tablecell.Append(tableCellProperties);
                     tablerow.Append(tablecell);
 
-                    TableProperties TableProperties2 = new TableProperties();
+                    // The style goes into the table's own properties.
                     Word.TableStyle TableStyle2 = new Word.TableStyle() { Val = TableStyle };
-                    TableProperties2.Append(TableStyle2);
-                    table.Append(TableProperties2);
+                    table.GetFirstChild<TableProperties>().TableStyle = TableStyle2;
                     table.Append(tablerow);
 
                     #endregion 2.2. Table Style
@@ -240,16 +237,16 @@ namespace LORLARIA.WordReport
                     //Row1
                     tablecell = new TableCell
                     (
-                        getTextParaMeterHeader("Ranking", true, true),
-                        new TableProperties(
-                            new TableCellWidth { Width = "2000", Type = TableWidthUnitValues.Dxa })
+                        new TableCellProperties(
+                            new TableCellWidth { Width = "2000", Type = TableWidthUnitValues.Dxa }),
+                        getTextParaMeterHeader("Ranking", true, true)
                     );
 
                     tablecell1 = new TableCell
                     (
-                        getTextParaMeterHeader("Descrição", true, true),
-                        new TableProperties(
-                            new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                        new TableCellProperties(
+                            new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                        getTextParaMeterHeader("Descrição", true, true)
                     );
 
                     if (!string.IsNullOrEmpty(TableStyle))
@@ -284,11 +281,6 @@ namespace LORLARIA.WordReport
                     tablerow.Append(tablecell);
                     tablerow.Append(tablecell1);
 
-                    TableProperties1 = new TableProperties();
-                    TableStyle1 = new Word.TableStyle() { Val = TableStyle };
-                    TableProperties1.Append(TableStyle1);
-                    table.Append(TableProperties1);
-
                     table.Append(tablerow);
                     #endregion 2.3. OBS HEADER
 
@@ -316,17 +308,17 @@ namespace LORLARIA.WordReport
                 //Row2
                 tablecell = new TableCell
                 (
-                    getTextObsDetails((intScaleCounter + " "), false, true),
-                    new TableProperties(
-                        new TableCellWidth { Width = "2000", Type = TableWidthUnitValues.Dxa })
+                    new TableCellProperties(
+                        new TableCellWidth { Width = "2000", Type = TableWidthUnitValues.Dxa }),
+                    getTextObsDetails((intScaleCounter + " "), false, true)
                 );
 
                 //Row2
                 tablecell1 = new TableCell
                 (
-                    getTextObsDetails(objCheckListExeScalePyramidRetrieve.dbID_RiskFactorDescription, false),
-                    new TableProperties(
-                        new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                    new TableCellProperties(
+                        new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                    getTextObsDetails(objCheckListExeScalePyramidRetrieve.dbID_RiskFactorDescription, false)
                 );
 
                 if (!string.IsNullOrEmpty(TableStyle))
@@ -352,10 +344,6 @@ namespace LORLARIA.WordReport
                 tablerow.Append(tablecell);
                 tablerow.Append(tablecell1);
 
-                TableProperties1 = new TableProperties();
-                TableStyle1 = new Word.TableStyle() { Val = TableStyle };
-                TableProperties1.Append(TableStyle1);
-                table.Append(TableProperties1);
                 table.Append(tablerow);
                 #endregion 3. Existing Row - OBS Details
 
@@ -373,7 +361,7 @@ namespace LORLARIA.WordReport
                 xelement.Parent.InsertBeforeSelf(para);
                 blCount = false;
 
-                LstExecutionRiskFactorCalculationScaleValueWisePerScale = LstExecutionRiskFactorCalculationScaleValueWise.Where(cond => cond.intStatus == 1).ToList();
+                LstExecutionRiskFactorCalculationScaleValueWisePerScale = LstExecutionRiskFactorCalculationScaleValueWise.Where(cond => cond.intStatus == 1 && Convert.ToString(cond.dbScale) == intBaserecord).ToList();
                 if (LstExecutionRiskFactorCalculationScaleValueWisePerScale.Count > 0)
                 {
                     CheckListExecutionDrawPramid(xelement, LstExecutionRiskFactorCalculationScaleValueWisePerScale);
