@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport.DataSource;
@@ -73,13 +74,13 @@ namespace LORLARIA.WordReport
                                     Val = new EnumValue<BorderValues>(BorderValues.Inset),
                                     Size = 2,
                                     Space = 0
-                                },
-                                new TableLook() { Val = "04A0" },
-                                new TableLayout()
-                                {
-                                    Type = TableLayoutValues.Fixed
                                 }
-                            )
+                            ),
+                            new TableLayout()
+                            {
+                                Type = TableLayoutValues.Fixed
+                            },
+                            new TableLook() { Val = "04A0" }
                         )
                     );
 
@@ -95,17 +96,17 @@ namespace LORLARIA.WordReport
                     TableCellProperties buyerCellProps = new TableCellProperties();
 
                     // The header style properties come first, then the span, no-wrap and vertical
-                    // centring are added to the same properties object.
+                    // centring are set on the same properties object, each in its schema place.
                     buyerCellProps = StyleSource.ApplyTableCellProperties(StyleSource.StyleType.TableHeader);
                     if (td.TableCellProperties == null)
                         td.TableCellProperties = new TableCellProperties();
                     NoWrap od_wrap = new NoWrap();
                     TableCellVerticalAlignment ALERT_valign = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
-                    buyerCellProps.Append(colSpan);
-                    buyerCellProps.Append(od_wrap);
-                    buyerCellProps.Append(ALERT_valign);
+                    buyerCellProps.GridSpan = colSpan;
+                    buyerCellProps.NoWrap = od_wrap;
+                    buyerCellProps.TableCellVerticalAlignment = ALERT_valign;
 
-                    td.Append(buyerCellProps);
+                    td.TableCellProperties = buyerCellProps;
 
                     tr.Append(td);
                     table.Append(tr);
@@ -113,8 +114,8 @@ namespace LORLARIA.WordReport
                     tr = new TableRow();
                     TableCellProperties TableCellProps = new TableCellProperties();
                     // "".PadLeft(10) appends ten spaces to the header text.
-                    td = new TableCell(getTextParaMeterHeader("Número" + "".PadLeft(10), true, true), new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }));
-                    TableCell td2 = new TableCell(getTextParaMeterHeader("Recomendações " + "".PadLeft(10), true, true), new TableProperties(new TableCellWidth() { Width = "8500", Type = TableWidthUnitValues.Dxa }));
+                    td = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }), getTextParaMeterHeader("Número" + "".PadLeft(10), true, true));
+                    TableCell td2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "8500", Type = TableWidthUnitValues.Dxa }), getTextParaMeterHeader("Recomendações " + "".PadLeft(10), true, true));
 
 
                     buyerCellProps = new TableCellProperties();
@@ -129,8 +130,8 @@ namespace LORLARIA.WordReport
                     if (td.TableCellProperties == null)
                         td.TableCellProperties = new TableCellProperties();
 
-                    td.TableCellProperties.Append(buyerCellProps);
-                    td2.TableCellProperties.Append(TableCellProps);
+                    td.TableCellProperties.Append(buyerCellProps.ChildElements.Select(e => e.CloneNode(true)));
+                    td2.TableCellProperties.Append(TableCellProps.ChildElements.Select(e => e.CloneNode(true)));
 
                     tr.Append(td);
                     tr.Append(td2);
@@ -144,10 +145,10 @@ namespace LORLARIA.WordReport
 
                         // With a report year of Y, the third action is labelled "Y - 3" followed
                         // by ten spaces.
-                        td = new TableCell(getTextObsDetails(p_ReportCreationyear+ " - " + cnt_Out.ToString()+""+"".PadLeft(10), false, true, false, ""), new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }));
+                        td = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(p_ReportCreationyear+ " - " + cnt_Out.ToString()+""+"".PadLeft(10), false, true, false, ""));
                         // A null description concatenates as empty, so the cell holds only the ten
                         // spaces.
-                        td2 = new TableCell(getTextObsDetails(rec.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "8500", Type = TableWidthUnitValues.Dxa }));
+                        td2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "8500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(rec.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""));
                         // The counter increments after the label is built, so the first row shows
                         // 1.
                         cnt_Out = cnt_Out + 1;
@@ -157,15 +158,14 @@ namespace LORLARIA.WordReport
                         table.Append(tr);
                     }
 
-                    // The table is wrapped in a run and a paragraph so the whole block can be
-                    // inserted in a single step.
-                    run.Append(table);
+                    // The table is inserted on its own, outside any run or paragraph, in a
+                    // single step.
 
                     paragraph.Append(run);
 
                     // Inserting before the parent rather than before xelement places the table
                     // ahead of the element that contains the marker.
-                    xelement.Parent.InsertBeforeSelf(paragraph);
+                    xelement.Parent.InsertBeforeSelf(table);
 
             table = null;
             paragraph = null;
