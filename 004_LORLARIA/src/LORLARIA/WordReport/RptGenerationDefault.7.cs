@@ -15,8 +15,8 @@ namespace LORLARIA.WordReport
         /// </summary>
         public static void CalculationHeaderDescriptionFormula(DocumentFormat.OpenXml.OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
         {
-            // Builds a results table from the list and inserts it, wrapped in a paragraph, before
-            // the parent of xelement. The list must hold at least one item, since its first entry
+            // Builds a results table from the list and inserts it before the parent of
+            // xelement. The list must hold at least one item, since its first entry
             // supplies the header text.
             DocumentFormat.OpenXml.Wordprocessing.Paragraph p = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
 
@@ -30,10 +30,9 @@ namespace LORLARIA.WordReport
                 new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                 new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                 new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                new TableLook() { Val = "04A0" },
-                new TableLayout() { Type = TableLayoutValues.Fixed }
-            )
+                new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+                new TableLayout() { Type = TableLayoutValues.Fixed },
+                new TableLook() { Val = "04A0" }
             ));
 
             string style = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation2");
@@ -44,25 +43,20 @@ namespace LORLARIA.WordReport
 
             //header
             TableStyle classic = new TableStyle() { Val = style };
-            TableProperties tr1 = new TableProperties();          
-            tr1.Append(classic);
 
             // The header always comes from the first list entry, whatever its dbSno, and an empty
             // list throws here.
             TableCell th = new TableCell(getTextObsHeaderSpecial(LstExecutionCorrectiveList[0].dbRange, true, true));
             TableCellProperties thProperties = new TableCellProperties();
-            if (!string.IsNullOrEmpty(style))
-            {
-                thProperties.Append(new TableStyle() { Val = style });
-            }
             // Spanning two grid columns lets the header run across both the range and the
             // description columns.
             thProperties.Append(new GridSpan() { Val = 2 });
             thProperties.Append(new NoWrap());
-            th.Append(thProperties);
+            th.PrependChild(thProperties);
             tr.Append(th);
 
-            tbl.Append(tr1);
+            // The style goes into the table's own properties.
+            tbl.GetFirstChild<TableProperties>().PrependChild(classic);
             tbl.Append(tr);
 
             // Only entries with dbSno of 3 or more become rows, so entries 1 and 2 never produce a
@@ -77,11 +71,11 @@ namespace LORLARIA.WordReport
                 // colorCode empty, so no shading is added.
                 if ((item.dbSno == 3) || (item.dbSno == 5))
                 {
-                    colorCode = "#ff0000";
+                    colorCode = "ff0000";
                 }
                 else if ((item.dbSno == 4) || (item.dbSno == 6))
                 {
-                    colorCode = "#00b050";
+                    colorCode = "00b050";
                 }             
 
                 // Under the filter above dbSno is never 2, so j is always 0 and false is always
@@ -89,18 +83,14 @@ namespace LORLARIA.WordReport
                 int j = item.dbSno == 2 ? 1 : 0;
 
                 // The range text is padded on the right with ten spaces.
-                TableCell tc1 = new TableCell(getTextObsDetails(item.dbRange + "".PadLeft(10), j != 0, true, false, colorCode),
-                    new TableProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }));
+                TableCell tc1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }),
+                    getTextObsDetails(item.dbRange + "".PadLeft(10), j != 0, true, false, colorCode));
 
                 if (item.dbSno >= 3)
                 {
-                    TableCellProperties tcbg1 = new TableCellProperties();
+                    // The cell's own properties, which hold its width, take the shading and no-wrap.
+                    TableCellProperties tcbg1 = tc1.TableCellProperties;
                     NoWrap noWrap = new NoWrap();
-                    if (!string.IsNullOrEmpty(style))
-                    {
-                        TableStyle cls1 = new TableStyle { Val = style };
-                        tcbg1.Append(cls1);
-                    }
                     // Shading is only appended when a colour was chosen, so cells outside 3 to 6
                     // keep the style's own background.
                     if (!string.IsNullOrEmpty(colorCode))
@@ -113,19 +103,10 @@ namespace LORLARIA.WordReport
                         });
                     }
                     tcbg1.Append(noWrap);
-                    tc1.Append(tcbg1);
                 }
 
-                TableCell tc2 = new TableCell(getTextObsDetails(item.dbDescription + "".PadLeft(10), j != 0, false, false, ""),
-                    new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
-
-                if (!string.IsNullOrEmpty(style))
-                {
-                    TableCellProperties tcbg11 = new TableCellProperties();
-                    TableStyle cls1 = new TableStyle { Val = style };
-                    tcbg11.Append(cls1);
-                    tc2.Append(tcbg11);
-                }
+                TableCell tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                    getTextObsDetails(item.dbDescription + "".PadLeft(10), j != 0, false, false, ""));
 
                 tr.Append(tc1);
                 tr.Append(tc2);
@@ -133,12 +114,11 @@ namespace LORLARIA.WordReport
                 tbl.Append(tr);
             }
 
-            run.Append(tbl);
             p.Append(run);
 
-            // The paragraph goes in before the parent of xelement, not before xelement itself, so
+            // The table goes in before the parent of xelement, not before xelement itself, so
             // xelement must have a parent.
-            xelement.Parent.InsertBeforeSelf(p);
+            xelement.Parent.InsertBeforeSelf(tbl);
 
             tbl = null;
             p = null;
