@@ -246,12 +246,9 @@ namespace LORLARIA.Business
                 DLEntity dlEntity = new DLEntity();
                 List<CustomDictionary> list = new List<CustomDictionary>();
                 CustomDictionary query = new CustomDictionary();
-                // The local record is loaded first and then some of its fields are overwritten
-                // with fixed values before it is written remotely.
+                // The local record is loaded first and its own fields are written remotely.
                 entity = dlEntity.GetEntitybyId(entityId, clientId);
                 string UserId = "9501";
-                entity.NIF = "500000000";
-                entity.Name = "EMPRESA EXEMPLO UNIPESSOAL";
                 query.Key = "AENTNFC"; query.Value = entity.NIF;
                 list.Add(query);
                 query = new CustomDictionary();
@@ -316,7 +313,7 @@ namespace LORLARIA.Business
                  string strQuery;
                   // The existence check uses the tax number alone, so the remote key for this
                   // table is AENTNFC.
-                  string Data = string.Format("Select * FROM TIGTENT WHERE AENTNFC = '{0}'",entity.NIF);
+                  string Data = string.Format("Select * FROM TIGTENT WHERE AENTNFC = '{0}'",BLACTIntegration.SqlText(entity.NIF));
                 BLACTIntegration connection = new BLACTIntegration();
                 DataTable dt = new DataTable();
                 dt = connection.ExecuteQuery(Data);
@@ -330,7 +327,7 @@ namespace LORLARIA.Business
                 }
                 else
                     //update
-                    strQuery = "UPDATE TIGTENT SET " + moquery +" WHERE AENTNFC = '"+entity.NIF+"'" ;
+                    strQuery = "UPDATE TIGTENT SET " + moquery +" WHERE AENTNFC = '"+BLACTIntegration.SqlText(entity.NIF)+"'" ;
 
 
 
