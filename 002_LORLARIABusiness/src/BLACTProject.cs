@@ -32,6 +32,7 @@ namespace LORLARIA.Business
             try
             {
                 string query = "Select skip "+(pageIndex * pageSize).ToString() + " first " + pageSize.ToString() + " 0 as hdn_ID, APINNUM as hdn_ProjectID,en.AENTNOM as EntityName, en.AENTNFC as EntityNIF, APINNUM as ProjectCode FROM TGAIPIN pr INNER JOIN TIGTENT en ON en.AENTNFC = pr.AENTNFC";
+                string countQuery = "Select count(*) FROM TGAIPIN pr INNER JOIN TIGTENT en ON en.AENTNFC = pr.AENTNFC";
                 // A null or empty filter returns the page unfiltered.
                 if (!string.IsNullOrEmpty(filterCondition))
                 {
@@ -45,14 +46,18 @@ namespace LORLARIA.Business
                         // Wildcards on both sides make this a substring match on the project
                         // number.
                         query += " AND APINNUM Like '%" + safeFilter + "%'";
+                        countQuery += " AND APINNUM Like '%" + safeFilter + "%'";
                     }
                     else
                     {
                         query += " WHERE APINNUM Like '%" + safeFilter + "%'";
+                        countQuery += " WHERE APINNUM Like '%" + safeFilter + "%'";
                     }
                 }
 
                 BLACTIntegration _BLACTIntegration = new BLACTIntegration();
+                DataTable dtCount = _BLACTIntegration.ExecuteQuery(countQuery);
+                recordCount = dtCount != null && dtCount.Rows.Count > 0 ? Convert.ToInt64(dtCount.Rows[0][0]) : 0;
                 return _BLACTIntegration.ExecuteQuery(query);
 
             }
