@@ -135,7 +135,7 @@ namespace LORLARIA.Business
                                     task.Status = lstworkflowstatus;
                                     if (objwork.ActivityStatus != null)
                                     {
-                                        if (!objwork.ActivityStatus.Equals("C") || !objwork.ActivityStatus.Equals("E") || !objwork.ActivityStatus.Equals("F"))
+                                        if (!objwork.ActivityStatus.Equals("C") && !objwork.ActivityStatus.Equals("E") && !objwork.ActivityStatus.Equals("F"))
                                         {
                                             task.IsEnable = false;
                                         }
