@@ -81,7 +81,7 @@ namespace LORLARIA.Business
                                        ReInspectionRequired = item.Field<bool>("ReInspectionRequired"),
                                        SignNotRequired = item.Field<bool>("SignNotRequired"),
                                        IsParallel = item.Field<bool>("IsAllowParallel"),
-                                       IsAllowMultipleUsers = item.Field<bool>("IsAllowMultipleUsers"),
+                                       IsAllowMultipleUsers = item.Field<bool?>("IsAllowMultipleUsers"),
                                        IsAllUserEditAccess = item.Field<bool>("IsAllUserEditAccess"),
                                        TaskNotRequired = item.Field<bool>("TaskNotRequired"),
                                        ServiceTypeId_CH_TblMastServiceType = item.Field<int?>("ServiceTypeId_CH_TblMastServiceType"),
