@@ -272,7 +272,7 @@ namespace LORLARIA.Business
                     ID_PI_BPMDefinitionActivites = item.Field<long>("ID"),
                     IsDeleted = false,
                     DurationInterval = item.Field<int?>("DurationInterval"),
-                    IsAllowMultipleUser = item.Field<bool>("IsAllowMultipleUsers"),
+                    IsAllowMultipleUser = item.Field<bool?>("IsAllowMultipleUsers"),
                     ActivityType = item.Field<string>("ActivityType"),
                 }).ToList<LORLARIA.Entity.BPMActivitiesExecution>();
 
