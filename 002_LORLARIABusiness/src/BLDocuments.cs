@@ -220,12 +220,12 @@ namespace LORLARIA.Business
 
                 using (pidevEntities db = new pidevEntities())
                 {
-                    // Min throws InvalidOperationException when the workflow has no detail rows,
-                    // so a workflow id with no steps makes the save fail here after the document
-                    // row is already written.
-                    var minvalue = db.PI_EscalationWorkFlowDetails.Where(b => b.ID_PI_EscalationWorkFlow == objDoc.ID_PI_EscalationWorkFlow).Min(a => a.ID);
+                    // A workflow id with no detail rows starts no escalation, and 0 is returned.
+                    var minvalue = db.PI_EscalationWorkFlowDetails.Where(b => b.ID_PI_EscalationWorkFlow == objDoc.ID_PI_EscalationWorkFlow).OrderBy(a => a.ID).Select(a => a.ID).FirstOrDefault();
                     _lstactivity = db.PI_EscalationWorkFlowDetails.Where(a => a.ID_PI_EscalationWorkFlow == objDoc.ID_PI_EscalationWorkFlow && a.ID == minvalue).ToList();
                 }
+                if (_lstactivity.Count == 0)
+                    return 0;
                 EscalationExecution.Document_ID = Convert.ToString(objDoc.ID);
                 EscalationExecution.DueDate = objDoc.ValidityDate;
                 // The alert date comes from the escalation connection with zero offsets and no
