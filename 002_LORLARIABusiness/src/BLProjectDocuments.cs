@@ -211,11 +211,12 @@ namespace LORLARIA.Business
                 List<PI_EscalationWorkFlowDetails> objWorkflow = new List<PI_EscalationWorkFlowDetails>();
                 using (pidevEntities dePI = new pidevEntities())
                 {
-                    // Min throws when the workflow has no details, so a workflow id with no steps
-                    // makes the save fail.
-                    var loMin = dePI.PI_EscalationWorkFlowDetails.Where(b => b.ID_PI_EscalationWorkFlow == objDoc.ID_PI_EscalationWorkFlow).Min(a => a.ID);
+                    // A workflow id with no steps starts no escalation, and 0 is returned.
+                    var loMin = dePI.PI_EscalationWorkFlowDetails.Where(b => b.ID_PI_EscalationWorkFlow == objDoc.ID_PI_EscalationWorkFlow).OrderBy(a => a.ID).Select(a => a.ID).FirstOrDefault();
                     objWorkflow = dePI.PI_EscalationWorkFlowDetails.Where(a => a.ID_PI_EscalationWorkFlow == objDoc.ID_PI_EscalationWorkFlow && a.ID == loMin).ToList();
                 }
+                if (objWorkflow.Count == 0)
+                    return 0;
 
                 objExecution.Document_ID = Convert.ToString(objDoc.DocumentID);
                 objExecution.DueDate = (DateTime?)objDoc.ValidityDate;
