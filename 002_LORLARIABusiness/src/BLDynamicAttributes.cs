@@ -150,7 +150,7 @@ namespace LORLARIA.Business
                     {
                         if (objconfig.DataType != "IM" && objconfig.DataType != "AT")
                         {
-                            if (objconfig.IsUnique.GetValueOrDefault(false))
+                            if (objconfig.IsUnique.GetValueOrDefault(false) && attValue.Value != null)
                             {
                                 if (dle.CheckDupliateDynamicAttributes(clientId, verticalId, ObjectId, objconfig.ID, attValue.Value.ToString()))
                                 {
