@@ -834,11 +834,11 @@ namespace LORLARIA.Business
                     {
                         Int32 ImportFrom = 0;
                         // A non-blank extra header is cut at its first underscore, so "Zone_3"
-                        // becomes "Zone". A header with no underscore gives IndexOf -1, and
-                        // Substring then throws. Two headers sharing the same prefix make
-                        // Columns.Add throw a duplicate-name error.
+                        // becomes "Zone". A header with no underscore is kept whole. Two
+                        // headers sharing the same prefix make Columns.Add throw a
+                        // duplicate-name error.
                         ImportFrom = wksheet.Cells[1, j].Value.ToString().IndexOf("_");
-                        Columnname1 = wksheet.Cells[1, j].Value.ToString().Substring(0, ImportFrom);
+                        Columnname1 = ImportFrom >= 0 ? wksheet.Cells[1, j].Value.ToString().Substring(0, ImportFrom) : wksheet.Cells[1, j].Value.ToString();
                         dtExcelData.Columns.Add(Columnname1);
                     }
                     else
@@ -1129,7 +1129,7 @@ namespace LORLARIA.Business
                     {
                         Int32 ImportFrom = 0;
                         ImportFrom = wksheet.Cells[1, j].Value.ToString().IndexOf("_");
-                        Columnname1 = wksheet.Cells[1, j].Value.ToString().Substring(0, ImportFrom);
+                        Columnname1 = ImportFrom >= 0 ? wksheet.Cells[1, j].Value.ToString().Substring(0, ImportFrom) : wksheet.Cells[1, j].Value.ToString();
                         dtExcelData.Columns.Add(Columnname1);
                     }
                     else
