@@ -4,11 +4,15 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using System.Xml.Linq;
 using System.ServiceModel.Web;
 using CH.Business;
 using DocumentFormat.OpenXml.Packaging;
 using OfficeOpenXml;
 using LORLARIA.Business;
+using LORLARIA.Entity;
 using LORLARIA.WordReport;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
@@ -183,6 +187,94 @@ namespace LORLARIA.Tests
             Assert.Equal("GetAllBrandPaging", fault.Detail.Method);
             Assert.False(string.IsNullOrEmpty(fault.Detail.Message));
             Assert.Equal(HttpStatusCode.InternalServerError, fault.StatusCode);
+        }
+
+        /// <summary>Runs the calls to the external inspection (ACT) service in an application domain whose ACTServiceURL is given.</summary>
+        public class ActHost : MarshalByRefObject
+        {
+            public string[] Lookups(Lookup.LookupTypes type, string parentId)
+            {
+                long count = 0;
+                return new BLACTEntity().GetAllLookUpItems(1, 1, 1, type, parentId, "", 10, 0, ref count).Select(l => l.Description + "=" + l.Value).ToArray();
+            }
+
+            public long[] ListCounts(string filter)
+            {
+                long projects = 0, projectObjects = 0;
+                new BLACTProject().GetAllProject(1, 1, 1, filter, 10, 0, ref projects);
+                new BLACTProjectObject().GetAllProjectObject(1, 1, 1, filter, 10, 0, ref projectObjects);
+                return new[] { projects, projectObjects };
+            }
+        }
+
+        /// <summary>
+        /// Serves the ACT service's GetData on a free local port: a count query gets 42, any other
+        /// query one establishment row. The queries received are kept in order.
+        /// </summary>
+        private static void WithActService(Action<ActHost, List<string>> test)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var queries = new List<string>();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            Task.Run(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = listener.GetContext(); } catch (Exception) { return; }
+                    string query = (string)Newtonsoft.Json.Linq.JObject.Parse(new StreamReader(context.Request.InputStream).ReadToEnd())["objQuery"]["queryString"];
+                    lock (queries) queries.Add(query);
+                    string table = query.Contains("count(*)") ? "[{\"n\":42}]" : "[{\"ALTRCOD\":\"38E004\",\"AENTNFC\":\"123\"}]";
+                    byte[] answer = System.Text.Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(new { GetDataResult = table }));
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                }
+            });
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            config.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", "ACTServiceURL"), new XAttribute("value", url)));
+            config.Save(folder + "host.config");
+            var domain = AppDomain.CreateDomain(typeof(ActHost).Name, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = folder + "host.config" });
+            try
+            {
+                test((ActHost)domain.CreateInstanceAndUnwrap(typeof(ActHost).Assembly.FullName, typeof(ActHost).FullName), queries);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                listener.Close();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ActObjectLookupsAskForTheEstablishmentsOfTheOwnerTheCallerNames()
+        {
+            WithActService((host, queries) =>
+            {
+                Assert.Equal(new[] { "38E004=123" }, host.Lookups(Lookup.LookupTypes.Object, "123"));
+                Assert.Equal(new[] { "38E004=123" }, host.Lookups(Lookup.LookupTypes.Object_NIF, "123"));
+
+                Assert.Equal(2, queries.Count);
+                Assert.All(queries, q => Assert.Contains("WHERE AENTNFC = '123'", q));
+            });
+        }
+
+        [Fact]
+        public void ActProjectListsGiveTheTotalCountThatTheServiceReports()
+        {
+            WithActService((host, queries) =>
+            {
+                Assert.Equal(new[] { 42L, 42L }, host.ListCounts("P1"));
+                Assert.Equal(2, queries.Count(q => q.StartsWith("Select count(*)") && q.EndsWith("WHERE APINNUM Like '%P1%'")));
+            });
         }
     }
 }
