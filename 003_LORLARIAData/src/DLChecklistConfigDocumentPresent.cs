@@ -51,17 +51,10 @@ namespace LORLARIA.Data
             {
                 foreach (CHECKLISTCONFIGDOCUMENTPRESENT item in DLT.CHECKLISTCONFIGDOCUMENTPRESENTs.Where(a => a.ID_PI_CHECKLISTCONFIGURATION == ID).ToList())
                 {
-                    // Remove gets a fresh copy holding the matched row's values, not the tracked
-                    // row loaded by this context.
-                    CHECKLISTCONFIGDOCUMENTPRESENT objStep = new CHECKLISTCONFIGDOCUMENTPRESENT();
-
-                    objStep.ID_DOCUMENTPRESENT = item.ID_DOCUMENTPRESENT;
-                    objStep.ID_PI_CHECKLISTCONFIGURATION = item.ID_PI_CHECKLISTCONFIGURATION;
-                    objStep.CREATORUSERID = item.CREATORUSERID;
-                    objStep.CREATIONDATE = item.CREATIONDATE;
-
-                    Remove(objStep);
+                    // The entity this context loaded is the one removed.
+                    DLT.CHECKLISTCONFIGDOCUMENTPRESENTs.Remove(item);
                 }
+                DLT.SaveChanges();
                 return ID;
             }
         }
