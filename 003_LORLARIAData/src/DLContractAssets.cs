@@ -98,7 +98,7 @@ namespace LORLARIA.Data
 
                     // The new items copy only the fields listed here; CurrenyDisplay and
                     // ContractToDate are not carried over.
-                    lstResult = lstResult.Where(a => a.Brand.ToLower().Contains(search.ToLower()) || a.AssetCategory.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || a.AssetSeals.ToLower().Contains(search.ToLower()) || a.SealPublishDate.ToString().ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
+                    lstResult = lstResult.Where(a => a.Brand.ToLower().Contains(search.ToLower()) || a.AssetCategory.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || (a.AssetSeals != null && a.AssetSeals.ToLower().Contains(search.ToLower())) || a.SealPublishDate.ToString().ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
                     {
                         ID = a.ID,
                         Brand = a.Brand,
@@ -108,9 +108,10 @@ namespace LORLARIA.Data
                         SealPublishDate = a.SealPublishDate
                     }).ToList();
                 }
-                // jtSorting is applied only when both jtStartIndex and jtPageSize are -1.
-                // Otherwise the list keeps its ContractToDate descending order.
-                if (jtStartIndex == -1 && jtPageSize == -1)
+                // jtSorting is applied whenever it is given; without it the list keeps its
+                // ContractToDate descending order. With both jtStartIndex and jtPageSize at -1 the
+                // whole list is returned.
+                if (jtSorting != null)
                 {
                     if (jtSorting != null)
                     {
@@ -163,6 +164,10 @@ namespace LORLARIA.Data
                 // RecordCount is set before Skip and Take, so it counts every matching row, not
                 // just the page.
                 RecordCount = lstResult.Count();
+                if (jtStartIndex == -1 && jtPageSize == -1)
+                {
+                    return lstResult;
+                }
                 return lstResult.Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
         }
@@ -236,7 +241,7 @@ namespace LORLARIA.Data
                 if (!String.IsNullOrEmpty(search))
                 {
 
-                    lstResult = lstResult.Where(a => a.Brand.ToLower().Contains(search.ToLower()) || a.AssetCategory.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || a.AssetSeals.ToLower().Contains(search.ToLower()) || a.SealPublishDate.ToString().ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
+                    lstResult = lstResult.Where(a => a.Brand.ToLower().Contains(search.ToLower()) || a.AssetCategory.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || (a.AssetSeals != null && a.AssetSeals.ToLower().Contains(search.ToLower())) || a.SealPublishDate.ToString().ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
                     {
                         ID = a.ID,
                         Brand = a.Brand,
@@ -326,7 +331,7 @@ namespace LORLARIA.Data
                         CurrenyDisplay = a.CurrenyDisplay,
                     }).ToList();
                 }
-                if (jtStartIndex == -1 && jtPageSize == -1)
+                if (jtSorting != null)
                 {
                     if (jtSorting != null)
                     {
@@ -383,6 +388,10 @@ namespace LORLARIA.Data
                 }
 
                 RecordCount = lstResult.Count();
+                if (jtStartIndex == -1 && jtPageSize == -1)
+                {
+                    return lstResult;
+                }
                 return lstResult.Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
         }
@@ -453,14 +462,15 @@ namespace LORLARIA.Data
                 {
                     lstResult = lstResult.Where(a => (a.ContractNumber ?? "").ToLower().Contains(Search.ToLower()) || (a.ContractName ?? "").ToLower().Contains(Search.ToLower()) || (a.AssetName ?? "").ToLower().Contains(Search.ToLower()) || (a.AssetSeals ?? "").ToLower().Contains(Search.ToLower()) || (a.AssetStatus ?? "").ToLower().Contains(Search.ToLower())).ToList();
                 }
-                if (jtStartIndex == -1 && jtPageSize == -1)
+                if (jtSorting != null)
                 {
-                    if (jtSorting != null)
-                    {
-                        lstResult = SortContractAssets(lstResult, jtSorting);
-                    }
+                    lstResult = SortContractAssets(lstResult, jtSorting);
                 }
                 RecordCount = lstResult.Count();
+                if (jtStartIndex == -1 && jtPageSize == -1)
+                {
+                    return lstResult;
+                }
                 return lstResult.Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
         }
@@ -495,14 +505,15 @@ namespace LORLARIA.Data
                                                       CandidaturePossibleDate = s.Candidature_Possible_Date,
                                                       SignaturePossibleDate = s.Signature_Possible_Date
                                                   }).ToList();
-                if (jtStartIndex == -1 && jtPageSize == -1)
+                if (jtSorting != null)
                 {
-                    if (jtSorting != null)
-                    {
-                        lstResult = SortContractAssets(lstResult, jtSorting);
-                    }
+                    lstResult = SortContractAssets(lstResult, jtSorting);
                 }
                 RecordCount = lstResult.Count();
+                if (jtStartIndex == -1 && jtPageSize == -1)
+                {
+                    return lstResult;
+                }
                 return lstResult.Skip(jtStartIndex).Take(jtPageSize).ToList();
             }
         }
