@@ -47,6 +47,21 @@ namespace LORLARIA.Tests
         }
 
         [Fact]
+        public void AnObjectFormStoresABlankNullableNumberAsNullAndSetsItsFlags()
+        {
+            var establishment = new PI_Establishment { ValidityInterval = 6 };
+
+            new DLObject().AssignCustomDictionaryToEntity(establishment, new List<CustomDictionary>
+            {
+                new CustomDictionary { Key = "ValidityInterval", Value = "" },
+                new CustomDictionary { Key = "InvoiceAddress", Value = "true" },
+            });
+
+            Assert.Null(establishment.ValidityInterval);
+            Assert.True(establishment.InvoiceAddress);
+        }
+
+        [Fact]
         public void TheContextLoadsTheWholeModelAndTranslatesTheDataQueriesToSqlWithoutADatabase()
         {
             using (var context = new pidevEntities())
