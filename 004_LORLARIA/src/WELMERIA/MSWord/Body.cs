@@ -226,10 +226,11 @@ namespace WELMERIA.MSWord
                 System.Drawing.Bitmap bitmap;
                 using (System.IO.FileStream stream = System.IO.File.OpenRead(imageFilePath))
                 {
-                    // The read leaves the stream at the end, so the Bitmap is built from a stream
-                    // already positioned past the data.
+                    // The read leaves the stream at the end, so it is rewound before the Bitmap
+                    // reads it.
                     ImgData = new byte[stream.Length];
                     stream.Read(ImgData, 0, ImgData.Length);
+                    stream.Position = 0;
                     bitmap = new System.Drawing.Bitmap(stream);
                     
                     stream.Dispose();
