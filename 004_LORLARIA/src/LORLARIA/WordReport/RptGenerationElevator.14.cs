@@ -69,6 +69,7 @@ namespace LORLARIA.WordReport
                 // Sizes the buffer to the whole file, so a single Read is expected to fill it.
                 data = new Byte[fs.Length];
                 fs.Read(data, 0, data.Length);
+                fs.Position = 0;
                 img = new System.Drawing.Bitmap(fs);
             }
 
@@ -125,6 +126,7 @@ namespace LORLARIA.WordReport
             paraPro1.Append(withParagraphStyleId);
 
             para.Append(paraPro1);
+            run.Append(text2);
             para.Append(run);
             return para;
         }
@@ -222,7 +224,7 @@ namespace LORLARIA.WordReport
             }
             if(bottomBorders==true)
             {
-                ParagraphBorders withBorder1 = new ParagraphBorders();
+                ParagraphBorders withBorder1 = paraPro1.GetFirstChild<ParagraphBorders>() ?? paraPro1.AppendChild(new ParagraphBorders());
                 BottomBorder withBottomBorder11 = new BottomBorder();
                 // The bottom style depends on whether a top border was drawn, so the frame stays
                 // symmetric.
@@ -235,7 +237,6 @@ namespace LORLARIA.WordReport
                     withBottomBorder11 = new BottomBorder() { Val = BorderValues.Single, Color = StyleDataSource.BorderColor, Size = (uint)12U, Space = (uint)6U };
                 }
                 withBorder1.Append(withBottomBorder11);
-                paraPro1.Append(withBorder1);
             }
             // Spacing after is always zero here, so consecutive level headers stack without a gap.
             SpacingBetweenLines withSpacingBetweenLines21 = new SpacingBetweenLines() { After = "0" };
