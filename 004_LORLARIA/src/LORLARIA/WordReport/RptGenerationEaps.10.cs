@@ -247,8 +247,7 @@ namespace LORLARIA.WordReport
         {
             Paragraph p = new Paragraph();
             ParagraphProperties pPr = new ParagraphProperties();
-            // Each requested edge gets its own ParagraphBorders element. When both flags are set,
-            // the properties therefore hold two border elements, not one element with both edges.
+            // Both requested edges go into one ParagraphBorders element.
             if (TopBorders)
             {
                 ParagraphBorders pBorders = new ParagraphBorders();
@@ -258,7 +257,7 @@ namespace LORLARIA.WordReport
             }
             if (bottomBorders)
             {
-                ParagraphBorders pBorders = new ParagraphBorders();
+                ParagraphBorders pBorders = pPr.GetFirstChild<ParagraphBorders>() ?? pPr.AppendChild(new ParagraphBorders());
                 BottomBorder b = new BottomBorder();
                 // Used alone, the bottom rule is a thick 3/4 pt line set 1 pt below the text. When
                 // it is paired with a top rule, both edges use the same single 1.5 pt line spaced
@@ -272,7 +271,6 @@ namespace LORLARIA.WordReport
                     b = new BottomBorder() { Val = BorderValues.Single, Color = StyleDataSource.BorderColor, Size = (UInt32)12, Space = (UInt32)6 };
                 }
                 pBorders.Append(b);
-                pPr.Append(pBorders);
             }
             // With neither flag set, the paragraph gets only the spacing and style, and no border
             // element.
