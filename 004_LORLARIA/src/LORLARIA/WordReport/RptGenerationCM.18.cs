@@ -260,7 +260,7 @@ namespace LORLARIA.WordReport
 
             ParagraphStyleId styleId = new ParagraphStyleId() { Val = pgstyle };
 
-            formatpropeties.Append(styleId);
+            formatpropeties.ParagraphStyleId = styleId;
 
             Run runphase = new Run();
 
@@ -319,7 +319,7 @@ namespace LORLARIA.WordReport
             Text texthead1 = new Text(pText);
             ParagraphStyleId paragraphStyleId = new ParagraphStyleId() { Val = pgstyle };
 
-            formatpropeties.Append(paragraphStyleId);
+            formatpropeties.ParagraphStyleId = paragraphStyleId;
 
             para.Append(formatpropeties);
 
