@@ -11,7 +11,7 @@ namespace LORLARIA.WordReport
     {
         /// <summary>
         /// Builds the factors table and inserts it before the parent of xelement, so xelement is
-        /// expected to sit inside a container that can take a sibling paragraph. An empty list
+        /// expected to sit inside a container that can take a sibling table. An empty list
         /// still yields the caption and header rows.
         /// </summary>
         private void CheckListExecutionCheckListResultView(WordprocessingDocument oDocument, OpenXmlElement xelement, List<BLExecutionResultView> LstExecutionChkResultView)
@@ -26,17 +26,14 @@ namespace LORLARIA.WordReport
                         new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                        new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                        new TableLook() { Val = "04A0" },
-                        new TableLayout() { Type = TableLayoutValues.Fixed }
-                    )
+                        new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+                        new TableLayout() { Type = TableLayoutValues.Fixed },
+                        new TableLook() { Val = "04A0" }
                 ));
 
             //Table
             DocumentFormat.OpenXml.Wordprocessing.Run objRun = new Run();
             string styleId = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableConclusion");
-            TableStyle tableStyle, tableStyle1;
-            TableProperties tableProperties;
             // tblcount is shared across the report, so each call takes the next caption number,
             // e.g. the third table is captioned "Tabela 3".
             tblcount = tblcount + 1;
@@ -52,51 +49,22 @@ namespace LORLARIA.WordReport
             tableCellProperties.Append(gridSpan);
             tableCellProperties.Append(noWrap);
             tableCellProperties.Append(tableCellVerticalAlignment);
-            if (!string.IsNullOrEmpty(styleId))
-            {
-                tableStyle = new TableStyle { Val = styleId };
-                tableCellProperties.Append(tableStyle);
-            }
-            tableCell.Append(tableCellProperties);
+            tableCell.PrependChild(tableCellProperties);
 
             tableRow.Append(tableCell);
 
-            tableProperties = new TableProperties();
-
-            // A TableProperties element is appended before every row, each carrying the same style
-            // id; this one is appended even when styleId is empty.
-            tableStyle1 = new TableStyle { Val = styleId };
-            tableProperties.Append(tableStyle1);
-            objTable.Append(tableProperties);
+            // The style id goes into the table's own properties, even when styleId is empty.
+            objTable.GetFirstChild<TableProperties>().PrependChild(new TableStyle { Val = styleId });
             objTable.Append(tableRow);
 
             //Cell
             tableRow = new TableRow();
             // Column widths are 500 and 6000 twips against a 9500-twip table, so the columns do
             // not fill the declared table width.
-            tableCell = new TableCell(getTextParaMeterHeader("Tipo" + "".PadLeft(10), true, true), new TableProperties(new TableCellWidth { Width = "500", Type = TableWidthUnitValues.Dxa }));
-            TableCell tableCell1 = new TableCell(getTextParaMeterHeader(" Descrição " + "".PadLeft(10), true, true), new TableProperties(new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa }));
-            if (!string.IsNullOrEmpty(styleId))
-            {
-                tableStyle = new TableStyle { Val = styleId };
-                tableStyle1 = new TableStyle { Val = styleId };
-                // Replacing TableCellProperties leaves only the style in the cell properties; the
-                // width is passed to the constructor as a TableProperties child and is not
-                // affected.
-                tableCell.TableCellProperties = new TableCellProperties();
-                tableCell.TableCellProperties.Append(tableStyle);
-                tableCell1.TableCellProperties = new TableCellProperties();
-                tableCell1.TableCellProperties.Append(tableStyle1);
-            }
+            tableCell = new TableCell(new TableCellProperties(new TableCellWidth { Width = "500", Type = TableWidthUnitValues.Dxa }), getTextParaMeterHeader("Tipo" + "".PadLeft(10), true, true));
+            TableCell tableCell1 = new TableCell(new TableCellProperties(new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa }), getTextParaMeterHeader(" Descrição " + "".PadLeft(10), true, true));
             tableRow.Append(tableCell);
             tableRow.Append(tableCell1);
-
-            tableProperties = new TableProperties();
-
-            tableStyle = new TableStyle { Val = styleId };
-            tableProperties.Append(tableStyle);
-
-            objTable.Append(tableProperties);
 
             objTable.Append(tableRow);
 
@@ -148,11 +116,11 @@ namespace LORLARIA.WordReport
                     {
                         if (execR.dbColorType == true)
                         {
-                            tableCell = new TableCell(getTextObsDetails("Green" + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth { Width = "500", Type = TableWidthUnitValues.Dxa }));
+                            tableCell = new TableCell(new TableCellProperties(new TableCellWidth { Width = "500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Green" + "".PadLeft(10), false, false, false, ""));
                         }
                         else
                         {
-                            tableCell = new TableCell(getTextObsDetails("Red" + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth { Width = "500", Type = TableWidthUnitValues.Dxa }));
+                            tableCell = new TableCell(new TableCellProperties(new TableCellWidth { Width = "500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Red" + "".PadLeft(10), false, false, false, ""));
                         }
                     }
                 }
@@ -160,49 +128,27 @@ namespace LORLARIA.WordReport
                 {
                     if (execR.dbColorType == true)
                     {
-                        tableCell = new TableCell(getTextObsDetails("Green" + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth { Width = "500", Type = TableWidthUnitValues.Dxa }));
+                        tableCell = new TableCell(new TableCellProperties(new TableCellWidth { Width = "500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Green" + "".PadLeft(10), false, false, false, ""));
                     }
                     else
                     {
-                        tableCell = new TableCell(getTextObsDetails("Red" + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth { Width = "500", Type = TableWidthUnitValues.Dxa }));
+                        tableCell = new TableCell(new TableCellProperties(new TableCellWidth { Width = "500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Red" + "".PadLeft(10), false, false, false, ""));
                     }
                 }
 
                 // Description is padded with ten trailing spaces, matching the padding used on the
                 // marker text and headers.
-                tableCell1 = new TableCell(getTextObsDetails(execR.dbColorDescription + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa }));
-
-                if (!string.IsNullOrEmpty(styleId))
-                {
-                    tableStyle = new TableStyle { Val = styleId };
-                    tableStyle1 = new TableStyle { Val = styleId };
-
-                    // Any cell properties already on the marker cell, including those set by the
-                    // image cell constructor, are replaced by a set holding only the style.
-                    tableCell.TableCellProperties = new TableCellProperties();
-                    tableCell.TableCellProperties.Append(tableStyle);
-
-                    tableCell1.TableCellProperties = new TableCellProperties();
-                    tableCell1.TableCellProperties.Append(tableStyle1);
-                }
+                tableCell1 = new TableCell(new TableCellProperties(new TableCellWidth { Width = "6000", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(execR.dbColorDescription + "".PadLeft(10), false, false, false, ""));
 
                 tableRow.Append(tableCell);
                 tableRow.Append(tableCell1);
 
-                tableProperties = new TableProperties();
-
-                tableStyle = new TableStyle { Val = styleId };
-                tableProperties.Append(tableStyle);
-
-                objTable.Append(tableProperties);
-
                 objTable.Append(tableRow);
             }
-            objRun.Append(objTable);
             par.Append(objRun);
-            // The table is wrapped in a run inside a new paragraph, which is inserted before
-            // xelement's parent; the caller's element itself is left in place.
-            xelement.Parent.InsertBeforeSelf(par);
+            // The table is inserted before xelement's parent; the caller's element itself is left
+            // in place.
+            xelement.Parent.InsertBeforeSelf(objTable);
 
             objTable = null;
             par = null;
