@@ -28,7 +28,7 @@ namespace LORLARIA.WordReport
 
         /// <summary>
         /// Builds a numbered two-column table (indicator, description) from the given results and
-        /// inserts it, wrapped in a paragraph, before the parent of xelement. An empty list still
+        /// inserts it before the parent of xelement. An empty list still
         /// produces the title row and the header row.
         /// </summary>
         private void CheckListExecutionCheckListResultView(WordprocessingDocument oDocument, OpenXmlElement xelement, List<BLExecutionResultView> LstExecutionChkResultView)
@@ -73,16 +73,15 @@ namespace LORLARIA.WordReport
                                                 Val = new EnumValue<BorderValues>(BorderValues.Inset),
                                                 Size = 2,
                                                 Space = 0
-                                            },
-                                            new TableLook() { Val = "04A0" },
-                                            new TableLayout() { Type = TableLayoutValues.Fixed })));
+                                            }),
+                                            new TableLayout() { Type = TableLayoutValues.Fixed },
+                                            new TableLook() { Val = "04A0" }));
 
 
 
             Run run = new Run();
 
             string tblStyleId = StyleSource.GetTableStyleId("TableConclusion");
-            TableStyle tblStyle;
 
             TableRow tRow = new TableRow();
             // tblcount is shared state that numbers every table in the report; incrementing it
@@ -105,60 +104,24 @@ namespace LORLARIA.WordReport
             tcp.Append(noWrap);
             tcp.Append(cellVertAlign);
 
-
-            // The style is added to the cell only when the style lookup returned a value; an empty
-            // id leaves the cell unstyled.
-            if (!string.IsNullOrEmpty(tblStyleId))
-            {
-                tblStyle = new TableStyle() { Val = tblStyleId };
-                tcp.Append(tblStyle);
-            }
-
-            tCell.Append(tcp);
+            tCell.PrependChild(tcp);
             tRow.Append(tCell);
 
-            TableProperties tblProp = new TableProperties();
-            // Unlike the cell branch above, this always writes a TableStyle, even when tblStyleId
-            // is null or empty.
-            tblStyle = new TableStyle() { Val = tblStyleId };
-            tblProp.Append(tblStyle);
-            // Widths are in dxa (twentieths of a point), so 9500 is 475 points; the header cells
-            // below use 500 and 6000 dxa.
-            tblProp.TableWidth = new TableWidth() { Width = "9500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) };
-
-            table.Append(tblProp);
+            // The table's own properties get the style, even when tblStyleId is null or empty.
+            table.GetFirstChild<TableProperties>().PrependChild(new TableStyle() { Val = tblStyleId });
             table.Append(tRow);
 
             tRow = new TableRow();
             tCell = new TableCell(
-                            getTextParaMeterHeader("Tipo" + "".PadLeft(10), true, false),
-                            new TableProperties(new TableCellWidth { Width = "500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }));
+                            new TableCellProperties(new TableCellWidth { Width = "500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }),
+                            getTextParaMeterHeader("Tipo" + "".PadLeft(10), true, false));
             TableCell tCellDescription = new TableCell(
-                            getTextParaMeterHeader(" Descrição " + "".PadLeft(10), true, false),
-                            new TableProperties(new TableCellWidth { Width = "6000", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }));
-            if (!string.IsNullOrEmpty(tblStyleId))
-            {
-                tblStyle = new TableStyle() { Val = tblStyleId };
-                // Assigning TableCellProperties replaces the cell's existing properties element,
-                // so the width given in the constructor may not survive when a style id exists.
-                tCell.TableCellProperties = new TableCellProperties();
-                tCell.TableCellProperties.Append(tblStyle);
-                tblStyle = new TableStyle() { Val = tblStyleId };
-                tCellDescription.TableCellProperties = new TableCellProperties();
-                tCellDescription.TableCellProperties.Append(tblStyle);
-            }
+                            new TableCellProperties(new TableCellWidth { Width = "6000", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }),
+                            getTextParaMeterHeader(" Descrição " + "".PadLeft(10), true, false));
 
             tRow.Append(tCell);
             tRow.Append(tCellDescription);
 
-            tblProp = new TableProperties();
-            tblStyle = new TableStyle() { Val = tblStyleId };
-            tblProp.Append(tblStyle);
-            tblProp.TableWidth = new TableWidth() { Width = "9500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) };
-
-            // A fresh TableProperties is appended before each row, so the table holds one
-            // properties element per row as well as the one passed to the constructor.
-            table.Append(tblProp);
             table.Append(tRow);
             int index = 0;
 
@@ -215,13 +178,13 @@ namespace LORLARIA.WordReport
                     {
                         if (objParameters.dbColorType != null && objParameters.dbColorType == true)
                         {
-                            tCell = new TableCell(getTextObsDetails("Green" + "".PadLeft(10), false, false, false, ""),
-                                                  new TableProperties(new TableCellWidth { Width = "500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }));
+                            tCell = new TableCell(new TableCellProperties(new TableCellWidth { Width = "500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }),
+                                                  getTextObsDetails("Green" + "".PadLeft(10), false, false, false, ""));
                         }
                         else
                         {
-                            tCell = new TableCell(getTextObsDetails("Red" + "".PadLeft(10), false, false, false, ""),
-                                                 new TableProperties(new TableCellWidth { Width = "500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }));
+                            tCell = new TableCell(new TableCellProperties(new TableCellWidth { Width = "500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }),
+                                                 getTextObsDetails("Red" + "".PadLeft(10), false, false, false, ""));
                         }
                     }
 
@@ -230,52 +193,35 @@ namespace LORLARIA.WordReport
                 {
                     if (objParameters.dbColorType != null && objParameters.dbColorType == true)
                     {
-                        tCell = new TableCell(getTextObsDetails("Green" + "".PadLeft(10), false, false, false, ""),
-                                              new TableProperties(new TableCellWidth { Width = "500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }));
+                        tCell = new TableCell(new TableCellProperties(new TableCellWidth { Width = "500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }),
+                                              getTextObsDetails("Green" + "".PadLeft(10), false, false, false, ""));
                     }
                     else
                     {
-                        tCell = new TableCell(getTextObsDetails("Red" + "".PadLeft(10), false, false, false, ""),
-                                              new TableProperties(new TableCellWidth { Width = "500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }));
+                        tCell = new TableCell(new TableCellProperties(new TableCellWidth { Width = "500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }),
+                                              getTextObsDetails("Red" + "".PadLeft(10), false, false, false, ""));
                     }
                 }
 
                 // A null dbColorDescription becomes an empty string in the concatenation, so the
                 // row still has a description cell, padded with ten spaces.
-                tCellDescription = new TableCell(getTextObsDetails(objParameters.dbColorDescription + "".PadLeft(10), false, false, false, ""),
-                                      new TableProperties(new TableCellWidth { Width = "6000", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }));
-                if (!string.IsNullOrEmpty(tblStyleId))
-                {
-                    tblStyle = new TableStyle() { Val = tblStyleId };
-                    tCell.TableCellProperties = new TableCellProperties();
-                    tCell.TableCellProperties.Append(tblStyle);
-                    tblStyle = new TableStyle() { Val = tblStyleId };
-                    tCellDescription.TableCellProperties = new TableCellProperties();
-                    tCellDescription.TableCellProperties.Append(tblStyle);
-                }
+                tCellDescription = new TableCell(new TableCellProperties(new TableCellWidth { Width = "6000", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) }),
+                                      getTextObsDetails(objParameters.dbColorDescription + "".PadLeft(10), false, false, false, ""));
 
                 tRow.Append(tCell);
 
                 tRow.Append(tCellDescription);
 
-                tblProp = new TableProperties();
-                tblStyle = new TableStyle() { Val = tblStyleId };
-                tblProp.Append(tblStyle);
-                tblProp.TableWidth = new TableWidth() { Width = "9500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) };
-
-                table.Append(tblProp);
                 table.Append(tRow);
             }
 
 
-            // The whole table is appended inside a run inside a paragraph, and that paragraph is
-            // what gets inserted into the document.
-            run.Append(table);
+            // The table itself is what gets inserted into the document.
             newParagraph.Append(run);
 
             // The table is placed before xelement's parent, not before xelement itself, so
             // xelement must have a parent or this line throws.
-            xelement.Parent.InsertBeforeSelf(newParagraph);
+            xelement.Parent.InsertBeforeSelf(table);
 
             table = null;
             newParagraph = null;
