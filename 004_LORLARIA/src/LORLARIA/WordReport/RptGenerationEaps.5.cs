@@ -37,7 +37,7 @@ namespace LORLARIA.WordReport
         {
 
             Wres.Paragraph oPara = new Wres.Paragraph();
-            Wres.Table oTable = new Wres.Table(new Wres.TableProperties(new Wres.TableWidth() { Width = "9500", Type = Wres.TableWidthUnitValues.Dxa }, new Wres.TableBorders(new Wres.TopBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.BottomBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.LeftBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.RightBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.InsideHorizontalBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Inset), Size = 2U, Space = 0U }, new Wres.InsideVerticalBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Inset), Size = 2U, Space = 0U }, new Wres.TableLook() { Val = "04A0" }, new Wres.TableLayout() { Type = Wres.TableLayoutValues.Fixed })));
+            Wres.Table oTable = new Wres.Table(new Wres.TableProperties(new Wres.TableWidth() { Width = "9500", Type = Wres.TableWidthUnitValues.Dxa }, new Wres.TableBorders(new Wres.TopBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.BottomBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.LeftBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.RightBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.InsideHorizontalBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Inset), Size = 2U, Space = 0U }, new Wres.InsideVerticalBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Inset), Size = 2U, Space = 0U }), new Wres.TableLayout() { Type = Wres.TableLayoutValues.Fixed }, new Wres.TableLook() { Val = "04A0" }));
             Wres.Run oRun = new Wres.Run();
 
             string strPageNumCaption = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableConclusion");
@@ -45,13 +45,11 @@ namespace LORLARIA.WordReport
             Wres.TableRow oTblRow;
             Wres.TableCell oTblCell;
             Wres.TableCell oTableCell;
-            Wres.TableProperties oTableProperties;
             Wres.GridSpan oGridSpan;
             Wres.TableCellProperties oTableCellProperties;
             Wres.NoWrap oNoWrap;
             Wres.TableCellVerticalAlignment oTableCellVerticalAlignment;
             Wres.TableStyle oTableStyle;
-            Wres.TableWidth oTableWidth;
 
             oTblRow = new Wres.TableRow();
             // This bumps the shared table counter before building the caption. The caption
@@ -79,28 +77,13 @@ namespace LORLARIA.WordReport
             oTableCellProperties.Append(oNoWrap);
             oTableCellProperties.Append(oTableCellVerticalAlignment);
 
-            // A table style is added only when the "TableConclusion" style id resolves. An empty
-            // id leaves the cell unstyled.
-            if (!string.IsNullOrEmpty(strPageNumCaption))
-            {
-                oTableStyle = new Wres.TableStyle();
-                oTableStyle.Val = strPageNumCaption;
-                oTableCellProperties.Append(oTableStyle);
-            }
-
-            oTblCell.Append(oTableCellProperties);
+            oTblCell.PrependChild(oTableCellProperties);
             oTblRow.Append(oTblCell);
 
-            oTableProperties = new Wres.TableProperties();
+            // The table's own properties get the style, even when the style id is empty.
             oTableStyle = new Wres.TableStyle();
             oTableStyle.Val = strPageNumCaption;
-            oTableProperties.Append(oTableStyle);
-            oTableWidth = new Wres.TableWidth();
-            oTableWidth.Width = "9500";
-            oTableWidth.Type = Wres.TableWidthUnitValues.Dxa;
-            oTableProperties.TableWidth = oTableWidth;
-
-            oTable.Append(oTableProperties);
+            oTable.GetFirstChild<Wres.TableProperties>().PrependChild(oTableStyle);
             oTable.Append(oTblRow);
 
 
@@ -111,31 +94,17 @@ namespace LORLARIA.WordReport
             // Widths are in dxa, which is twentieths of a point. The two columns take 500 + 6000 =
             // 6500 dxa out of the 9500 dxa (475 pt) table width.
             oTblCell = new Wres.TableCell(
-            getTextParaMeterHeader(lblType + "".PadLeft(10), true, false, true), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }));
+            new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }), getTextParaMeterHeader(lblType + "".PadLeft(10), true, false, true));
 
 
             string lblDescription = LORLARIA.TranslationLayer.Translation.GetString("lblEaps_Description", "Descrição");
 
             oTableCell = new Wres.TableCell(
-                getTextParaMeterHeader(" " + lblDescription + " " + "".PadLeft(10), true, false, true),
-                new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "6000", Type = Wres.TableWidthUnitValues.Dxa }));
+                new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "6000", Type = Wres.TableWidthUnitValues.Dxa }),
+                getTextParaMeterHeader(" " + lblDescription + " " + "".PadLeft(10), true, false, true));
 
-            if (!string.IsNullOrEmpty(strPageNumCaption))
-            {
-                oTableStyle = new Wres.TableStyle();
-                oTableStyle.Val = strPageNumCaption;
-                // This replaces the properties created with the cell. The 500 dxa width set above
-                // is dropped, and only the style is kept.
-                oTblCell.TableCellProperties = new Wres.TableCellProperties();
-                oTblCell.TableCellProperties.Append(oTableStyle);
-
-                Wres.TableStyle oTableStyle2 = new Wres.TableStyle();
-                oTableStyle2.Val = strPageNumCaption;
-                oTableCell.TableCellProperties = new Wres.TableCellProperties();
-                oTableCell.TableCellProperties.Append(oTableStyle2);
-            }
             // This makes sure both cells have properties, so the vertical alignment below always
-            // has a parent. That covers the case where no style id was found.
+            // has a parent.
             if (oTblCell.TableCellProperties == null)
             {
                 oTblCell.TableCellProperties = new Wres.TableCellProperties();
@@ -151,16 +120,6 @@ namespace LORLARIA.WordReport
             oTblRow.Append(oTblCell);
             oTblRow.Append(oTableCell);
 
-            oTableProperties = new Wres.TableProperties();
-            oTableStyle = new Wres.TableStyle();
-            oTableStyle.Val = strPageNumCaption;
-            oTableProperties.Append(oTableStyle);
-            oTableWidth = new Wres.TableWidth();
-            oTableWidth.Width = "9500";
-            oTableWidth.Type = Wres.TableWidthUnitValues.Dxa;
-            oTableProperties.TableWidth = oTableWidth;
-
-            oTable.Append(oTableProperties);
             oTable.Append(oTblRow);
 
             foreach (BLExecutionResultView oChkResultView in LstExecutionChkResultView)
@@ -213,39 +172,25 @@ namespace LORLARIA.WordReport
                     {
                         if (oChkResultView.dbColorType == true)
                             oTblCell = new Wres.TableCell(
-                            getTextObsDetails("Green" + "".PadLeft(10), false, false), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }));
+                            new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }), getTextObsDetails("Green" + "".PadLeft(10), false, false));
                         else
                             oTblCell = new Wres.TableCell(
-                            getTextObsDetails("Red" + "".PadLeft(10), false, false), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }));
+                            new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }), getTextObsDetails("Red" + "".PadLeft(10), false, false));
                     }
                 }
                 else
                 {
                     if (oChkResultView.dbColorType == true)
                         oTblCell = new Wres.TableCell(
-                        getTextObsDetails("Green" + "".PadLeft(10), false, false), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }));
+                        new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }), getTextObsDetails("Green" + "".PadLeft(10), false, false));
                     else
                         oTblCell = new Wres.TableCell(
-                        getTextObsDetails("Red" + "".PadLeft(10), false, false), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }));
+                        new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "500", Type = Wres.TableWidthUnitValues.Dxa }), getTextObsDetails("Red" + "".PadLeft(10), false, false));
                 }
                 // The description is padded with ten trailing spaces, like the header labels.
                 oTableCell = new Wres.TableCell(
-                   getTextObsDetails(oChkResultView.dbColorDescription + "".PadLeft(10), false, false), new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "6000", Type = Wres.TableWidthUnitValues.Dxa }));
+                   new Wres.TableCellProperties(new Wres.TableCellWidth() { Width = "6000", Type = Wres.TableWidthUnitValues.Dxa }), getTextObsDetails(oChkResultView.dbColorDescription + "".PadLeft(10), false, false));
 
-                if (!string.IsNullOrEmpty(strPageNumCaption))
-                {
-                    oTableStyle = new Wres.TableStyle();
-                    oTableStyle.Val = strPageNumCaption;
-                    // This replaces the properties built with the cells. The 500 and 6000 dxa
-                    // widths are dropped when a style id exists.
-                    oTblCell.TableCellProperties = new Wres.TableCellProperties();
-                    oTblCell.TableCellProperties.Append(oTableStyle);
-
-                    Wres.TableStyle oTableStyle2 = new Wres.TableStyle();
-                    oTableStyle2.Val = strPageNumCaption;
-                    oTableCell.TableCellProperties = new Wres.TableCellProperties();
-                    oTableCell.TableCellProperties.Append(oTableStyle2);
-                }
                 // The image cell comes from WELMERIA.MSWord.TableCell, so its properties are not set
                 // here. This guarantees they exist before alignment is assigned.
                 if (oTblCell.TableCellProperties == null)
@@ -264,30 +209,15 @@ namespace LORLARIA.WordReport
                 oTblRow.Append(oTblCell);
                 oTblRow.Append(oTableCell);
 
-
-                // A TableProperties element with the same style and 9500 dxa width is appended
-                // before every row, matching what the header rows do.
-                oTableProperties = new Wres.TableProperties();
-                oTableStyle = new Wres.TableStyle();
-                oTableStyle.Val = strPageNumCaption;
-                oTableProperties.Append(oTableStyle);
-                oTableWidth = new Wres.TableWidth();
-                oTableWidth.Width = "9500";
-                oTableWidth.Type = Wres.TableWidthUnitValues.Dxa;
-                oTableProperties.TableWidth = oTableWidth;
-
-                oTable.Append(oTableProperties);
                 oTable.Append(oTblRow);
             }
 
-            // The table is wrapped in a run and a paragraph so that it can be inserted as one
-            // element.
-            oRun.Append(oTable);
+            // The table itself is inserted as one element.
             oPara.Append(oRun);
 
-            // The paragraph goes before xelement's parent, not before xelement itself. The
+            // The table goes before xelement's parent, not before xelement itself. The
             // marker's container therefore stays after the table.
-            xelement.Parent.InsertBeforeSelf(oPara);
+            xelement.Parent.InsertBeforeSelf(oTable);
 
             oTable = null;
             oPara = null;
