@@ -17,8 +17,8 @@ namespace LORLARIA.WordReport
     {
         
         /// <summary>
-        /// Builds the mitigating/aggravating factors table and inserts it, wrapped in a run and
-        /// paragraph, before the parent of xelement. One row is added per entry of
+        /// Builds the mitigating/aggravating factors table and inserts it before the parent of
+        /// xelement. One row is added per entry of
         /// LstExecutionChkResultView; an empty list still yields the caption row and the column
         /// heading row.
         /// </summary>
@@ -35,9 +35,9 @@ namespace LORLARIA.WordReport
                    new DocumentFormat.OpenXml.Wordprocessing.LeftBorder() { Val = new DocumentFormat.OpenXml.EnumValue<DocumentFormat.OpenXml.Wordprocessing.BorderValues>(DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single), Size = (UInt32Value)2U, Space = (UInt32Value)0U },
                    new DocumentFormat.OpenXml.Wordprocessing.RightBorder() { Val = new DocumentFormat.OpenXml.EnumValue<DocumentFormat.OpenXml.Wordprocessing.BorderValues>(DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single), Size = (UInt32Value)2U, Space = (UInt32Value)0U },
                    new DocumentFormat.OpenXml.Wordprocessing.InsideHorizontalBorder() { Val = new EnumValue<DocumentFormat.OpenXml.Wordprocessing.BorderValues>(DocumentFormat.OpenXml.Wordprocessing.BorderValues.Inset), Size = (UInt32Value)2U, Space = (UInt32Value)0U },
-                   new DocumentFormat.OpenXml.Wordprocessing.InsideVerticalBorder() { Val = new EnumValue<DocumentFormat.OpenXml.Wordprocessing.BorderValues>(DocumentFormat.OpenXml.Wordprocessing.BorderValues.Inset), Size = (UInt32Value)2U, Space = (UInt32Value)0U },
-                             new DocumentFormat.OpenXml.Wordprocessing.TableLook() { Val = "04A0" },
-                           new DocumentFormat.OpenXml.Wordprocessing.TableLayout() { Type = DocumentFormat.OpenXml.Wordprocessing.TableLayoutValues.Fixed })));
+                   new DocumentFormat.OpenXml.Wordprocessing.InsideVerticalBorder() { Val = new EnumValue<DocumentFormat.OpenXml.Wordprocessing.BorderValues>(DocumentFormat.OpenXml.Wordprocessing.BorderValues.Inset), Size = (UInt32Value)2U, Space = (UInt32Value)0U }),
+                             new DocumentFormat.OpenXml.Wordprocessing.TableLayout() { Type = DocumentFormat.OpenXml.Wordprocessing.TableLayoutValues.Fixed },
+                             new DocumentFormat.OpenXml.Wordprocessing.TableLook() { Val = "04A0" }));
 
             DocumentFormat.OpenXml.Wordprocessing.Run run = new DocumentFormat.OpenXml.Wordprocessing.Run();
             string TableStyleid = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableConclusion");
@@ -59,26 +59,12 @@ namespace LORLARIA.WordReport
             tccp.Append(noWrap);
             tccp.Append(tableCellVerticalAlignment1);
 
-
-            // A cell-level style is added only when a style id was found, because an empty Val
-            // would not name any style.
-            if (!string.IsNullOrEmpty(TableStyleid))
-            {
-                DocumentFormat.OpenXml.Wordprocessing.TableStyle tableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyleid };
-                tccp.Append(tableStyle);
-            }
-            tc.Append(tccp);
+            tc.PrependChild(tccp);
             tr.Append(tc);
 
-            DocumentFormat.OpenXml.Wordprocessing.TableProperties tblpHeadingProp = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
-            // This table-level style is added even when TableStyleid is empty, unlike the
-            // cell-level style guarded above.
+            // The table-level style is added even when TableStyleid is empty.
             DocumentFormat.OpenXml.Wordprocessing.TableStyle tbltableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyleid };
-            tblpHeadingProp.Append(tbltableStyle);
-            tblpHeadingProp.TableWidth = new DocumentFormat.OpenXml.Wordprocessing.TableWidth() { Width = "9500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa };
-            // A new properties block with the 9500 dxa width is appended before each row,
-            // including the caption row, heading row and every detail row.
-            table.Append(tblpHeadingProp);
+            table.GetFirstChild<DocumentFormat.OpenXml.Wordprocessing.TableProperties>().PrependChild(tbltableStyle);
             table.Append(tr);
 
 
@@ -91,25 +77,14 @@ namespace LORLARIA.WordReport
             tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextParaMeterHeader("Tipo" + "".PadLeft(10), true, false));
             // Column widths are 500 dxa for the marker and 6000 dxa for the description, against
             // the 9500 dxa table width set above.
-            tc.Append(new Word.TableProperties(
+            tc.PrependChild(new Word.TableCellProperties(
                 new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth { Width = "500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa }));
 
             DocumentFormat.OpenXml.Wordprocessing.TableCell tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextParaMeterHeader(" Descrição " + "".PadLeft(10), true, false));
-            tc1.Append(new Word.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth { Width = "6000", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa }));
+            tc1.PrependChild(new Word.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth { Width = "6000", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa }));
 
-            if (!string.IsNullOrEmpty(TableStyleid))
-            {
-                DocumentFormat.OpenXml.Wordprocessing.TableStyle tableStyle1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyleid };
-                DocumentFormat.OpenXml.Wordprocessing.TableStyle tableStyle2 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyleid };
-                // When a style id exists, the cell properties are replaced, which discards any
-                // cell properties the cell already had.
-                tc.TableCellProperties = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
-                tc.TableCellProperties.Append(tableStyle1);
-                tc1.TableCellProperties = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
-                tc1.TableCellProperties.Append(tableStyle2);
-            }
             // The null checks guarantee the cells have properties before the vertical alignment is
-            // set below, whether or not a style was applied.
+            // set below.
             if(tc.TableCellProperties ==null)
             {
                 tc.TableCellProperties = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
@@ -118,17 +93,10 @@ namespace LORLARIA.WordReport
             {
                 tc1.TableCellProperties = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
             }
-            // Vertical alignment is set after the style, so it is not lost when the style branch
-            // replaces the cell properties.
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
             tc1.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
             tr.Append(tc);
             tr.Append(tc1);
-            tblpHeadingProp = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
-            tbltableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyleid };
-            tblpHeadingProp.Append(tbltableStyle);
-            tblpHeadingProp.TableWidth = new DocumentFormat.OpenXml.Wordprocessing.TableWidth() { Width = "9500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa };
-            table.Append(tblpHeadingProp);
             table.Append(tr);
 
 
@@ -186,13 +154,13 @@ namespace LORLARIA.WordReport
                         if (objBLExecutionResultView.dbColorType == true)
                         {
                             tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails("Green" + "".PadLeft(10), false, false));
-                            tc.Append(new Word.TableProperties(
+                            tc.PrependChild(new Word.TableCellProperties(
                                 new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth { Width = "500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa }));
                         }
                         else
                         {
                             tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails("Red" + "".PadLeft(10), false, false));
-                            tc.Append(new Word.TableProperties(
+                            tc.PrependChild(new Word.TableCellProperties(
                                 new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth { Width = "500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa }));
                         }
 
@@ -203,13 +171,13 @@ namespace LORLARIA.WordReport
                     if (objBLExecutionResultView.dbColorType == true)
                     {
                         tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails("Green" + "".PadLeft(10), false, false));
-                        tc.Append(new Word.TableProperties(
+                        tc.PrependChild(new Word.TableCellProperties(
                             new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth { Width = "500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa }));
                     }
                     else
                     {
                         tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails("Red" + "".PadLeft(10), false, false));
-                        tc.Append(new Word.TableProperties(
+                        tc.PrependChild(new Word.TableCellProperties(
                             new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth { Width = "500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa }));
                     }
 
@@ -217,19 +185,8 @@ namespace LORLARIA.WordReport
                 // dbColorDescription is written as given; a null description still yields the ten
                 // padding spaces.
                 DocumentFormat.OpenXml.Wordprocessing.TableCell tc2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails(objBLExecutionResultView.dbColorDescription + "".PadLeft(10), false, false));
-                tc2.Append(new Word.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth { Width = "6000", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa }));
+                tc2.PrependChild(new Word.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth { Width = "6000", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa }));
 
-                if (!string.IsNullOrEmpty(TableStyleid))
-                {
-                    DocumentFormat.OpenXml.Wordprocessing.TableStyle tableStyle1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyleid };
-                    DocumentFormat.OpenXml.Wordprocessing.TableStyle tableStyle2 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyleid };
-                    // As in the heading, the style branch replaces the cell properties of both the
-                    // marker cell and the description cell for each row.
-                    tc.TableCellProperties = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
-                    tc.TableCellProperties.Append(tableStyle1);
-                    tc2.TableCellProperties = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
-                    tc2.TableCellProperties.Append(tableStyle2);
-                }
                 if (tc.TableCellProperties == null)
                 {
                     tc.TableCellProperties = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
@@ -246,21 +203,13 @@ namespace LORLARIA.WordReport
                 tr.Append(tc);
                 tr.Append(tc2);
 
-
-                tblpHeadingProp = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
-                tbltableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyleid };
-                tblpHeadingProp.Append(tbltableStyle);
-                tblpHeadingProp.TableWidth = new DocumentFormat.OpenXml.Wordprocessing.TableWidth() { Width = "9500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa };
-
-                table.Append(tblpHeadingProp);
                 table.Append(tr);
                              
             }
-            // The table is placed inside a run inside a new paragraph, and that paragraph is
-            // inserted before the parent of xelement, so xelement must have a parent.
-            run.Append(table);
+            // The table is inserted before the parent of xelement, so xelement must have a
+            // parent.
             p.Append(run);
-            xelement.Parent.InsertBeforeSelf(p);
+            xelement.Parent.InsertBeforeSelf(table);
             table = null;
             p = null;
             run = null;
