@@ -79,21 +79,18 @@ namespace LORLARIA.WordReport
                                                                                         Val = new EnumValue<BorderValues>(BorderValues.Inset),
                                                                                         Size = 2,
                                                                                         Space = 0
+                                                                                    }),
+                                                                                    new TableLayout
+                                                                                    {
+                                                                                        Type = TableLayoutValues.Fixed
                                                                                     },
                                                                                     new TableLook
                                                                                     {
                                                                                         Val = "04A0"
-                                                                                    },
-                                                                                    new TableLayout
-                                                                                    {
-                                                                                        Type = TableLayoutValues.Fixed
-                                                                                    })));
+                                                                                    }));
             Run oRun = new Run();
             string strStyle = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableConclusion");
 
-
-            TableStyle hstyle;
-            TableStyle cstyle;
 
             TableRow row = new TableRow();
             // tblcount is incremented before use, so the first table built through this class is
@@ -110,68 +107,34 @@ namespace LORLARIA.WordReport
             tblCellProps.Append(span);
             tblCellProps.Append(wrap);
             tblCellProps.Append(verticalAlignment);
-            // The style is applied only when StyleSource resolves "TableConclusion" to a non-empty
-            // id. Otherwise the cell keeps the table's default formatting.
-            if (!string.IsNullOrEmpty(strStyle))
-            {
-                hstyle = new TableStyle { Val = strStyle };
-                tblCellProps.Append(hstyle);
-            }
 
-            cell.Append(tblCellProps);
+            cell.PrependChild(tblCellProps);
             row.Append(cell);
-            // A table-level TableStyle/TableWidth block is appended before each row, carrying the
-            // same 9500 dxa width as the initial properties.
-            oTable.Append(new TableProperties(
-                                            new TableStyle { Val = strStyle },
-                                            new TableWidth
-                                            {
-                                                Width = "9500",
-                                                Type = TableWidthUnitValues.Dxa
-                                            }));
+            // The table's own properties carry the style.
+            oTable.GetFirstChild<TableProperties>().PrependChild(new TableStyle { Val = strStyle });
             oTable.Append(row);
             row = new TableRow();
 
             // Column widths are in dxa (twentieths of a point). Tipo is 500 dxa (25 pt) and
             // Descrição is 6000 dxa (300 pt), which sums to less than the 9500 dxa table width.
             // The header labels are padded with ten trailing spaces.
-            cell = new TableCell(getTextParaMeterHeader("Tipo" + ("".PadLeft(10)), true, false), new TableProperties(
+            cell = new TableCell(new TableCellProperties(
                                 new TableCellWidth
                                 {
                                     Width = "500",
                                     Type = TableWidthUnitValues.Dxa
-                                })
+                                }), getTextParaMeterHeader("Tipo" + ("".PadLeft(10)), true, false)
                                 );
 
-            TableCell descCell = new TableCell(getTextParaMeterHeader(" Descrição " + ("".PadLeft(10)), true, false), new TableProperties(
+            TableCell descCell = new TableCell(new TableCellProperties(
                                 new TableCellWidth
                                 {
                                     Width = "6000",
                                     Type = TableWidthUnitValues.Dxa
-                                }));
-
-            if (!string.IsNullOrEmpty(strStyle))
-            {
-                hstyle = new TableStyle { Val = strStyle };
-                cstyle = new TableStyle { Val = strStyle };
-                // A fresh TableCellProperties replaces the one set from the constructor argument,
-                // and only the style is appended to it.
-                cell.TableCellProperties = new TableCellProperties();
-                cell.TableCellProperties.Append(hstyle);
-                descCell.TableCellProperties = new TableCellProperties();
-                descCell.TableCellProperties.Append(cstyle);
-
-            }
+                                }), getTextParaMeterHeader(" Descrição " + ("".PadLeft(10)), true, false));
 
             row.Append(cell);
             row.Append(descCell);
-            oTable.Append(new TableProperties(
-                                            new TableStyle { Val = strStyle },
-                                            new TableWidth
-                                            {
-                                                Width = "9500",
-                                                Type = TableWidthUnitValues.Dxa
-                                            }));
             oTable.Append(row);
 
 
@@ -233,21 +196,21 @@ namespace LORLARIA.WordReport
                         {
                             // In the text fallback, the label is "Green" or "Red" padded with ten
                             // spaces, in a cell kept at the 500 dxa Tipo width.
-                            cell = new TableCell(getTextObsDetails("Green" + ("".PadLeft(10)), false, false, false, ""), new TableProperties(
+                            cell = new TableCell(new TableCellProperties(
                             new TableCellWidth
                             {
                                 Width = "500",
                                 Type = TableWidthUnitValues.Dxa
-                            }));
+                            }), getTextObsDetails("Green" + ("".PadLeft(10)), false, false, false, ""));
                         }
                         else
                         {
-                            cell = new TableCell(getTextObsDetails("Red" + ("".PadLeft(10)), false, false, false, ""), new TableProperties(
+                            cell = new TableCell(new TableCellProperties(
                              new TableCellWidth
                              {
                                  Width = "500",
                                  Type = TableWidthUnitValues.Dxa
-                             }));
+                             }), getTextObsDetails("Red" + ("".PadLeft(10)), false, false, false, ""));
                         }
                     }
                 }
@@ -255,66 +218,46 @@ namespace LORLARIA.WordReport
                 {
                     if (oRow.dbColorType == true)
                     {
-                        cell = new TableCell(getTextObsDetails("Green" + ("".PadLeft(10)), false, false, false, ""), new TableProperties(
+                        cell = new TableCell(new TableCellProperties(
                          new TableCellWidth
                          {
                              Width = "500",
                              Type = TableWidthUnitValues.Dxa
-                         }));
+                         }), getTextObsDetails("Green" + ("".PadLeft(10)), false, false, false, ""));
                     }
                     else
                     {
-                        cell = new TableCell(getTextObsDetails("Red" + ("".PadLeft(10)), false, false, false, ""), new TableProperties(
+                        cell = new TableCell(new TableCellProperties(
                             new TableCellWidth
                             {
                                 Width = "500",
                                 Type = TableWidthUnitValues.Dxa
-                            }));
+                            }), getTextObsDetails("Red" + ("".PadLeft(10)), false, false, false, ""));
                     }
                 }
 
                 // The description is padded with ten trailing spaces, matching the header cell
                 // text.
-                descCell = new TableCell(getTextObsDetails(oRow.dbColorDescription + ("".PadLeft(10)), false, false, false, ""), new TableProperties(
+                descCell = new TableCell(new TableCellProperties(
                                     new TableCellWidth
                                     {
                                         Width = "6000",
                                         Type = TableWidthUnitValues.Dxa
-                                    })
+                                    }), getTextObsDetails(oRow.dbColorDescription + ("".PadLeft(10)), false, false, false, "")
                                     );
 
-                // This is the same style handling as the header row. It is applied per row only
-                // when a style id was found.
-                if (!string.IsNullOrEmpty(strStyle))
-                {
-                    hstyle = new TableStyle { Val = strStyle };
-                    cstyle = new TableStyle { Val = strStyle };
-                    cell.TableCellProperties = new TableCellProperties();
-                    cell.TableCellProperties.Append(hstyle);
-                    descCell.TableCellProperties = new TableCellProperties();
-                    descCell.TableCellProperties.Append(cstyle);
-                }
                 row.Append(cell);
                 row.Append(descCell);
-                oTable.Append(new TableProperties(
-                                                new TableStyle { Val = strStyle },
-                                                new TableWidth
-                                                {
-                                                    Width = "9500",
-                                                    Type = TableWidthUnitValues.Dxa
-                                                }));
                 oTable.Append(row);
 
             }
 
-            // The finished table is wrapped in a run inside a new paragraph, and that paragraph is
-            // what gets inserted into the document.
-            oRun.Append(oTable);
+            // The finished table itself is what gets inserted into the document.
             oPara.Append(oRun);
             // The table goes before xelement's parent, not before xelement itself. So xelement
             // must have a parent, such as the run or paragraph of a placeholder, or this call
             // throws.
-            xelement.Parent.InsertBeforeSelf(oPara);
+            xelement.Parent.InsertBeforeSelf(oTable);
 
             oTable = null;
             oPara = null;
