@@ -14,8 +14,7 @@ namespace LORLARIA.WordReport
     public partial class RptGenerationDefault : AutoTableGeneration
     {        
         /// <summary>
-        /// Builds the risk-classification table and inserts it, wrapped in a run and paragraph,
-        /// before the parent of xelement. Width strings are in twentieths of a point (Dxa);
+        /// Builds the risk-classification table and inserts it before the parent of xelement. Width strings are in twentieths of a point (Dxa);
         /// p_SecColsize and p_ThirdColsize must parse as whole numbers or Convert.ToInt64 throws.
         /// </summary>
         public static void CalculationHeaderDescriptionForResultView(OpenXmlElement xelement, List<BLExecutionResultHeader> LstHeaderDescription, Boolean p_ColorApply, string p_totsize, string p_Fistcolsize, string p_SecColsize, string p_ThirdColsize)
@@ -27,12 +26,9 @@ namespace LORLARIA.WordReport
                new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-               new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-
-
-               new TableLook() { Val = "04A0" },
-               new TableLayout { Type = TableLayoutValues.Fixed }
-               )));
+               new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+               new TableLayout { Type = TableLayoutValues.Fixed },
+               new TableLook() { Val = "04A0" }));
 
 
             Run run = new Run();
@@ -58,9 +54,6 @@ namespace LORLARIA.WordReport
                 // higher.
                 if (item.dbSno == 1)
                 {
-                    TableProperties table_prop = new TableProperties();
-                    TableStyle table_style = new TableStyle() { Val = tableName };
-                    table_prop.Append(table_style);
                     // tblcount is incremented before it is used, so the first table in a run is
                     // captioned "Tabela 1".
                     tblcount = tblcount + 1;
@@ -78,15 +71,9 @@ namespace LORLARIA.WordReport
                     th_tc2.Append(tableCell_width);
                     th_tc2.Append(nwrap);
 
-                    if (!string.IsNullOrEmpty(tableName))
-                    {
-                        TableStyle table_ast = new TableStyle() { Val = tableName };
-                        th_tc2.Append(table_ast);
-                    }
-                    tableat_cell1.Append(th_tc2);
+                    tableat_cell1.PrependChild(th_tc2);
 
                     tr1.Append(tableat_cell1);
-                    table.Append(table_prop);
                     table.Append(tr1);
                 }
                 else
@@ -117,45 +104,37 @@ namespace LORLARIA.WordReport
                     cellShading = new Shading();
                     if (item.dbSno == 2)
                     {
-                        color = "#ff0000".ToString();
-                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#ff0000".ToString() };
+                        color = "ff0000".ToString();
+                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000".ToString() };
                     }
                     else if (item.dbSno == 3)
                     {
-                        color = "#ffc000".ToString();
-                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#ffc000".ToString() };
+                        color = "ffc000".ToString();
+                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000".ToString() };
                     }
                     else if (item.dbSno == 4)
                     {
-                        color = "#ffff00".ToString();
-                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#ffff00".ToString() };
+                        color = "ffff00".ToString();
+                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00".ToString() };
                     }
                     else if (item.dbSno == 5)
                     {
-                        color = "#008000".ToString();
-                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "#008000".ToString() };
+                        color = "008000".ToString();
+                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "008000".ToString() };
                     }
                 }
 
                 // This block runs only for level rows; the caption row was already appended above.
                 if (item.dbSno != 1)
                 {
-                    TableProperties table_prop = new TableProperties();
-                    TableStyle table_style = new TableStyle() { Val = tableName };
-                    table_prop.Append(table_style);
                     // The description cell covers the second and third columns, so its width is
                     // their sum. For example, 3000 + 4000 gives 7000.
                     long SecondFitSize = Convert.ToInt64(p_SecColsize) + Convert.ToInt64(p_ThirdColsize);
                     // The two dbSno == 1 tests are always false here because this branch excludes
                     // the caption row. The 10 spaces of padding are appended after the description
                     // text.
-                    TableCell thi_cell2 = new TableCell(getTextObsDetails(item.dbDescription+ "".PadLeft(10), item.dbSno == 1 ? true : false, item.dbSno == 1 ? true : false,false, color), new TableProperties(new TableCellWidth() { Width = SecondFitSize.ToString(), Type = TableWidthUnitValues.Dxa }));
-                    th_tc2 = new TableCellProperties();
-                    if (!string.IsNullOrEmpty(tableName))
-                    {
-                        TableStyle table_zst = new TableStyle { Val = tableName };
-                        th_tc2.Append(table_zst);
-                    }
+                    TableCell thi_cell2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = SecondFitSize.ToString(), Type = TableWidthUnitValues.Dxa }), getTextObsDetails(item.dbDescription+ "".PadLeft(10), item.dbSno == 1 ? true : false, item.dbSno == 1 ? true : false,false, color));
+                    th_tc2 = thi_cell2.TableCellProperties;
                     // Shading is appended only when a colour was chosen, which means p_ColorApply
                     // is set and dbSno is between 2 and 5.
                     if (!string.IsNullOrEmpty(color))
@@ -163,27 +142,21 @@ namespace LORLARIA.WordReport
                         th_tc2.Append(cellShading);
                     }
                     
-                    thi_cell2.Append(th_tc2);
                     tr1.Append(cell);
                     tr1.Append(thi_cell2);
 
-                    table.Append(table_prop);
                     table.Append(tr1);
                 }
             }
           
-            // Table properties carrying the style are appended once more after the last row, in
-            // addition to those appended with each row.
-            TableProperties th_table = new TableProperties();
+            // The style goes into the table's own properties.
             TableStyle th_table_srt = new TableStyle { Val = tableName };
-            th_table.Append(th_table_srt);
-            table.Append(th_table);
-            run.Append(table);
+            table.GetFirstChild<TableProperties>().PrependChild(th_table_srt);
             para.Append(run);
 
-            // The paragraph is placed before xelement's parent rather than before xelement itself,
+            // The table is placed before xelement's parent rather than before xelement itself,
             // so xelement must have a parent.
-            xelement.Parent.InsertBeforeSelf(para);
+            xelement.Parent.InsertBeforeSelf(table);
             table = null;
             para = null;
             run = null;
