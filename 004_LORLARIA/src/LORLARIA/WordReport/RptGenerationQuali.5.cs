@@ -44,10 +44,9 @@ namespace LORLARIA.WordReport
                         new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
 
                         new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                        new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                        new DocumentFormat.OpenXml.Wordprocessing.TableLook { Val = "04A0" },
-                        new DocumentFormat.OpenXml.Wordprocessing.TableLayout() { Type = TableLayoutValues.Fixed }
-                    )
+                        new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+                        new DocumentFormat.OpenXml.Wordprocessing.TableLayout() { Type = TableLayoutValues.Fixed },
+                        new DocumentFormat.OpenXml.Wordprocessing.TableLook { Val = "04A0" }
                 )
             );
             DocumentFormat.OpenXml.Wordprocessing.Run rHC = new DocumentFormat.OpenXml.Wordprocessing.Run();
@@ -79,16 +78,6 @@ namespace LORLARIA.WordReport
                 if (objHeaderResult.dbSno == 1)
                 {
 
-                    DocumentFormat.OpenXml.Wordprocessing.TableProperties tableProps = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
-
-                    DocumentFormat.OpenXml.Wordprocessing.TableStyle ts1;
-                    //Appending table Style ID
-                    ts1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
-                    {
-                        Val = sQualiTableStyle
-                    };
-                    tableProps.Append(ts1);
-
                     // tblcount is shared by the class and goes up once per title row, so the
                     // caption number follows the order in which tables are built. The third table
                     // built gets "Tabela 3".
@@ -107,18 +96,9 @@ namespace LORLARIA.WordReport
                     tcpspMergeColumn.Append(listGridSpan);
                     tcpspMergeColumn.Append(NW);
 
-                    // The style is added at cell level only when the lookup returned a style id.
-                    if (!string.IsNullOrEmpty(sQualiTableStyle))
-                    {
-                        DocumentFormat.OpenXml.Wordprocessing.TableStyle ts;
-                        ts = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = sQualiTableStyle };
-                        tcpspMergeColumn.Append(ts);
-                    }
-                    tcHCD.Append(tcpspMergeColumn);
+                    tcHCD.PrependChild(tcpspMergeColumn);
                     trHC.Append(tcHCD);
 
-              
-                    processTable.Append(tableProps);
                     processTable.Append(trHC);
                 }
                 else
@@ -153,43 +133,33 @@ namespace LORLARIA.WordReport
                         // argument.
                         if (objHeaderResult.dbSno == 2)
                         {
-                            tmpRiskPannelColor = "#ff0000";
-                            tcsHR = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "#ff0000" };
-                            tcsHR_HighidePannel = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "#ff0000" };
+                            tmpRiskPannelColor = "ff0000";
+                            tcsHR = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000" };
+                            tcsHR_HighidePannel = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000" };
                         }
                         else if (objHeaderResult.dbSno == 3)
                         {
-                            tmpRiskPannelColor = "#ffc000";
-                            tcsHR = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "#ffc000" };
-                            tcsHR_HighidePannel = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "#ffc000".ToString() };
+                            tmpRiskPannelColor = "ffc000";
+                            tcsHR = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000" };
+                            tcsHR_HighidePannel = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000".ToString() };
                         }
                         else if (objHeaderResult.dbSno == 4)
                         {
-                            tmpRiskPannelColor = "#ffff00";
-                            tcsHR = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "#ffff00" };
-                            tcsHR_HighidePannel = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "#ffff00" };
+                            tmpRiskPannelColor = "ffff00";
+                            tcsHR = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00" };
+                            tcsHR_HighidePannel = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00" };
                         }
                         else if (objHeaderResult.dbSno == 5)
                         {
-                            tmpRiskPannelColor = "#008000";
-                            tcsHR = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "#008000" };
-                            tcsHR_HighidePannel = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "#008000" };
+                            tmpRiskPannelColor = "008000";
+                            tcsHR = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "008000" };
+                            tcsHR_HighidePannel = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "008000" };
                         }
                     }
                 }
 
                 if (objHeaderResult.dbSno != 1)
                 {
-                    DocumentFormat.OpenXml.Wordprocessing.TableProperties tableProps2 = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
-
-                    DocumentFormat.OpenXml.Wordprocessing.TableStyle ts1;
-                    //Appending table Style ID
-                    ts1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
-                    {
-                        Val = sQualiTableStyle
-                    };
-                    tableProps2.Append(ts1);
-
                     TableCell tc;
                     // The description cell takes the width of the second and third columns
                     // together, because this row has only two cells. For example, 3000 + 4000
@@ -197,28 +167,18 @@ namespace LORLARIA.WordReport
                     // throws; a null string counts as 0.
                     long i = Convert.ToInt64(p_SecColsize) + Convert.ToInt64(p_ThirdColsize);
                     tc = new TableCell(
-                        getTextObsDetails((objHeaderResult.dbDescription + "".PadLeft(10))
+                        new TableCellProperties(new TableCellWidth() { Width = i.ToString(), Type = TableWidthUnitValues.Dxa }), getTextObsDetails((objHeaderResult.dbDescription + "".PadLeft(10))
                                       , (objHeaderResult.dbSno == 1), (objHeaderResult.dbSno == 1)
 
 
                                       , false, tmpRiskPannelColor
-                                      ), new TableProperties(new TableCellWidth() { Width = i.ToString(), Type = TableWidthUnitValues.Dxa })
+                                      )
                          );
 
 
                     DocumentFormat.OpenXml.Wordprocessing.TableCellProperties tcp2 = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
-                    DocumentFormat.OpenXml.Wordprocessing.TableCellProperties tcpsp_Highidepannel = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
+                    DocumentFormat.OpenXml.Wordprocessing.TableCellProperties tcpsp_Highidepannel = tc.TableCellProperties;
                     NW = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
-
-                    if (!string.IsNullOrEmpty(sQualiTableStyle))
-                    {
-                        DocumentFormat.OpenXml.Wordprocessing.TableStyle ts;
-                        ts = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = sQualiTableStyle };
-                        DocumentFormat.OpenXml.Wordprocessing.TableStyle ts2 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = sQualiTableStyle };
-                        tcp2.Append(ts);
-                        tcpsp_Highidepannel.Append(ts2);
-
-                    }
 
                     // Shading is appended only when a colour was chosen above. This keeps the
                     // default Shading objects, which have no fill, out of the cell properties.
@@ -229,22 +189,16 @@ namespace LORLARIA.WordReport
                         tcpsp_Highidepannel.Append(tcsHR_HighidePannel);
                     }
 
-                    // Only tcpsp_Highidepannel is attached to the description cell. tcp2 receives
-                    // the same style and shading but is never attached.
-                    tc.Append(tcpsp_Highidepannel);
+                    // Only tcpsp_Highidepannel, the description cell's own properties, gets the
+                    // shading in the cell. tcp2 receives the same shading but is never attached.
                     // The tick box is appended before the description, so it sits in the first
                     // column, which has width p_Fistcolsize.
                     trHC.Append(tc2);
                     trHC.Append(tc);
-                    // A fresh TableProperties carrying the table style is appended before every
-                    // data row, just as one is appended before the title row.
-                    processTable.Append(tableProps2);
                     processTable.Append(trHC);
                 }
                 iRow = iRow + 1;
             }
-
-            DocumentFormat.OpenXml.Wordprocessing.TableProperties tableProps3 = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
 
             DocumentFormat.OpenXml.Wordprocessing.TableStyle ts3;
             //Appending table Style ID
@@ -252,19 +206,15 @@ namespace LORLARIA.WordReport
             {
                 Val = sQualiTableStyle
             };
-            tableProps3.Append(ts3);
+            // The style goes into the table's own properties.
+            processTable.GetFirstChild<DocumentFormat.OpenXml.Wordprocessing.TableProperties>().PrependChild(ts3);
 
-            // A closing TableProperties with the same style is appended after all the rows.
-            processTable.Append(tableProps3);
-
-            // The table is wrapped in a run and then a paragraph, and it is that paragraph which
-            // is inserted into the document.
-            rHC.AppendChild<DocumentFormat.OpenXml.Wordprocessing.Table>(processTable);
+            // The table itself is what is inserted into the document.
             par.AppendChild<OpenXmlElement>(rHC);
 
             // The insert goes before xelement.Parent, not before xelement itself, so xelement must
             // already sit under a parent element in the document tree.
-            xelement.Parent.InsertBeforeSelf(par);
+            xelement.Parent.InsertBeforeSelf(processTable);
             processTable = null;
             par = null;
             rHC = null;
