@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LORLARIA.WordReport.DataSource;
 using static LORLARIA.WordReport.RptGeneration;
 
@@ -25,10 +26,9 @@ namespace LORLARIA.WordReport
                       new DocumentFormat.OpenXml.Wordprocessing.LeftBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single, Size = 2, Space = 0 },
                       new DocumentFormat.OpenXml.Wordprocessing.RightBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single, Size = 2, Space = 0 },
                       new DocumentFormat.OpenXml.Wordprocessing.InsideHorizontalBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Inset, Size = 2, Space = 0 },
-                      new DocumentFormat.OpenXml.Wordprocessing.InsideVerticalBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Inset, Size = 2, Space = 0 },
-                      new DocumentFormat.OpenXml.Wordprocessing.TableLook() { Val = "04A0" },
-                      new DocumentFormat.OpenXml.Wordprocessing.TableLayout() { Type = DocumentFormat.OpenXml.Wordprocessing.TableLayoutValues.Fixed }
-                  )
+                      new DocumentFormat.OpenXml.Wordprocessing.InsideVerticalBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Inset, Size = 2, Space = 0 }),
+                      new DocumentFormat.OpenXml.Wordprocessing.TableLayout() { Type = DocumentFormat.OpenXml.Wordprocessing.TableLayoutValues.Fixed },
+                      new DocumentFormat.OpenXml.Wordprocessing.TableLook() { Val = "04A0" }
                    )
             );
 
@@ -52,7 +52,7 @@ namespace LORLARIA.WordReport
             DocumentFormat.OpenXml.Wordprocessing.GridSpan tblgridspan = new DocumentFormat.OpenXml.Wordprocessing.GridSpan() { Val = 2 };
             DocumentFormat.OpenXml.Wordprocessing.TableCellProperties tblGridProperty = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
             // The style helper's result replaces the properties object created on the line above,
-            // so only the helper's output gets the span, no-wrap and alignment appended to it.
+            // so only the helper's output gets the span, no-wrap and alignment set on it.
             tblGridProperty = WELMERIA.MSWord.StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableHeader);
             if (tblNameCell.TableCellProperties == null)
                 tblNameCell.TableCellProperties = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
@@ -61,12 +61,12 @@ namespace LORLARIA.WordReport
             {
                 Val = DocumentFormat.OpenXml.Wordprocessing.TableVerticalAlignmentValues.Center
             };
-            tblGridProperty.Append(tblgridspan);
-            tblGridProperty.Append(wrp);
-            tblGridProperty.Append(tablealign);
-            // The styled properties are appended to the cell as a second child element, after the
-            // properties set up at line 48 when the cell had none.
-            tblNameCell.Append(tblGridProperty);
+            tblGridProperty.GridSpan = tblgridspan;
+            tblGridProperty.NoWrap = wrp;
+            tblGridProperty.TableCellVerticalAlignment = tablealign;
+            // The styled properties replace the ones set up above when the cell had none, so the
+            // cell holds a single properties element.
+            tblNameCell.TableCellProperties = tblGridProperty;
             tblNameRow.Append(tblNameCell);
             tblCE.Append(tblNameRow);
 
@@ -75,20 +75,20 @@ namespace LORLARIA.WordReport
             DocumentFormat.OpenXml.Wordprocessing.TableCellProperties tblDescriptionProperty = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
 
             //First column                
-            DocumentFormat.OpenXml.Wordprocessing.TableProperties propertytestNameHeader1 = new DocumentFormat.OpenXml.Wordprocessing.TableProperties(
+            DocumentFormat.OpenXml.Wordprocessing.TableCellProperties propertytestNameHeader1 = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(
             new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "1000", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa });
             // The header cell is built from a new TableCell, so tblNameCell no longer points at
             // the title cell once this line runs.
             tblNameCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                 getTextParaMeterHeader("Número" + "".PadLeft(10), true, true, true));
-            tblNameCell.Append(propertytestNameHeader1);
+            tblNameCell.PrependChild(propertytestNameHeader1);
 
             //Second Column
-            DocumentFormat.OpenXml.Wordprocessing.TableProperties propertytestNameHeader = new DocumentFormat.OpenXml.Wordprocessing.TableProperties(
+            DocumentFormat.OpenXml.Wordprocessing.TableCellProperties propertytestNameHeader = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(
                 new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "8500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa });
             tbleTNC.Append(tblNameCell);
             DocumentFormat.OpenXml.Wordprocessing.TableCell tblDescriptionCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextParaMeterHeader("Recomendações " + "".PadLeft(10), true, true, true));
-            tblDescriptionCell.Append(propertytestNameHeader);
+            tblDescriptionCell.PrependChild(propertytestNameHeader);
 
             //Add tblGridProperty
             tblGridProperty = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
@@ -101,10 +101,10 @@ namespace LORLARIA.WordReport
             if (tblNameCell.TableCellProperties == null)
                 tblNameCell.TableCellProperties = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
 
-            // Each header cell gets the header style appended inside its existing
-            // TableCellProperties element, so the properties end up nested.
-            tblNameCell.TableCellProperties.Append(tblGridProperty);
-            tblDescriptionCell.TableCellProperties.Append(tblDescriptionProperty);
+            // Each header cell gets the header style settings copied into its existing
+            // TableCellProperties element.
+            tblNameCell.TableCellProperties.Append(tblGridProperty.ChildElements.Select(e => e.CloneNode(true)));
+            tblDescriptionCell.TableCellProperties.Append(tblDescriptionProperty.ChildElements.Select(e => e.CloneNode(true)));
             tbleTNC.Append(tblDescriptionCell);
             tblCE.Append(tbleTNC);
 
@@ -116,20 +116,20 @@ namespace LORLARIA.WordReport
             {
                 tbleTNC = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
 
-                propertytestNameHeader1 = new DocumentFormat.OpenXml.Wordprocessing.TableProperties(
+                propertytestNameHeader1 = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(
                 new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "1000", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa });
                 // The year string goes into the text as it is; null or empty still yields " - 1".
                 tblNameCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                             getTextObsDetails(
                             p_ReportCreationyear + " - " + analyticEvaluationSerialNo + "".PadLeft(10), false, true, false, ""));
-                tblNameCell.Append(propertytestNameHeader1);
+                tblNameCell.PrependChild(propertytestNameHeader1);
 
                 //Second Column
-                propertytestNameHeader = new DocumentFormat.OpenXml.Wordprocessing.TableProperties(
+                propertytestNameHeader = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(
                     new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "8500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa });
                 tbleTNC.Append(tblNameCell);
                 tblNameCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails(LstCorrectiveList.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""));
-                tblNameCell.Append(propertytestNameHeader);
+                tblNameCell.PrependChild(propertytestNameHeader);
 
                 // The counter goes up only after the current row's number text is built, so the
                 // first row shows 1.
@@ -141,15 +141,13 @@ namespace LORLARIA.WordReport
             #endregion
 
             //End of Table
-            run.Append(tblCE);
-            // The table is wrapped in a run inside a paragraph, and that paragraph is what gets
-            // inserted into the document.
+            // The table itself is what gets inserted into the document.
             par.Append(run);
 
-            // The paragraph goes before xelement's parent, not before xelement itself, so the
+            // The table goes before xelement's parent, not before xelement itself, so the
             // caller must pass an element that has a parent; with none, Parent is null and this
             // call throws.
-            xelement.Parent.InsertBeforeSelf(par);
+            xelement.Parent.InsertBeforeSelf(tblCE);
 
 
             // Setting these locals to null only drops references that this method holds; the table
