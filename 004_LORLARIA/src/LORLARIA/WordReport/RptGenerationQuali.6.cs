@@ -45,9 +45,9 @@ namespace LORLARIA.WordReport
                         new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                        new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                        new TableLook() { Val = "04A0" },
-                        new TableLayout() { Type = TableLayoutValues.Fixed })));
+                        new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+                        new TableLayout() { Type = TableLayoutValues.Fixed },
+                        new TableLook() { Val = "04A0" }));
             /*Table End*/
 
             /*Run Object*/
@@ -83,13 +83,12 @@ namespace LORLARIA.WordReport
 
             NoWrap noWrap3 = new NoWrap();
             TableCellVerticalAlignment vAlign3 = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
-            p3.Append(gridspan3);
-            p3.Append(noWrap3);
-            p3.Append(vAlign3);
-            // The styled header properties p3 are appended as a separate element after the cell's
-            // content, not assigned to txt3.TableCellProperties, which was only set to an empty
-            // instance above.
-            txt3.Append(p3);
+            p3.GridSpan = gridspan3;
+            p3.NoWrap = noWrap3;
+            p3.TableCellVerticalAlignment = vAlign3;
+            // The styled header properties p3 replace the empty instance set above as
+            // txt3.TableCellProperties.
+            txt3.TableCellProperties = p3;
 
             rowExe.Append(txt3);
 
@@ -102,13 +101,13 @@ namespace LORLARIA.WordReport
             // The 1000 dxa width here plus 8500 for the second column must add up to the 9500 dxa
             // table width under the fixed layout.
             TableCell txt4 = new TableCell(
-                                    getTextParaMeterHeader("Número" + "".PadLeft(10), true, true),
-                                    new TableProperties(
-                                        new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }));
+                                    new TableCellProperties(
+                                        new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }),
+                                    getTextParaMeterHeader("Número" + "".PadLeft(10), true, true));
             TableCell txt5 = new TableCell(
-                                 getTextParaMeterHeader("Recomendações " + "".PadLeft(10), true, true),
-                                     new TableProperties(
-                                         new TableCellWidth() { Width = "8500", Type = TableWidthUnitValues.Dxa }));
+                                 new TableCellProperties(
+                                         new TableCellWidth() { Width = "8500", Type = TableWidthUnitValues.Dxa }),
+                                     getTextParaMeterHeader("Recomendações " + "".PadLeft(10), true, true));
             TableCellProperties p11 = new TableCellProperties();
             TableCellProperties p2 = new TableCellProperties();
             p2 = WELMERIA.MSWord.StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableHeader);
@@ -124,10 +123,10 @@ namespace LORLARIA.WordReport
                 txt4.TableCellProperties = new TableCellProperties();
 
             }
-            // p2 and p11 are separate instances from the same header style because one element can
-            // only be appended under one parent.
-            txt4.TableCellProperties.Append(p2);
-            txt5.TableCellProperties.Append(p11);
+            // p2 and p11 are separate instances from the same header style; their settings are
+            // copied into the cells' own properties.
+            txt4.TableCellProperties.Append(p2.ChildElements.Select(e => e.CloneNode(true)));
+            txt5.TableCellProperties.Append(p11.ChildElements.Select(e => e.CloneNode(true)));
 
 
             rowExe.Append(txt4);
@@ -146,16 +145,16 @@ namespace LORLARIA.WordReport
 
                 //cell 1
                 TableCell txtexeRec01 = new TableCell(
-                                         getTextObsDetails(p_ReportCreationyear + " - " + intSlNo + "".PadLeft(10), false, true, false, ""),
-                                         new TableProperties(
-                                             new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }));
+                                         new TableCellProperties(
+                                             new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }),
+                                         getTextObsDetails(p_ReportCreationyear + " - " + intSlNo + "".PadLeft(10), false, true, false, ""));
 
 
                 //cell 2
                 TableCell txtexeRec02 = new TableCell(
-                                        getTextObsDetails(ObjCorrectiveList.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""),
-                                            new TableProperties(
-                                                new TableCellWidth() { Width = "8500", Type = TableWidthUnitValues.Dxa }));
+                                        new TableCellProperties(
+                                                new TableCellWidth() { Width = "8500", Type = TableWidthUnitValues.Dxa }),
+                                            getTextObsDetails(ObjCorrectiveList.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""));
 
 
                 rowExe.Append(txtexeRec01);
@@ -168,12 +167,10 @@ namespace LORLARIA.WordReport
             }
             #endregion
 
-            r.Append(CorrectiveListTbl);
             paraBlank.Append(r);
-            // The table is wrapped in a run and paragraph, and that paragraph is inserted before
-            // xelement's parent, not before xelement itself, so the placeholder stays in the
-            // document after this call.
-            xelement.Parent.InsertBeforeSelf(paraBlank);
+            // The table is inserted before xelement's parent, not before xelement itself, so the
+            // placeholder stays in the document after this call.
+            xelement.Parent.InsertBeforeSelf(CorrectiveListTbl);
 
             CorrectiveListTbl = null;
             paraBlank = null;
