@@ -36,7 +36,7 @@ namespace LORLARIA.WordReport
     Paragraph paragraph = new Paragraph();
     Table table = new Table(new OpenXmlElement[1]
     {
-      (OpenXmlElement) new TableProperties(new OpenXmlElement[2]
+      (OpenXmlElement) new TableProperties(new OpenXmlElement[4]
       {
         (OpenXmlElement) new TableWidth()
         {
@@ -45,7 +45,7 @@ namespace LORLARIA.WordReport
           Width = (StringValue) "2800",
           Type = (EnumValue<TableWidthUnitValues>) TableWidthUnitValues.Dxa
         },
-        (OpenXmlElement) new TableBorders(new OpenXmlElement[8]
+        (OpenXmlElement) new TableBorders(new OpenXmlElement[6]
         {
           (OpenXmlElement) new TopBorder()
           {
@@ -84,15 +84,15 @@ namespace LORLARIA.WordReport
             Val = (EnumValue<BorderValues>) BorderValues.Inset,
             Size = (UInt32Value) 2U,
             Space = (UInt32Value) 0U
-          },
-          (OpenXmlElement) new TableLook() { Val = (HexBinaryValue) "04A0" },
-          (OpenXmlElement) new TableLayout()
-          {
-            // Fixed layout keeps the column widths set here instead of resizing them to fit the
-            // text.
-            Type = (EnumValue<TableLayoutValues>) TableLayoutValues.Fixed
           }
-        })
+        }),
+        (OpenXmlElement) new TableLayout()
+        {
+          // Fixed layout keeps the column widths set here instead of resizing them to fit the
+          // text.
+          Type = (EnumValue<TableLayoutValues>) TableLayoutValues.Fixed
+        },
+        (OpenXmlElement) new TableLook() { Val = (HexBinaryValue) "04A0" }
       })
     });
     Run run = new Run();
@@ -104,7 +104,7 @@ namespace LORLARIA.WordReport
     TableStyle rangeStyle = new TableStyle() { Val = (StringValue) tableStyleId };
     TableStyle descriptionStyle = new TableStyle() { Val = (StringValue) tableStyleId };
     TableProperties tableProperties = new TableProperties();
-    // An empty list still inserts a paragraph holding a table with properties but no rows.
+    // An empty list still inserts a table with properties but no rows.
     foreach (BLExecutionResultHeader executionCorrective in LstExecutionCorrectiveList)
     {
       rangeStyle = new TableStyle() { Val = (StringValue) tableStyleId };
@@ -119,49 +119,38 @@ namespace LORLARIA.WordReport
       bool rangeFirstRow = executionCorrective.dbSno == 1L;
       bool rangeFirstRowStyle = executionCorrective.dbSno == 1L;
       TableCell rangeCell = new TableCell(
-        RptGeneration.getTextObsDetails(rangeText, rangeFirstRow, rangeFirstRowStyle, false, ""),
-        (OpenXmlElement) new TableProperties(new TableCellWidth()
+        (OpenXmlElement) new TableCellProperties(new TableCellWidth()
         {
           Width = (StringValue) "1300",
           Type = (EnumValue<TableWidthUnitValues>) TableWidthUnitValues.Dxa
-        }));
+        }),
+        RptGeneration.getTextObsDetails(rangeText, rangeFirstRow, rangeFirstRowStyle, false, ""));
 
       string descriptionText = executionCorrective.dbDescription + "".PadLeft(10);
       bool descriptionFirstRow = executionCorrective.dbSno == 1L;
       bool descriptionFirstRowStyle = executionCorrective.dbSno == 1L;
       TableCell descriptionCell = new TableCell(
-        RptGeneration.getTextObsDetails(descriptionText, descriptionFirstRow, descriptionFirstRowStyle, true, ""),
-        (OpenXmlElement) new TableProperties(new TableCellWidth()
+        (OpenXmlElement) new TableCellProperties(new TableCellWidth()
         {
           Width = (StringValue) "1500",
           Type = (EnumValue<TableWidthUnitValues>) TableWidthUnitValues.Dxa
-        }));
+        }),
+        RptGeneration.getTextObsDetails(descriptionText, descriptionFirstRow, descriptionFirstRowStyle, true, ""));
 
-      // Cell-level styles are added only when the style id lookup returned something, so an
-      // unknown style leaves the cells unstyled.
+      // The style is set on the table only when the style id lookup returned something, so an
+      // unknown style leaves the table unstyled.
       if (!string.IsNullOrEmpty(tableStyleId))
       {
-        rangeCellProperties = new TableCellProperties();
-        descriptionCellProperties = new TableCellProperties();
-        rangeStyle = new TableStyle() { Val = (StringValue) tableStyleId };
-        descriptionStyle = new TableStyle() { Val = (StringValue) tableStyleId };
-        rangeCellProperties.Append((OpenXmlElement) rangeStyle);
-        descriptionCellProperties.Append((OpenXmlElement) descriptionStyle);
-        rangeCell.Append((OpenXmlElement) rangeCellProperties);
-        descriptionCell.Append((OpenXmlElement) descriptionCellProperties);
+        table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = (StringValue) tableStyleId };
       }
       tableRow.Append((OpenXmlElement) rangeCell);
       tableRow.Append((OpenXmlElement) descriptionCell);
-      // A TableProperties element is added for each row, so n results give the table n + 1
-      // property elements.
-      table.Append((OpenXmlElement) tableProperties);
       table.Append((OpenXmlElement) tableRow);
     }
-    run.Append((OpenXmlElement) table);
     paragraph.Append((OpenXmlElement) run);
-    // The paragraph goes before the parent of xelement, not before xelement itself, so xelement
+    // The table goes before the parent of xelement, not before xelement itself, so xelement
     // must already sit inside a parent element.
-    xelement.Parent.InsertBeforeSelf<Paragraph>(paragraph);
+    xelement.Parent.InsertBeforeSelf<Table>(table);
     table = (Table) null;
     paragraph = (Paragraph) null;
     run = (Run) null;
