@@ -72,16 +72,15 @@ namespace LORLARIA.WordReport
                                         Val = new EnumValue<BorderValues>(BorderValues.Inset),
                                         Size = 2,
                                         Space = 0
+                                    }),
+                                    new TableLayout()
+                                    {
+                                        Type = TableLayoutValues.Fixed
                                     },
                                     new TableLook()
                                     {
                                         Val = "04A0"
-                                    },
-                                    new TableLayout()
-                                    {
-                                        Type = TableLayoutValues.Fixed
                                     }
-                                )
                                  )
                                 );
             Run run = new Run();
@@ -104,33 +103,25 @@ namespace LORLARIA.WordReport
                 // Only the row whose dbSno is exactly 1 gets the first two flags set. No other row
                 // does, even when no row has dbSno 1. Both cells pad their text with ten trailing
                 // spaces.
-                TableCell rangeCell = new TableCell(getTextObsDetails(header.dbRange + "".PadLeft(10), (header.dbSno == 1 ? true : false), (header.dbSno == 1 ? true : false), false)
-                            , new TableProperties(
+                TableCell rangeCell = new TableCell(new TableCellProperties(
                                  new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }
-                             ));
+                             )
+                            , getTextObsDetails(header.dbRange + "".PadLeft(10), (header.dbSno == 1 ? true : false), (header.dbSno == 1 ? true : false), false));
                 // The fourth argument is true here and false for the range cell, so the two cells
                 // differ in that setting alone.
-                TableCell descriptionCell = new TableCell(getTextObsDetails(header.dbDescription + "".PadLeft(10), (header.dbSno == 1 ? true : false), (header.dbSno == 1 ? true : false), true)
-                              , new TableProperties(
+                TableCell descriptionCell = new TableCell(new TableCellProperties(
                                  new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }
-                             ));
+                             )
+                              , getTextObsDetails(header.dbDescription + "".PadLeft(10), (header.dbSno == 1 ? true : false), (header.dbSno == 1 ? true : false), true));
 
-                // Style elements are added to the cells only when the style lookup returned a
-                // non-empty id. Otherwise each cell keeps just the properties built below.
+                // The style is set on the table only when the style lookup returned a non-empty id.
                 if (!string.IsNullOrEmpty(tableStyleid))
                 {
-                    tcp = new TableCellProperties();
-                    tcp1 = new TableCellProperties();
-                    styleId = new TableStyle { Val = tableStyleid };
-                    styleId1 = new TableStyle { Val = tableStyleid };
-                    tcp.Append(styleId);
-                    tcp1.Append(styleId1);
-                    rangeCell.Append(tcp);
-                    descriptionCell.Append(tcp1);
+                    tables.GetFirstChild<TableProperties>().TableStyle = new TableStyle { Val = tableStyleid };
                 }
 
-                // If the style branch was skipped, TableCellProperties may be null here. It must
-                // exist before the vertical alignment is set on the next lines.
+                // TableCellProperties must exist before the vertical alignment is set on the next
+                // lines.
                 if (rangeCell.TableCellProperties == null)
                 {
                     rangeCell.TableCellProperties = new TableCellProperties();
@@ -143,18 +134,14 @@ namespace LORLARIA.WordReport
                 descriptionCell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
                 tableRow.Append(rangeCell);
                 tableRow.Append(descriptionCell);
-                // A new TableProperties is appended before every row. With three headers the table
-                // holds three style-only property elements besides the width and border one.
-                tables.Append(tablePropA);
                 tables.Append(tableRow);
 
             }
 
-            run.Append(tables);
             paragraph.Append(run);
             // The table goes in before xelement's parent, not before xelement itself, so xelement
             // must have a parent. Otherwise this throws a NullReferenceException.
-            xelement.Parent.InsertBeforeSelf<Paragraph>(paragraph);
+            xelement.Parent.InsertBeforeSelf<Table>(tables);
             tables = null;
             paragraph = null;
             run = null;
