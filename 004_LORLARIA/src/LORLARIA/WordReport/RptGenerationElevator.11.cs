@@ -15,8 +15,8 @@ namespace LORLARIA.WordReport
     public partial class RptGenerationElevator : AutoTableGeneration
     {
         /// <summary>
-        /// Builds one two-column table with a row per entry in LstExecutionCorrectiveList, wraps it
-        /// in a run and paragraph, and inserts it before the parent of xelement. An empty list
+        /// Builds one two-column table with a row per entry in LstExecutionCorrectiveList and
+        /// inserts it before the parent of xelement. An empty list
         /// still inserts a table with borders but no rows.
         /// </summary>
         public static void CalculationHeaderDescriptionValue(DocumentFormat.OpenXml.OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
@@ -64,21 +64,20 @@ namespace LORLARIA.WordReport
                           Val = new EnumValue<BorderValues>(BorderValues.Inset),
                           Size = 2,
                           Space = 0
-                      },
+                      }),
+                       new TableLayout { Type = TableLayoutValues.Fixed },
                        new TableLook()
                        {
                            Val = "04A0"
-                       },
-                       new TableLayout { Type = TableLayoutValues.Fixed }
-                  )));
+                       }));
 
 
             Run objRunTable = new Run();
             TableCellProperties tblCellProp = new TableCellProperties();
             TableCellProperties tblCellProp1 = new TableCellProperties();
             TableRow tbRow = new TableRow();
-            // An empty or null style id skips the per-cell style below; the table properties still
-            // get a TableStyle whose Val is that value.
+            // An empty or null style id still gives the table properties a TableStyle whose Val is
+            // that value.
             string tblStyle = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation3");
            
             TableStyle tblStyleElement = new TableStyle() { Val = tblStyle };
@@ -91,57 +90,38 @@ namespace LORLARIA.WordReport
             foreach (BLExecutionResultHeader act in LstExecutionCorrectiveList)
             {
 
-                tblStyleElement = new TableStyle() { Val = tblStyle };
-                // A new TableProperties is made for each entry and appended to the table before
-                // each row, so the table ends up holding one properties element per row.
-                objtableProperties = new TableProperties();
-                objtableProperties.Append(tblStyleElement);
+                // The table's own properties hold the style, set once.
+                if (objTable2.GetFirstChild<TableProperties>().TableStyle == null)
+                {
+                    objTable2.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = tblStyle };
+                }
 
 
                 tbRow = new TableRow();
                 // Ten spaces are padded onto the range text. Only the entry with dbSno equal to 1
                 // passes true for the two flags that style the first entry differently.
                 TableCell tableCellAsObservationNo = new TableCell(
-                                        getTextObsDetails((act.dbRange + "".PadLeft(10)), act.dbSno == 1 ? true : false, act.dbSno == 1 ? true : false, false, string.Empty),
-                                        new TableProperties(
+                                        new TableCellProperties(
                                             new TableCellWidth()
                                             {
                                                 Width = "1300",
                                                 Type = TableWidthUnitValues.Dxa
-                                            }));
+                                            }),
+                                        getTextObsDetails((act.dbRange + "".PadLeft(10)), act.dbSno == 1 ? true : false, act.dbSno == 1 ? true : false, false, string.Empty));
 
                 // The description cell passes true as the fourth flag where the range cell passes
                 // false, which is the only difference between the two calls.
                 TableCell tableCellAsObservationDescription = new TableCell(
-                                        getTextObsDetails((act.dbDescription + "".PadLeft(10)), act.dbSno == 1 ? true : false, act.dbSno == 1 ? true : false, true, string.Empty),
-                                        new TableProperties(
+                                        new TableCellProperties(
                                             new TableCellWidth()
                                             {
                                                 Width = "1500",
                                                 Type = TableWidthUnitValues.Dxa
-                                            }));
+                                            }),
+                                        getTextObsDetails((act.dbDescription + "".PadLeft(10)), act.dbSno == 1 ? true : false, act.dbSno == 1 ? true : false, true, string.Empty));
 
-                // New TableCellProperties and TableStyle objects are made for each cell because an
-                // Open XML element can have only one parent; reusing one instance across cells or
-                // rows would fail when it is appended a second time.
-                if (!string.IsNullOrEmpty(tblStyle))
-                {
-                    tblCellProp = new TableCellProperties();
-                    tblCellProp1 = new TableCellProperties();
-                    tblStyleElement = new TableStyle() { Val = tblStyle };
-                    tblStyleElement1 = new TableStyle() { Val = tblStyle };
-
-                    tblCellProp.Append(tblStyleElement);
-                    tblCellProp1.Append(tblStyleElement1);
-
-                    tableCellAsObservationNo.Append(tblCellProp);
-                    tableCellAsObservationDescription.Append(tblCellProp1);
-
-
-                }
-
-                // When the style is empty the cells have no TableCellProperties yet, so one is
-                // created here so that the vertical alignment can always be set.
+                // A TableCellProperties is made here if a cell has none, so that the vertical
+                // alignment can always be set.
                 if (tableCellAsObservationNo.TableCellProperties == null)
                 {
                     tableCellAsObservationNo.TableCellProperties = new TableCellProperties();
@@ -160,7 +140,6 @@ namespace LORLARIA.WordReport
 
                 tbRow.Append(tableCellAsObservationNo);
                 tbRow.Append(tableCellAsObservationDescription);
-                objTable2.Append(objtableProperties);
                 objTable2.Append(tbRow);
 
 
@@ -170,11 +149,10 @@ namespace LORLARIA.WordReport
 
 
             }
-            objRunTable.Append(objTable2);
             objparagraphTable.Append(objRunTable);
-            // The paragraph is put before the parent of xelement, not before xelement itself, so
+            // The table is put before the parent of xelement, not before xelement itself, so
             // the table lands ahead of the whole placeholder paragraph.
-            xelement.Parent.InsertBeforeSelf(objparagraphTable);
+            xelement.Parent.InsertBeforeSelf(objTable2);
 
             //Release Object
             objTable2 = null;
