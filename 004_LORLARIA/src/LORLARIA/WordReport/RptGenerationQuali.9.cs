@@ -36,12 +36,11 @@ namespace LORLARIA.WordReport
                             new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
                             new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
                             new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0},
-                            new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0},
-
-                            new TableLook(){Val="04A0"},
-                            new TableLayout() { Type = TableLayoutValues.Fixed}
+                            new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0}
                         }
-                    )
+                    ),
+                    new TableLayout() { Type = TableLayoutValues.Fixed},
+                    new TableLook(){Val="04A0"}
                 }
             );
 
@@ -55,7 +54,7 @@ namespace LORLARIA.WordReport
             TableStyle xTableStyle = new TableStyle() { Val = strTableStyleId };
             TableStyle xTableStylev = new TableStyle() { Val = strTableStyleId };
             TableProperties xTableProperties = new TableProperties();
-            // An empty list still inserts a paragraph holding a table with properties but no rows.
+            // An empty list still inserts a table with properties but no rows.
             foreach (var bLExecutionResult in LstExecutionCorrectiveList)
             {
                 // New style and property objects are built on every pass because an Open XML
@@ -70,11 +69,11 @@ namespace LORLARIA.WordReport
                 // Only the row whose dbSno is 1 gets both highlight flags, so a list without an
                 // sno of 1 produces no highlighted row. Each value is padded with ten trailing
                 // spaces.
-                elements1[0] = getTextObsDetails(bLExecutionResult.dbRange + "".PadLeft(10), bLExecutionResult.dbSno == 1 ? true : false, (bLExecutionResult.dbSno == 1) ? true : false, false);
+                elements1[1] = getTextObsDetails(bLExecutionResult.dbRange + "".PadLeft(10), bLExecutionResult.dbSno == 1 ? true : false, (bLExecutionResult.dbSno == 1) ? true : false, false);
 
                 // The cell widths of 1300 and 1500 dxa add up to the 2800 dxa table width. One dxa
                 // is a twentieth of a point, so the table is about 1.94 inches wide.
-                elements1[1] = new TableProperties(
+                elements1[0] = new TableCellProperties(
                                              new OpenXmlElement[]
                                             {
                                                             new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }
@@ -86,8 +85,8 @@ namespace LORLARIA.WordReport
 
                 // Same flags as the range cell, but the last argument is true here, which marks
                 // the description column apart from the range column.
-                elements2[0] = getTextObsDetails(bLExecutionResult.dbDescription + "".PadLeft(10), bLExecutionResult.dbSno == 1 ? true : false, (bLExecutionResult.dbSno == 1) ? true : false, true);
-                elements2[1] = new TableProperties(
+                elements2[1] = getTextObsDetails(bLExecutionResult.dbDescription + "".PadLeft(10), bLExecutionResult.dbSno == 1 ? true : false, (bLExecutionResult.dbSno == 1) ? true : false, true);
+                elements2[0] = new TableCellProperties(
                                  new OpenXmlElement[]
                                             {
                                                 new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }
@@ -95,35 +94,25 @@ namespace LORLARIA.WordReport
                         );
                 TableCell objMAR = new TableCell(elements2);
 
-                // Cell styles are added only when the style lookup returned a non-empty id, so a
-                // missing "TableCalculation3" style leaves the cells unstyled.
+                // The style is set on the table only when the style lookup returned a non-empty
+                // id, so a missing "TableCalculation3" style leaves the table unstyled.
                 if (!string.IsNullOrEmpty(strTableStyleId))
                 {
-                    tableCellProperties1 = new TableCellProperties();
-                    tableCellProperties2 = new TableCellProperties();
-                    xTableStyle = new TableStyle() { Val = strTableStyleId };
-                    xTableStylev = new TableStyle() { Val = strTableStyleId };
-                    tableCellProperties1.Append(xTableStyle);
-                    tableCellProperties2.Append(xTableStylev);
-                    objMESR.Append(tableCellProperties1);
-                    objMAR.Append(tableCellProperties2);
+                    element.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = strTableStyleId };
                 }
 
                 xMesR.Append(objMESR);
                 xMesR.Append(objMAR);
-                element.Append(xTableProperties);
                 element.Append(xMesR);
             }
 
-            // The table is wrapped in a run inside a new paragraph before it is inserted into the
-            // document.
+            // The table itself is what gets inserted into the document.
             Run run3 = element2;
-            run3.Append(element);
             Paragraph docText3 = element3;
             docText3.Append(run3);
-            // The new paragraph goes in front of the parent of xelement, not xelement itself, so
+            // The table goes in front of the parent of xelement, not xelement itself, so
             // xelement must already sit inside a paragraph or other parent.
-            xelement.Parent.InsertBeforeSelf(element3);
+            xelement.Parent.InsertBeforeSelf(element);
             element = null;
             element3 = null;
             element2 = null;
