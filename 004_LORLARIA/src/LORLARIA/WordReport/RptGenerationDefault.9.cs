@@ -62,25 +62,23 @@ namespace LORLARIA.WordReport
                      Val = new DocumentFormat.OpenXml.EnumValue<DocumentFormat.OpenXml.Wordprocessing.BorderValues>(DocumentFormat.OpenXml.Wordprocessing.BorderValues.Inset),
                      Size = 2,
                      Space = 0
-                 },
+                 }),
+                new DocumentFormat.OpenXml.Wordprocessing.TableLayout()
+                   { Type = DocumentFormat.OpenXml.Wordprocessing.TableLayoutValues.Fixed },
                 new DocumentFormat.OpenXml.Wordprocessing.TableLook()
                 {
                     Val = "04A0"
                 }
-                , new DocumentFormat.OpenXml.Wordprocessing.TableLayout()
-                   { Type = DocumentFormat.OpenXml.Wordprocessing.TableLayoutValues.Fixed }
-                 )
                )
            );
 
-            // The style id is looked up by name; an empty or null result means cells get no style,
-            // though the table-level style below is added either way.
+            // The style id is looked up by name; the table-level style below is added even for an
+            // empty or null result.
             string myStyleId = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCapitals");
 
             DocumentFormat.OpenXml.Wordprocessing.TableStyle myTableStyle = null, myTableStyle1 = null;
 
-            DocumentFormat.OpenXml.Wordprocessing.TableProperties myTableProperties = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
-            myTableProperties.Append(myTableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
+            newTable.GetFirstChild<DocumentFormat.OpenXml.Wordprocessing.TableProperties>().PrependChild(myTableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
             {
                 Val = myStyleId
 
@@ -109,24 +107,10 @@ namespace LORLARIA.WordReport
 
 
 
-            // The header cell gets the template style only when the lookup found one.
-            if (!string.IsNullOrEmpty(myStyleId))
-            {
-                tblCellProperties.Append(myTableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
-                {
-                    Val = myStyleId
-                });
-            }
-
-
-
-            mainCell.Append(tblCellProperties);
+            mainCell.PrependChild(tblCellProperties);
 
 
             tr.Append(mainCell);
-            // Properties are appended before the first row so they come ahead of the rows in the
-            // table element.
-            newTable.Append(myTableProperties);
             newTable.Append(tr);
 
 
@@ -143,8 +127,8 @@ namespace LORLARIA.WordReport
 
                 // The 4000 dxa description column plus the 1500 dxa value column make up the 5500
                 // dxa table width.
-                tc1.Append(
-                    new DocumentFormat.OpenXml.Wordprocessing.TableProperties(
+                tc1.PrependChild(
+                    new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(
 
                     new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth()
                         {
@@ -157,8 +141,8 @@ namespace LORLARIA.WordReport
                 tc2 =
                     new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails(item.dbCoverageValue.ToString() + "".PadLeft(10), false, false, true, ""));
 
-                tc2.Append(
-                    new DocumentFormat.OpenXml.Wordprocessing.TableProperties(
+                tc2.PrependChild(
+                    new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(
 
                    new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth()
                         {
@@ -166,44 +150,6 @@ namespace LORLARIA.WordReport
                             Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa
                         })
                     );
-
-
-                // Row cells are styled under the same condition as the header, so an empty id
-                // leaves every cell unstyled.
-                if (!string.IsNullOrEmpty(myStyleId))
-                {
-                    tblCellProperties = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
-                    tblCellProperties1 = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
-
-                    // Fresh TableStyle objects are built for each cell because an Open XML element
-                    // can belong to only one parent, and appending one that is already attached
-                    // throws.
-                    myTableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
-                    {
-                        Val = myStyleId
-                    };
-
-                    myTableStyle1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle()
-                    {
-                        Val = myStyleId
-                    };
-
-
-                    tblCellProperties.Append(myTableStyle);
-                    tblCellProperties1.Append(myTableStyle1);
-
-
-                    tc1.Append(tblCellProperties);
-                    tc2.Append(tblCellProperties1);
-
-
-
-                }
-
-
-
-
-
 
 
                 tr.Append(tc1);
@@ -214,14 +160,12 @@ namespace LORLARIA.WordReport
             }
 
 
-            // The table is wrapped in a run and a paragraph, and that paragraph is the node placed
-            // into the document.
-            newRun.Append(newTable);
+            // The table itself is the node placed into the document.
             paragraphMain.Append(newRun);
 
             // The table goes in before the marker's parent, not the marker itself, so the marker
             // must have a parent; a null Parent throws here.
-            xelement.Parent.InsertBeforeSelf(paragraphMain);
+            xelement.Parent.InsertBeforeSelf(newTable);
 
 
             newTable = null;
