@@ -42,9 +42,9 @@ namespace LORLARIA.WordReport
                         new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.None), Size = 2, Space = 0 },
-                        new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.None), Size = 2, Space = 0 },
-                        new TableLook() { Val = "04A0" }
-                    ), new TableLayout() { Type = TableLayoutValues.Fixed }
+                        new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.None), Size = 2, Space = 0 }
+                    ), new TableLayout() { Type = TableLayoutValues.Fixed },
+                    new TableLook() { Val = "04A0" }
         ));
 
             var TabMasterData_Row = new TableRow();
@@ -53,28 +53,23 @@ namespace LORLARIA.WordReport
             var TableMasterData_Row_Celsl = new TableCell(
                   getTextParaMeterHeader("Coberturas e capitais",true,false,false));
 
-            // An empty id means no style element is added to the cells.
+            // An empty id still gives the table a style element with that value.
             string strTabStyleAvid = StyleSource.GetTableStyleId("TableCapitals");
 
-            var tp = new TableProperties(new TableStyle() { Val = strTabStyleAvid });
             // GridSpan 2 lets the single header cell stretch over both the description and the
             // amount columns.
             var cnProperties = new TableCellProperties(new GridSpan() { Val = 2 });
 
-            if (!string.IsNullOrEmpty(strTabStyleAvid))
-            {
-                cnProperties.Append(new TableStyle() { Val = strTabStyleAvid });
-            }
-
-            // Makes sure the cell has a properties element before the vertical alignment is set on
-            // it.
+            // The span properties become the cell's properties before the vertical alignment is
+            // set on them.
             if (TableMasterData_Row_Celsl.TableCellProperties == null)
-                TableMasterData_Row_Celsl.TableCellProperties = new TableCellProperties();
+                TableMasterData_Row_Celsl.TableCellProperties = cnProperties;
             TableMasterData_Row_Celsl.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
 
-            TableMasterData_Row_Celsl.Append(cnProperties);
             TabMasterData_Row.Append(TableMasterData_Row_Celsl);
-            table.Append(tp, TabMasterData_Row);
+            // The style goes into the table's own properties.
+            table.GetFirstChild<TableProperties>().PrependChild(new TableStyle() { Val = strTabStyleAvid });
+            table.Append(TabMasterData_Row);
 
             //Generating rows based on number of coverage values
             foreach (var LstCoveringValue in LstCoveringValues)
@@ -84,30 +79,17 @@ namespace LORLARIA.WordReport
                 // "".PadLeft(10) yields ten spaces, so each text ends with that padding. For
                 // example, "Fire" becomes "Fire" followed by ten spaces.
                 TableMasterData_Row_Celsl = new TableCell(
-                  getTextObsDetails(LstCoveringValue.dbCoverageDescription + "".PadLeft(10),
+                  new TableCellProperties(new TableCellWidth() { Width = "4000", Type = TableWidthUnitValues.Dxa })
+                 ,getTextObsDetails(LstCoveringValue.dbCoverageDescription + "".PadLeft(10),
                                                                                false, false, false, "")
-                 ,new TableProperties(new TableCellWidth() { Width = "4000", Type = TableWidthUnitValues.Dxa })
                   );
                 // The amount is shown with ToString() under the current culture. This cell is 1500
                 // dxa wide, and the description cell is 4000, so the two add up to the table
                 // width.
                 var TableMasterData_Row_Celsl2 = new TableCell(
-                                                      getTextObsDetails(LstCoveringValue.dbCoverageValue.ToString() + "".PadLeft(10), false, false, true, "")
-                                                     ,new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa })
+                                                      new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa })
+                                                     ,getTextObsDetails(LstCoveringValue.dbCoverageValue.ToString() + "".PadLeft(10), false, false, true, "")
                                                      );
-
-                tp = new TableProperties(new TableStyle() { Val = strTabStyleAvid });
-
-                // Style elements go on the cells only when a style id was found, the same as for
-                // the header.
-                if (!string.IsNullOrEmpty(strTabStyleAvid))
-                {
-
-                    TableCellProperties cnProperties1 = new TableCellProperties(new TableStyle() { Val = strTabStyleAvid });
-                    TableCellProperties cnProperties2 = new TableCellProperties(new TableStyle() { Val = strTabStyleAvid });
-                    TableMasterData_Row_Celsl.Append(cnProperties1);
-                    TableMasterData_Row_Celsl2.Append(cnProperties2);
-                }
 
                 if (TableMasterData_Row_Celsl.TableCellProperties == null)
                     TableMasterData_Row_Celsl.TableCellProperties = new TableCellProperties();
@@ -122,11 +104,10 @@ namespace LORLARIA.WordReport
             }
 
             Run r = new Run();
-            r.Append(table);
             newpara.Append(r);
-            // Inserts before the parent, not before xelement itself. This places the table in
-            // front of the paragraph that holds the placeholder.
-            xelement.Parent.InsertBeforeSelf(newpara);
+            // Inserts the table before the parent, not before xelement itself. This places the
+            // table in front of the paragraph that holds the placeholder.
+            xelement.Parent.InsertBeforeSelf(table);
             table = null;
             newpara = null;
             r = null;
