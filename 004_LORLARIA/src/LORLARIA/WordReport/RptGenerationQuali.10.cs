@@ -69,15 +69,12 @@ namespace LORLARIA.WordReport
                 Val = new EnumValue<BorderValues>(BorderValues.Inset),
                 Size = 2,
                 Space = 0
-            },
-            new TableLook() { Val = "04A0" },
-            new TableLayout() { Type = TableLayoutValues.Fixed })));
-            // The style id may come back empty. The cell-level style appends below are guarded
-            // against that case.
+            }),
+            new TableLayout() { Type = TableLayoutValues.Fixed },
+            new TableLook() { Val = "04A0" }));
+            // The style id may come back empty; the table style below is set whatever it is.
             strStyleId = StyleSource.GetTableStyleId("TableCapitals");
-            TableProperties objTableProperties = new TableProperties();
             TableStyle objTableStyle = new TableStyle() { Val = @strStyleId };
-            objTableProperties.Append(objTableStyle);
             Run objRun = new Run();
             TableRow objTableRow = new TableRow();
             TableCell tableCell = new TableCell(getTextObsHeaderSpecial("Coberturas e capitais", false, false));
@@ -88,48 +85,28 @@ namespace LORLARIA.WordReport
             TableCellProperties objTableCellpropertiesCovering = new TableCellProperties();
             TableCellProperties objTableCellpropertiesCoveringColumn2 = new TableCellProperties();
             objTableCellpropertiesCovering.Append(gridspan);
-            if (!string.IsNullOrEmpty(strStyleId))
-            {
-                TableStyle objTableStyle1 = new TableStyle() { Val = @strStyleId };
-                objTableCellpropertiesCovering.Append(objTableStyle1);
-            }
-            tableCell.Append(objTableCellpropertiesCovering);
+            tableCell.PrependChild(objTableCellpropertiesCovering);
             objTableRow.Append(tableCell);
-            objTable.Append(objTableProperties);
+            objTable.GetFirstChild<TableProperties>().PrependChild(objTableStyle);
             objTable.Append(objTableRow);
             // One row per coverage, kept in list order.
             foreach (BLCoverageValues objCoveringValues in LstCoveringValues)
             {
                 objTableRow = new TableRow();
                 // Ten spaces are appended after the description text as trailing padding.
-                tableCell = new TableCell(getTextObsDetails(objCoveringValues.dbCoverageDescription + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "4000", Type = TableWidthUnitValues.Dxa }));
+                tableCell = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "4000", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(objCoveringValues.dbCoverageDescription + "".PadLeft(10), false, false, false, ""));
                 // ToString formats the amount with the current thread culture, so separators
                 // depend on where the report is generated.
-                tableCellCovering = new TableCell(getTextObsDetails(objCoveringValues.dbCoverageValue.ToString() + "".PadLeft(10), false, false, true, ""), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-                TableProperties objColumnTableProperties = new TableProperties();
-                TableStyle objColumnTableStyle = new TableStyle() { Val = @strStyleId };
-                objColumnTableProperties.Append(objColumnTableStyle);
-                if (!string.IsNullOrEmpty(strStyleId))
-                {
-                    TableStyle objTableStyle1 = new TableStyle() { Val = @strStyleId };
-                    TableStyle objTableStyle2 = new TableStyle() { Val = @strStyleId };
-                    TableCellProperties objTableCellpropertiesDescription = new TableCellProperties();
-                    TableCellProperties objTableCellpropertiesvalue = new TableCellProperties();
-                    objTableCellpropertiesDescription.Append(objTableStyle1);
-                    objTableCellpropertiesvalue.Append(objTableStyle2);
-                    tableCell.Append(objTableCellpropertiesDescription);
-                    tableCellCovering.Append(objTableCellpropertiesvalue);
-                }
+                tableCellCovering = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(objCoveringValues.dbCoverageValue.ToString() + "".PadLeft(10), false, false, true, ""));
                 objTableRow.Append(tableCell);
                 objTableRow.Append(tableCellCovering);
                 objTable.Append(objTableRow);
             }
-            objRun.Append(objTable);
             para.Append(objRun);
-            // The paragraph goes before the parent of xelement, not before xelement itself. This
+            // The table goes before the parent of xelement, not before xelement itself. This
             // places the table ahead of the placeholder's containing element.
-            xelement.Parent.InsertBeforeSelf(para);
-            // Dropping these references has no effect on the document. The paragraph is already
+            xelement.Parent.InsertBeforeSelf(objTable);
+            // Dropping these references has no effect on the document. The table is already
             // attached to the tree.
             objTable = null;
             para = null;
