@@ -42,8 +42,7 @@ namespace LORLARIA.WordReport
 
             TableRow tblRow1 = new TableRow();
 
-            // This cell and cell2 go into tblRow1, which is never appended to table1, so the first
-            // table goes out with width properties and no rows.
+            // This cell and cell2 go into tblRow1, the one row of the first table.
             TableCell cell1 = new TableCell(getTextLevel("  " + "".PadLeft(10)),
                         new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }));
             TableCell cell2 = new TableCell(getTextLevel(" " + "".PadLeft(10)),
@@ -51,6 +50,7 @@ namespace LORLARIA.WordReport
 
             tblRow1.Append(cell1);
             tblRow1.Append(cell2);
+            table1.Append(tblRow1);
 
             // The table is wrapped in a run inside a paragraph, so the caller's insertion point
             // receives a single paragraph node.
@@ -67,8 +67,7 @@ namespace LORLARIA.WordReport
             Paragraph paraExecution = new Paragraph();
 
             // The outer borders are single and the inside borders inset, all at size 2 with no
-            // spacing. TableLook and TableLayout are nested inside TableBorders rather than
-            // sitting beside it in TableProperties.
+            // spacing. TableLook and TableLayout sit beside TableBorders in TableProperties.
             var tabExecution = new Table(
                new TableProperties(
                    new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa },
@@ -78,9 +77,9 @@ namespace LORLARIA.WordReport
                        new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
                        new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
                        new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
-                       new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
-                       new TableLook { Val = "04A0" },
-                       new TableLayout { Type = TableLayoutValues.Fixed })));
+                       new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U }),
+                       new TableLayout { Type = TableLayoutValues.Fixed },
+                       new TableLook { Val = "04A0" }));
 
             // Set table style, if any
             string styleIdExecution = StyleSource.GetTableStyleId("TableCalculation1");
