@@ -49,6 +49,7 @@ namespace LORLARIA.WordReport
             TableCell tcLevel2 = new TableCell(getTextLevel(" " + "".PadLeft(10)), new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
             trLevel.Append(tcLevel);
             trLevel.Append(tcLevel2);
+            tLevel.Append(trLevel);
             rLevel.Append(tLevel);
             pLevel.Append(rLevel);
             // InsertBeforeSelf places the spacer directly before xelement's parent. The results
@@ -68,9 +69,9 @@ namespace LORLARIA.WordReport
                         new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
                         new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
                         new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
-                        new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
-                        new TableLook() { Val = "04A0" },
-                        new TableLayout() { Type = TableLayoutValues.Fixed })));
+                        new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U }),
+                        new TableLayout() { Type = TableLayoutValues.Fixed },
+                        new TableLook() { Val = "04A0" }));
 
 
             Run r;
