@@ -37,8 +37,8 @@ namespace LORLARIA.WordReport
 
             #region Display Score Bar Table
 
-            // The table has properties but no rows. It is placed in the document only as a spacer
-            // ahead of the results table.
+            // The table holds one row of two empty cells. It is placed in the document only as a
+            // spacer ahead of the results table.
             Table nNotUsedTable = new Table(
                         new TableProperties(new TableWidth()
                         {
@@ -51,8 +51,7 @@ namespace LORLARIA.WordReport
             TableRow nNotUsedTableRow = new TableRow();
 
 
-            // This row and its two cells are built but never appended to any table, so they do not
-            // appear in the output.
+            // This row and its two cells make up the spacer table.
             TableRow nFreqSeverityRow = new TableRow();
 
             TableCell nFreqHText = new TableCell(
@@ -76,11 +75,12 @@ namespace LORLARIA.WordReport
                                                 ));
 
             nFreqSeverityRow.Append(nFreqHText, nSevHText);
+            nNotUsedTable.Append(nFreqSeverityRow);
 
             nNotUsedRun.Append(nNotUsedTable);
             npara.Append(nNotUsedRun);
 
-            // The empty table goes in first, so it ends up above the results table inserted later
+            // The spacer table goes in first, so it ends up above the results table inserted later
             // at the same anchor. Both are inserted relative to xelement.Parent, which stays
             // fixed, so each new paragraph lands directly before it in call order.
             xelement.Parent.InsertBeforeSelf(npara);
@@ -136,14 +136,12 @@ namespace LORLARIA.WordReport
                             Val = new EnumValue<BorderValues>(BorderValues.Inset),
                             Size = 2U,
                             Space = 0U
-                        },
-
-                        new TableLook() { Val = "04A0" },
+                        }),
                         new TableLayout()
                         {
                             Type = TableLayoutValues.Fixed
-                        }
-                        )
+                        },
+                        new TableLook() { Val = "04A0" }
                     )
                 );
 
