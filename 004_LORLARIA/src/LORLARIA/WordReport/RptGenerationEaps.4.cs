@@ -42,9 +42,9 @@ new Word.BottomBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.Borde
 new Word.LeftBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Single), Size = 2U, Space = 0U },
 new Word.RightBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Single), Size = 2U, Space = 0U },
 new Word.InsideHorizontalBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Inset), Size = 2U, Space = 0U },
-new Word.InsideVerticalBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Inset), Size = 2U, Space = 0U },
-new Word.TableLook() { Val = "04A0" },
-new Word.TableLayout() { Type = Word.TableLayoutValues.Fixed })));
+new Word.InsideVerticalBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Inset), Size = 2U, Space = 0U }),
+new Word.TableLayout() { Type = Word.TableLayoutValues.Fixed },
+new Word.TableLook() { Val = "04A0" }));
             // The lookup may return an empty or null id. Every per-cell style below is added only
             // when the id has text, so that no cell refers to a style that does not exist.
             string styleId = StyleSource.GetTableStyleId("TableCalculation1");
