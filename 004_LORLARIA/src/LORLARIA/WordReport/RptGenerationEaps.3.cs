@@ -41,8 +41,6 @@ namespace LORLARIA.WordReport
                 if (LstObservation.Count > 0)
                 {
 
-                    // The table is placed inside a run of this new paragraph rather than directly
-                    // in the body.
                     Paragraph para = new Paragraph();
 
                     #region Add table
@@ -92,18 +90,15 @@ namespace LORLARIA.WordReport
                                         Val = new EnumValue<BorderValues>(BorderValues.Inset),
                                         Size = 2,
                                         Space = 0
-                                    },
-
+                                    }),
+                                    new TableLayout()
+                                     {
+                                         Type = TableLayoutValues.Fixed 
+                                     },
                                     new TableLook()
                                     {
                                         Val = "04A0"
-                                    },
-                                     new TableLayout()
-                                     {
-                                         Type = TableLayoutValues.Fixed 
-                                     }
-
-                                    ))
+                                    })
                        );
 
                     // Reset here and again before the header region; only the value set by the
@@ -113,6 +108,8 @@ namespace LORLARIA.WordReport
 
                     TableRow rowObsHead = new TableRow();
                     string styleId = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableDynamic");
+                    // The style goes into the table's own properties.
+                    table.GetFirstChild<TableProperties>().PrependChild(new TableStyle() { Val = styleId });
 
                     #region Add ReportHeader
 
@@ -156,30 +153,14 @@ namespace LORLARIA.WordReport
                             tblCellPropertiesObsHeader.Append(noWrapObsHeader);
                             tblCellPropertiesObsHeader.Append(tblcellVerticalAlignObsHeader);
 
-                            if (!string.IsNullOrEmpty(styleId))
-                            {
-                                TableStyle tblStyleQstn = new TableStyle() { Val = styleId };
-                                tblCellPropertiesObsHeader.Append(tblStyleQstn);
-                            }
-
                             if (tblcellObsHead.TableCellProperties == null)
                             {
-                                tblcellObsHead.TableCellProperties = new TableCellProperties();
+                                tblcellObsHead.TableCellProperties = tblCellPropertiesObsHeader;
                             }
                             tblcellObsHead.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
 
-                            tblcellObsHead.Append(tblCellPropertiesObsHeader);
-
                             rowObsHead.Append(tblcellObsHead);
 
-                            // A fresh TableProperties is appended before each header row with the
-                            // same 9500 dxa width (9500 / 20 = 475 pt) as the one built with the
-                            // table.
-                            TableProperties rowOrder = new TableProperties();
-                            TableStyle tblStyle = new TableStyle() { Val = styleId };
-                            rowOrder.Append(tblStyle);
-                            rowOrder.TableWidth = new TableWidth() { Width = "9500", Type = TableWidthUnitValues.Dxa };
-                            table.Append(rowOrder);
                             table.Append(rowObsHead);
 
                     }
@@ -220,12 +201,7 @@ namespace LORLARIA.WordReport
 
                         }
 
-                   
-                        TableProperties rowOrder = new TableProperties();
-                        TableStyle tblStyle = new TableStyle() { Val = styleId };
-                        rowOrder.Append(tblStyle);
-                        rowOrder.TableWidth = new TableWidth() { Width = "9500", Type = TableWidthUnitValues.Dxa };
-                        table.Append(rowOrder);
+
                         table.Append(rowObsHead);
                     }
                         #endregion
@@ -259,7 +235,7 @@ namespace LORLARIA.WordReport
                                 tblcellProp = new TableCellProperties();
                                 tblcellProp = WELMERIA.MSWord.StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableContent);
                                 tblcellProp.Shading = new Shading { Val = ShadingPatternValues.Clear, Color = "auto", Fill = WELMERIA.MSWord.StyleDataSource.TableContent.StyleParagraphProperties.Shading.Fill };
-                                tblcellObs.Append(tblcellProp);
+                                tblcellObs.PrependChild(tblcellProp);
                             }
 
                             rowObs.Append(tblcellObs);
@@ -297,7 +273,7 @@ namespace LORLARIA.WordReport
                                         tblcellProp = new TableCellProperties();
                                         tblcellProp = WELMERIA.MSWord.StyleSource.ApplyTableCellProperties(WELMERIA.MSWord.StyleSource.StyleType.TableContent);
                                         tblcellProp.Shading = new Shading { Val = ShadingPatternValues.Clear, Color = "auto", Fill = WELMERIA.MSWord.StyleDataSource.TableContent.StyleParagraphProperties.Shading.Fill };
-                                        tblcellObs.Append(tblcellProp);
+                                        tblcellObs.PrependChild(tblcellProp);
                                     }
 
                                     if (tblcellObs.TableCellProperties == null)
@@ -347,11 +323,10 @@ namespace LORLARIA.WordReport
                     }
 
                     Run r = new Run();
-                    r.Append(table);
                     para.Append(r);
                     // The table goes before the paragraph that holds the field code, not inside
                     // it, so several answer sets stack up in order in front of that paragraph.
-                    xElement.Parent.InsertBeforeSelf(para);
+                    xElement.Parent.InsertBeforeSelf(table);
                 }
 
             
