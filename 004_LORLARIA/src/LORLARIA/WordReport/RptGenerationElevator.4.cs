@@ -51,16 +51,17 @@ namespace LORLARIA.WordReport
                           new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                           new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                           new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                          new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                          new TableLook() { Val = "04A0" },
-                          new TableLayout() { Type = TableLayoutValues.Fixed }
-                        ))
+                          new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+                          new TableLayout() { Type = TableLayoutValues.Fixed },
+                          new TableLook() { Val = "04A0" })
                         );
 
                     intHeaderCount = 0;
                     TableRow tr = new TableRow();
 
                     string StyleTableDynamic = StyleSource.GetTableStyleId("TableDynamic");
+                    // The style goes into the table's own properties.
+                    table.GetFirstChild<TableProperties>().PrependChild(new TableStyle() { Val = StyleTableDynamic });
 
                     //to print question to its corresponding ans tbl 
                     if (LstObsSet.Count > 1)
@@ -90,23 +91,11 @@ namespace LORLARIA.WordReport
                         tblColSpanNOWwarp.Append(tblHeaderNowrapCoulmn);
                         tblColSpanNOWwarp.Append(tblHeaderVerticalAlign);
 
-                        if (!string.IsNullOrEmpty(StyleTableDynamic))
-                        {
-                            TableStyle tblHeaderStyle = new TableStyle() { Val = StyleTableDynamic };
-                            tblColSpanNOWwarp.Append(tblHeaderStyle);
-                        }
-
-                        if (tc.TableCellProperties == null) tc.TableCellProperties = new TableCellProperties();
+                        if (tc.TableCellProperties == null) tc.TableCellProperties = tblColSpanNOWwarp;
                         tc.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment()
                         { Val = TableVerticalAlignmentValues.Center };
 
-                        tc.Append(tblColSpanNOWwarp);
                         tr.Append(tc);
-                        TableProperties tableTempHeaderProperyties = new TableProperties();
-                        TableStyle tempHeaderStyle = new TableStyle() { Val = StyleTableDynamic };
-                        tableTempHeaderProperyties.Append(tempHeaderStyle);
-                        tableTempHeaderProperyties.Append(new TableWidth() { Width = "9500", Type = TableWidthUnitValues.Dxa });
-                        table.Append(tableTempHeaderProperyties);
                         table.Append(tr);
                     }
                     TableCellProperties tcp = new TableCellProperties();
@@ -137,11 +126,6 @@ namespace LORLARIA.WordReport
                             intHeaderCount += 1;
                         }
 
-                        TableProperties tableTempHeaderProperyties = new TableProperties();
-                        TableStyle tempHeaderStyle = new TableStyle() { Val = StyleTableDynamic };
-                        tableTempHeaderProperyties.Append(tempHeaderStyle);
-                        tableTempHeaderProperyties.Append(new TableWidth() { Width = "9500", Type = TableWidthUnitValues.Dxa });
-                        table.Append(tableTempHeaderProperyties);
                         table.Append(tr);
                     }
                     // i is the number of cells already in the current row. iCurrentRow is the
@@ -175,7 +159,7 @@ namespace LORLARIA.WordReport
                                     Color = "auto",
                                     Fill = StyleDataSource.TableContent.StyleParagraphProperties.Shading.Fill
                                 };
-                                tc.Append(tcp);
+                                tc.PrependChild(tcp);
                             }
                             tr.Append(tc);
                         }
@@ -217,7 +201,7 @@ namespace LORLARIA.WordReport
                                             Color = "auto",
                                             Fill = StyleDataSource.TableContent.StyleParagraphProperties.Shading.Fill
                                         };
-                                        tc.Append(tcp);
+                                        tc.PrependChild(tcp);
                                     }
                                     if (tc.TableCellProperties == null) tc.TableCellProperties = new TableCellProperties();
                                     tc.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment()
@@ -253,12 +237,10 @@ namespace LORLARIA.WordReport
                         table.Append(tr);
                     }
 
-                    // The table is wrapped in a run and a paragraph, and that paragraph is
-                    // inserted before the placeholder's parent rather than before the placeholder
-                    // itself.
-                    i_run.Append(table);
+                    // The table is inserted before the placeholder's parent rather than before the
+                    // placeholder itself.
                     para.Append(i_run);
-                    xElement.Parent.InsertBeforeSelf(para);
+                    xElement.Parent.InsertBeforeSelf(table);
                 }
             }
         }
