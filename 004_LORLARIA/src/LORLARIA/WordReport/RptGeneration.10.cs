@@ -86,7 +86,7 @@ namespace LORLARIA.WordReport
 
                     //Table Creation for pramid Starts from here
 
-                    tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextLevel(" "), new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                    tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }), getTextLevel(" ")
                             );
                     // This first row is replaced on the next line without being added to t, so the
                     // blank cell never reaches the document; only the scale-name row does.
@@ -104,7 +104,7 @@ namespace LORLARIA.WordReport
                         strScalename = Item.dbScaleDisplayText;
                     }
                     tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                           getTextParaMeterHeader(strScalename, false, false), new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                           new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }), getTextParaMeterHeader(strScalename, false, false)
                               );
 
                     tr.Append(tc1);
@@ -163,9 +163,9 @@ namespace LORLARIA.WordReport
                               Val = new EnumValue<BorderValues>(BorderValues.Inset),
                               Size = 2,
                               Space = 0
-                          },
-                          new TableLook() { Val = "04A0" },
-                          new TableLayout() { Type = TableLayoutValues.Fixed }))
+                          }),
+                          new TableLayout() { Type = TableLayoutValues.Fixed },
+                          new TableLook() { Val = "04A0" })
                           );
                     r = new DocumentFormat.OpenXml.Wordprocessing.Run();
                     tr = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
@@ -218,9 +218,9 @@ namespace LORLARIA.WordReport
                     tablePropertie = new TableProperties();
                     tablePropertie.Append(tabstyle);
 
-                    // A TableProperties element is appended before every row added in this method,
-                    // so t holds several such elements, not one.
-                    t.Append(tablePropertie);
+                    // The style goes into t's own properties; no further TableProperties element is
+                    // appended before the rows.
+                    t.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = tabstyleid };
                     t.Append(tr);
 
 
@@ -229,11 +229,11 @@ namespace LORLARIA.WordReport
                     tcp2 = new TableCellProperties();
 
                     tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                              getTextParaMeterHeader("Ranking", true, true)
-                              , new TableProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }));
+                              new TableCellProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa })
+                              , getTextParaMeterHeader("Ranking", true, true));
                     tc2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                              getTextParaMeterHeader("Descrição", true, true)
-                              , new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                              new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                              , getTextParaMeterHeader("Descrição", true, true));
                     
                     // Same style rule as the caption: the header cells get the style only when a
                     // style id exists.
@@ -265,7 +265,6 @@ namespace LORLARIA.WordReport
                     TableStyle tableStyle4 = new TableStyle() { Val = tabstyleid };
                     tabstyle = tableStyle4;
                     tablePropertie.Append(tabstyle);
-                    t.Append(tablePropertie);
                     t.Append(tr);
                     // Recorded only after the group's tables are built, because the flush above
                     // compares against and filters by the previous scale.
@@ -280,10 +279,10 @@ namespace LORLARIA.WordReport
                 tcp2 = new TableCellProperties();
                 // The trailing space makes the rank a string, for example "3 ", rather than adding
                 // numbers.
-                tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails(counter + " ", false, true)
-                   , new TableProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }));
-                tc2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails(Item.dbID_RiskFactorDescription, false, false)
-                     , new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(new TableCellProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa })
+                   , getTextObsDetails(counter + " ", false, true));
+                tc2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                     , getTextObsDetails(Item.dbID_RiskFactorDescription, false, false));
                 if (!string.IsNullOrEmpty(tabstyleid))
                 {
                     TableStyle tableStyle1 = new TableStyle() { Val = tabstyleid };
@@ -311,7 +310,6 @@ namespace LORLARIA.WordReport
                 TableStyle tableStyle5 = new TableStyle() { Val = tabstyleid };
                 tabstyle = tableStyle5;
                 tablePropertie.Append(tabstyle);
-                t.Append(tablePropertie);
                 t.Append(tr);
                     // Marks that t has unflushed rows, so the next scale change or the end of the
                     // loop knows to insert it.
