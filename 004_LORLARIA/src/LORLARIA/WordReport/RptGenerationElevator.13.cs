@@ -49,7 +49,6 @@ namespace LORLARIA.WordReport
             TableCellProperties tableCellProperties = new TableCellProperties();
             TableCellProperties tableCellProperties2 = new TableCellProperties();
             string strYesNoStyleName = StyleSource.GetTableStyleId("TableScale");
-            TableProperties tableProperties;
 
             // The input has to arrive grouped by dbScale. A scale that shows up again later opens
             // a second table with its own number and its own pyramid.
@@ -72,10 +71,9 @@ namespace LORLARIA.WordReport
                         runSummyExeList = null;
                         tableRow = null;
                         blFirstTime = false;
-                        // This filters the whole input list, not only the scale just closed. Every
-                        // table flush except the last one draws a pyramid from all records with
-                        // dbRanking_Scale false.
-                        LstRankWiseCheckListExecution = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => x.dbRanking_Scale == false).ToList();
+                        // This takes the records of the scale just closed. Every table flush except
+                        // the last one draws a pyramid from its records with dbRanking_Scale false.
+                        LstRankWiseCheckListExecution = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => x.dbRanking_Scale == false && Convert.ToString(x.dbScale) == intBaserecord).ToList();
                         if (LstRankWiseCheckListExecution.Count > 0)
                         {
                             // The pyramid is inserted right after the table just flushed, so it
@@ -142,13 +140,12 @@ namespace LORLARIA.WordReport
                                  Val = new EnumValue<BorderValues>(BorderValues.Inset),
                                  Size = 2,
                                  Space = 0
-                             },
-                             new TableLook() { Val = "04A0" },
+                             }),
                              new TableLayout()
                              {
                                  Type = TableLayoutValues.Fixed
-                             }
-                    )));
+                             },
+                             new TableLook() { Val = "04A0" }));
                     runSummyExeList = new Run();
                     tableRow = new TableRow();
                     // tblcount is shared state of the class and is not reset here. Table numbers
@@ -181,22 +178,18 @@ namespace LORLARIA.WordReport
                     tableCell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
                     tableCell.Append(tableCellProperties);
                     tableRow.Append(tableCell);
-                    tableProperties = new TableProperties();
-                    tableProperties.Append(new TableStyle() { Val = strYesNoStyleName });
-                    tableProperties.TableWidth = new TableWidth() { Width = "9500", Type = TableWidthUnitValues.Dxa };
-                    // A new TableProperties element is appended before each row as the table
-                    // grows, so the table holds several of them.
-                    table.Append(tableProperties);
+                    // The style goes into the table's own properties.
+                    table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = strYesNoStyleName };
                     table.Append(tableRow);
 
                     // create 2 new row with 
                     tableRow = new TableRow();
                     tableCellProperties = new TableCellProperties();
                     tableCellProperties2 = new TableCellProperties();
-                    TableCell tableCell2 = new TableCell(getTextParaMeterHeader("Ranking", true, true, true),
-                                                        new TableProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }));
-                    tableCell1 = new TableCell(getTextParaMeterHeader("Descrição", true, true, true),
-                                                        new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                    TableCell tableCell2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }),
+                                                        getTextParaMeterHeader("Ranking", true, true, true));
+                    tableCell1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                                                        getTextParaMeterHeader("Descrição", true, true, true));
                     if (!string.IsNullOrEmpty(strYesNoStyleName))
                     {
                         TableStyle tableStyle1 = new TableStyle() { Val = strYesNoStyleName };
@@ -243,10 +236,6 @@ namespace LORLARIA.WordReport
                     tableCell1.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
                     tableRow.Append(tableCell2);
                     tableRow.Append(tableCell1);
-                    tableProperties = new TableProperties();
-                    tableProperties.Append(new TableStyle() { Val = strYesNoStyleName });
-                    tableProperties.TableWidth = new TableWidth() { Width = "9500", Type = TableWidthUnitValues.Dxa };
-                    table.Append(tableProperties);
                     table.Append(tableRow);
 
                     // The scale is recorded only after its headers are built, and the rank
@@ -265,10 +254,10 @@ namespace LORLARIA.WordReport
 
                 // A trailing space is appended to the rank number before it goes into the cell.
                 tableCell = new TableCell(
-                    getTextObsDetails(Convert.ToString(iRankCounter) + " ", false, true, false)
-                    , new TableProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }));
-                tableCell1 = new TableCell(getTextObsDetails(objui.dbID_RiskFactorDescription, false, false, false)
-                    , new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                    new TableCellProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa })
+                    , getTextObsDetails(Convert.ToString(iRankCounter) + " ", false, true, false));
+                tableCell1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa })
+                    , getTextObsDetails(objui.dbID_RiskFactorDescription, false, false, false));
 
                 if (!string.IsNullOrEmpty(strYesNoStyleName))
                 {
@@ -295,10 +284,6 @@ namespace LORLARIA.WordReport
                 tableCell1.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
                 tableRow.Append(tableCell);
                 tableRow.Append(tableCell1);
-                tableProperties = new TableProperties();
-                tableProperties.Append(new TableStyle() { Val = strYesNoStyleName });
-                tableProperties.TableWidth = new TableWidth() { Width = "9500", Type = TableWidthUnitValues.Dxa };
-                table.Append(tableProperties);
                 table.Append(tableRow);
                 // Set after every data row, so a scale that only got headers could never be left
                 // unflushed.
@@ -314,9 +299,9 @@ namespace LORLARIA.WordReport
                 pSummyExeList.Append(runSummyExeList);
                 xelement.Parent.InsertBeforeSelf(pSummyExeList);
                 blFirstTime = false;
-                // Unlike the flush inside the loop, this one selects records with dbRanking_Scale
-                // true across the whole list.
-                LstRankWiseCheckListExecution = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => x.dbRanking_Scale == true).ToList();
+                // Unlike the flush inside the loop, this one selects the last scale's records with
+                // dbRanking_Scale true.
+                LstRankWiseCheckListExecution = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => x.dbRanking_Scale == true && Convert.ToString(x.dbScale) == intBaserecord).ToList();
                 if (LstRankWiseCheckListExecution.Count > 0)
                 {
                     CheckListExecutionDrawPramid(xelement, LstRankWiseCheckListExecution);
