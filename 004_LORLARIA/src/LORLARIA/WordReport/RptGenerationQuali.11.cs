@@ -111,13 +111,13 @@ namespace LORLARIA.WordReport
                     // This blank cell is appended to a row that is replaced before it is added to
                     // the table, so it never reaches the title table.
                     tc = new TableCell(
-                                            getTextLevel(" "),
-                                            new TableProperties(
+                                            new TableCellProperties(
                                                     new TableCellWidth()
                                                              {
                                                                  Width = "6000",
                                                                  Type = TableWidthUnitValues.Dxa
-                                                            }));
+                                                            }),
+                                            getTextLevel(" "));
                     tr.Append(tc);
 
                     tr = new TableRow();
@@ -133,13 +133,13 @@ namespace LORLARIA.WordReport
                     #region ---Top Text Bloc (Menu) ------
 
                     tr.Append(new TableCell(
-                                            getTextParaMeterHeader(oTextBlocmenu, false, false),
-                                            new TableProperties(
+                                            new TableCellProperties(
                                                                 new TableCellWidth()
                                                                      {
                                                                               Width = "6000",
                                                                               Type = TableWidthUnitValues.Dxa
-                                                                     })));
+                                                                     }),
+                                            getTextParaMeterHeader(oTextBlocmenu, false, false)));
 
                     t.Append(tr);
 
@@ -194,10 +194,9 @@ namespace LORLARIA.WordReport
                                                                   Val = new EnumValue<BorderValues>(BorderValues.Inset),
                                                                   Size = 2,
                                                                   Space = 0
-                                                            },
-                                                        new TableLook() { Val = "04A0" },
-                                                        new TableLayout() { Type = TableLayoutValues.Fixed }
-                                                        )
+                                                            }),
+                                                        new TableLayout() { Type = TableLayoutValues.Fixed },
+                                                        new TableLook() { Val = "04A0" }
                                             )
                                     );
 
@@ -237,13 +236,11 @@ namespace LORLARIA.WordReport
 
                     tr.Append(tc);
 
-                    tblProperties = new TableProperties();
-                    // A TableStyle is written here even when tableStyleId is empty. A new
-                    // TableProperties is appended for the header and again for every row, so the
-                    // table ends up with several of them.
-                    tblStyle = new TableStyle() { Val = tableStyleId }; tblProperties.Append(tblStyle);
+                    // A TableStyle is written into the table's own properties even when
+                    // tableStyleId is empty.
+                    tblStyle = new TableStyle() { Val = tableStyleId };
 
-                    t.Append(tblProperties);
+                    t.GetFirstChild<TableProperties>().TableStyle = tblStyle;
                     t.Append(tr);
                     #endregion
 
@@ -255,12 +252,12 @@ namespace LORLARIA.WordReport
                     tcp1 = new TableCellProperties();
 
                     tc = new TableCell(
-                                        getTextParaMeterHeader("Ranking", true, true),
-                                        new TableProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }));
+                                        new TableCellProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }),
+                                        getTextParaMeterHeader("Ranking", true, true));
 
                     tc1 = new TableCell(
-                                        getTextParaMeterHeader("Descrição", true, true),
-                                        new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                                        new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                                        getTextParaMeterHeader("Descrição", true, true));
 
                     if (String.IsNullOrEmpty(tableStyleId) == false)
                     {
@@ -293,10 +290,6 @@ namespace LORLARIA.WordReport
 
                     tr.Append(tc1);
 
-                    tblProperties = new TableProperties();
-                    tblStyle = new TableStyle() { Val = tableStyleId }; tblProperties.Append(tblStyle);
-
-                    t.Append(tblProperties);
                     t.Append(tr);
 
                     
@@ -320,12 +313,12 @@ namespace LORLARIA.WordReport
                 tcp1 = new TableCellProperties();
 
                 tc = new TableCell(
-                                    getTextObsDetails(itemNo + " ", false, true, false, ""),
-                                    new TableProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }));
+                                    new TableCellProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }),
+                                    getTextObsDetails(itemNo + " ", false, true, false, ""));
                 // The row shows the risk factor description text, one row per item in list order.
                 tc1 = new TableCell(
-                                        getTextObsDetails(item.dbID_RiskFactorDescription, false, false, false, ""),
-                                        new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                                        new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                                        getTextObsDetails(item.dbID_RiskFactorDescription, false, false, false, ""));
 
                 if (String.IsNullOrEmpty(tableStyleId) == false)
                 {
@@ -351,10 +344,6 @@ namespace LORLARIA.WordReport
                 tr.Append(tc);
                 tr.Append(tc1);
 
-                tblProperties = new TableProperties();
-                tblStyle = new TableStyle() { Val = tableStyleId }; tblProperties.Append(tblStyle);
-
-                t.Append(tblProperties);
                 t.Append(tr);
                 
 
