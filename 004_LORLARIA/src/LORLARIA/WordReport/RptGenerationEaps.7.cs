@@ -35,10 +35,9 @@ namespace LORLARIA.WordReport
                         new Wp.LeftBorder() { Val = Wp.BorderValues.Single, Size = 2, Space = 0 },
                         new Wp.RightBorder() { Val = Wp.BorderValues.Single, Size = 2, Space = 0 },
                         new Wp.InsideHorizontalBorder() { Val = Wp.BorderValues.Inset, Size = 2, Space = 0 },
-                        new Wp.InsideVerticalBorder() { Val = Wp.BorderValues.Inset, Size = 2, Space = 0 },
-                        new Wp.TableLook() { Val = "04A0" },
-                        new Wp.TableLayout() { Type = Wp.TableLayoutValues.Fixed }
-                    )
+                        new Wp.InsideVerticalBorder() { Val = Wp.BorderValues.Inset, Size = 2, Space = 0 }),
+                        new Wp.TableLayout() { Type = Wp.TableLayoutValues.Fixed },
+                        new Wp.TableLook() { Val = "04A0" }
                 )
             );
 
@@ -57,8 +56,6 @@ namespace LORLARIA.WordReport
 
             Wp.TableCellVerticalAlignment verAlign;
 
-            tblprop = new Wp.TableProperties();
-            tblprop.Append(tstyle1);
 
             // The header cell shows the dbRange of the first list item, whatever its dbSno.
             tablecell = new Wp.TableCell(
@@ -74,17 +71,10 @@ namespace LORLARIA.WordReport
             cellprop2 = new Wp.TableCellProperties();
             Wp.NoWrap tablenowrap = new Wp.NoWrap();
 
-            // The style is added only when the lookup returned a non-empty id, so a missing style
-            // leaves the cell unstyled.
-            if (!string.IsNullOrEmpty(styleId))
-            {
-                tstyle1 = new Wp.TableStyle() { Val = styleId };
-                cellprop.Append(tstyle1);
-            }
             cellprop.Append(tablespan);
             cellprop.Append(tablenowrap);
 
-            tablecell.Append(cellprop);
+            tablecell.PrependChild(cellprop);
 
             // This guards against a null TableCellProperties before the vertical alignment is set.
             if (tablecell.TableCellProperties == null)
@@ -95,7 +85,8 @@ namespace LORLARIA.WordReport
             tablecell.TableCellProperties.TableCellVerticalAlignment = verAlign;
             tablerow.Append(tablecell);
 
-            table.Append(tblprop);
+            // The style goes into the table's own properties.
+            table.GetFirstChild<Wp.TableProperties>().PrependChild(tstyle1);
             table.Append(tablerow);
 
             Wp.Shading shd;
@@ -115,40 +106,35 @@ namespace LORLARIA.WordReport
                 // leaves celValue empty and adds no shading.
                 if (item.dbSno == 3 || item.dbSno == 5)
                 {
-                    celValue = "#ff0000";
+                    celValue = "ff0000";
                 }
                 else if (item.dbSno == 4 || item.dbSno == 6)
                 {
-                    celValue = "#00b050";
+                    celValue = "00b050";
                 }
                 // Ten spaces are added after the range text. The bold flag (dbSno == 2) is always
                 // false for these rows.
                 tablecell = new Wp.TableCell(
 
-                    getTextObsDetails((item.dbRange + "".PadLeft(10)), item.dbSno == 2, true, false, celValue),
-                    new Wp.TableProperties(
+                    new Wp.TableCellProperties(
                         new Wp.TableCellWidth
                         {
                             Width = "1300",
                             Type = Wp.TableWidthUnitValues.Dxa
                         }
-                    )
+                    ),
+                    getTextObsDetails((item.dbRange + "".PadLeft(10)), item.dbSno == 2, true, false, celValue)
                 );
 
 
                 // This is always true inside this loop, because only dbSno 3 and 4 reach it.
                 if (item.dbSno >= 3)
                 {
-                    cellprop = new Wp.TableCellProperties();
+                    // The cell's own properties, which hold its width, take the shading and
+                    // no-wrap.
+                    cellprop = tablecell.TableCellProperties;
 
                     tablenowrap = new Wp.NoWrap();
-                    if (!string.IsNullOrEmpty(styleId))
-                    {
-
-                        tstyle1 = new Wp.TableStyle() { Val = styleId };
-
-                        cellprop.Append(tstyle1);
-                    }
 
 
                     // The shading fill is the hex colour chosen above. Color "auto" leaves the
@@ -165,33 +151,18 @@ namespace LORLARIA.WordReport
                         cellprop.Append(shd);
                     }
                     cellprop.Append(tablenowrap);
-
-                    tablecell.Append(cellprop);
                 }
 
                 tablecelldesc = new Wp.TableCell(
-                    getTextObsDetails((item.dbDescription + "".PadLeft(10)), item.dbSno == 2, false, false, ""),
-                    new Wp.TableProperties(
+                    new Wp.TableCellProperties(
                         new Wp.TableCellWidth
                         {
                             Width = "6000",
                             Type = Wp.TableWidthUnitValues.Dxa
                         }
-                    )
+                    ),
+                    getTextObsDetails((item.dbDescription + "".PadLeft(10)), item.dbSno == 2, false, false, "")
                 );
-                // This second properties element is appended to the range cell, not the
-                // description cell, so the range cell can carry two.
-                if (!string.IsNullOrEmpty(styleId))
-                {
-                    cellprop2 = new Wp.TableCellProperties();
-
-                    tstyle2 = new Wp.TableStyle() { Val = styleId };
-
-                    cellprop2.Append(tstyle2);
-
-                    tablecell.Append(cellprop2);
-                }
-
                 // These checks make sure both cells have properties before the centre alignment is
                 // assigned.
                 if (tablecell.TableCellProperties == null)
@@ -212,14 +183,11 @@ namespace LORLARIA.WordReport
             }
 
 
-            // The whole table is wrapped in a run inside a new paragraph.
-            rntbl.Append(table);
-
             para.Append(rntbl);
 
-            // The paragraph goes in front of the placeholder's parent element, not the placeholder
+            // The table goes in front of the placeholder's parent element, not the placeholder
             // itself.
-            xelement.Parent.InsertBeforeSelf(para);
+            xelement.Parent.InsertBeforeSelf(table);
 
 
             

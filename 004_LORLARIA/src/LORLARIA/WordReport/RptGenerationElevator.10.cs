@@ -43,10 +43,9 @@ namespace LORLARIA.WordReport
                                                                                     new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                                                                                     new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                                                                                     new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                                                                                    new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                                                                                    new TableLook() { Val = "04A0" },
-                                                                                    new TableLayout() { Type = TableLayoutValues.Fixed }
-                                                                                 )
+                                                                                    new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+                                                                                    new TableLayout() { Type = TableLayoutValues.Fixed },
+                                                                                    new TableLook() { Val = "04A0" }
                                                    ));
             DocumentFormat.OpenXml.Wordprocessing.Run FormulaRunDescription = new DocumentFormat.OpenXml.Wordprocessing.Run();
             #endregion
@@ -115,17 +114,17 @@ namespace LORLARIA.WordReport
                 // colour, so it gets no shading. The same colour goes to the value text and the
                 // cell fill, which keeps them matched.
                 if (dr.dbSno == 3 || dr.dbSno == 5)
-                    RowColor = "#ff0000".ToString();
+                    RowColor = "ff0000".ToString();
                 else if (dr.dbSno == 4 || dr.dbSno == 6)
-                    RowColor = "#00b050".ToString();
+                    RowColor = "00b050".ToString();
 
 
                 // The column widths of 1300 and 6000 dxa add up to the 7300 dxa table width set
                 // above. Changing one without the other makes the fixed layout stop matching the
                 // table width. Only row 2 passes true as the second flag, and the same rule
                 // applies to the description cell.
-                TableCell1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails(dr.dbRange + "".PadLeft(10), dr.dbSno == 2 ? true : false, true, false, RowColor),
-                                                                                 new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }));
+                TableCell1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }),
+                                                                                 getTextObsDetails(dr.dbRange + "".PadLeft(10), dr.dbSno == 2 ? true : false, true, false, RowColor));
                 // Only rows 3 and up get the extra style, shading and no-wrap properties on the
                 // value cell. Row 2 keeps the text formatting alone.
                 if (dr.dbSno >= 3)
@@ -149,8 +148,8 @@ namespace LORLARIA.WordReport
                 TableCell1.Append(TableCellProperties1);
                 }
 
-                TableCell2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails(dr.dbDescription + "".PadLeft(10), dr.dbSno== 2? true : false, false, false, ""),
-                                                                                 new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                TableCell2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                                                                                 getTextObsDetails(dr.dbDescription + "".PadLeft(10), dr.dbSno== 2? true : false, false, false, ""));
 
                 if (!String.IsNullOrEmpty(tableStyleId))
                 {

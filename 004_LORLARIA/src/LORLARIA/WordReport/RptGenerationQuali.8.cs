@@ -28,10 +28,9 @@ namespace LORLARIA.WordReport
                new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
                new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
                new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
-               new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
-               new TableLook() { Val = "04A0" },
-               new TableLayout() { Type = TableLayoutValues.Fixed }
-           )
+               new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U }),
+               new TableLayout() { Type = TableLayoutValues.Fixed },
+               new TableLook() { Val = "04A0" }
            ));
             string _tableStyleId = StyleSource.GetTableStyleId(@"TableCalculation2");
             Run textRun = new Run();
@@ -86,16 +85,16 @@ namespace LORLARIA.WordReport
                 tr = new TableRow();
                 if (item.dbSno == 3 || item.dbSno == 5)
                 {
-                    _highlight = "#ff0000";
+                    _highlight = "ff0000";
                 }
                 else if (item.dbSno == 4 || item.dbSno == 6)
                 {
-                    _highlight = "#00b050";
+                    _highlight = "00b050";
                 }
 
                 // 1300 dxa here plus 6000 dxa for the description equals the 7300 dxa table width.
-                tc = new TableCell(getTextObsDetails(item.dbRange + "".PadLeft(10), item.dbSno == 2, true, false, _highlight),
-                            new TableProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }));
+                tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }),
+                            getTextObsDetails(item.dbRange + "".PadLeft(10), item.dbSno == 2, true, false, _highlight));
 
                 // Only rows with dbSno 3 or 4 get value-cell properties, so only they are shaded:
                 // 3 red, 4 green. Rows 1 and 2 keep the style's look.
@@ -122,8 +121,8 @@ namespace LORLARIA.WordReport
                     tc.Append(tp);
                 }
 
-                tc2 = new TableCell(getTextObsDetails(item.dbDescription + "".PadLeft(10), item.dbSno == 2, false, false, ""),
-                       new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
+                       getTextObsDetails(item.dbDescription + "".PadLeft(10), item.dbSno == 2, false, false, ""));
                 if (!string.IsNullOrEmpty(_tableStyleId))
                 {
                     tp = new TableCellProperties();

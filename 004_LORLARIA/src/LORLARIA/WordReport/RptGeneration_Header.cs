@@ -94,7 +94,7 @@ namespace LORLARIA.WordReport
                 // reaching here has dbSno other than 1, so the second argument is false only for
                 // dbSno 0 or below.
                 tcUncaturCMMCell1 = new TableCell(getTextObsDetails(headerAndString.dbRange.ToString().PadLeft(5+5, ' '), headerAndString.dbSno > 1 ? true : false, true, false, ""));
-                tcUncaturCMMCell1.Append(new TableCellProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }));
+                tcUncaturCMMCell1.PrependChild(new TableCellProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }));
 
                 // Rows with dbSno 2, or below 1, get no style, shading or NoWrap on the range
                 // cell, only its width.
@@ -117,7 +117,7 @@ namespace LORLARIA.WordReport
                 }
 
                 tcUncaturCMMCell2 = new TableCell(getTextObsDetails(headerAndString.dbDescription.ToString().PadLeft(5 + 5, ' '), headerAndString.dbSno > 1 ? true : false, false, false, ""));
-                tcUncaturCMMCell2.Append(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                tcUncaturCMMCell2.PrependChild(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
 
                
                 if (!string.IsNullOrEmpty(TableStyle))
