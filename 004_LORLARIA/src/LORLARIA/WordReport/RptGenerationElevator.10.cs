@@ -57,8 +57,6 @@ namespace LORLARIA.WordReport
             DocumentFormat.OpenXml.Wordprocessing.TableRow TitleRow1 = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
             DocumentFormat.OpenXml.Wordprocessing.TableStyle TableRowStyle1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = tableStyleId };
             DocumentFormat.OpenXml.Wordprocessing.TableStyle TableCellStyle1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = tableStyleId };
-            DocumentFormat.OpenXml.Wordprocessing.TableProperties styleDimension2 = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
-            styleDimension2.Append(TableRowStyle1);
 
             // Make table cell 1.
             DocumentFormat.OpenXml.Wordprocessing.TableCell TableCell1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsHeaderSpecial(LstExecutionCorrectiveList[0].dbRange,true, true));
@@ -71,18 +69,11 @@ namespace LORLARIA.WordReport
             DocumentFormat.OpenXml.Wordprocessing.TableCellProperties TableCellProperties2 = new TableCellProperties();
 
             DocumentFormat.OpenXml.Wordprocessing.NoWrap NoWrap1 = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
-            // The style reference is added only when the style lookup returned an id. Otherwise
-            // the cell falls back to the table's own formatting.
-            if (!String.IsNullOrEmpty(tableStyleId))
-            {
-                TableCellStyle1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = tableStyleId };
-                TableCellProperties1.Append(TableCellStyle1);
-            }
             TableCellProperties1.Append(TableRowStyle2);
             TableCellProperties1.Append(NoWrap1);
 
 
-            TableCell1.Append(TableCellProperties1);
+            TableCell1.PrependChild(TableCellProperties1);
             // Check if the table cell properties is null. If its null then create a table cell properties.
             if (TableCell1.TableCellProperties == null)
             {
@@ -95,9 +86,9 @@ namespace LORLARIA.WordReport
             }; ;
 
             TitleRow1.Append(TableCell1);
-            // The properties go in before the first row, because table properties must come first
-            // among the table's children.
-            table.Append(styleDimension2);
+            // The style goes into the table's own properties, which come first among the table's
+            // children.
+            table.GetFirstChild<TableProperties>().PrependChild(TableRowStyle1);
             table.Append(TitleRow1);
             #endregion
             #region Row Data
@@ -129,14 +120,10 @@ namespace LORLARIA.WordReport
                 // value cell. Row 2 keeps the text formatting alone.
                 if (dr.dbSno >= 3)
                 { 
-                TableCellProperties1 = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
+                // The value cell's own properties, which hold its width, take the shading and
+                // no-wrap.
+                TableCellProperties1 = TableCell1.TableCellProperties;
                 DocumentFormat.OpenXml.Wordprocessing.NoWrap NoWrap2 = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
-                if (!String.IsNullOrEmpty(tableStyleId))
-                {
-                    TableCellStyle1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = tableStyleId };
-
-                    TableCellProperties1.Append(TableCellStyle1); // Append the table cell style ID
-                }
                 // Shading is added only when a colour was chosen. An empty Fill value would not be
                 // a valid colour.
                 if (!String.IsNullOrEmpty(RowColor))
@@ -145,20 +132,10 @@ namespace LORLARIA.WordReport
                     TableCellProperties1.Append(shading1);
                 }
                     TableCellProperties1.Append(NoWrap2);
-                TableCell1.Append(TableCellProperties1);
                 }
 
                 TableCell2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
                                                                                  getTextObsDetails(dr.dbDescription + "".PadLeft(10), dr.dbSno== 2? true : false, false, false, ""));
-
-                if (!String.IsNullOrEmpty(tableStyleId))
-                {
-                    TableCellStyle1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = tableStyleId };
-                    TableCellProperties2 = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
-                    TableCellProperties2.Append(TableCellStyle1);// Append the table cell style ID
-
-                    TableCell1.Append(TableCellProperties2);
-                }
 
 
 
@@ -188,12 +165,11 @@ namespace LORLARIA.WordReport
             }
             #endregion
 
-            FormulaRunDescription.Append(table);
             FormulaParagraph.Append(FormulaRunDescription);
-            // The new paragraph goes before the parent of the marked element, not before the
+            // The table goes before the parent of the marked element, not before the
             // element itself. So the marker must sit inside a container, such as a run or
             // paragraph, and the whole container keeps its place after the inserted table.
-            xelement.Parent.InsertBeforeSelf(FormulaParagraph);
+            xelement.Parent.InsertBeforeSelf(table);
 
             table = null;
             FormulaParagraph = null;
