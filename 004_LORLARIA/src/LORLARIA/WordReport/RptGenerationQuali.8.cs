@@ -39,9 +39,6 @@ namespace LORLARIA.WordReport
             TableStyle tstyle = new TableStyle() { Val = _tableStyleId };
             TableStyle ctstyle = new TableStyle() { Val = _tableStyleId };
 
-            TableProperties ctp = new TableProperties();
-
-            ctp.Append(tstyle);
             // The list must not be empty, because the header text comes from its first entry; an
             // empty list throws here.
             TableCell tc = new TableCell(getTextObsHeaderSpecial(LstExecutionCorrectiveList[0].dbRange, true, true)
@@ -54,27 +51,18 @@ namespace LORLARIA.WordReport
             #region AddingStylesToTheFirstTableCell
             TableCellProperties tp = new TableCellProperties();
 
-            // The style is added only when a style id was found; otherwise the cell falls back to
-            // the document defaults.
-            if (!string.IsNullOrEmpty(_tableStyleId))
-            {
-                tstyle = new TableStyle() { Val = _tableStyleId };
-                tp.Append(tstyle);
-            }
-
             tp.Append(gs);
             var xx = new NoWrap();
 
             tp.Append(xx);
             #endregion
 
-            tc.Append(tp);
+            tc.PrependChild(tp);
 
             tr.Append(tc);
 
-            // The style properties are appended after the header row is built, so the table
-            // carries two TableProperties elements.
-            xt.Append(ctp);
+            // The style goes into the table's own properties.
+            xt.GetFirstChild<TableProperties>().PrependChild(tstyle);
             xt.Append(tr);
 
             // Rows keep the list's order, not dbSno order, and only dbSno 1 to 4 are taken. A
@@ -100,14 +88,11 @@ namespace LORLARIA.WordReport
                 // 3 red, 4 green. Rows 1 and 2 keep the style's look.
                 if (item.dbSno >= 3)
                 {
-                    tp = new TableCellProperties();
+                    // The value cell's own properties, which hold its width, take the shading and
+                    // no-wrap.
+                    tp = tc.TableCellProperties;
 
                     xx = new NoWrap();
-                    if (!string.IsNullOrEmpty(_tableStyleId))
-                    {
-                        tstyle = new TableStyle() { Val = _tableStyleId };
-                        tp.Append(tstyle);
-                    }
                     if (!string.IsNullOrEmpty(_highlight))
                     {
                         var shading = new Shading();
@@ -118,31 +103,21 @@ namespace LORLARIA.WordReport
                         tp.Append(shadingHighlightColor);
                     }
                     tp.Append(xx);
-                    tc.Append(tp);
                 }
 
                 tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
                        getTextObsDetails(item.dbDescription + "".PadLeft(10), item.dbSno == 2, false, false, ""));
-                if (!string.IsNullOrEmpty(_tableStyleId))
-                {
-                    tp = new TableCellProperties();
-                    ctstyle = new TableStyle() { Val = _tableStyleId };
-                    tp.Append(ctstyle);
-                    tc2.Append(tp);
-                }
 
                 tr.Append(tc);
                 tr.Append(tc2);
                 xt.Append(tr);
             }
 
-            textRun.Append(xt);
-
             XMLPara.Append(textRun);
 
-            // The paragraph goes in before the parent of the given element, not before the element
+            // The table goes in before the parent of the given element, not before the element
             // itself.
-            xelement.Parent.InsertBeforeSelf(XMLPara);
+            xelement.Parent.InsertBeforeSelf(xt);
 
             xt = null;
             XMLPara = null;
