@@ -33,15 +33,13 @@ namespace LORLARIA.WordReport
             string TableStyle = string.Empty;
             // Width 7300 dxa is the sum of the two body cell widths set below, 1300 + 6000, so
             // changing one cell width without the other makes the columns disagree with the table.
-            Table table_cmm_uncatur = new Table(new TableProperties(new TableWidth() { Width = "7300", Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 2, Space = 0 }, new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 2, Space = 0 }), new TableLook() { Val = "04A0" }, new TableLayout() { Type = TableLayoutValues.Autofit }));
+            Table table_cmm_uncatur = new Table(new TableProperties(new TableWidth() { Width = "7300", Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 2, Space = 0 }, new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 2, Space = 0 }), new TableLayout() { Type = TableLayoutValues.Autofit }, new TableLook() { Val = "04A0" }));
             TableStyle = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation2");
 
             DocumentFormat.OpenXml.Wordprocessing.Run obj_Run = new DocumentFormat.OpenXml.Wordprocessing.Run();
             TableRow trUncaturCMMRow1 = new TableRow();
             DocumentFormat.OpenXml.Wordprocessing.TableStyle obj_Style = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
             DocumentFormat.OpenXml.Wordprocessing.TableStyle obj_Style1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
-            DocumentFormat.OpenXml.Wordprocessing.TableProperties tabProperties = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
-            tabProperties.Append(obj_Style);
             // The header takes its text from the first list entry, whatever its dbSno, while the
             // loop below skips only entries with dbSno 1. If the first entry's dbSno is not 1, it
             // appears both as the header and as a body row.
@@ -55,22 +53,16 @@ namespace LORLARIA.WordReport
             TableCellProperties tcProperties1 = new TableCellProperties();
            
             DocumentFormat.OpenXml.Wordprocessing.NoWrap objTxt = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
-            if (!string.IsNullOrEmpty(TableStyle))
-            {
-                 obj_Style = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
-                tcProperties.Append(obj_Style);
-            }
             tcProperties.Append(objGridSpan);
             tcProperties.Append(objTxt);
            
-            tcUncaturCMMCell1.Append(tcProperties);
+            tcUncaturCMMCell1.PrependChild(tcProperties);
 
             trUncaturCMMRow1.Append(tcUncaturCMMCell1);
        
-            // Only the properties holding the style are appended. The bordered properties passed
-            // to the constructor stay as well, so the table ends up with two TableProperties
-            // children.
-            table_cmm_uncatur.Append(tabProperties);
+            // The style goes into the bordered properties passed to the constructor, so the table
+            // keeps a single TableProperties child.
+            table_cmm_uncatur.GetFirstChild<DocumentFormat.OpenXml.Wordprocessing.TableProperties>().PrependChild(obj_Style);
             table_cmm_uncatur.Append(trUncaturCMMRow1);
 
 
@@ -100,33 +92,21 @@ namespace LORLARIA.WordReport
                 // cell, only its width.
                 if (headerAndString.dbSno >= 3)
                 {
-                    tcProperties1 = new TableCellProperties();
+                    // The range cell's own properties, which hold its width, take the shading and
+                    // no-wrap.
+                    tcProperties1 = tcUncaturCMMCell1.TableCellProperties;
                      objTxt = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
-                    if (!string.IsNullOrEmpty(TableStyle))
-                    {
-                        obj_Style1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
-                        tcProperties1.Append(obj_Style1);
-                    }
                     if (!string.IsNullOrEmpty(CellColor))
                     {
                         DocumentFormat.OpenXml.Wordprocessing.Shading shading = new DocumentFormat.OpenXml.Wordprocessing.Shading { Val = ShadingPatternValues.Clear, Color = "auto", Fill = CellColor.ToString() };
                         tcProperties1.Append(shading);
                     }
                     tcProperties1.Append(objTxt);
-                    tcUncaturCMMCell1.Append(tcProperties1);
                 }
 
                 tcUncaturCMMCell2 = new TableCell(getTextObsDetails(headerAndString.dbDescription.ToString().PadLeft(5 + 5, ' '), headerAndString.dbSno > 1 ? true : false, false, false, ""));
                 tcUncaturCMMCell2.PrependChild(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
 
-               
-                if (!string.IsNullOrEmpty(TableStyle))
-                {
-                    tcProperties1 = new TableCellProperties();
-                    obj_Style1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
-                    tcProperties1.Append(obj_Style1);
-                    tcUncaturCMMCell2.Append(tcProperties1);
-                }
 
                 trUncaturCMMRow1.Append(tcUncaturCMMCell1);
                 trUncaturCMMRow1.Append(tcUncaturCMMCell2);
@@ -134,11 +114,10 @@ namespace LORLARIA.WordReport
                
                 table_cmm_uncatur.Append(trUncaturCMMRow1);
             }
-            obj_Run.Append(table_cmm_uncatur);
             para_1.Append(obj_Run);
-            // The paragraph goes before xelement's parent, not before xelement itself. This throws
+            // The table goes before xelement's parent, not before xelement itself. This throws
             // if xelement has no parent.
-            xelement.Parent.InsertBeforeSelf(para_1);
+            xelement.Parent.InsertBeforeSelf(table_cmm_uncatur);
             table_cmm_uncatur = null; para_1 = null; obj_Run = null;          
         }
     }
