@@ -65,8 +65,7 @@ namespace LORLARIA.WordReport
                                                      new TableCellVerticalAlignment
                                                      {
                                                          Val = Word.TableVerticalAlignmentValues.Center
-                                                     },
-                                                     !String.IsNullOrEmpty(pramidTblStyleId) ? new TableStyle { Val = pramidTblStyleId } : null
+                                                     }
                                                      )
                                                  );
 
@@ -349,6 +348,29 @@ namespace LORLARIA.WordReport
                         noOfImagesPerRow = 1;
                     }
                 }
+            }
+            // A row left short by a skipped image is written out too.
+            if (iPartCount > 0)
+            {
+                InnerTable.Append(tableRow);
+                if (lststr.Where(a => a.Trim().Length > 0).Count() > 0)
+                {
+                    tableRow = new Word.TableRow();
+                    foreach (String str in lststr)
+                    {
+                        MSWord.TableCell tableCell = new MSWord.TableCell(str, false, JustificationValues.Center);
+                        if (tableCell.TableCellProperties == null)
+                        {
+                            tableCell.TableCellProperties = new Word.TableCellProperties();
+                        }
+                        tableCell.TableCellProperties.Append(new TableCellMargin(new TopMargin() { Width = "86", Type = TableWidthUnitValues.Dxa }));
+                        tableCell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = Word.TableVerticalAlignmentValues.Center };
+                        tableRow.Append(tableCell);
+                    }
+                    InnerTable.Append(tableRow);
+                }
+                paragraph.AppendWithoutRun(InnerTable);
+                xElement.Parent.InsertBeforeSelf(paragraph);
             }
 
         }
