@@ -36,7 +36,6 @@ namespace LORLARIA.WordReport
             var MyTable = new WELMERIA.MSWord.Table();
 
             var StyleId = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableScale");
-            TableStyle TableStyleId;
             DocumentFormat.OpenXml.Wordprocessing.TableRow MyRow = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
             DocumentFormat.OpenXml.Wordprocessing.TableCell MyCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsHeaderSpecial("GRÁFICO 1 - REPRESENTAÇÃO GRÁFICA RELATIVA DOS FACTORES DE RISCO EM SITUAÇÕES CRÍTICAS", false, false));
 
@@ -47,14 +46,6 @@ namespace LORLARIA.WordReport
             var NoWrap = new NoWrap();
             var VerAlign = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             CellProp.Append(GSpan, NoWrap, VerAlign);
-
-            // The style element is added to the cell properties only when the lookup returned an
-            // id.
-            if (!string.IsNullOrEmpty(StyleId))
-            {
-                TableStyleId = new TableStyle { Val = StyleId };
-                CellProp.Append(TableStyleId);
-            }
 
             MyCell.Append(CellProp);
 
@@ -245,6 +236,22 @@ namespace LORLARIA.WordReport
                             ImgPerRow = 1;
                     }
                 }
+            }
+            // A row left short by a skipped image is written out too.
+            if (ImgCount > 0)
+            {
+                MyTable1.Append(ShowImageRow);
+                if (ObservationsLst.Where(a => a.Trim().Length > 0).Count() > 0)
+                {
+                    ShowImageRow = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
+                    foreach (var IL in ObservationsLst)
+                    {
+                        ShowImageRow.Append(new WELMERIA.MSWord.TableCell(IL, false));
+                    }
+                    MyTable1.Append(ShowImageRow);
+                }
+                ImagesTable.AppendWithoutRun(MyTable1);
+                xElement.Parent.InsertBeforeSelf(ImagesTable);
             }
         }
         #endregion Execution CheckList INFO
