@@ -63,8 +63,8 @@ namespace LORLARIA.Tests
                 var rightCell = table.Elements<TableRow>().ElementAt(3).Elements<TableCell>().ElementAt(1);
                 Assert.Equal(JustificationValues.Right, rightCell.Descendants<Justification>().First().Val.Value);
                 Assert.Equal("Arial", table.Elements<TableRow>().First().Descendants<RunFonts>().First().Ascii.Value);
-                // The table goes into a new paragraph placed before the bookmark's paragraph.
-                Assert.Same(main.Document.Body.FirstChild, table.Ancestors<Paragraph>().First());
+                // The table goes before the bookmark's paragraph.
+                Assert.Same(main.Document.Body.FirstChild, table);
             }
         }
     
@@ -427,6 +427,56 @@ namespace LORLARIA.Tests
             }
             finally
             {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>Runs the Garteto report with a photo category in an application domain whose configuration sets DocumentFileLocation.</summary>
+        public class GartetoPhotosHost : MarshalByRefObject
+        {
+            public string Generate(string folder)
+            {
+                Directory.CreateDirectory(Path.Combine(folder, "Images", "Execution"));
+                string file = MakeWordFile(folder + "photos.docx", WordprocessingDocumentType.Document, Bookmark("PHOTOS"));
+                // Neither photo is on disk; "back" has no extension, so ".jpg" is assumed.
+                var category = new Categories { Descripton = "Facade", images = new Dictionary<string, string> { { "back", "Back wall" }, { "side.jpg", "Side door" } } };
+                new GartetoReport
+                {
+                    ReportFile = file,
+                    ReportDatasource = new GartetoDataSource
+                    {
+                        ReportDatasource = new DataSet(),
+                        TestResult = new Dictionary<string, string>(),
+                        ReportImages = new List<RepeatQuestions> { new RepeatQuestions { Categories = new List<Categories> { category } } },
+                        ReportInspectionDatasource = new List<ReportData>()
+                    }
+                }.GenerateReport();
+                return file;
+            }
+        }
+
+        [Fact]
+        public void GartetoPhotoCategoryWithMissingPhotosStillWritesItsCaption()
+        {
+            string folder = TempFolder();
+            AppDomain domain;
+            var host = InDomainWithDocumentFileLocation<GartetoPhotosHost>(folder, out domain);
+            try
+            {
+                string file = host.Generate(folder);
+
+                using (var document = WordprocessingDocument.Open(file, false))
+                {
+                    var body = document.MainDocumentPart.Document.Body;
+                    // Only the category caption row is written.
+                    var rows = Tables(body).Single();
+                    Assert.Equal(new[] { "Facade" }, rows.Single());
+                    Assert.Empty(body.Descendants<DocumentFormat.OpenXml.Drawing.Blip>());
+                }
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
                 Directory.Delete(folder, true);
             }
         }
