@@ -74,15 +74,15 @@ namespace WELMERIA.MSWord
                                                 Val=new EnumValue<BorderValues>(BorderValues.Inset),
                                                 Size=borderSize,
                                                 Space=0U
+                                            }),
+                                    new TableLayout()
+                                            {
+                                                Type = TableLayoutValues.Fixed
                                             },
                                     new TableLook()
                                             {
                                                 Val="04A0"
-                                            },
-                                    new TableLayout()
-                                            {
-                                                Type = TableLayoutValues.Fixed
-                                            })))
+                                            }))
         {
         }
 
@@ -138,15 +138,15 @@ namespace WELMERIA.MSWord
                                                 Size=borderSize,
                                                 Space=0U,
                                                 Color = color
+                                            }),
+                                    new TableLayout()
+                                            {
+                                                Type = TableLayoutValues.Fixed
                                             },
                                     new TableLook()
                                             {
                                                 Val="04A0"
-                                            },
-                                    new TableLayout()
-                                            {
-                                                Type = TableLayoutValues.Fixed
-                                            })))
+                                            }))
         {
         }
         /// <summary>
