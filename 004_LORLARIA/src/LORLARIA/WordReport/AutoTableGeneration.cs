@@ -30,8 +30,6 @@ namespace LORLARIA.WordReport
         public static void AutoTablePrintingListToWordReport<T>(object BookMarkParent1, List<AutoTableGenerationProperties> LstGeneralReportProperties,
             List<AutoTableGenerationProperties> LstTableCaption, IEnumerable<T> LstReportDatas)
         {
-            Paragraph paragraph = new Paragraph();
-            Run run = new Run();
             TableRow tr = new TableRow();
 
             // The table is 9500 dxa wide (twentieths of a point): 9500 / 20 = 475 pt, about 6.6
@@ -184,7 +182,7 @@ namespace LORLARIA.WordReport
 
             // The table itself is what gets inserted at the bookmark.
             OpenXmlBookMark.Parent.InsertBeforeSelf(tbl);
-            run = null; paragraph = null; tbl = null;
+            tbl = null;
         }
 
         /// <summary>

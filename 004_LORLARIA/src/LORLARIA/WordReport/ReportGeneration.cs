@@ -571,7 +571,6 @@ new Text(value)));
                 MainDocumentPart mainpart = oDocument.MainDocumentPart;
 
                 Paragraph para = new Paragraph();
-                Run run = new Run();
                 Table EquipementTable = new Table();
 
                 int Sno = 0;

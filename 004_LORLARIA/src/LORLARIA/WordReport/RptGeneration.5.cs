@@ -34,7 +34,6 @@ namespace LORLARIA.WordReport
            // per result with a status cell and a description cell. The table is placed before
            // the marker's parent. An empty list still
            // yields the caption and header rows.
-           Paragraph para = new Paragraph();
 
           
 
@@ -49,8 +48,6 @@ namespace LORLARIA.WordReport
                    new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
                    new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
                new TableLayout() { Type = TableLayoutValues.Fixed }, new TableLook() { Val = "04A0" }));
-
-           Run run = new Run();
 
 
            string tableStyle = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableConclusion");
@@ -200,15 +197,12 @@ namespace LORLARIA.WordReport
 
            }
            #endregion
-           para.Append(run);
 
            // Inserts before the parent of the marker element, not before the marker itself, so the
            // table lands ahead of the block that contains the marker.
            xelement.Parent.InsertBeforeSelf(table);
 
            table = null;
-           para = null;
-           run = null;
        }
 
         

@@ -17,7 +17,6 @@ namespace LORLARIA.WordReport
         /// </summary>
         public static void CalculationHeaderDescriptionForResultView(OpenXmlElement xelement, List<BLExecutionResultHeader> LstHeaderDescription, bool p_ColorApply, string p_totsize, string p_Fistcolsize, string p_SecColsize, string p_ThirdColsize)
         {
-            DocumentFormat.OpenXml.Wordprocessing.Paragraph paragraph = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
             string calcValue = String.Empty;
           
             // The outer border is single and the inner grid lines are inset, all at size 2. The
@@ -79,7 +78,6 @@ namespace LORLARIA.WordReport
 
 
             Table table1 = new Table(tableProp);
-            Run a = new Run();
 
             TableRow tr1 = new TableRow();
             TableProperties tp = new TableProperties();
@@ -222,15 +220,12 @@ namespace LORLARIA.WordReport
             tst = new TableStyle() { Val = tableStyleId };
             tableProp.PrependChild(tst);
 
-            // The table itself is what gets inserted; the paragraph and its run stay empty.
-            paragraph.Append(a);
+            // The table itself is what gets inserted.
             // The table goes in front of the parent of xelement, not in front of xelement itself;
             // xelement must have a parent or this throws.
             xelement.Parent.InsertBeforeSelf(table1);
 
             table1 = null;
-            paragraph = null;
-            a = null;
 
         }
 

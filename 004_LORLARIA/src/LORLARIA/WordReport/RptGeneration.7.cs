@@ -18,7 +18,6 @@ namespace LORLARIA.WordReport
             // Starts at 1 so the first action row is numbered 1; incremented once per row after
             // its cells are built.
             int rowsCount = 1;
-            DocumentFormat.OpenXml.Wordprocessing.Paragraph paraTblTxt = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
             string sColumnWidth;
             sColumnWidth = "";
 
@@ -77,7 +76,6 @@ namespace LORLARIA.WordReport
             // Row 1
 
             tblcount = tblcount + 1;
-            Run runRow = new Run();
             TableRow tr1 = new TableRow();
             TableCell tc1;
             TableCellProperties tcp1 = new TableCellProperties();
@@ -157,14 +155,11 @@ namespace LORLARIA.WordReport
             }
 
             // The table itself, not a wrapping paragraph, is what gets inserted into the document.
-            paraTblTxt.Append(runRow);
 
             // The insert goes before xelement.Parent, so the marker must have a parent; a marker
             // at the root makes Parent null and the call throws.
             xelement.Parent.InsertBeforeSelf(table);
             table = null;
-            paraTblTxt = null;
-            runRow = null;
         }
     }
 }

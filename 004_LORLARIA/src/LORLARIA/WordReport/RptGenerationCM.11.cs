@@ -33,7 +33,6 @@ namespace LORLARIA.WordReport
         /// <param name="LstExecutionCorrectiveList"></param>
         public static void CalculationHeaderDescriptionFormula(OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
         {
-            Paragraph para = new Paragraph();
             Table table = new Table();
             string tableStyleId = string.Empty;
             // Border sizes are in eighths of a point, so 2 gives quarter-point lines. The fixed
@@ -88,7 +87,6 @@ namespace LORLARIA.WordReport
                  );
 
             tableStyleId = StyleSource.GetTableStyleId("TableCalculation2");
-            Run HeaderDescriptionFormulaRun = new Run();
             TableRow observationTableRow_Header = new TableRow();
             TableStyle tableStyle_Land = new TableStyle() { Val = tableStyleId };
             TableStyle tableStyle1 = new TableStyle() { Val = tableStyleId };
@@ -188,15 +186,11 @@ namespace LORLARIA.WordReport
                 table.Append(observationTableRow_Body);
             }
 
-            para.Append(HeaderDescriptionFormulaRun);
-
             // The table goes before the parent of the given element, not before the element
             // itself, so the table lands ahead of the whole block that holds that spot.
             xelement.Parent.InsertBeforeSelf<Table>(table);
 
             table = null;
-            para = null;
-            HeaderDescriptionFormulaRun = null;
         }
     }
 }

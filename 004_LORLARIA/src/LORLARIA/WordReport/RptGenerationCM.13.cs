@@ -29,9 +29,7 @@ namespace LORLARIA.WordReport
         /// <param name="LstCoveringValues"></param>
         public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageValues> LstCoveringValues)
         {
-            // The table is built apart from this paragraph, and the table is inserted
-            // into the document only at the end.
-            Paragraph nPara = new Paragraph();
+            // The table is inserted into the document only at the end.
             string tBHeader = string.Empty;
             // Widths are in twentieths of a point; the 5500 total matches the two data cells, 4000
             // plus 1500.
@@ -65,7 +63,6 @@ namespace LORLARIA.WordReport
                 { Val = styleID };
 
 
-            Run nRun = new Run();
             DocumentFormat.OpenXml.Wordprocessing.TableRow tableRow1 = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
             DocumentFormat.OpenXml.Wordprocessing.TableCell headerCell =
               new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsHeaderSpecial("Coberturas e capitais"));
@@ -110,14 +107,11 @@ namespace LORLARIA.WordReport
                 tempTable.Append(tableRow1);
 
             }
-            nPara.Append(nRun);
 
             // The table goes before the parent of the given element, not before the element
             // itself, so the element must have a parent.
             xelement.Parent.InsertBeforeSelf(tempTable);
             tempTable = null;
-            nPara = null;
-            nRun = null;
 
         }
     }

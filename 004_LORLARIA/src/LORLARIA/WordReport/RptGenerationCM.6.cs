@@ -16,7 +16,6 @@ namespace LORLARIA.WordReport
         /// </summary>
         private void CheckListExecutionCheckListResultView(WordprocessingDocument oDocument, OpenXmlElement xelement, List<BLExecutionResultView> LstExecutionChkResultView)
         {
-            Paragraph par = new Paragraph();
             Table objTable = new Table(
                 new TableProperties(
                     new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa },
@@ -32,7 +31,6 @@ namespace LORLARIA.WordReport
                 ));
 
             //Table
-            DocumentFormat.OpenXml.Wordprocessing.Run objRun = new Run();
             string styleId = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableConclusion");
             // tblcount is shared across the report, so each call takes the next caption number,
             // e.g. the third table is captioned "Tabela 3".
@@ -145,14 +143,11 @@ namespace LORLARIA.WordReport
 
                 objTable.Append(tableRow);
             }
-            par.Append(objRun);
             // The table is inserted before xelement's parent; the caller's element itself is left
             // in place.
             xelement.Parent.InsertBeforeSelf(objTable);
 
             objTable = null;
-            par = null;
-            objRun = null;
         }
     }
 }

@@ -39,7 +39,6 @@ namespace LORLARIA.WordReport
         /// <param name="p_ThirdColsize"></param>
         public static void CalculationHeaderDescriptionForResultView(OpenXmlElement xelement, List<BLExecutionResultHeader> LstHeaderDescription, bool p_ColorApply, string p_totsize, string p_Fistcolsize, string p_SecColsize, string p_ThirdColsize)
         {
-                Paragraph paragraph = new Paragraph();
                 // All widths are strings in Dxa units, which are twentieths of a point. For
                 // example, "2880" is 2880 / 1440 = 2 inches. Fixed layout makes Word keep these
                 // widths instead of resizing them to fit the content.
@@ -99,7 +98,6 @@ namespace LORLARIA.WordReport
                                                  )
                                          );
 
-                Run run = new Run();
                 TableRow tblRow = new TableRow();
                 Shading shade = new Shading();
                 Shading blackshad = new Shading();
@@ -329,10 +327,6 @@ namespace LORLARIA.WordReport
                     Val = tablestylename1
                 };
                 table.GetFirstChild<TableProperties>().PrependChild<TableStyle>(tableoutdemostyle);
-                paragraph.Append(new OpenXmlElement[1]
-                {
-          (OpenXmlElement) run
-                });
                 // The table goes before the parent of the placeholder element, so the placeholder
                 // must already be attached to a parent. Its own paragraph stays in the document
                 // after the table.
@@ -340,8 +334,6 @@ namespace LORLARIA.WordReport
                 // The locals are cleared after insertion. The inserted elements now belong to the
                 // document tree.
                 table = (Table)null;
-                paragraph = (Paragraph)null;
-                run = (Run)null;
         }
         #endregion
 

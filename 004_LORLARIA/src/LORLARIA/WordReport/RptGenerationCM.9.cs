@@ -23,7 +23,6 @@ namespace LORLARIA.WordReport
             // Running number for each recommendation. It restarts at 1 on every call, so each
             // table numbers its rows from 1.
             int z = 1;
-            Wrd.Paragraph p = new Wrd.Paragraph();
 
             Wrd.Table table = new Wrd.Table(
             new Wrd.TableProperties(
@@ -70,7 +69,6 @@ namespace LORLARIA.WordReport
              )
          );
 
-            Wrd.Run run1 = new Wrd.Run();
             Wrd.TableRow tr = new Wrd.TableRow();
             // The static table counter is raised before the caption is built, so the first table
             // captioned is "Tabela 1". The counter is shared by every table that uses tblcount.
@@ -154,12 +152,11 @@ namespace LORLARIA.WordReport
                 tr.Append(tc3);
                 table.Append(tr);
             }
-            p.Append(run1);
 
             // The table goes before the parent of xelement, not before xelement itself, so the
             // table lands one level up, in front of whatever contains the given spot.
             xelement.Parent.InsertBeforeSelf(table);
-            table = null; p = null; run1 = null;
+            table = null;
         }
 
 

@@ -19,8 +19,6 @@ namespace LORLARIA.WordReport
         /// </summary>
         public static void CalculationHeaderDescriptionForResultView(OpenXmlElement xelement, List<BLExecutionResultHeader> LstHeaderDescription, Boolean p_ColorApply, string p_totsize, string p_Fistcolsize, string p_SecColsize, string p_ThirdColsize)
         {
-            Paragraph para = new Paragraph();
-
             Table table = new Table(new TableProperties(new TableWidth() { Width = p_totsize, Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
@@ -31,7 +29,6 @@ namespace LORLARIA.WordReport
                new TableLook() { Val = "04A0" }));
 
 
-            Run run = new Run();
             TableRow tr1 = new TableRow();
 
             Shading cellShading = new Shading();
@@ -152,14 +149,11 @@ namespace LORLARIA.WordReport
             // The style goes into the table's own properties.
             TableStyle th_table_srt = new TableStyle { Val = tableName };
             table.GetFirstChild<TableProperties>().PrependChild(th_table_srt);
-            para.Append(run);
 
             // The table is placed before xelement's parent rather than before xelement itself,
             // so xelement must have a parent.
             xelement.Parent.InsertBeforeSelf(table);
             table = null;
-            para = null;
-            run = null;
 
         }
     }

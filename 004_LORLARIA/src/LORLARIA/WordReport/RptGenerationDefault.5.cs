@@ -29,7 +29,6 @@ namespace LORLARIA.WordReport
             // "<year> - 2", and so on.
             int cnt_Out = 1;
 
-            Paragraph paragraph = new Paragraph();
             string str = string.Empty;
 
             // The fixed layout keeps the column widths regardless of cell content. The 9500 dxa
@@ -84,7 +83,6 @@ namespace LORLARIA.WordReport
                         )
                     );
 
-                    Run run = new Run();
                   // tblcount is shared across calls, so table titles are numbered in the order the
                   // tables are generated, not in document order.
                   tblcount = tblcount + 1;
@@ -161,15 +159,11 @@ namespace LORLARIA.WordReport
                     // The table is inserted on its own, outside any run or paragraph, in a
                     // single step.
 
-                    paragraph.Append(run);
-
                     // Inserting before the parent rather than before xelement places the table
                     // ahead of the element that contains the marker.
                     xelement.Parent.InsertBeforeSelf(table);
 
             table = null;
-            paragraph = null;
-            run = null;
         }
     }
     #endregion

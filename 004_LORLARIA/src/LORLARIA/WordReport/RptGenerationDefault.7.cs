@@ -18,7 +18,6 @@ namespace LORLARIA.WordReport
             // Builds a results table from the list and inserts it before the parent of
             // xelement. The list must hold at least one item, since its first entry
             // supplies the header text.
-            DocumentFormat.OpenXml.Wordprocessing.Paragraph p = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
 
             // The width is in twentieths of a point: 7300 is the 1300 range column plus the 6000
             // description column.
@@ -36,8 +35,6 @@ namespace LORLARIA.WordReport
             ));
 
             string style = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation2");
-
-            Run run = new Run();
 
             TableRow tr = new TableRow();
 
@@ -114,15 +111,11 @@ namespace LORLARIA.WordReport
                 tbl.Append(tr);
             }
 
-            p.Append(run);
-
             // The table goes in before the parent of xelement, not before xelement itself, so
             // xelement must have a parent.
             xelement.Parent.InsertBeforeSelf(tbl);
 
             tbl = null;
-            p = null;
-            run = null;
         }
 
     }

@@ -33,7 +33,6 @@ namespace LORLARIA.WordReport
 {
   public static void CalculationHeaderDescriptionValue(DocumentFormat.OpenXml.OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
   {
-    Paragraph paragraph = new Paragraph();
     Table table = new Table(new OpenXmlElement[1]
     {
       (OpenXmlElement) new TableProperties(new OpenXmlElement[4]
@@ -95,7 +94,6 @@ namespace LORLARIA.WordReport
         (OpenXmlElement) new TableLook() { Val = (HexBinaryValue) "04A0" }
       })
     });
-    Run run = new Run();
     TableCellProperties rangeCellProperties = new TableCellProperties();
     TableCellProperties descriptionCellProperties = new TableCellProperties();
     TableRow tableRow = new TableRow();
@@ -147,13 +145,10 @@ namespace LORLARIA.WordReport
       tableRow.Append((OpenXmlElement) descriptionCell);
       table.Append((OpenXmlElement) tableRow);
     }
-    paragraph.Append((OpenXmlElement) run);
     // The table goes before the parent of xelement, not before xelement itself, so xelement
     // must already sit inside a parent element.
     xelement.Parent.InsertBeforeSelf<Table>(table);
     table = (Table) null;
-    paragraph = (Paragraph) null;
-    run = (Run) null;
   }
 }
 }

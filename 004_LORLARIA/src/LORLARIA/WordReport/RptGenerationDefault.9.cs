@@ -16,8 +16,6 @@ namespace LORLARIA.WordReport
         public static void CapitalAndCoverings(DocumentFormat.OpenXml.OpenXmlElement xelement, 
             List<LORLARIA.WordReport.DataSource.BLCoverageValues> LstCoveringValues)
         {
-            DocumentFormat.OpenXml.Wordprocessing.Paragraph paragraphMain = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
-
             // Width is in dxa (twentieths of a point): 5500 dxa is 275 pt, about 3.8 inches, and
             // equals the two data columns, 4000 + 1500.
             DocumentFormat.OpenXml.Wordprocessing.Table newTable = new DocumentFormat.OpenXml.Wordprocessing.Table(
@@ -85,8 +83,6 @@ namespace LORLARIA.WordReport
             });
 
 
-
-            DocumentFormat.OpenXml.Wordprocessing.Run newRun = new DocumentFormat.OpenXml.Wordprocessing.Run();
 
             // Create a row
             DocumentFormat.OpenXml.Wordprocessing.TableRow tr = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
@@ -161,7 +157,6 @@ namespace LORLARIA.WordReport
 
 
             // The table itself is the node placed into the document.
-            paragraphMain.Append(newRun);
 
             // The table goes in before the marker's parent, not the marker itself, so the marker
             // must have a parent; a null Parent throws here.
@@ -169,8 +164,6 @@ namespace LORLARIA.WordReport
 
 
             newTable = null;
-            paragraphMain = null;
-            newRun = null;
 
         }
 

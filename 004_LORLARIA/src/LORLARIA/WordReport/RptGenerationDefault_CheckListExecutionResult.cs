@@ -34,7 +34,6 @@ namespace LORLARIA.WordReport
         private void CheckListExecutionCheckListResultView(WordprocessingDocument oDocument, OpenXmlElement xelement, List<BLExecutionResultView> LstExecutionChkResultView)
         {
 
-            Paragraph newParagraph = new Paragraph();
             Table table = new Table(new TableProperties(
                                         new TableWidth() { Width = "9500", Type = new EnumValue<TableWidthUnitValues>(TableWidthUnitValues.Dxa) },
                                         new TableBorders(
@@ -78,8 +77,6 @@ namespace LORLARIA.WordReport
                                             new TableLook() { Val = "04A0" }));
 
 
-
-            Run run = new Run();
 
             string tblStyleId = StyleSource.GetTableStyleId("TableConclusion");
 
@@ -217,15 +214,12 @@ namespace LORLARIA.WordReport
 
 
             // The table itself is what gets inserted into the document.
-            newParagraph.Append(run);
 
             // The table is placed before xelement's parent, not before xelement itself, so
             // xelement must have a parent or this line throws.
             xelement.Parent.InsertBeforeSelf(table);
 
             table = null;
-            newParagraph = null;
-            run = null;
 
         }
 

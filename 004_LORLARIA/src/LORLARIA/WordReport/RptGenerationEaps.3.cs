@@ -36,12 +36,10 @@ namespace LORLARIA.WordReport
                 Lstheader = ans.LstObservationHeader;
             
                 int Obscount = 0;
-                // Answer sets with no observations produce no paragraph, no table and no caption
+                // Answer sets with no observations produce no table and no caption
                 // number.
                 if (LstObservation.Count > 0)
                 {
-
-                    Paragraph para = new Paragraph();
 
                     #region Add table
                     /* Add table */
@@ -322,8 +320,6 @@ namespace LORLARIA.WordReport
                         table.Append(rowObs);
                     }
 
-                    Run r = new Run();
-                    para.Append(r);
                     // The table goes before the paragraph that holds the field code, not inside
                     // it, so several answer sets stack up in order in front of that paragraph.
                     xElement.Parent.InsertBeforeSelf(table);

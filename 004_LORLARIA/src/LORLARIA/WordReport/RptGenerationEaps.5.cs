@@ -36,9 +36,7 @@ namespace LORLARIA.WordReport
         private void CheckListExecutionCheckListResultView(WordprocessingDocument oDocument, OpenXmlElement xelement, List<BLExecutionResultView> LstExecutionChkResultView)
         {
 
-            Wres.Paragraph oPara = new Wres.Paragraph();
             Wres.Table oTable = new Wres.Table(new Wres.TableProperties(new Wres.TableWidth() { Width = "9500", Type = Wres.TableWidthUnitValues.Dxa }, new Wres.TableBorders(new Wres.TopBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.BottomBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.LeftBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.RightBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Single), Size = 2U, Space = 0U }, new Wres.InsideHorizontalBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Inset), Size = 2U, Space = 0U }, new Wres.InsideVerticalBorder() { Val = new EnumValue<Wres.BorderValues>(Wres.BorderValues.Inset), Size = 2U, Space = 0U }), new Wres.TableLayout() { Type = Wres.TableLayoutValues.Fixed }, new Wres.TableLook() { Val = "04A0" }));
-            Wres.Run oRun = new Wres.Run();
 
             string strPageNumCaption = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableConclusion");
 
@@ -213,15 +211,12 @@ namespace LORLARIA.WordReport
             }
 
             // The table itself is inserted as one element.
-            oPara.Append(oRun);
 
             // The table goes before xelement's parent, not before xelement itself. The
             // marker's container therefore stays after the table.
             xelement.Parent.InsertBeforeSelf(oTable);
 
             oTable = null;
-            oPara = null;
-            oRun = null;
         }
 
     #endregion CheckListExecutionCheckListResultView

@@ -23,7 +23,6 @@ namespace LORLARIA.WordReport
         /// </summary>
         public static void CalculationHeaderDescriptionFormula(DocumentFormat.OpenXml.OpenXmlElement xelement, List<LORLARIA.WordReport.DataSource.BLExecutionResultHeader> LstExecutionCorrectiveList)
         {
-            Wp.Paragraph para = new Wp.Paragraph();
             string celValue = string.Empty;
 
             Wp.Table table = new Wp.Table(
@@ -43,7 +42,6 @@ namespace LORLARIA.WordReport
 
 
             string styleId = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation2");
-            Wp.Run rntbl = new Wp.Run();
             Wp.TableRow tablerow = new Wp.TableRow();
             Wp.TableCell tablecell;
             Wp.TableCell tablecelldesc;
@@ -183,8 +181,6 @@ namespace LORLARIA.WordReport
             }
 
 
-            para.Append(rntbl);
-
             // The table goes in front of the placeholder's parent element, not the placeholder
             // itself.
             xelement.Parent.InsertBeforeSelf(table);
@@ -193,8 +189,6 @@ namespace LORLARIA.WordReport
             
 
             table = null;
-            para = null;
-            rntbl = null;
         }
     }
 }

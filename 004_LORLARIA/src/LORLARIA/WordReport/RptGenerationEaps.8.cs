@@ -29,7 +29,6 @@ namespace LORLARIA.WordReport
         /// </summary>
         public static void CalculationHeaderDescriptionValue(OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
         {
-            Paragraph paragraph = new Paragraph();
             string strNormalStyleID = "";
             // Width is in twentieths of a point (Dxa), so 2800 is 140 pt, about 1.94 in. The fixed
             // layout keeps the column widths from changing with the content.
@@ -83,7 +82,6 @@ namespace LORLARIA.WordReport
                                     }
                                  )
                                 );
-            Run run = new Run();
 
             TableCellProperties tcp = new TableCellProperties();
             TableCellProperties tcp1 = new TableCellProperties();
@@ -138,13 +136,10 @@ namespace LORLARIA.WordReport
 
             }
 
-            paragraph.Append(run);
             // The table goes in before xelement's parent, not before xelement itself, so xelement
             // must have a parent. Otherwise this throws a NullReferenceException.
             xelement.Parent.InsertBeforeSelf<Table>(tables);
             tables = null;
-            paragraph = null;
-            run = null;
         }
     }
 }

@@ -30,7 +30,6 @@ namespace LORLARIA.WordReport
         /// </summary>
         public static void CalculationHeaderDescriptionFormula(OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
         {
-            DocumentFormat.OpenXml.Wordprocessing.Paragraph FormulaParagraph = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
             // This value is not used later in the method.
             string OCRID = string.Empty;
             #region TABLE PROPERTIES
@@ -47,7 +46,6 @@ namespace LORLARIA.WordReport
                                                                                     new TableLayout() { Type = TableLayoutValues.Fixed },
                                                                                     new TableLook() { Val = "04A0" }
                                                    ));
-            DocumentFormat.OpenXml.Wordprocessing.Run FormulaRunDescription = new DocumentFormat.OpenXml.Wordprocessing.Run();
             #endregion
                         
             /*Get Table Style for TableCalculation2 */
@@ -165,15 +163,12 @@ namespace LORLARIA.WordReport
             }
             #endregion
 
-            FormulaParagraph.Append(FormulaRunDescription);
             // The table goes before the parent of the marked element, not before the
             // element itself. So the marker must sit inside a container, such as a run or
             // paragraph, and the whole container keeps its place after the inserted table.
             xelement.Parent.InsertBeforeSelf(table);
 
             table = null;
-            FormulaParagraph = null;
-            FormulaRunDescription = null;
 
         }
 		 #endregion

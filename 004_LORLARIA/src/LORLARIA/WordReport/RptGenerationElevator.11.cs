@@ -21,8 +21,6 @@ namespace LORLARIA.WordReport
         /// </summary>
         public static void CalculationHeaderDescriptionValue(DocumentFormat.OpenXml.OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
         {
-            Paragraph objparagraphTable = new Paragraph();
-
             string HeaderDescripionValue = string.Empty;
             //---------------------------DATA FOR ROW-------------------------
             Table objTable2 = new Table(
@@ -72,7 +70,6 @@ namespace LORLARIA.WordReport
                        }));
 
 
-            Run objRunTable = new Run();
             TableCellProperties tblCellProp = new TableCellProperties();
             TableCellProperties tblCellProp1 = new TableCellProperties();
             TableRow tbRow = new TableRow();
@@ -149,15 +146,12 @@ namespace LORLARIA.WordReport
 
 
             }
-            objparagraphTable.Append(objRunTable);
             // The table is put before the parent of xelement, not before xelement itself, so
             // the table lands ahead of the whole placeholder paragraph.
             xelement.Parent.InsertBeforeSelf(objTable2);
 
             //Release Object
             objTable2 = null;
-            objparagraphTable = null;
-            objRunTable = null;
 
         }
     }    

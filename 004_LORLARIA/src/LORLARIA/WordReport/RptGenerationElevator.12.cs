@@ -28,8 +28,6 @@ namespace LORLARIA.WordReport
         /// <param name="LstCoveringValues"></param>
         public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageValues> LstCoveringValues)
         {
-            var newpara = new Paragraph();
-
             // The fixed layout keeps the column widths as given. The 5500 dxa width is the 4000 +
             // 1500 of the two data cells, in twentieths of a point. Only the outer border is
             // drawn; the inside lines are set to none.
@@ -103,14 +101,10 @@ namespace LORLARIA.WordReport
                 table.Append(TabMasterData_Row);
             }
 
-            Run r = new Run();
-            newpara.Append(r);
             // Inserts the table before the parent, not before xelement itself. This places the
             // table in front of the paragraph that holds the placeholder.
             xelement.Parent.InsertBeforeSelf(table);
             table = null;
-            newpara = null;
-            r = null;
         }
     }
 }

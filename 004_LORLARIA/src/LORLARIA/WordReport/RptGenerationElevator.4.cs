@@ -38,9 +38,7 @@ namespace LORLARIA.WordReport
                 int intHeaderCount = 0;
                 if (LstObsSet.Count > 0)
                 {
-                    Paragraph para = new Paragraph();
                     DocumentFormat.OpenXml.Wordprocessing.Table table = new DocumentFormat.OpenXml.Wordprocessing.Table();
-                    Run i_run = new Run();
                     Table pTbl = table;
                     // Width is in dxa (twentieths of a point), so 9500 is about 6.6 inches. The
                     // fixed layout keeps Word from resizing columns to fit their content.
@@ -239,7 +237,6 @@ namespace LORLARIA.WordReport
 
                     // The table is inserted before the placeholder's parent rather than before the
                     // placeholder itself.
-                    para.Append(i_run);
                     xElement.Parent.InsertBeforeSelf(table);
                 }
             }

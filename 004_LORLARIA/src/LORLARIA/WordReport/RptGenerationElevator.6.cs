@@ -24,7 +24,6 @@ namespace LORLARIA.WordReport
         /// </summary>
         private void CheckListExecutionCheckListResultView(DocumentFormat.OpenXml.Packaging.WordprocessingDocument oDocument, OpenXmlElement xelement, List<BLExecutionResultView> LstExecutionChkResultView)
         {
-            Word.Paragraph p = new Word.Paragraph();
             //Child Table start
             DocumentFormat.OpenXml.Wordprocessing.Table table = new DocumentFormat.OpenXml.Wordprocessing.Table(
                new DocumentFormat.OpenXml.Wordprocessing.TableProperties(
@@ -39,7 +38,6 @@ namespace LORLARIA.WordReport
                              new DocumentFormat.OpenXml.Wordprocessing.TableLayout() { Type = DocumentFormat.OpenXml.Wordprocessing.TableLayoutValues.Fixed },
                              new DocumentFormat.OpenXml.Wordprocessing.TableLook() { Val = "04A0" }));
 
-            DocumentFormat.OpenXml.Wordprocessing.Run run = new DocumentFormat.OpenXml.Wordprocessing.Run();
             string TableStyleid = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableConclusion");
 
             //Header
@@ -208,11 +206,8 @@ namespace LORLARIA.WordReport
             }
             // The table is inserted before the parent of xelement, so xelement must have a
             // parent.
-            p.Append(run);
             xelement.Parent.InsertBeforeSelf(table);
             table = null;
-            p = null;
-            run = null;
             
         }
     }

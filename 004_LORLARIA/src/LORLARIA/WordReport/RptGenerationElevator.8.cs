@@ -16,7 +16,6 @@ namespace LORLARIA.WordReport
         public static void CheckListExecutionCorrectiveList(DocumentFormat.OpenXml.OpenXmlElement xelement, List<BLCorrectiveActions> LstExecutionCorrectiveList, string p_ReportCreationyear)
         {
             int analyticEvaluationSerialNo = 1;
-            DocumentFormat.OpenXml.Wordprocessing.Paragraph par = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
             DocumentFormat.OpenXml.Wordprocessing.Table tblCE = new DocumentFormat.OpenXml.Wordprocessing.Table(
               new DocumentFormat.OpenXml.Wordprocessing.TableProperties(
                   new DocumentFormat.OpenXml.Wordprocessing.TableWidth() { Width = "9500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa },
@@ -31,8 +30,6 @@ namespace LORLARIA.WordReport
                       new DocumentFormat.OpenXml.Wordprocessing.TableLook() { Val = "04A0" }
                    )
             );
-
-            DocumentFormat.OpenXml.Wordprocessing.Run run = new DocumentFormat.OpenXml.Wordprocessing.Run();
 
             //Table name 
             DocumentFormat.OpenXml.Wordprocessing.TableRow tbleTNC = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
@@ -142,7 +139,6 @@ namespace LORLARIA.WordReport
 
             //End of Table
             // The table itself is what gets inserted into the document.
-            par.Append(run);
 
             // The table goes before xelement's parent, not before xelement itself, so the
             // caller must pass an element that has a parent; with none, Parent is null and this
@@ -153,8 +149,6 @@ namespace LORLARIA.WordReport
             // Setting these locals to null only drops references that this method holds; the table
             // stays in the document tree.
             tblCE = null;
-            par = null;
-            run = null;
         }
     }
 }

@@ -26,7 +26,6 @@ namespace LORLARIA.WordReport
       /// </summary>
       public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageValues> LstCoveringValues)
         {
-            Paragraph para = new Paragraph();
             string strStyleId = string.Empty;
             // The 5500 dxa table width equals the two data column widths, 4000 + 1500. Fixed
             // layout keeps Word from resizing the columns to fit their content.
@@ -75,7 +74,6 @@ namespace LORLARIA.WordReport
             // The style id may come back empty; the table style below is set whatever it is.
             strStyleId = StyleSource.GetTableStyleId("TableCapitals");
             TableStyle objTableStyle = new TableStyle() { Val = @strStyleId };
-            Run objRun = new Run();
             TableRow objTableRow = new TableRow();
             TableCell tableCell = new TableCell(getTextObsHeaderSpecial("Coberturas e capitais", false, false));
             TableCell tableCellCovering = new TableCell();
@@ -102,15 +100,12 @@ namespace LORLARIA.WordReport
                 objTableRow.Append(tableCellCovering);
                 objTable.Append(objTableRow);
             }
-            para.Append(objRun);
             // The table goes before the parent of xelement, not before xelement itself. This
             // places the table ahead of the placeholder's containing element.
             xelement.Parent.InsertBeforeSelf(objTable);
             // Dropping these references has no effect on the document. The table is already
             // attached to the tree.
             objTable = null;
-            para = null;
-            objRun = null;
         }
     }
 }

@@ -35,7 +35,6 @@ namespace LORLARIA.WordReport
         /// </summary>
         private void CheckListExecutionCheckListResultView(DocumentFormat.OpenXml.Packaging.WordprocessingDocument oDocument, DocumentFormat.OpenXml.OpenXmlElement xelement, List<BLExecutionResultView> LstExecutionChkResultView)
         {
-            Paragraph oPara = new Paragraph();
             Table oTable = new Table(
                                              new TableProperties(
                                                                  new TableWidth
@@ -88,7 +87,6 @@ namespace LORLARIA.WordReport
                                                                                     {
                                                                                         Val = "04A0"
                                                                                     }));
-            Run oRun = new Run();
             string strStyle = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableConclusion");
 
 
@@ -253,15 +251,12 @@ namespace LORLARIA.WordReport
             }
 
             // The finished table itself is what gets inserted into the document.
-            oPara.Append(oRun);
             // The table goes before xelement's parent, not before xelement itself. So xelement
             // must have a parent, such as the run or paragraph of a placeholder, or this call
             // throws.
             xelement.Parent.InsertBeforeSelf(oTable);
 
             oTable = null;
-            oPara = null;
-            oRun = null;
         }
         #endregion
     }

@@ -30,7 +30,6 @@ namespace LORLARIA.WordReport
 
             #region "Variable Declaration"
 
-            DocumentFormat.OpenXml.Wordprocessing.Paragraph par = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
             string ID;
 
             //Table
@@ -49,7 +48,6 @@ namespace LORLARIA.WordReport
                         new DocumentFormat.OpenXml.Wordprocessing.TableLook { Val = "04A0" }
                 )
             );
-            DocumentFormat.OpenXml.Wordprocessing.Run rHC = new DocumentFormat.OpenXml.Wordprocessing.Run();
             DocumentFormat.OpenXml.Wordprocessing.TableRow trHC = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
             DocumentFormat.OpenXml.Wordprocessing.TableCell tcHCD;
             DocumentFormat.OpenXml.Wordprocessing.Shading tcsHR = new DocumentFormat.OpenXml.Wordprocessing.Shading();
@@ -210,14 +208,11 @@ namespace LORLARIA.WordReport
             processTable.GetFirstChild<DocumentFormat.OpenXml.Wordprocessing.TableProperties>().PrependChild(ts3);
 
             // The table itself is what is inserted into the document.
-            par.AppendChild<OpenXmlElement>(rHC);
 
             // The insert goes before xelement.Parent, not before xelement itself, so xelement must
             // already sit under a parent element in the document tree.
             xelement.Parent.InsertBeforeSelf(processTable);
             processTable = null;
-            par = null;
-            rHC = null;
         }
 
         #endregion

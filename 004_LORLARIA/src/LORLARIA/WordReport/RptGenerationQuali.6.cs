@@ -33,7 +33,6 @@ namespace LORLARIA.WordReport
             // Row numbers start at 1 on every call; they are not carried over between tables of
             // the same report.
             int intSlNo = 1;
-            Paragraph paraBlank = new Paragraph();
 
             /*Table*/
             Table CorrectiveListTbl = new Table(
@@ -49,10 +48,6 @@ namespace LORLARIA.WordReport
                         new TableLayout() { Type = TableLayoutValues.Fixed },
                         new TableLook() { Val = "04A0" }));
             /*Table End*/
-
-            /*Run Object*/
-            Run r = new Run();
-            /*Run Object End*/
 
             /*Table Row*/
             TableRow rowExe = new TableRow();
@@ -167,14 +162,11 @@ namespace LORLARIA.WordReport
             }
             #endregion
 
-            paraBlank.Append(r);
             // The table is inserted before xelement's parent, not before xelement itself, so the
             // placeholder stays in the document after this call.
             xelement.Parent.InsertBeforeSelf(CorrectiveListTbl);
 
             CorrectiveListTbl = null;
-            paraBlank = null;
-            r = null;
         }
         
 

@@ -20,7 +20,6 @@ namespace LORLARIA.WordReport
     {
         public static void CalculationHeaderDescriptionFormula(OpenXml.OpenXmlElement xelement, List<LORLARIA.WordReport.DataSource.BLExecutionResultHeader> LstExecutionCorrectiveList)
         {
-            Paragraph XMLPara = new Paragraph();
             Table xt = new Table(new TableProperties(new TableWidth() { Width = "7300", Type = TableWidthUnitValues.Dxa },
            new TableBorders(
                new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
@@ -33,7 +32,6 @@ namespace LORLARIA.WordReport
                new TableLook() { Val = "04A0" }
            ));
             string _tableStyleId = StyleSource.GetTableStyleId(@"TableCalculation2");
-            Run textRun = new Run();
             TableRow tr = new TableRow();
 
             TableStyle tstyle = new TableStyle() { Val = _tableStyleId };
@@ -113,15 +111,11 @@ namespace LORLARIA.WordReport
                 xt.Append(tr);
             }
 
-            XMLPara.Append(textRun);
-
             // The table goes in before the parent of the given element, not before the element
             // itself.
             xelement.Parent.InsertBeforeSelf(xt);
 
             xt = null;
-            XMLPara = null;
-            textRun = null;
         }
     }
 }

@@ -22,8 +22,6 @@ namespace LORLARIA.WordReport
     {
         public static void CalculationHeaderDescriptionValue(OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
         {
-            Paragraph element3 = new Paragraph();
-
             OpenXmlElement[] elements = new OpenXmlElement[1];
 
             elements[0] = new TableProperties(new OpenXmlElement[]
@@ -45,7 +43,6 @@ namespace LORLARIA.WordReport
             );
 
             Table element = new Table(elements);
-            Run element2 = new Run();
             TableCellProperties tableCellProperties1 = new TableCellProperties();
             TableCellProperties tableCellProperties2 = new TableCellProperties();
             TableRow xMesR = new TableRow();
@@ -107,15 +104,10 @@ namespace LORLARIA.WordReport
             }
 
             // The table itself is what gets inserted into the document.
-            Run run3 = element2;
-            Paragraph docText3 = element3;
-            docText3.Append(run3);
             // The table goes in front of the parent of xelement, not xelement itself, so
             // xelement must already sit inside a paragraph or other parent.
             xelement.Parent.InsertBeforeSelf(element);
             element = null;
-            element3 = null;
-            element2 = null;
         }
 
     }

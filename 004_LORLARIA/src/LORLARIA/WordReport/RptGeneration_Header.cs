@@ -22,21 +22,19 @@ namespace LORLARIA.WordReport
     {
       
         /// <summary>
-        /// Builds the range/description table and inserts it, wrapped in a run inside a new
-        /// paragraph, before the parent of xelement. LstExecutionCorrectiveList must hold at least
+        /// Builds the range/description table and inserts it before the parent of xelement.
+        /// LstExecutionCorrectiveList must hold at least
         /// one item: its first entry supplies the header text, and an empty list throws before
         /// anything is inserted.
         /// </summary>
         public static void CalculationHeaderDescriptionFormula(OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
         {
-            DocumentFormat.OpenXml.Wordprocessing.Paragraph para_1 = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
             string TableStyle = string.Empty;
             // Width 7300 dxa is the sum of the two body cell widths set below, 1300 + 6000, so
             // changing one cell width without the other makes the columns disagree with the table.
             Table table_cmm_uncatur = new Table(new TableProperties(new TableWidth() { Width = "7300", Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 2, Space = 0 }, new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 2, Space = 0 }), new TableLayout() { Type = TableLayoutValues.Autofit }, new TableLook() { Val = "04A0" }));
             TableStyle = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation2");
 
-            DocumentFormat.OpenXml.Wordprocessing.Run obj_Run = new DocumentFormat.OpenXml.Wordprocessing.Run();
             TableRow trUncaturCMMRow1 = new TableRow();
             DocumentFormat.OpenXml.Wordprocessing.TableStyle obj_Style = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
             DocumentFormat.OpenXml.Wordprocessing.TableStyle obj_Style1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
@@ -114,11 +112,10 @@ namespace LORLARIA.WordReport
                
                 table_cmm_uncatur.Append(trUncaturCMMRow1);
             }
-            para_1.Append(obj_Run);
             // The table goes before xelement's parent, not before xelement itself. This throws
             // if xelement has no parent.
             xelement.Parent.InsertBeforeSelf(table_cmm_uncatur);
-            table_cmm_uncatur = null; para_1 = null; obj_Run = null;          
+            table_cmm_uncatur = null;          
         }
     }
 }
