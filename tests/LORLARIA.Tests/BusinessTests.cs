@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
-using System.Xml.Linq;
 using System.ServiceModel.Web;
 using CH.Business;
 using DocumentFormat.OpenXml.Packaging;
@@ -236,15 +235,12 @@ namespace LORLARIA.Tests
                     context.Response.Close();
                 }
             });
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(folder);
-            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            config.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", "ACTServiceURL"), new XAttribute("value", url)));
-            config.Save(folder + "host.config");
-            var domain = AppDomain.CreateDomain(typeof(ActHost).Name, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = folder + "host.config" });
+            string folder = ReportTests.TempFolder();
+            AppDomain domain;
+            var host = ReportTests.InDomainWithSetting<ActHost>("ACTServiceURL", url, folder, out domain);
             try
             {
-                test((ActHost)domain.CreateInstanceAndUnwrap(typeof(ActHost).Assembly.FullName, typeof(ActHost).FullName), queries);
+                test(host, queries);
             }
             finally
             {

@@ -156,7 +156,7 @@ namespace LORLARIA.Tests
             }
         }
 
-        private static string TempFolder()
+        internal static string TempFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(folder);
@@ -169,8 +169,17 @@ namespace LORLARIA.Tests
         /// </summary>
         internal static T InDomainWithDocumentFileLocation<T>(string folder, out AppDomain domain) where T : MarshalByRefObject
         {
+            return InDomainWithSetting<T>("DocumentFileLocation", folder, folder, out domain);
+        }
+
+        /// <summary>
+        /// A new application domain whose configuration, written in folder, is the tests' own with
+        /// the app setting key set to value, and in it a new T.
+        /// </summary>
+        internal static T InDomainWithSetting<T>(string key, string value, string folder, out AppDomain domain) where T : MarshalByRefObject
+        {
             var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            config.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", "DocumentFileLocation"), new XAttribute("value", folder)));
+            config.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", key), new XAttribute("value", value)));
             config.Save(folder + "host.config");
             domain = AppDomain.CreateDomain(typeof(T).Name, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = folder + "host.config" });
             return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
