@@ -309,9 +309,9 @@ namespace LORLARIA.WordReport
 
                         CheckListExecutionAnswerData = CheckListExecutionData.Where(a => a.dbLevelType == "A").ToList();
                         // Corrective actions come from the first answer set of the first answer
-                        // row only, sorted by group description in descending order. This needs
-                        // that row to have at least one answer set.
-                        if (CheckListExecutionAnswerData.Count > 0 && CheckListExecutionAnswerData[0].LstAnswerSet[0].LstCorrectiveActions != null)
+                        // row only, sorted by group description in descending order. When that
+                        // row has no answer set, none are taken.
+                        if (CheckListExecutionAnswerData.Count > 0 && CheckListExecutionAnswerData[0].LstAnswerSet.Count > 0 && CheckListExecutionAnswerData[0].LstAnswerSet[0].LstCorrectiveActions != null)
                         {
                             Answerset_CorrectiveActions = CheckListExecutionAnswerData[0].LstAnswerSet[0].LstCorrectiveActions.OrderByDescending(a=> a.dbCorrectiveActionsGroupDescription).ToList();
                         }
@@ -488,6 +488,7 @@ namespace LORLARIA.WordReport
                                 if (result != null && result.dbLevelType == "Q" && !string.IsNullOrEmpty(result.dbAltDescription))
                                 {
                                     blnAvailabilityColummn = true;
+                                    strcolumnscaledescr = string.Empty;
                                     foreach (BLAnswerSet _data in AnswerSetData.OrderBy(a => a.dbAnswerID))
                                     {
                                         if (_data.dbIsexecuted == true)
@@ -500,8 +501,8 @@ namespace LORLARIA.WordReport
                                             {
                                                 strcolumnscaledescr = strcolumnscaledescr + ", " + _data.dbDescription;
                                             }
+                                            answerIndex = answerIndex + 1;
                                         }
-                                        answerIndex = answerIndex + 1;
                                     }
                                 }
                                 else
