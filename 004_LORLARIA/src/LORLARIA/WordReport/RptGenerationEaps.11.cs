@@ -130,7 +130,7 @@ namespace LORLARIA.WordReport
                                     Before = StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Before,
                                     Line = StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Line
                                 };
-                                paragraphProperties.Append(spaceBtwLines);
+                                paragraphProperties.SpacingBetweenLines = spaceBtwLines;
                             }
                         }
                     }
@@ -164,7 +164,7 @@ namespace LORLARIA.WordReport
                     }
                 }
             }
-            // Bold is appended after any properties set above, so RunProperties must already exist
+            // Bold is set after any properties set above, so RunProperties must already exist
             // or be created here.
             if (Isbold)
             {
@@ -173,7 +173,7 @@ namespace LORLARIA.WordReport
                     run.RunProperties = new RunProperties();
                 }
                 var bold = new Bold();
-                run.RunProperties.Append(bold);
+                run.RunProperties.Bold = bold;
             }
 
             // ParagraphProperties is appended before the run because Word expects pPr as the first
