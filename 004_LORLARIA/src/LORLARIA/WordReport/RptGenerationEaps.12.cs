@@ -25,8 +25,7 @@ namespace LORLARIA.WordReport
 		       new Justification() { Val = JustificationValues.Center }
 	        });
             // The default of zero space after keeps the heading close to the table below it. The
-            // style's spacing, if present, is appended later as a second element; it does not
-            // replace this one.
+            // style's spacing, if present, later replaces this element.
             SpacingBetweenLines spacingBetweenLines1 = new SpacingBetweenLines() { After = "0" };
 
             paragraphProperties1.Append(new OpenXmlElement[] { spacingBetweenLines1 });
@@ -120,7 +119,7 @@ namespace LORLARIA.WordReport
                                     Line = WELMERIA.MSWord.StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Line
                                         
                                 };
-                                paragraphProperties1.Append(new OpenXmlElement[] { spacingBetweenLines1 });
+                                paragraphProperties1.SpacingBetweenLines = spacingBetweenLines1;
                             }
                         }
                     }
@@ -160,7 +159,7 @@ namespace LORLARIA.WordReport
                     run1.RunProperties = new RunProperties();
                 }
                 Bold bold4 = new Bold();
-                run1.RunProperties.Append(new OpenXmlElement[] { bold4 });
+                run1.RunProperties.Bold = bold4;
             }
 
             // The paragraph properties must be appended before the run, because the paragraph
@@ -293,7 +292,7 @@ namespace LORLARIA.WordReport
                                     Line = WELMERIA.MSWord.StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Line
 
                                 };
-                                paragraphProperties1.Append(new OpenXmlElement[] { spacingBetweenLines1 });
+                                paragraphProperties1.SpacingBetweenLines = spacingBetweenLines1;
                             }
                         }
                     }
