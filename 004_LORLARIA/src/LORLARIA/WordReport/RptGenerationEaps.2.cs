@@ -172,10 +172,17 @@ namespace LORLARIA.WordReport
                             ParagraphStyleId paragraphStyleId = new ParagraphStyleId() { Val = heading1Style };
                             pp.Append(paragraphStyleId);
                             run.Append(text0);
-                            run.Append(pp);
-                            // The run is appended to the first child of the bookmark's parent, so
-                            // the text lands inside the paragraph that holds the bookmark.
-                            openXmlElement.Parent.FirstChild.Append(run);
+                            W.Paragraph reportNoParagraph = openXmlElement.Parent as W.Paragraph;
+                            if (reportNoParagraph != null)
+                            {
+                                if (reportNoParagraph.ParagraphProperties == null)
+                                    reportNoParagraph.ParagraphProperties = pp;
+                                else
+                                    reportNoParagraph.ParagraphProperties.ParagraphStyleId = (ParagraphStyleId)paragraphStyleId.CloneNode(true);
+                            }
+                            // The run is appended to the bookmark's parent, so the text lands
+                            // inside the paragraph that holds the bookmark.
+                            openXmlElement.Parent.Append(run);
                         }
                     }
                     #endregion
@@ -273,8 +280,8 @@ namespace LORLARIA.WordReport
                             //'******************************************************************  
                             lstCheckListExecutionData_A = lstCheckListExecutionData.Where(a => a.dbLevelType == "A").ToList();
                             // Corrective actions are taken only from the first answer of the first
-                            // "A" row. An "A" row with an empty answer list would throw here.
-                            if (lstCheckListExecutionData_A.Count > 0 && lstCheckListExecutionData_A[0].LstAnswerSet[0].LstCorrectiveActions != null)
+                            // "A" row. An "A" row with an empty answer list gives none.
+                            if (lstCheckListExecutionData_A.Count > 0 && lstCheckListExecutionData_A[0].LstAnswerSet.Count > 0 && lstCheckListExecutionData_A[0].LstAnswerSet[0].LstCorrectiveActions != null)
                             {
                                 lstCorrectiveActions = lstCheckListExecutionData_A[0].LstAnswerSet[0].LstCorrectiveActions.OrderByDescending(a => a.dbCorrectiveActionsGroupDescription).ToList();
                             }
