@@ -43,9 +43,9 @@ namespace LORLARIA.WordReport
                                                     new LeftBorder { Val = BorderValues.Single, Size = 2, Space = 0 },
                                                     new RightBorder { Val = BorderValues.Single, Size = 2, Space = 0 },
                                                     new InsideHorizontalBorder { Val = BorderValues.Inset, Size = 2, Space = 0 },
-                                                    new InsideVerticalBorder { Val = BorderValues.Inset, Size = 2, Space = 0 },
-                                                    new TableLook { Val = "04A0" }
-                                                    , new TableLayout() { Type = TableLayoutValues.Fixed }))
+                                                    new InsideVerticalBorder { Val = BorderValues.Inset, Size = 2, Space = 0 })
+                                                    , new TableLayout() { Type = TableLayoutValues.Fixed }
+                                                    , new TableLook { Val = "04A0" })
                         );
 
                     Run objRun = new Run(); TableProperties tblpros = new TableProperties();
