@@ -54,9 +54,9 @@ public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageV
                         Val = new EnumValue<BorderValues>(BorderValues.Inset),
                         Size = 2,
                         Space = 0,
-                    },
-                    new TableLook() { Val = "04A0" },
-                    new TableLayout() { Type = TableLayoutValues.Fixed })));
+                    }),
+                    new TableLayout() { Type = TableLayoutValues.Fixed },
+                    new TableLook() { Val = "04A0" }));
             var strStyleId = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCapitals");
             TableProperties tp = new TableProperties(new TableStyle { Val = strStyleId });
             Run run = new Run();
@@ -83,12 +83,12 @@ public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageV
             // assignment would dereference null.
             if (tc.TableCellProperties == null)
             {
-                tc.TableCellProperties = new TableCellProperties();
+                tc.TableCellProperties = tcp1;
             }
             tc.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
-            tc.Append(tcp1);
+            tc.TableCellProperties.GridSpan = new GridSpan() { Val = 2 };
             tr.Append(tc);
-            table.Append(tp);
+            table.GetFirstChild<TableProperties>().TableStyle = new TableStyle { Val = strStyleId };
             table.Append(tr);
             // With an empty list the table holds only the title row.
             foreach (var item in LstCoveringValues)
@@ -97,12 +97,12 @@ public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageV
                 // Ten spaces are appended after the description text, since padding an empty
                 // string to width 10 yields ten blanks.
                 tc = new TableCell(getTextObsDetails(item.dbCoverageDescription + "".PadLeft(10), false, false, false));
-                tc.Append(new TableProperties(new TableCellWidth() { Width = "4000", Type = TableWidthUnitValues.Dxa })); // Eh necessario forcar o tamanho para evitar erros na celula seguinte.
+                tc.TableCellProperties = new TableCellProperties(new TableCellWidth() { Width = "4000", Type = TableWidthUnitValues.Dxa }); // Eh necessario forcar o tamanho para evitar erros na celula seguinte.
                 tc.Append(SetAfterSpacingOfTableCell("2"));
                 // The value is formatted with the current culture's default ToString, so
                 // separators depend on the machine running the report.
                 tc2 = new TableCell(getTextObsDetails(item.dbCoverageValue.ToString() + "".PadLeft(10), false, false, true));
-                tc2.Append(new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa })); // Eh necessario forcar o tamanho para evitar erros na celula seguinte.
+                tc2.TableCellProperties = new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }); // Eh necessario forcar o tamanho para evitar erros na celula seguinte.
                 tc2.Append(SetAfterSpacingOfTableCell("2"));
                 tp = new TableProperties(new TableStyle() { Val = strStyleId });
                 // Each row gets fresh property objects because an element instance can belong to
