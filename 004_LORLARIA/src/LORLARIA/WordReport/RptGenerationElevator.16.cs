@@ -40,8 +40,7 @@ namespace LORLARIA.WordReport
             ParagraphMarkRunProperties paraMarkRunProperties;
             ParagraphProperties paraProperty = new ParagraphProperties();
             // This zero-after spacing is appended to the paragraph properties first. When the
-            // header style has its own spacing, a second spacing element is appended later instead
-            // of replacing this one.
+            // header style has its own spacing, that spacing replaces this one later.
             SpacingBetweenLines local_SpacingBetweenLines = new SpacingBetweenLines() { After = Convert.ToString(0) };
             Justification justification = new Justification() { Val = JustificationValues.Center };
             Text text = new Text(pText);
@@ -113,9 +112,7 @@ namespace LORLARIA.WordReport
                                 Before = StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Before,
                                 Line = StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Line
                             };
-                            paraProperty.Append(new OpenXmlElement[]{
-                                  local_SpacingBetweenLines
-                                 });
+                            paraProperty.SpacingBetweenLines = local_SpacingBetweenLines;
                         }
                     }
                 }      
