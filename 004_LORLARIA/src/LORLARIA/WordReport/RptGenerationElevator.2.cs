@@ -201,11 +201,10 @@ namespace LORLARIA.WordReport
                             DocumentFormat.OpenXml.Wordprocessing.ParagraphStyleId paraStyle2 = new DocumentFormat.OpenXml.Wordprocessing.ParagraphStyleId() {Val = rpt_style};
                             pPrep.Append(paraStyle2);
                             run2.Append(txt2);
-                            run2.Append(pPrep);
-                            // The run is appended to the first child of the bookmark's parent
-                            // paragraph, not at the bookmark itself. The run also holds paragraph
-                            // properties with the Normal style.
-                            Placeholders.Parent.FirstChild.Append(run2);
+                            if (Placeholders.Parent.GetFirstChild<DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties>() == null) Placeholders.Parent.PrependChild(pPrep);
+                            // The run is placed right after the bookmark. The bookmark's paragraph
+                            // gets the Normal style when it has no paragraph properties yet.
+                            Placeholders.InsertAfterSelf(run2);
                         }
                     }
                     if (lstbookmark.Count > 0)
@@ -304,13 +303,12 @@ namespace LORLARIA.WordReport
                         CCs.FindAndUpdateContentControlValue(myDoc, ListCCDS);
 
                         // Corrective actions are read only from the first answer of the first
-                        // level-A entry. That entry must have at least one answer, or indexing [0]
-                        // throws.
+                        // level-A entry. Nothing is read when that entry has no answers.
                         lstBLLevelA = lstBLCheckResult.Where(a => a.dbLevelType == "A").ToList();
 
                         if (lstBLLevelA.Count > 0)
                         {
-                            if (lstBLLevelA[0].LstAnswerSet[0].LstCorrectiveActions != null)
+                            if (lstBLLevelA[0].LstAnswerSet.Count > 0 && lstBLLevelA[0].LstAnswerSet[0].LstCorrectiveActions != null)
                             {
                                 lstBLCorrectiveActions = lstBLLevelA[0].LstAnswerSet[0].LstCorrectiveActions.OrderByDescending(a => a.dbCorrectiveActionsGroupDescription).ToList();
                             }
