@@ -26,7 +26,7 @@ namespace LORLARIA.WordReport
         /// </summary>
         public static void CheckListExecutionDrawPramid(OpenXmlElement xElement, List<BLCheckListExecution> LstRiskScale)
         {
-            byte columnCntByte = 0;
+            int columnCntByte = 0;
             long IncreaseColorPaletKey = 1;
             long serialNumberIncrement = 0;
             // Counts the entries sharing the first entry's scale. Only those entries feed the
@@ -34,9 +34,9 @@ namespace LORLARIA.WordReport
             int coloumnCnt = LstRiskScale.Where(a => a.dbScale == LstRiskScale[0].dbScale).Count<BLCheckListExecution>();
             String ColorHex = String.Empty;
             String tblCaption = String.Empty;
-            // The largest risk count is cast to a byte, so counts above 255 wrap. A maximum of
-            // zero makes the width division below throw.
-            columnCntByte = (byte)(LstRiskScale.Where<BLCheckListExecution>(a => a.dbScale == LstRiskScale[0].dbScale).Select<BLCheckListExecution, int?>(a => a.dbRiskCount).Max());
+            // The largest risk count is kept as an int. A maximum of zero is treated as one in
+            // the width division below.
+            columnCntByte = LstRiskScale.Where<BLCheckListExecution>(a => a.dbScale == LstRiskScale[0].dbScale).Select<BLCheckListExecution, int?>(a => a.dbRiskCount).Max() ?? 0;
             MSWord.Paragraph paragraph = new MSWord.Paragraph();
             MSWord.Table table = new MSWord.Table();
             String pramidTblStyleId = StyleSource.GetTableStyleId("TableScale");
@@ -143,7 +143,7 @@ namespace LORLARIA.WordReport
                 // Width in twentieths of a point, scaled so the largest count fills the 9500 table
                 // width. For example, with a maximum of 4, a count of 2 gives (9500 / 4) * 2 =
                 // 4750. The integer division truncates first, and a null count gives a null width.
-                long? intwidthValue = ((9500L / columnCntByte) * blRiskScaleLoop.dbRiskCount);
+                long? intwidthValue = ((9500L / Math.Max(columnCntByte, 1)) * blRiskScaleLoop.dbRiskCount);
                 widthValue = intwidthValue.ToString();
 
                 // The palette key cycles through 1 to 8, so the ninth cell reuses the first
