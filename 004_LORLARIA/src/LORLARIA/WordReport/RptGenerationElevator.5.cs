@@ -389,14 +389,13 @@ namespace LORLARIA.WordReport
 
 
 
-            // The finished table is wrapped in a run inside a new paragraph before insertion. The
-            // paragraph becomes the node placed in the body.
-            run.Append(new O.OpenXmlElement[] { table2 });
+            // The finished table is inserted directly as a block-level element. The table becomes
+            // the node placed in the body.
             paragraph.Append(new O.OpenXmlElement[] { run });
             // Inserting before the parent puts the table ahead of the element that contains the
             // marker. Calling this twice with the same marker stacks the tables in call order,
             // each one ahead of the marker's paragraph.
-            xelement.Parent.InsertBeforeSelf<Paragraph>(paragraph);
+            xelement.Parent.InsertBeforeSelf<Table>(table2);
             table2 = null;
             paragraph = null;
             run = null;
