@@ -23,7 +23,7 @@ namespace LORLARIA.WordReport {
     public partial class RptGenerationElevator : AutoTableGeneration {
 
         /// <summary>
-        /// Emits one table per corrective action, each wrapped in its own paragraph and inserted
+        /// Emits one table per corrective action, each followed by its own paragraph and inserted
         /// before xelement's parent, so tables come out in list order. Reference numbers restart at
         /// 1 on every call and are prefixed with p_ReportCreationyear, so the first entry of a 2023
         /// report reads "Ref.ª 2023 - 1".
@@ -54,8 +54,8 @@ namespace LORLARIA.WordReport {
             tblcount = tblcount + 1;
             bool isException = false;
             Table table;
-            // An empty style id is not applied to cells, but it is still written into every
-            // TableProperties appended below.
+            // An empty style id is not applied to cells, but it is still written into each
+            // table's TableProperties.
             string strTableStyleId = StyleSource.GetTableStyleId("TableRecommendation");
 
             // An empty LstExecutionCorrectiveList inserts nothing into the document.
@@ -100,10 +100,10 @@ namespace LORLARIA.WordReport {
                             Val = new EnumValue<BorderValues>(BorderValues.Inset),
                             Size = 2U,
                             Space = 0U
-                        },
-                        new TableLook() { Val = "04A0" },
-                        new TableLayout() { Type = TableLayoutValues.Fixed }
-                    )));
+                        }),
+                        new TableLayout() { Type = TableLayoutValues.Fixed },
+                        new TableLook() { Val = "04A0" }
+                    ));
                 // The object built here is never assigned or appended, so it adds nothing to the
                 // table.
                 new WELMERIA.MSWord.Table("2750", 2U);
@@ -136,7 +136,7 @@ namespace LORLARIA.WordReport {
                 // appends ten spaces after the text.
                 tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                   getTextParaMeterHeader("Ref.ª " + p_ReportCreationyear + " - " + RIGID + "".PadLeft(10), true, false, true),
-                   new TableProperties(
+                   new TableCellProperties(
                           new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                       ));
                 // Each header cell gets its own fresh TableCellProperties instance, because one
@@ -145,6 +145,7 @@ namespace LORLARIA.WordReport {
                 ctpObsHeader.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Restart };
                 tc1.TableCellProperties = new TableCellProperties();
                 tc1.TableCellProperties = ctpObsHeader;
+                tc1.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(strTableStyleId)) {
                     TableStyle tableStyle1 = new TableStyle() { Val = strTableStyleId };
                     tc1.TableCellProperties.Append(tableStyle1);
@@ -159,13 +160,14 @@ namespace LORLARIA.WordReport {
                 else { CorrectivesType = "NÃO CONFORMIDADES DETECTADAS "; }
                 DocumentFormat.OpenXml.Wordprocessing.TableCell tc2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                     getTextParaMeterHeader(CorrectivesType + "".PadLeft(10), true, false, true),
-                   new TableProperties(
+                   new TableCellProperties(
                         new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                       ));
                 ctpObsHeader = new TableCellProperties();
                 ctpObsHeader.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Restart };
                 tc2.TableCellProperties = new TableCellProperties();
                 tc2.TableCellProperties = ctpObsHeader;
+                tc2.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(strTableStyleId)) {
                     TableStyle tableStyle1 = new TableStyle() { Val = strTableStyleId };
                     tc2.TableCellProperties.Append(tableStyle1);
@@ -174,7 +176,7 @@ namespace LORLARIA.WordReport {
                 RIGID++;
                 tr1.Append(tc1);
                 tr1.Append(tc2);
-                table.Append(tableProperties1);
+                table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = strTableStyleId };
                 table.Append(tr1);
                 TableCellProperties tctpObs = new TableCellProperties();
                 TableCellProperties tctpNc = new TableCellProperties();
@@ -249,7 +251,7 @@ namespace LORLARIA.WordReport {
                 tctpObs.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Restart };
                 tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                     getTextObsDetails("".PadLeft(10), false, false, false, ""),
-                      new TableProperties(
+                      new TableCellProperties(
                           new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                       ));
                 // When at least one usable image exists, the text cell built just above is
@@ -260,6 +262,7 @@ namespace LORLARIA.WordReport {
                 }
                 tc1.TableCellProperties = new TableCellProperties();
                 tc1.TableCellProperties = tctpObs;
+                tc1.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(strTableStyleId)) {
                     TableStyle tableStyle1 = new TableStyle() { Val = strTableStyleId };
                     tc1.TableCellProperties.Append(tableStyle1);
@@ -282,11 +285,12 @@ namespace LORLARIA.WordReport {
 
                 tc2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                             getTextObsDetails(NCText + "".PadLeft(10), false, false, false, ""),
-                        new TableProperties(
+                        new TableCellProperties(
                             new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                           ));
                 tc2.TableCellProperties = new TableCellProperties();
                 tc2.TableCellProperties = ctpObsHeader;
+                tc2.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(strTableStyleId)) {
                     TableStyle tableStyle1 = new TableStyle() { Val = strTableStyleId };
                     tc2.TableCellProperties.Append(tableStyle1);
@@ -298,9 +302,8 @@ namespace LORLARIA.WordReport {
                 TableStyle tableStyleMain2 = new TableStyle() { Val = strTableStyleId };
                 tableProperties2.Append(tableStyleMain2);
 
-                table.Append(tableProperties2);
-                // A TableProperties element is appended before every row. Word expects one tblPr
-                // as the first child of a table, so these repeated ones sit between rows.
+                // The table keeps the single TableProperties element it was created with, as
+                // Word expects one tblPr as the first child of a table.
                 table.Append(trObs);
                 #endregion
 
@@ -312,11 +315,12 @@ namespace LORLARIA.WordReport {
                 tctpDetailEmpty.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Continue };
                 tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                     getTextObsDetails("".PadLeft(10), false, true, false, ""),
-                      new TableProperties(
+                      new TableCellProperties(
                           new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                       ));
                 tc1.TableCellProperties = new TableCellProperties();
                 tc1.TableCellProperties = tctpDetailEmpty;
+                tc1.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(strTableStyleId)) {
                     TableStyle tableStyle1 = new TableStyle() { Val = strTableStyleId };
                     tc1.TableCellProperties.Append(tableStyle1);
@@ -333,7 +337,7 @@ namespace LORLARIA.WordReport {
                     TableRowProperties trDetailProperties = new TableRowProperties();
                     TableRowHeight trDetailHeight = new TableRowHeight() { Val = (UInt32Value)264U };
                     trDetailProperties.Append(trDetailHeight);
-                    trDetail.Append(trDetailProperties);
+                    trDetail.PrependChild(trDetailProperties);
                     // For a non-conformity, the detail row becomes a bold "RECOMENDAÇÕES"
                     // sub-heading with a fixed row height of 264 twips. The corrective description
                     // then goes in the next row.
@@ -349,7 +353,7 @@ namespace LORLARIA.WordReport {
                 if (!isException) {
                     tc2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                                 getTextObsDetails(detailText + "".PadLeft(10), false, false, false, ""),
-                            new TableProperties(
+                            new TableCellProperties(
                                 new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                               ));
                     tctpDetail.TableCellBorders = new TableCellBorders();
@@ -363,12 +367,13 @@ namespace LORLARIA.WordReport {
                 else {
                     tc2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                                 getTextParaMeterHeader(detailText + "".PadLeft(10), true, false, true),
-                            new TableProperties(
+                            new TableCellProperties(
                                 new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                               ));
                 }
                 tc2.TableCellProperties = new TableCellProperties();
                 tc2.TableCellProperties = tctpDetail;
+                tc2.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(strTableStyleId)) {
                     TableStyle tableStyle1 = new TableStyle() { Val = strTableStyleId };
                     tc2.TableCellProperties.Append(tableStyle1);
@@ -383,7 +388,6 @@ namespace LORLARIA.WordReport {
                 TableStyle tableStyleMain3 = new TableStyle() { Val = strTableStyleId };
                 tableProperties3.Append(tableStyleMain3);
 
-                table.Append(tableProperties3);
                 table.Append(trDetail);
                 #endregion
 
@@ -397,11 +401,12 @@ namespace LORLARIA.WordReport {
                     tctpRecEmpty.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Continue };
                     tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                         getTextObsDetails("".PadLeft(10), false, true, false, ""),
-                          new TableProperties(
+                          new TableCellProperties(
                               new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                           ));
                     tc1.TableCellProperties = new TableCellProperties();
                     tc1.TableCellProperties = tctpRecEmpty;
+                    tc1.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(strTableStyleId)) {
                         TableStyle tableStyle1 = new TableStyle() { Val = strTableStyleId };
                         tc1.TableCellProperties.Append(tableStyle1);
@@ -419,11 +424,12 @@ namespace LORLARIA.WordReport {
                     }
                     tc2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                                 getTextObsDetails(LstCorrecive.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""),
-                            new TableProperties(
+                            new TableCellProperties(
                                 new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                               ));
                     tc2.TableCellProperties = new TableCellProperties();
                     tc2.TableCellProperties = tctpRec;
+                    tc2.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(strTableStyleId)) {
                         TableStyle tableStyle1 = new TableStyle() { Val = strTableStyleId };
                         tc2.TableCellProperties.Append(tableStyle1);
@@ -434,7 +440,6 @@ namespace LORLARIA.WordReport {
                     TableStyle tableStyleMain4 = new TableStyle() { Val = strTableStyleId };
                     tableProperties4.Append(tableStyleMain4);
 
-                    table.Append(tableProperties4);
                     table.Append(trRecommendation);
                 }
                 #endregion
@@ -468,14 +473,14 @@ namespace LORLARIA.WordReport {
                         if (!string.IsNullOrEmpty(lstAnswer.dbScaleColor)) {
                             tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                          getTextObsDetails(scaleText + "".PadLeft(10), true, true, false, lstAnswer.dbScaleColor),
-                            new TableProperties(
+                            new TableCellProperties(
                                  new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                                 ));
                         }
                         else {
                             tc1 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                            getTextObsDetails(scaleText + "".PadLeft(10), true, true, false, ""),
-                            new TableProperties(
+                            new TableCellProperties(
                                  new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                                 ));
                         }
@@ -489,6 +494,7 @@ namespace LORLARIA.WordReport {
                         }
                         tc1.TableCellProperties = new TableCellProperties();
                         tc1.TableCellProperties = tctpScale;
+                        tc1.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                         if (!string.IsNullOrEmpty(strTableStyleId)) {
                             TableStyle tableStyle1 = new TableStyle() { Val = strTableStyleId };
                             tc1.TableCellProperties.Append(tableStyle1);
@@ -505,11 +511,12 @@ namespace LORLARIA.WordReport {
                         tctpScaleEmpty.TableCellBorders.TopBorder = new TopBorder() { Val = BorderValues.Nil };
                         DocumentFormat.OpenXml.Wordprocessing.TableCell tc3 = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                             getTextObsDetails("".PadLeft(10), false, true, false, ""),
-                        new TableProperties(
+                        new TableCellProperties(
                                 new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }
                             ));
                         tc3.TableCellProperties = new TableCellProperties();
                         tc3.TableCellProperties = tctpScaleEmpty;
+                        tc3.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                         if (!string.IsNullOrEmpty(strTableStyleId)) {
                             TableStyle tableStyle1 = new TableStyle() { Val = strTableStyleId };
                             tc3.TableCellProperties.Append(tableStyle1);
@@ -522,7 +529,6 @@ namespace LORLARIA.WordReport {
                         tableProperties5.TableBorders = new TableBorders();
                         tableProperties5.TableBorders.TopBorder = new TopBorder() { Val = BorderValues.Nil };
 
-                        table.Append(tableProperties5);
                         table.Append(trScale);
                         #endregion
                     }
@@ -530,7 +536,7 @@ namespace LORLARIA.WordReport {
                 #endregion
 
                 DocumentFormat.OpenXml.Wordprocessing.Run run2 = rr;
-                run2.Append(table);
+                xelement.Parent.InsertBeforeSelf(table);
                 para1.Append(run2);
                 // Each table is inserted before xelement's parent, so successive tables stack in
                 // order ahead of that element. xelement must have a parent or this call fails.
