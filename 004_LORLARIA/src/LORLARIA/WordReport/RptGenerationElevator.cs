@@ -198,9 +198,9 @@ namespace LORLARIA.WordReport
             {
                 // Unlike the bar chart, this groups across all sections and drops every
                 // int.MaxValue answer, whatever else its section holds. A null dbScale or
-                // dbScaleID throws, and the method then returns an empty list.
+                // dbScaleID on an answer row throws, and the method then returns an empty list.
                 plst = (from a in lstExecution
-                        where a.dbScaleID.Value != Int32.MaxValue && a.dbLevelType == "A"
+                        where a.dbLevelType == "A" && a.dbScaleID.Value != Int32.MaxValue
                         group a by a.dbScaleID into b
                         select new PieChartData { AnswerCount = b.Sum(c => c.dbScale.Value), AnswerName = b.FirstOrDefault().dbDescription }).ToList();
                 Logger.TraceLog("End - Pie Chart Data Calculation", "");
