@@ -40,9 +40,9 @@ namespace LORLARIA.WordReport
                     new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
                     new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
                     new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
-                    new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
-                    new TableLook() { Val = "04A0" },
-                    new TableLayout() { Type = TableLayoutValues.Fixed })));
+                    new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U }),
+                new TableLayout() { Type = TableLayoutValues.Fixed },
+                new TableLook() { Val = "04A0" }));
             Run run = new Run();
 
             // An empty or null id skips the per-cell style elements, but the table-level style
@@ -87,7 +87,7 @@ namespace LORLARIA.WordReport
                 Width = "9500",
                 Type = TableWidthUnitValues.Dxa
             };
-            table.Append(tableProperties);
+            table.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleRepr.CloneNode(true);
 
             table.Append(_dr);
 
@@ -101,13 +101,13 @@ namespace LORLARIA.WordReport
             // trailing spaces.
             TableCell _dc1 = new TableCell(getTextParaMeterHeader("Cenário" + "".PadLeft(10), true, false));
 
-            _dc1.Append(new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }));
+            _dcp1.Append(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa });
             TableCell _dc2 = new TableCell(getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, false));
 
-            _dc2.Append(new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+            _dcp2.Append(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa });
             TableCell _dc3 = new TableCell(getTextParaMeterHeader("Observações " + "".PadLeft(10), true, false));
 
-            _dc3.Append(new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }));
+            _dcp3.Append(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa });
 
             _dc1.TableCellProperties = new TableCellProperties();
             _dc2.TableCellProperties = new TableCellProperties();
@@ -126,20 +126,20 @@ namespace LORLARIA.WordReport
                 _dcp3.Append(tableStyle2);
             }
 
-            _dc1.TableCellProperties.Append(_dcp1);
-            _dc2.TableCellProperties.Append(_dcp2);
-            _dc3.TableCellProperties.Append(_dcp3);
+            _dc1.TableCellProperties = _dcp1;
+            _dc2.TableCellProperties = _dcp2;
+            _dc3.TableCellProperties = _dcp3;
 
             _dr1.Append(_dc1);
             _dr1.Append(_dc2);
             _dr1.Append(_dc3);
 
-            // This is a new TableProperties, separate from the one already appended, since an
-            // appended element cannot be reused.
+            // This is a new TableProperties, separate from the earlier one, since an element
+            // that has a parent cannot be reused.
             tableProperties1 = new TableProperties();
             tableStyleRepr = new TableStyle() { Val = tableStyleId };
             tableProperties1.Append(tableStyleRepr);
-            table.Append(tableProperties1);
+            table.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleRepr.CloneNode(true);
             table.Append(_dr1);
 
             //this is where we add the table entries for the first Table
@@ -156,15 +156,15 @@ namespace LORLARIA.WordReport
                 // The number comes from count, not from any field of item, so numbering stays
                 // continuous regardless of the data.
                 _dc1 = new TableCell(getTextObsDetails(count.ToString() + "".PadLeft(10), false, false, false, ""));
-                _dc1.Append(new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }));
+                _dcp1.Append(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa });
 
                 // A null description or observation concatenates as empty, leaving only the ten
                 // padding spaces in the cell.
                 _dc2 = new TableCell(getTextObsDetails(item.dbObserDescription + "".PadLeft(10), false, false, false, ""));
-                _dc2.Append(new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                _dcp2.Append(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa });
 
                 _dc3 = new TableCell(getTextObsDetails(item.dbObservation + "".PadLeft(10), false, false, false, ""));
-                _dc3.Append(new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }));
+                _dcp3.Append(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa });
 
 
                 _dc1.TableCellProperties = new TableCellProperties();
@@ -182,9 +182,9 @@ namespace LORLARIA.WordReport
                     _dcp3.Append(tableStyle2);
                 }
 
-                _dc1.TableCellProperties.Append(_dcp1);
-                _dc2.TableCellProperties.Append(_dcp2);
-                _dc3.TableCellProperties.Append(_dcp3);
+                _dc1.TableCellProperties = _dcp1;
+                _dc2.TableCellProperties = _dcp2;
+                _dc3.TableCellProperties = _dcp3;
                 _dr1.Append(_dc1);
                 _dr1.Append(_dc2);
                 _dr1.Append(_dc3);
@@ -192,18 +192,17 @@ namespace LORLARIA.WordReport
                 tableProperties = new TableProperties();
                 tableStyle_ = new TableStyle() { Val = tableStyleId };
                 tableProperties.Append(tableStyle_);
-                table.Append(tableProperties);
+                table.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyle_.CloneNode(true);
 
                 table.Append(_dr1);
 
                 count++;
             }
-            run.Append(table);
             para.Append(run);
 
-            // The paragraph is placed immediately before xelement's parent, not before xelement
+            // The table is placed immediately before xelement's parent, not before xelement
             // itself. Calling this repeatedly with the same xelement stacks tables in call order.
-            xelement.Parent.InsertBeforeSelf(para);
+            xelement.Parent.InsertBeforeSelf(table);
 
             table = null;
 
