@@ -321,7 +321,7 @@ namespace LORLARIA.WordReport
 
                     DocumentFormat.OpenXml.Wordprocessing.TableRowHeight trow = tableRowHeight1;
                     trPr.Append(new OpenXmlElement[] { tableRowHeight1 });
-                    tr.Append(new OpenXmlElement[] { trPr });
+                    tr.PrependChild(trPr);
 
                     Recommeded = "RECOMENDAÇÕES ";
                 }
