@@ -19,7 +19,7 @@ namespace LORLARIA.WordReport
         #region Execution CheckList INFO
         public static void CheckListExecutionDrawPramid(DocumentFormat.OpenXml.OpenXmlElement xElement, List<BLCheckListExecution> LstRiskScale)
         {
-            byte maxRiskCount = 0;
+            int maxRiskCount = 0;
             long randomCountForGeneratingColors = 1;
             long autojobcount = 0;
             LstRiskScale.Where(a => a.dbScale == LstRiskScale[0].dbScale).Count();
@@ -27,9 +27,8 @@ namespace LORLARIA.WordReport
 
             // The maximum is taken only over entries sharing the first entry's dbScale, yet every
             // entry gets a cell. A count above that maximum therefore produces a cell wider than
-            // 9500. The cast to byte keeps only the low 8 bits of a count above 255. An empty list
-            // fails on LstRiskScale[0], and a null maximum fails on .Value.
-            maxRiskCount = (byte)LstRiskScale.Where(a => a.dbScale == LstRiskScale[0].dbScale).Max(a => a.dbRiskCount).Value;
+            // 9500. An empty list fails on LstRiskScale[0], and a null maximum fails on .Value.
+            maxRiskCount = LstRiskScale.Where(a => a.dbScale == LstRiskScale[0].dbScale).Max(a => a.dbRiskCount).Value;
 
             //Generate the Top Description Table
             var DespTable = new WELMERIA.MSWord.Paragraph();
@@ -90,9 +89,8 @@ namespace LORLARIA.WordReport
                 DespTable = new WELMERIA.MSWord.Paragraph();
                 // Integer division runs first: with maxRiskCount 7, 9500 / 7 gives 1357, so a
                 // count of 7 yields 9499 and a count of 3 yields 4071. The highest count fills
-                // close to the full 9500 table width. A maxRiskCount of 0 throws
-                // DivideByZeroException.
-                var CellWidth = (9500 / maxRiskCount) * va.dbRiskCount;
+                // close to the full 9500 table width. A maxRiskCount of 0 gives a width of 0.
+                var CellWidth = maxRiskCount == 0 ? 0 : (9500 / maxRiskCount) * va.dbRiskCount;
 
                 string strCellWidth = CellWidth.ToString();
 
