@@ -528,7 +528,7 @@ namespace LORLARIA.Tests
                 {
                     var body = document.MainDocumentPart.Document.Body;
                     Assert.Equal(WordprocessingDocumentType.Document, document.DocumentType);
-                    Assert.Equal(new[] { "Certificate for Acme", "GasXElectric", "ApprovedRejectedX", "Number C-7" }, body.Elements<Paragraph>().Select(p => p.InnerText));
+                    Assert.Equal(new[] { "p:Certificate for Acme", "tbl:GasXElectric", "tbl:ApprovedRejectedX", "p:Number C-7" }, body.ChildElements.Select(e => e.LocalName + ":" + e.InnerText));
                     var tables = Tables(body);
                     Assert.Equal(new[] { "Gas", "X" }, tables[0][0]);
                     Assert.Equal(new[] { "Electric", "" }, tables[0][1]);

@@ -244,9 +244,7 @@ namespace LORLARIA.WordReport.SPFT
 
             Paragraph p2 = new Paragraph();
             Run run = new Run();
-            // The table is wrapped in a run inside a new paragraph, and that paragraph takes the
-            // place of the placeholder paragraph.
-            run.Append(table);
+            // The table takes the place of the placeholder paragraph.
             p2.Append(run);
 			List<Paragraph> paragraph = new List<Paragraph>();
             // The whole main document is snapshotted into a list first because the loop inserts
@@ -262,9 +260,9 @@ namespace LORLARIA.WordReport.SPFT
                 if (par.InnerText.ToLower().Contains("[#tt#]"))
                 {
 
-                    parent.InsertBefore(p2, par);
+                    parent.InsertBefore(table, par);
                     par.Remove();
-                    // Only the first paragraph holding the placeholder is replaced; p2 is a single
+                    // Only the first paragraph holding the placeholder is replaced; the table is a single
                     // element and can have only one parent, so a second occurrence stays as
                     // literal text.
                     break;
@@ -395,7 +393,6 @@ namespace LORLARIA.WordReport.SPFT
 
 			Paragraph p2 = new Paragraph();
 			Run run = new Run();
-			run.Append(table);
 			p2.Append(run);
 			List<Paragraph> paragraph = new List<Paragraph>();
 			paragraph = wordDocument.MainDocumentPart.Document.Descendants<Paragraph>().ToList();
@@ -405,7 +402,7 @@ namespace LORLARIA.WordReport.SPFT
 				OpenXmlElement parent = par.Parent;
 				if (par.InnerText.ToLower().Contains("[#tinspectionresults#]"))
 				{
-					parent.InsertBefore(p2, par);
+					parent.InsertBefore(table, par);
 					par.Remove();
 					break;
 				}
@@ -447,7 +444,7 @@ namespace LORLARIA.WordReport.SPFT
                     // The long date is split at the first comma so that, when the culture's
                     // pattern puts the weekday before a comma, only the part after it is used; the
                     // text after the comma keeps its leading space.
-                    string[] arr = InspectionApporvedDate.Value.ToLongDateString().Split(',');
+                    string[] arr = InspectionApporvedDate.Value.ToLongDateString().Split(new[] { ',' }, 2);
                     if (arr.Length > 1)
                     {
                         placeholders.Items.Add(new PlaceholdersParam() { Name = "[#LD_InspectionApporvedDate#]", Text = arr[1], StyleName = "hiddentext" });
