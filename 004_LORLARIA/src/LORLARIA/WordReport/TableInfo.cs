@@ -261,7 +261,7 @@ namespace LORLARIA.WordReport
             tCell.Text = "";
             // Blank cell that sits before the classification scale, in the OBSERVAÇÕES position.
             tCell.MergeCount = 2;
-            tCell.Width = 4000f;
+            tCell.Width = 2000f;
             tCell.FontSize = 20;
             tCell.IsHeader = true;
             tCell.ShadeFill = "C0C0C0";
@@ -420,9 +420,9 @@ namespace LORLARIA.WordReport
             tCell.Text = (ElementData.dbElementDescription == null) ? string.Empty : ElementData.dbElementDescription;
             tCell.Width = 1200f;
             tCell.FontSize = 28;
-            // The element description cell spans elementCount rows, so the caller passes the
-            // number of rows that share this element.
-            tCell.IsRowMerge = true;
+            // When isRowMerge is set, the element description cell spans elementCount rows, so the
+            // caller passes the number of rows that share this element.
+            tCell.IsRowMerge = isRowMerge;
             tCell.IsHeader = false;
             tCell.RowMergeCount = elementCount;
             tCell.ShadeFill = "clear";
