@@ -522,7 +522,7 @@ namespace LORLARIA.WordReport
                                 {
                                     lstAnswerComments.Add(answer.dbAlternateDescription);
                                 }
-                                if (string.IsNullOrEmpty(answer.dbAnswerDescription) && answer.dbIsfreeText && answer.dbIsexecuted)
+                                else if (string.IsNullOrEmpty(answer.dbAnswerDescription) && answer.dbIsfreeText && answer.dbIsexecuted)
                                 {
                                     lstAnswerComments.Add(answer.dbAnswerDescription);
                                 }
