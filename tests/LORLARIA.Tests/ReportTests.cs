@@ -341,16 +341,42 @@ namespace LORLARIA.Tests
                     Question("Door closes", Answer("Yes", true, 3.6m), Answer("No", false, 0m)),
                     Question("Floor", Answer("Dry", true), Answer("Clean", true, 1m)),
                     Question("Sink", Answer("Leaks", true, null, "under the tap")),
+                    Question("Notes", new ReportDataAnswers { Description = "Text", IsExecuted = true, IsFreeText = true, Images = new Dictionary<string, string>() }),
+                    // Nothing chosen: the question is left out, whatever the question before it had.
+                    Question("Tap", Answer("Drips", false)),
                 };
 
                 new WordReportRework { ReportFile = file, ReportDatasource = data, PrintScore = true }.GenerateReport();
 
-                Assert.Equal(new[] { "Report", "Kitchen", "Door closes: Yes [4]", "Floor: Dry/Clean [1]", "Sink", "Leaks: under the tap", "" }, BodyTexts(file));
+                Assert.Equal(new[] { "Report", "Kitchen", "Door closes: Yes [4]", "Floor: Dry/Clean [1]", "Sink", "Leaks: under the tap", "Notes: ", "" }, BodyTexts(file));
                 using (var document = WordprocessingDocument.Open(file, false))
                 {
                     var styles = document.MainDocumentPart.Document.Body.Elements<Paragraph>().Select(p => p.ParagraphProperties?.ParagraphStyleId?.Val.Value).ToList();
-                    Assert.Equal(new[] { null, "Heading1", "Normal", "Normal", "Normal", "Answers", null }, styles);
+                    Assert.Equal(new[] { null, "Heading1", "Normal", "Normal", "Normal", "Answers", "Normal", null }, styles);
                 }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void DocumentChecklistWritesItsHeadingAndAnEntryPerDocumentIntoTheBody()
+        {
+            string folder = TempFolder();
+            try
+            {
+                string file = MakeWordFile(folder + "documents.docx", WordprocessingDocumentType.Document, P("Report"), Bookmark("DOCUMENTDETAILS"));
+                var documents = new List<DOCUMENTPRESENT>
+                {
+                    new DOCUMENTPRESENT { ID = 1, DESCRIPTION = "Licence", isDocumentPresent = true },
+                    new DOCUMENTPRESENT { ID = 2, DESCRIPTION = "Insurance" },
+                };
+
+                new WordReportRework { ReportFile = file, DocumentPresentDetails = documents }.GenerateDocumentReport();
+
+                Assert.Equal(new[] { "Report", "Documents to be Presented", "", " FORMCHECKBOX  Licence", "", " FORMCHECKBOX  Insurance", "" }, BodyTexts(file));
             }
             finally
             {

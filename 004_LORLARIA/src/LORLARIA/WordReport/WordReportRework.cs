@@ -58,8 +58,8 @@ namespace LORLARIA.WordReport
                 // skipped.
                 EQualificationtable = Utilities.GetBookmarkPlace(document, "CONTEUDOPRINCIPAL");
 
-                // These two flags are declared outside the item loop, so each one keeps the value
-                // from the last answer read, even into later items whose executed list is empty.
+                // These two flags are declared outside the item loop. isFreeText is reset for each
+                // question; isdynamicanswer keeps the value from the last answer read.
                 bool isFreeText = false;
                 bool? isdynamicanswer = false;
                 DocumentFormat.OpenXml.Wordprocessing.Text text = null;
@@ -100,6 +100,7 @@ namespace LORLARIA.WordReport
                             // Only executed answers are reported. Every later step in this branch
                             // works on this filtered list.
                             List<ReportDataAnswers> executedAnswerList = data.Answers.Where(a => a.IsExecuted).ToList();
+                            isFreeText = false;
                             string answerDescription = string.Empty;
                             string scale = string.Empty;
                             // Chosen answers are joined with "/". With PrintScore on, each answer
@@ -163,12 +164,12 @@ namespace LORLARIA.WordReport
                                     {
                                         if (isdynamicanswer != true)
                                         {
-                                            // The bold run properties are appended to a run that
+                                            // The bold run properties are placed first in a run that
                                             // already holds the question text, so the bold setting
                                             // covers the whole run, question text included.
                                             text = new DocumentFormat.OpenXml.Wordprocessing.Text(": " + answerDescription);
 
-                                            RunProperties RunProperties1 = run.AppendChild(new RunProperties());
+                                            RunProperties RunProperties1 = run.PrependChild(new RunProperties());
                                             Bold bold = new Bold();
                                             bold.Val = OnOffValue.FromBoolean(true);
                                             RunProperties1.AppendChild(bold);
@@ -285,7 +286,7 @@ namespace LORLARIA.WordReport
                                         table = GenerateTable(document, rptAnswer.DynamicDescription);
                                         run = new Run();
                                         paragraph = new Paragraph();
-                                        run.Append(table);
+                                        EQualificationtable.Parent.InsertBeforeSelf(table);
                                         paragraph.Append(run);
                                         EQualificationtable.Parent.InsertBeforeSelf(paragraph);
                                     }
@@ -408,7 +409,7 @@ namespace LORLARIA.WordReport
                                         {
                                             text = new DocumentFormat.OpenXml.Wordprocessing.Text(": " + answerDescription);
 
-                                            RunProperties RunProperties1 = run.AppendChild(new RunProperties());
+                                            RunProperties RunProperties1 = run.PrependChild(new RunProperties());
                                             Bold bold = new Bold();
                                             bold.Val = OnOffValue.FromBoolean(true);
                                             RunProperties1.AppendChild(bold);
@@ -511,7 +512,7 @@ namespace LORLARIA.WordReport
                                         table = GenerateTable(document, rptAnswer.DynamicDescription);
                                         run = new Run();
                                         paragraph = new Paragraph();
-                                        run.Append(table);
+                                        EQualificationResponses.Parent.InsertBeforeSelf(table);
                                         paragraph.Append(run);
                                         EQualificationResponses.Parent.InsertBeforeSelf(paragraph);
                                     }
@@ -568,8 +569,7 @@ namespace LORLARIA.WordReport
                     levelText = "1";
                     Body body = new Body();
 
-                    // An empty or null list writes no heading. An empty Body is still inserted
-                    // before the bookmark paragraph.
+                    // An empty or null list writes no heading and no entries.
                     if (DocumentPresentDetails != null && DocumentPresentDetails.Count > 0)
                     {
                         foreach (DOCUMENTPRESENT doPres in DocumentPresentDetails)
@@ -686,14 +686,10 @@ namespace LORLARIA.WordReport
 
                             // Each blank paragraph is added before its checkbox paragraph, so the
                             // list starts with a blank line.
-                            body.Append(para3);
-                            body.Append(paragraph);
+                            table_bookmark.Parent.InsertBeforeSelf(para3);
+                            table_bookmark.Parent.InsertBeforeSelf(paragraph);
                         }
                     }
-
-                    // The whole Body element, holding every entry, is inserted as one block before
-                    // the bookmark paragraph.
-                    table_bookmark.Parent.InsertBeforeSelf(body);
 
                     resDoc.Save();
                     doc.Close();
@@ -797,9 +793,9 @@ namespace LORLARIA.WordReport
                 tr.Append(tc);
             }
 
-            // Row properties are appended after the cells. The row height only applies when the
+            // Row properties are placed before the cells. The row height only applies when the
             // rotated-header branch above added it.
-            tr.Append(trp);
+            tr.PrependChild(trp);
 
             table1.Append(tr);
 
@@ -831,7 +827,7 @@ namespace LORLARIA.WordReport
                     tr.Append(tcell);
                 }
 
-                tr.Append(trp);
+                tr.PrependChild(trp);
 
                 table1.Append(tr);
             }
