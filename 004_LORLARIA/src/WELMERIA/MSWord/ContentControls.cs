@@ -33,9 +33,8 @@ namespace WELMERIA.MSWord
 
                 foreach (ContentControlsInfo taggedContentControl in GetContentControls(document.MainDocumentPart.Document.Descendants<SdtElement>(), ContentControls.ControlType.Textbox))
                 {
-                    // A row with a null Name throws here before the null check below, which then
-                    // only guards the value.
-                    var matchedRows = dataSource.Where(a => a.Name.ToUpper() == taggedContentControl.TagName.ToUpper()).Select(a => a);
+                    // A row with a null Name matches no control.
+                    var matchedRows = dataSource.Where(a => a.Name != null && a.Name.ToUpper() == taggedContentControl.TagName.ToUpper()).Select(a => a);
                     ContentControlDataSource matchedRowToUpdateContentControl = matchedRows.FirstOrDefault();
                     // Values equal to "01-01-1900" or "0:0" are treated as empty and leave the
                     // control untouched.
@@ -50,8 +49,8 @@ namespace WELMERIA.MSWord
                         if (populate_run_control(document, taggedContentControl.TagName, matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim()) == 0)
                         {
                             // When no run-level control carries the alias, a new paragraph is
-                            // appended under the control properties as a fallback.
-                            taggedContentControl.ControlProperties.Append(getHeaderFormatText(matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim()));
+                            // appended to the control content as a fallback.
+                            AppendToContent(taggedContentControl.ControlProperties, getHeaderFormatText(matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim()));
                         }
                     }
                 }
@@ -61,7 +60,7 @@ namespace WELMERIA.MSWord
                     foreach (ContentControlsInfo taggedContentControl in GetContentControls(f.Footer.Descendants<SdtElement>(), ContentControls.ControlType.Textbox))
                     {
 
-                        var matchedRows = dataSource.Where(a => a.Name.ToUpper() == taggedContentControl.TagName.ToUpper()).Select(a => a);
+                        var matchedRows = dataSource.Where(a => a.Name != null && a.Name.ToUpper() == taggedContentControl.TagName.ToUpper()).Select(a => a);
                         ContentControlDataSource matchedRowToUpdateContentControl = matchedRows.FirstOrDefault();
                         if (matchedRowToUpdateContentControl != null
                             && matchedRowToUpdateContentControl.Name != null
@@ -78,7 +77,7 @@ namespace WELMERIA.MSWord
                             // A return of zero means no run control in this footer has the alias.
                             if (populate_run_control_Footer(document, taggedContentControl.TagName, matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim(), contentControlsFooter) == 0)
                             {
-                                taggedContentControl.ControlProperties.Append(getFormatText(matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim()));
+                                AppendToContent(taggedContentControl.ControlProperties, getFormatText(matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim()));
                             }
                         }
 
@@ -92,7 +91,7 @@ namespace WELMERIA.MSWord
                     foreach (ContentControlsInfo taggedContentControl in GetContentControls(h.Header.Descendants<SdtElement>(), ContentControls.ControlType.Textbox))
                     {
 
-                        var matchedRows = dataSource.Where(a => a.Name.ToUpper() == taggedContentControl.TagName.ToUpper()).Select(a => a);
+                        var matchedRows = dataSource.Where(a => a.Name != null && a.Name.ToUpper() == taggedContentControl.TagName.ToUpper()).Select(a => a);
                         ContentControlDataSource matchedRowToUpdateContentControl = matchedRows.FirstOrDefault();
                         if (matchedRowToUpdateContentControl != null
                             && matchedRowToUpdateContentControl.Name != null
@@ -107,7 +106,7 @@ namespace WELMERIA.MSWord
 
                             if (populate_run_control_Footer(document, taggedContentControl.TagName, matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim(), contentControlsFooter) == 0)
                             {
-                                taggedContentControl.ControlProperties.Append(getFormatText(matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim()));
+                                AppendToContent(taggedContentControl.ControlProperties, getFormatText(matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim()));
                             }
                         }
 
@@ -176,6 +175,20 @@ namespace WELMERIA.MSWord
 
             return contentSize;
 
+        }
+
+        private static void AppendToContent(OpenXmlElement controlProperties, Paragraph paragraph)
+        {
+            OpenXmlElement control = controlProperties.Parent;
+            SdtContentBlock block = control.GetFirstChild<SdtContentBlock>();
+            if (block != null)
+            {
+                block.Append(paragraph);
+                return;
+            }
+            SdtContentRun contentRun = control.GetFirstChild<SdtContentRun>();
+            if (contentRun != null)
+                contentRun.Append(paragraph.FirstChild.CloneNode(true));
         }
         /// <summary>
         /// The headerStyle string has the form "Style:Format_rest" or "Format_rest". The part
@@ -295,7 +308,7 @@ namespace WELMERIA.MSWord
                     // Existing placeholder content is cleared before the new run is inserted, so
                     // the value replaces the text rather than adding to it.
                     contentControls.First().SdtContentRun.RemoveAllChildren();
-                    contentControls.First().SdtContentRun.InsertAt(sdtContentRun1, 0);
+                    contentControls.First().SdtContentRun.InsertAt(sdtContentRun1.FirstChild.CloneNode(true), 0);
                 }
 
 
