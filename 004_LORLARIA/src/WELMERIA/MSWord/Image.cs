@@ -84,7 +84,7 @@ namespace WELMERIA.MSWord
             Int64 intheight = 100, intwidth = 100;
             bool booactual = false;
 
-            GenerateImagePart(imagePart, imagePath, ref intheight, ref intwidth);
+            GenerateImagePart(imagePart, imagePath, ref intwidth, ref intheight);
             // Images under 50 pixels skip the cell size they were given and use 10500 EMU per
             // pixel instead. For example, 40 pixels gives 420000 EMU. The values measured here
             // come back through GenerateImagePart's ref slots in the order they are passed.
@@ -383,6 +383,21 @@ namespace WELMERIA.MSWord
                         }
                     }
                 }
+            }
+            if (imageCount > 0)
+            {
+                oTable.Append(oRow);
+                if (answerLables.Where(a => a.Trim().Length > 0).Count() > 0)
+                {
+                    oRow = new TableRow();
+                    foreach (String answerLabel in answerLables)
+                    {
+                        oRow.Append(new TableCell(answerLabel, false));
+                    }
+                    oTable.Append(oRow);
+                }
+                qParagraph1.AppendWithoutRun(oTable);
+                xElement.Parent.InsertBeforeSelf(qParagraph1);
             }
         }
         /// <summary>
