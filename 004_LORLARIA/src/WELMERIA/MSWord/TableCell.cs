@@ -125,6 +125,9 @@ namespace WELMERIA.MSWord
                 oTableCellProperties.Append(oTableCellWidth);
             }
 
+            if (properties.GridSpanValue > 0)
+                oTableCellProperties.Append(new GridSpan() { Val = properties.GridSpanValue });
+
             if (properties.FillColor != string.Empty)
             {
                 // Clear pattern with an automatic foreground colour, so only the fill colour
@@ -148,7 +151,6 @@ namespace WELMERIA.MSWord
 
             
 
-            Append(new GridSpan() { Val = properties.GridSpanValue });
         }
 
         /// <summary>
@@ -164,6 +166,9 @@ namespace WELMERIA.MSWord
                 TableCellWidth oTableCellWidth = new TableCellWidth() { Width = properties.Width, Type = TableWidthUnitValues.Dxa };
                 oTableCellProperties.Append(oTableCellWidth);
             }
+
+            if (properties.GridSpanValue > 0)
+                oTableCellProperties.Append(new GridSpan() { Val = properties.GridSpanValue });
 
             if (properties.FillColor != string.Empty)
             {
@@ -187,7 +192,6 @@ namespace WELMERIA.MSWord
 
             Append(oTableCellProperties);
             Append(new Paragraph(value, properties.ParagraphProperties));
-            Append(new GridSpan() { Val = properties.GridSpanValue });
 
         }
 
