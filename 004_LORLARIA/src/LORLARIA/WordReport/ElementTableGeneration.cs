@@ -541,7 +541,8 @@ namespace LORLARIA.WordReport
                 Table table = new Table
                    (new TableProperties
                        (new TableWidth { Width = "15500", Type = TableWidthUnitValues.Dxa },
-                        new TableBorders(new TableLayout { Type = TableLayoutValues.Fixed })
+                        new TableBorders(),
+                        new TableLayout { Type = TableLayoutValues.Fixed }
                        )
                    );
 
