@@ -625,10 +625,9 @@ new Text(value)));
                             Size = 4,
                             Space = 0,
                             Color = "000000"
-                        },
-                        new TableLook() { Val = "04A0" },
-                        new TableLayout() { Type = TableLayoutValues.Fixed }
-                        )
+                        }),
+                        new TableLayout() { Type = TableLayoutValues.Fixed },
+                        new TableLook() { Val = "04A0" }
 
                     )
                 );
