@@ -49,10 +49,9 @@ namespace LORLARIA.WordReport
                      new LeftBorder() { Val = BorderValues.Single, Size = 2U, Space = 0U },
                      new RightBorder() { Val = BorderValues.Single, Size = 2U, Space = 0U },
                      new InsideHorizontalBorder() { Val = BorderValues.Inset, Size = 2U, Space = 0U },
-                     new InsideVerticalBorder() { Val = BorderValues.Inset, Size = 2U, Space = 0U },
-                     new TableLook() { Val = "04A0" },
-                     new TableLayout() { Type = TableLayoutValues.Fixed }
-                 )
+                     new InsideVerticalBorder() { Val = BorderValues.Inset, Size = 2U, Space = 0U }),
+                     new TableLayout() { Type = TableLayoutValues.Fixed },
+                     new TableLook() { Val = "04A0" }
              )
              );
             new WELMERIA.MSWord.Table("2750", 2U);
