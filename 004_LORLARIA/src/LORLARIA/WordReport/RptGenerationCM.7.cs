@@ -43,9 +43,9 @@ namespace LORLARIA.WordReport
             new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
             new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2U, Space = 0U },
             new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
-            new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U },
-            new TableLook() { Val = "04A0" },
-            new TableLayout(){ Type = TableLayoutValues.Fixed })));
+            new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U }),
+            new TableLayout(){ Type = TableLayoutValues.Fixed },
+            new TableLook() { Val = "04A0" }));
 
             Run run = new Run();
 
