@@ -78,13 +78,12 @@ namespace LORLARIA.WordReport
                         Val = new EnumValue<BorderValues>(BorderValues.Inset),
                         Size = 2U,
                         Space = 0U,
-                    },
+                    }),
+                    new TableLayout() { Type = TableLayoutValues.Fixed },
                     new TableLook
                     {
                         Val = "04A0"
-                    },
-                    new TableLayout() { Type = TableLayoutValues.Fixed }
-                )));
+                    }));
 
             Run tbltitle = new Run();
             String tableStyle = StyleSource.GetTableStyleId("TableScenarios");
