@@ -50,9 +50,9 @@ namespace LORLARIA.WordReport
                     new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                     new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                     new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                    new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
-                    new TableLook() { Val = "04A0" },
-                    new TableLayout() { Type = TableLayoutValues.Fixed })));
+                    new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
+                    new TableLayout() { Type = TableLayoutValues.Fixed },
+                    new TableLook() { Val = "04A0" }));
 
                 Run OpenXmlOtherElement = new Run();
                 TableProperties tableProperties2 = new TableProperties();
