@@ -75,16 +75,15 @@ namespace LORLARIA.WordReport
                             Val = new EnumValue<BorderValues>(BorderValues.Inset),
                             Size = 2,
                             Space = 0,
-                        },
-                    new TableLook
-                    {
-                        Val = "04A0"
-                    }
-                    ,
+                        }),
                     new TableLayout()
                     {
                         Type = TableLayoutValues.Fixed
-                    })));
+                    },
+                    new TableLook
+                    {
+                        Val = "04A0"
+                    }));
             // This may return null or empty. Every place that adds the style to cell properties
             // checks for that first.
             string strTable = StyleSource.GetTableStyleId("TableScenarios");
