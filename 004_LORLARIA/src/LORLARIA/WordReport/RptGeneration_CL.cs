@@ -48,9 +48,9 @@ namespace LORLARIA.WordReport
                                new W.LeftBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Single), Size = 2, Space = 0 },
                                new W.RightBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Single), Size = 2, Space = 0 },
                                 new W.InsideHorizontalBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Inset), Size = 2, Space = 0 },
-                               new W.InsideVerticalBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Inset), Size = 2, Space = 0 },
-               new W.TableLook() { Val = "04A0" },
-               new W.TableLayout() { Type = OXW.TableLayoutValues.Fixed })
+                               new W.InsideVerticalBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Inset), Size = 2, Space = 0 }),
+                               new W.TableLayout() { Type = OXW.TableLayoutValues.Fixed },
+                               new W.TableLook() { Val = "04A0" }
                )
                );
             WELMERIA.MSWord.Table objTable = new WELMERIA.MSWord.Table("2750", 2);
