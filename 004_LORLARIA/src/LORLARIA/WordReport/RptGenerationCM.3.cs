@@ -115,7 +115,7 @@ namespace LORLARIA.WordReport
       
         public static void CheckListExecutionDrawPramid(OpenXmlElement xElement, List<LORLARIA.WordReport.DataSource.BLCheckListExecution> LstRiskScale)
         {
-            byte NoOfCols = 0;
+            int NoOfCols = 0;
             long FillColor = 1,S= 0; //Start with 1
             string Color = string.Empty;
             Paragraph screenshot_paragraph = new Paragraph();
@@ -172,11 +172,11 @@ namespace LORLARIA.WordReport
             // Column basis for the scale: the largest dbRiskCount among the items sharing the
             // first item's dbScale. Each cell's width is this share of 9500 times its own
             // dbRiskCount; e.g. a basis of 4 and a dbRiskCount of 2 gives (9500 / 4) * 2 = 4750.
-            NoOfCols = (byte)LstRiskScale.Where(a => a.dbScale == LstRiskScale[0].dbScale).Max(a => a.dbRiskCount);
+            NoOfCols = LstRiskScale.Where(a => a.dbScale == LstRiskScale[0].dbScale).Max(a => a.dbRiskCount) ?? 0;
             foreach (LORLARIA.WordReport.DataSource.BLCheckListExecution itm in LstRiskScale)
             {
                 screenshot_paragraph = new Paragraph();
-                string cellWidth = ((9500 / (byte)NoOfCols) * itm.dbRiskCount).ToString();
+                string cellWidth = ((9500 / Math.Max(NoOfCols, 1)) * itm.dbRiskCount).ToString();
              
                 // Colours cycle through GetColor(1) to GetColor(8). Reaching 9 wraps back to 1, so
                 // the ninth risk cell reuses the first colour.
