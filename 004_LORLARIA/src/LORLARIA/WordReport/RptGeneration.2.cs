@@ -238,10 +238,10 @@ namespace LORLARIA.WordReport
                             // This matches the exact description text. Both the corrective actions
                             // and lstAnswerSet come only from this checklist row.
                             LstAnwsers = (LstCheckListExecution).Where(x => x.dbDescription == "Descrição Geral do Processo - Diagrama de Fabrico").ToList();
-                            // The first matching row is expected to have at least one answer set.
-                            // Corrective actions are taken from the first of them, highest
-                            // dbLevelNumber first.
-                            if (LstAnwsers.Count > 0 && LstAnwsers[0].LstAnswerSet[0].LstCorrectiveActions != null)
+                            // Corrective actions are taken from the first answer set of the first
+                            // matching row, highest dbLevelNumber first. A row with no answer set
+                            // gives none.
+                            if (LstAnwsers.Count > 0 && LstAnwsers[0].LstAnswerSet.Count > 0 && LstAnwsers[0].LstAnswerSet[0].LstCorrectiveActions != null)
                             {
                                 LstCheckListExecutionCorrectiveActions = LstAnwsers[0].LstAnswerSet[0].LstCorrectiveActions.OrderByDescending(x => x.dbLevelNumber).ToList();
                             }
