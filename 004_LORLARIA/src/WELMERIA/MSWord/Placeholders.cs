@@ -886,7 +886,7 @@ namespace WELMERIA.MSWord
                             }
                             else
                             {
-                                string[] arr = dtPlaceHolder.ToLongDateString().Split(',');
+                                string[] arr = dtPlaceHolder.ToLongDateString().Split(new[] { ',' }, 2);
                                 if (arr.Length > 1)
                                 {
                                     PlaceHolderText = string.Format("{0:" + strDateFormat + "}", arr[1]);
