@@ -309,9 +309,6 @@ namespace LORLARIA.WordReport
                 {
                     text = "Documents to be Presented";
                     levelText = "1";
-                    // All items are collected in one Body element and inserted in a single step
-                    // before the bookmark's parent.
-                    Body body = new Body();
                     // The heading is added once, before the first item, and only when there is at
                     // least one item. An empty or null list produces no heading.
                     if (this.DocumentPresentDetails != null && this.DocumentPresentDetails.Count > 0)
@@ -422,13 +419,12 @@ namespace LORLARIA.WordReport
 
                             paragraph1.Append(paragraphProperties1);
 
-                            body.Append(paragraph1);
-                            body.Append(itemParagraph);
+                            bookmarkStart.Parent.InsertBeforeSelf(paragraph1);
+                            bookmarkStart.Parent.InsertBeforeSelf(itemParagraph);
                         }
                     }
                     // Without the bookmark, nothing is written and the file is not saved by this
                     // method.
-                    bookmarkStart.Parent.InsertBeforeSelf(body);
                     document.Save();
                     oDocument.Close();
                 }
