@@ -206,7 +206,7 @@ namespace LORLARIA.WordReport
                         }
                         WELMERIA.MSWord.TableCell tableCell = AdHocExecutionImagesPrinting(myDoc, oBookmarkPlace, item.dbImages);
                         Body xBody = GenerateDocument(item.dbStatus, run2, tableCell, item.dbCreatedDate);
-                        para.AppendWithoutRun(xBody);
+                        para.AppendWithoutRun(xBody.GetFirstChild<Table>().CloneNode(true));
                         // Each table goes in just before the paragraph holding the bookmark, so
                         // later records land after earlier ones and the tables keep list order.
                         oBookmarkPlace.Parent.InsertBeforeSelf(para);
