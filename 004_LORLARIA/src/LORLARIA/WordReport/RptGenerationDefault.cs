@@ -155,11 +155,17 @@ namespace LORLARIA.WordReport
                             ParagraphStyleId paragraphStyleId = new ParagraphStyleId() { Val = strStyleValue };
                             oParProps.Append(paragraphStyleId);
                             runReportno.Append(textReportno);
-                            runReportno.Append(oParProps);
-                            // The report number run is appended to the first child of the
-                            // paragraph holding the REPORTNO bookmark, with "EAPS " in front of
-                            // the number.
-                            oBookmarkElement.Parent.FirstChild.Append(runReportno);
+                            Paragraph reportNoParagraph = oBookmarkElement.Parent as Paragraph;
+                            if (reportNoParagraph != null)
+                            {
+                                if (reportNoParagraph.ParagraphProperties == null)
+                                    reportNoParagraph.ParagraphProperties = oParProps;
+                                else
+                                    reportNoParagraph.ParagraphProperties.ParagraphStyleId = (ParagraphStyleId)paragraphStyleId.CloneNode(true);
+                            }
+                            // The report number run is appended to the paragraph holding the
+                            // REPORTNO bookmark, with "EAPS " in front of the number.
+                            oBookmarkElement.Parent.Append(runReportno);
                         }
                     }
                     if (BLBoookMark.Count > 0)
