@@ -222,6 +222,15 @@ namespace LORLARIA.WordReport
                             prevrwnbr = obs.dbRowNumber;
                         }
 
+                        // Without column headers a change of row number closes the current row.
+                        if (Obscount == 0 && prevrwnbr != obs.dbRowNumber)
+                        {
+                            table.Append(rowObs);
+                            cnt = 0;
+                            rowObs = new TableRow();
+                            prevrwnbr = obs.dbRowNumber;
+                        }
+
                         // Consecutive observations with the same dbRowNumber go side by side in
                         // one row, so the list is expected to arrive grouped by row number.
                         if (prevrwnbr == obs.dbRowNumber)
