@@ -69,11 +69,11 @@ new Word.TableLook() { Val = "04A0" }));
             tcpTitle.Append(new Word.GridSpan() { Val = 2 }
                            , new Word.NoWrap()
                            , new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center });
-            // The properties are appended after the caption paragraph, so the cell's child order
-            // places the paragraph first.
-            tc.Append(tcpTitle);
-            // The Append above already gives the cell properties. This check only matters if
-            // Append did not attach them. The alignment set afterwards replaces any alignment
+            // The properties are placed before the caption paragraph, so the cell's child order
+            // places the properties first.
+            tc.PrependChild(tcpTitle);
+            // The PrependChild above already gives the cell properties. This check only matters if
+            // PrependChild did not attach them. The alignment set afterwards replaces any alignment
             // already held by the properties.
             if (tc.TableCellProperties == null)
                 tc.TableCellProperties = new Word.TableCellProperties();
