@@ -71,9 +71,9 @@ namespace LORLARIA.WordReport
                         runSummyExeList = null;
                         tableRow = null;
                         blFirstTime = false;
-                        // This takes the records of the scale just closed. Every table flush except
-                        // the last one draws a pyramid from its records with dbRanking_Scale false.
-                        LstRankWiseCheckListExecution = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => x.dbRanking_Scale == false && Convert.ToString(x.dbScale) == intBaserecord).ToList();
+                        // This takes the records of the scale just closed. Like the last flush, it
+                        // draws a pyramid from its records with dbRanking_Scale true.
+                        LstRankWiseCheckListExecution = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => x.dbRanking_Scale == true && Convert.ToString(x.dbScale) == intBaserecord).ToList();
                         if (LstRankWiseCheckListExecution.Count > 0)
                         {
                             // The pyramid is inserted right after the table just flushed, so it
@@ -299,7 +299,7 @@ namespace LORLARIA.WordReport
                 pSummyExeList.Append(runSummyExeList);
                 xelement.Parent.InsertBeforeSelf(pSummyExeList);
                 blFirstTime = false;
-                // Unlike the flush inside the loop, this one selects the last scale's records with
+                // Like the flush inside the loop, this one selects the last scale's records with
                 // dbRanking_Scale true.
                 LstRankWiseCheckListExecution = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => x.dbRanking_Scale == true && Convert.ToString(x.dbScale) == intBaserecord).ToList();
                 if (LstRankWiseCheckListExecution.Count > 0)
