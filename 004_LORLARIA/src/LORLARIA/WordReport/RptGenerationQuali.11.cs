@@ -70,11 +70,11 @@ namespace LORLARIA.WordReport
                     // previous scale. The first item and an empty list skip this block.
                     if (isSetValue == true)
                     {
-                        r.Append(t);
+                        xelement.Parent.InsertBeforeSelf(t);
                         p.Append(r);
-                        // Each paragraph is inserted before xelement's parent, so the blocks come
-                        // out in the document in the order they are produced here, all ahead of
-                        // the anchor's parent.
+                        // Each table and its paragraph are inserted before xelement's parent, so the
+                        // blocks come out in the document in the order they are produced here, all
+                        // ahead of the anchor's parent.
                         xelement.Parent.InsertBeforeSelf(p);
 
                         // Setting these to null drops the references to the elements already
@@ -145,10 +145,10 @@ namespace LORLARIA.WordReport
 
                     #endregion
 
-                    // Each table is placed in a run inside a new paragraph before it is inserted.
-                    // The title table is inserted at once, while the numbered table stays open to
-                    // take item rows.
-                    r.Append(t);
+                    // Each table is inserted on its own, followed by a new paragraph that keeps it
+                    // apart from the next table. The title table is inserted at once, while the
+                    // numbered table stays open to take item rows.
+                    xelement.Parent.InsertBeforeSelf(t);
                     p.Append(r);
                     xelement.Parent.InsertBeforeSelf(p);
 
@@ -220,19 +220,7 @@ namespace LORLARIA.WordReport
                     tcp.Append(oNoWrap);
                     tcp.Append(oTableVerticalAlignment);
 
-                    // The style is added to the caption cell only when the "TableScale" id
-                    // resolves to a non-empty value.
-                    if (String.IsNullOrEmpty(tableStyleId) == false)
-                    {
-                        tblStyle = new TableStyle() { Val = tableStyleId };
-                        tcp.Append(tblStyle);
-                        if (tc.TableCellProperties == null)
-                        {
-                            tc.TableCellProperties = new TableCellProperties();
-                        }
-                    }
-
-                    tc.Append(tcp);
+                    tc.PrependChild(tcp);
 
                     tr.Append(tc);
 
@@ -248,9 +236,6 @@ namespace LORLARIA.WordReport
 
                     tr = new TableRow();
 
-                    tcp = new TableCellProperties();
-                    tcp1 = new TableCellProperties();
-
                     tc = new TableCell(
                                         new TableCellProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }),
                                         getTextParaMeterHeader("Ranking", true, true));
@@ -261,11 +246,6 @@ namespace LORLARIA.WordReport
 
                     if (String.IsNullOrEmpty(tableStyleId) == false)
                     {
-                        tblStyle = new TableStyle() { Val = tableStyleId };
-                        TableStyle tblStyle2 = new TableStyle() { Val = tableStyleId };
-                        tcp.Append(tblStyle);
-                        tcp1.Append(tblStyle2);
-
                         if (tc.TableCellProperties == null)
                         {
                             tc.TableCellProperties = new TableCellProperties();
@@ -274,8 +254,6 @@ namespace LORLARIA.WordReport
                         {
                             tc1.TableCellProperties = new TableCellProperties();
                         }
-                        tc.TableCellProperties.Append(tcp);
-                        tc1.TableCellProperties.Append(tcp1);
 
                         // The header shading takes the fill of the TableHeader paragraph style
                         // only when that chain is fully present. Otherwise the header cells stay
@@ -309,9 +287,6 @@ namespace LORLARIA.WordReport
                 tr = new TableRow();
 
 
-                tcp = new TableCellProperties();
-                tcp1 = new TableCellProperties();
-
                 tc = new TableCell(
                                     new TableCellProperties(new TableCellWidth() { Width = "2000", Type = TableWidthUnitValues.Dxa }),
                                     getTextObsDetails(itemNo + " ", false, true, false, ""));
@@ -319,27 +294,6 @@ namespace LORLARIA.WordReport
                 tc1 = new TableCell(
                                         new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }),
                                         getTextObsDetails(item.dbID_RiskFactorDescription, false, false, false, ""));
-
-                if (String.IsNullOrEmpty(tableStyleId) == false)
-                {
-                    tblStyle = new TableStyle() { Val = tableStyleId };
-                    TableStyle tblStyle2 = new TableStyle() { Val = tableStyleId };
-                    tcp.Append(tblStyle);
-                    tcp1.Append(tblStyle2);
-
-                    if (tc.TableCellProperties == null)
-                    {
-                        tc.TableCellProperties = new TableCellProperties();
-                    }
-                    if (tc1.TableCellProperties == null)
-                    {
-                        tc1.TableCellProperties = new TableCellProperties();
-                    }
-
-
-                    tc.TableCellProperties.Append(tcp);
-                    tc1.TableCellProperties.Append(tcp1);
-                }
 
                 tr.Append(tc);
                 tr.Append(tc1);
@@ -357,7 +311,7 @@ namespace LORLARIA.WordReport
             // are written here, and nothing is written when the list is empty.
             if (isSetValue == true)
             {
-                r.Append(t);
+                xelement.Parent.InsertBeforeSelf(t);
                 p.Append(r);
                 xelement.Parent.InsertBeforeSelf(p);
 
