@@ -45,17 +45,17 @@ namespace WELMERIA.MSWord
                                             Size = borderSize, 
                                             Space = 0U
                                             },
-                                    new BottomBorder()
-                                            {
-                                                Val = new EnumValue<BorderValues>(BorderValues.Single),
-                                                Size = borderSize,
-                                                Space = 0U
-                                            },
                                     new LeftBorder()
                                             {
                                                 Val=new EnumValue<BorderValues>(BorderValues.Single),
                                                 Size=borderSize,
                                                 Space=0U
+                                            },
+                                    new BottomBorder()
+                                            {
+                                                Val = new EnumValue<BorderValues>(BorderValues.Single),
+                                                Size = borderSize,
+                                                Space = 0U
                                             },
                                     new RightBorder()
                                             {
@@ -104,18 +104,18 @@ namespace WELMERIA.MSWord
                                             Space = 0U,
                                             Color = color
                                             },
-                                    new BottomBorder()
-                                            {
-                                                Val = new EnumValue<BorderValues>(BorderValues.Single),
-                                                Size = borderSize,
-                                                Space = 0U,
-                                                Color = color
-                                            },
                                     new LeftBorder()
                                             {
                                                 Val=new EnumValue<BorderValues>(BorderValues.Single),
                                                 Size=borderSize,
                                                 Space=0U,
+                                                Color = color
+                                            },
+                                    new BottomBorder()
+                                            {
+                                                Val = new EnumValue<BorderValues>(BorderValues.Single),
+                                                Size = borderSize,
+                                                Space = 0U,
                                                 Color = color
                                             },
                                     new RightBorder()
@@ -278,16 +278,12 @@ namespace WELMERIA.MSWord
             // Shading element.
             if (properties.FillColor != string.Empty)
             {
-                // Both an explicit Fill and a theme fill (Accent3 with tint 99) are written; where
-                // a consumer applies the theme fill, it can take precedence over the hex Fill
-                // value.
+                // Only the explicit hex Fill is written, so the requested colour is shown as given.
                 Shading shading = new Shading()
                     {
                         Val=ShadingPatternValues.Clear,
                         Color="auto",
-                        Fill=properties.FillColor,
-                        ThemeFill=ThemeColorValues.Accent3,
-                        ThemeFillTint="99"
+                        Fill=properties.FillColor
                     };
                 tblProperties.Append(shading);
             }
