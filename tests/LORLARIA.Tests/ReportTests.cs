@@ -316,7 +316,7 @@ namespace LORLARIA.Tests
                 using (var document = WordprocessingDocument.Open(file, false))
                 {
                     var body = document.MainDocumentPart.Document.Body;
-                    Assert.Equal(new[] { "Site North", "ApprovedXRejected", "Inspector -" }, body.Elements<Paragraph>().Select(p => p.InnerText));
+                    Assert.Equal(new[] { "p:Site North", "tbl:ApprovedXRejected", "p:Inspector -" }, body.ChildElements.Select(e => e.LocalName + ":" + e.InnerText));
                     var rows = Tables(body).Single();
                     Assert.Equal(new[] { "Approved", "X" }, rows[0]);
                     Assert.Equal(new[] { "Rejected", "" }, rows[1]);

@@ -99,8 +99,7 @@ namespace LORLARIA.WordReport.SPFT
 
         private void AddInspectionResults(WordprocessingDocument wordDocument)
         {
-            // The whole table ends up inside a Run inside a new paragraph, which then takes the
-            // place of the paragraph holding "[#tinspectionresults#]".
+            // The whole table takes the place of the paragraph holding "[#tinspectionresults#]".
             DocumentFormat.OpenXml.Wordprocessing.Table table1 = new DocumentFormat.OpenXml.Wordprocessing.Table();
 
             TableProperties tableProperties1 = new TableProperties();
@@ -220,12 +219,6 @@ namespace LORLARIA.WordReport.SPFT
             Columns columns1 = new Columns() { Space = "720" };
             DocGrid docGrid1 = new DocGrid() { LinePitch = 360 };
 
-            Paragraph paragraph3 = new Paragraph();
-            Run run2 = new Run();
-            run2.Append(table1);
-
-            paragraph3.Append(run2);
-
             List<Paragraph> paragraphs = new List<Paragraph>();
             paragraphs = wordDocument.MainDocumentPart.Document.Descendants<Paragraph>().ToList();
             Logger.TraceLog("Start Updating placeholders, paragraph count:" + paragraphs.Count().ToString());
@@ -239,7 +232,7 @@ namespace LORLARIA.WordReport.SPFT
                     // The paragraph list is a snapshot taken before the loop, so removing a
                     // paragraph does not disturb the iteration, and the break stops after one
                     // insertion.
-                    parent.InsertBefore(paragraph3, paragraph);
+                    parent.InsertBefore(table1, paragraph);
                     paragraph.Remove();
                     break;
                 }
