@@ -799,15 +799,9 @@ namespace WELMERIA.MSWord
                     var columns = new Columns { Space = "720" };
                     var docGrid = new DocGrid { LinePitch = 360 };
 
-                    Paragraph tableParagraph = new Paragraph();
-
-                    Run r = new Run();
-                    // The table is placed inside a run in a new paragraph ahead of the placeholder
-                    // paragraph, and the caller removes the placeholder paragraph.
-                    r.Append(table);
-
-                    tableParagraph.Append(r);
-                    parent.InsertBefore(tableParagraph, sourceParagraph);
+                    // The table is placed ahead of the placeholder paragraph, and the caller
+                    // removes the placeholder paragraph.
+                    parent.InsertBefore(table, sourceParagraph);
 
                     changed = true;
                 }
