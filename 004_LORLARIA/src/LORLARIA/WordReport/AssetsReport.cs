@@ -238,10 +238,10 @@ namespace LORLARIA.WordReport
                                                         tbl = this.GenerateTable(oDocument, reportDataAnswers.DynamicDescription);
                                                         run = new Run();
                                                         paragraph = new Paragraph();
-                                                        // The table is wrapped in a run inside a paragraph,
-                                                        // so it can be inserted before the bookmark in the
-                                                        // same way as the other elements.
-                                                        run.Append(tbl);
+                                                        // The table is inserted before the bookmark in the
+                                                        // same way as the other elements, followed by a
+                                                        // paragraph that keeps it apart from the next table.
+                                                        bookmarkStart.Parent.InsertBeforeSelf(tbl);
                                                         paragraph.Append(run);
                                                         bookmarkStart.Parent.InsertBeforeSelf(paragraph);
                                                     }
