@@ -57,11 +57,11 @@ namespace LORLARIA.WordReport
                 if (intBaserecord != Convert.ToString(Item.dbScale))
                 {
                     // Before a new group starts, the finished table of the previous group is
-                    // flushed into its own paragraph and the pyramid of that group is drawn, so
+                    // flushed, followed by its own paragraph, and the pyramid of that group is drawn, so
                     // each pyramid follows its group's table.
                     if (isPyramidDraw)
                     {
-                        r.Append(t);
+                        xelement.Parent.InsertBeforeSelf(t);
                         p.Append(r);
                         xelement.Parent.InsertBeforeSelf(p);
                         t = null;
@@ -109,9 +109,9 @@ namespace LORLARIA.WordReport
 
                     tr.Append(tc1);
                     t.Append(tr);
-                    r.Append(t);
+                    xelement.Parent.InsertBeforeSelf(t);
                     p.Append(r);
-                    // The heading table is inserted at once as its own paragraph, so it comes
+                    // The heading table is inserted at once with its own paragraph, so it comes
                     // before the risk-factor table built below.
                     xelement.Parent.InsertBeforeSelf(p);
                     //Table Creation for pramid Ends from here
@@ -319,7 +319,7 @@ namespace LORLARIA.WordReport
             // and its pyramid are written here.
             if (isPyramidDraw)
             {
-                r.Append(t);
+                xelement.Parent.InsertBeforeSelf(t);
                 p.Append(r);
                 xelement.Parent.InsertBeforeSelf(p);
                 isPyramidDraw = false;
