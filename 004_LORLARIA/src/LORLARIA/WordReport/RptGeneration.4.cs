@@ -50,7 +50,7 @@ namespace LORLARIA.WordReport
             t_TableFinancialImpactTitle.Append(tr_ParFinancialImpactTitle);
 
 
-            r_ParFinancialImpactTitle.Append(t_TableFinancialImpactTitle);
+            xelement.Parent.InsertBeforeSelf(t_TableFinancialImpactTitle);
             p_ParFinanicalImpactTitle.Append(r_ParFinancialImpactTitle);
             // Goes in just before the marker's parent. The detail paragraph at the end is inserted
             // before the same parent afterwards, so it lands after this one and the document order
@@ -375,10 +375,9 @@ namespace LORLARIA.WordReport
             t1.Append(t_ParFinancialImpactTitle);
 
 
-            // The table is wrapped in a run and paragraph before insertion, the same way as the
-            // leading block, so both are positioned by the same InsertBeforeSelf call on the
-            // marker's parent.
-            r2.Append(t1);
+            // The table is inserted, followed by a paragraph, the same way as the leading block,
+            // so both are positioned by the same InsertBeforeSelf call on the marker's parent.
+            xelement.Parent.InsertBeforeSelf(t1);
             p1.Append(r2);
             // Inserted after the leading block, so it comes directly after that block and before
             // the marker's parent.
