@@ -480,9 +480,9 @@ namespace LORLARIA.WordReport
 
 
 
-            // The whole table is wrapped in a run inside a new paragraph and placed before
-            // xelement's parent. This means xelement's parent must not be null.
-            oRun.Append(oTable);
+            // The whole table, followed by a new paragraph, is placed before xelement's parent.
+            // This means xelement's parent must not be null.
+            xelement.Parent.InsertBeforeSelf(oTable);
             oParagraph.Append(oRun);
             xelement.Parent.InsertBeforeSelf(oParagraph);
             oTable = null;
