@@ -60,7 +60,7 @@ namespace LORLARIA.WordReport
                {
                    if (CountFlag == true)
                    {
-                       run.Append(table_Main);
+                       xelement.Parent.InsertBeforeSelf(table_Main);
                        MainPara.Append(run);
                        // Each table is inserted before xelement's parent, so output keeps document
                        // order: heading, details, pyramid, then the next group, all ahead of the
@@ -120,7 +120,7 @@ namespace LORLARIA.WordReport
 
                    table_Main.Append(tr1);
 
-                   run.Append(table_Main);
+                   xelement.Parent.InsertBeforeSelf(table_Main);
                    MainPara.Append(run);
                    xelement.Parent.InsertBeforeSelf(MainPara);
 
@@ -286,7 +286,7 @@ namespace LORLARIA.WordReport
            // so it is flushed here in the same way.
            if (CountFlag == true)
            {
-               run.Append(table_Main);
+               xelement.Parent.InsertBeforeSelf(table_Main);
                MainPara.Append(run);
                xelement.Parent.InsertBeforeSelf(MainPara);
                CountFlag = false;
