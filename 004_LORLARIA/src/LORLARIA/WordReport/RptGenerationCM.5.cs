@@ -52,9 +52,9 @@ namespace LORLARIA.WordReport
             tblRow1.Append(cell2);
             table1.Append(tblRow1);
 
-            // The table is wrapped in a run inside a paragraph, so the caller's insertion point
-            // receives a single paragraph node.
-            runAreaDesc.Append(table1);
+            // The table is inserted itself, followed by a paragraph that keeps it apart from the
+            // next table.
+            xelement.Parent.InsertBeforeSelf(table1);
             para.Append(runAreaDesc);
             // InsertBeforeSelf works on xelement.Parent, so xelement must already sit inside a
             // parent that itself has a parent; otherwise Parent is null and the call throws. Each
@@ -475,7 +475,7 @@ namespace LORLARIA.WordReport
 
             // The table is wrapped the same way as the first one and placed just above xelement's
             // parent, below the earlier empty table.
-            runExecutionDesc.Append(tabExecution);
+            xelement.Parent.InsertBeforeSelf(tabExecution);
             paraExecution.Append(runExecutionDesc);
             xelement.Parent.InsertBeforeSelf(paraExecution);
             // Clearing the locals has no effect on the document, which already holds the elements.
