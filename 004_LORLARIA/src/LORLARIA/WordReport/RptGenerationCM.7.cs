@@ -25,8 +25,8 @@ namespace LORLARIA.WordReport
     public partial class RptGenerationCM : AutoTableGeneration
     {
         /// <summary>
-        /// Builds the scenarios table for the given results and inserts it, wrapped in a run inside
-        /// a new paragraph, before the parent of xelement, so xelement must have a parent.
+        /// Builds the scenarios table for the given results and inserts it, followed by a new
+        /// paragraph, before the parent of xelement, so xelement must have a parent.
         /// </summary>
         public static void CheckListExecutionCheckListResultViewObs(OpenXmlElement xelement, List<BLExecutionResultView> LstExecutionChkResultViewObs)
         {
@@ -173,11 +173,11 @@ namespace LORLARIA.WordReport
                 iLoop = iLoop + 1;
             }
 
-            run.Append(table);
+            xelement.Parent.InsertBeforeSelf(table);
             para.Append(run);
             xelement.Parent.InsertBeforeSelf(para);
-            // Setting the locals to null does not detach anything, because the table stays in the
-            // document through the paragraph that was inserted.
+            // Setting the locals to null does not detach anything, because the table and the
+            // paragraph stay in the document.
             table = null;
             para = null;
             run = null;
