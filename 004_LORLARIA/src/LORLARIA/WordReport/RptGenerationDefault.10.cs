@@ -76,12 +76,11 @@ namespace LORLARIA.WordReport
                 {
                     #region 1. Previous Item Changed by Pyramid
 
-                    // A new scale closes the previous group: its table is wrapped in a run and a
-                    // paragraph, inserted, and its pyramid is drawn before the new group's content
-                    // is built.
+                    // A new scale closes the previous group: its table is inserted, followed by a
+                    // paragraph, and its pyramid is drawn before the new group's content is built.
                     if (blCount == true)
                     {
-                        run.Append(table);
+                        xelement.Parent.InsertBeforeSelf(table);
                         para.Append(run);
                         // Each paragraph goes in before the parent of xelement, so later inserts
                         // land after earlier ones and the document keeps the order of the input.
@@ -148,7 +147,7 @@ namespace LORLARIA.WordReport
                     tablerow.Append(tablecell);
 
                     table.Append(tablerow);
-                    run.Append(table);
+                    xelement.Parent.InsertBeforeSelf(table);
                     para.Append(run);
                     xelement.Parent.InsertBeforeSelf(para);
 
@@ -356,7 +355,7 @@ namespace LORLARIA.WordReport
             // out here. With an empty input list nothing is inserted and no pyramid is drawn.
             if (blCount == true)
             {
-                run.Append(table);
+                xelement.Parent.InsertBeforeSelf(table);
                 para.Append(run);
                 xelement.Parent.InsertBeforeSelf(para);
                 blCount = false;
