@@ -50,7 +50,7 @@ namespace LORLARIA.WordReport
             trLevel.Append(tcLevel);
             trLevel.Append(tcLevel2);
             tLevel.Append(trLevel);
-            rLevel.Append(tLevel);
+            xelement.Parent.InsertBeforeSelf(tLevel);
             pLevel.Append(rLevel);
             // InsertBeforeSelf places the spacer directly before xelement's parent. The results
             // paragraph is inserted later at the same spot, so it lands after the spacer and the
@@ -423,10 +423,9 @@ namespace LORLARIA.WordReport
             tpr.Append(ts7);
             t.Append(tpr);
             t.Append(tr);
-            // The table goes into the run and the run into the paragraph, and only then is the
-            // paragraph inserted. Rows appended after line 384 would still be in the tree, but
-            // everything is complete here.
-            r.Append(t);
+            // The table is inserted, then the paragraph after it. Rows appended after line 384
+            // would still be in the tree, but everything is complete here.
+            xelement.Parent.InsertBeforeSelf(t);
 
             p.Append(r);
             xelement.Parent.InsertBeforeSelf(p);
