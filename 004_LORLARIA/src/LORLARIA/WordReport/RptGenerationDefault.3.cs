@@ -196,9 +196,8 @@ namespace LORLARIA.WordReport
             }
 
 
-            // The table is wrapped in a run and then a paragraph, and only that paragraph is
-            // inserted into the document.
-            tbltitle.Append(table);
+            // The table is inserted into the document, followed by a paragraph.
+            xelement.Parent.InsertBeforeSelf(table);
             para.Append(tbltitle);
             // The paragraph goes before the parent of the given element, not before the element
             // itself, so the placeholder's container stays in place after the table. A null parent
