@@ -433,9 +433,9 @@ namespace LORLARIA.WordReport
                     }
                 }
 
-                // The table is wrapped in a run inside a new paragraph before insertion; all of
-                // the table's rows must be appended before this step.
-                OpenXmlOtherElement.Append(table);
+                // The table is inserted, followed by a new paragraph; all of the table's rows
+                // must be appended before this step.
+                xelement.Parent.InsertBeforeSelf(table);
                 oNewparagraph.Append(OpenXmlOtherElement);
                 // Inserting before xelement.Parent keeps the anchor in place, so each later table
                 // lands after the one before it.
