@@ -406,14 +406,14 @@ new Word.TableLook() { Val = "04A0" }));
             tp.Append(new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa });
             table.Append(tp);
             table.Append(tr);        
-            // The finished table is placed inside a run, and the run inside mypara, and only
-            // mypara is inserted into the document. Rows appended to table after this point would
-            // still be part of the output, since the same object is referenced.
+            // The finished table is inserted into the document, followed by mypara. Rows appended
+            // to table after this point would still be part of the output, since the same object
+            // is referenced.
             Word.Run run = new Word.Run();
-            run.Append(table);
+            xelement.Parent.InsertBeforeSelf(table);
             mypara.Append(run);
-            // The table is wrapped in a run inside a new paragraph. That paragraph is inserted as
-            // the previous sibling of xelement's parent, not of xelement itself. For example, if
+            // The table and the new paragraph are inserted as previous siblings of xelement's
+            // parent, not of xelement itself. For example, if
             // xelement is a run inside a placeholder paragraph, the table appears just above that
             // paragraph.
             xelement.Parent.InsertBeforeSelf(mypara);
