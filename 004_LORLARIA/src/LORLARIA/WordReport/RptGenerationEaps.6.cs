@@ -484,9 +484,8 @@ namespace LORLARIA.WordReport
                         }
                     }
                     #endregion
-                    // The table is wrapped in a run inside a new paragraph, and that paragraph is
-                    // what gets inserted into the body.
-                    objRun.Append(table);
+                    // The table is inserted into the body, followed by a new paragraph.
+                    xelement.Parent.InsertBeforeSelf(table);
                     x_Paragraph.Append(objRun);
                     // Every table is inserted before the same anchor, so later actions land after
                     // earlier ones and the section keeps the list order. xelement must have a
