@@ -132,9 +132,8 @@ public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageV
                 tr.Append(tc2);
                 table.Append(tr);
             }
-            // The table is wrapped in a run and paragraph so it can be inserted as a single
-            // element.
-            run.Append(table);
+            // The table is inserted itself, followed by a paragraph.
+            xelement.Parent.InsertBeforeSelf(table);
             dp.Append(run);
             // The paragraph goes in front of the parent of xelement, not xelement itself, so
             // xelement must already sit inside a parent that has a parent of its own.
