@@ -61,7 +61,7 @@ namespace LORLARIA.WordReport
                     if (blFirstTime == true)
                     {
                         //add previous table and paragraph
-                        runSummyExeList.Append(table);
+                        xelement.Parent.InsertBeforeSelf(table);
                         pSummyExeList.Append(runSummyExeList);
                         // Every table is placed before the parent of xelement, so tables and
                         // pyramids stay in the order they are produced, all ahead of that parent.
@@ -295,7 +295,7 @@ namespace LORLARIA.WordReport
             if (blFirstTime == true)
             {
                 //add previous table and paragraph
-                runSummyExeList.Append(table);
+                xelement.Parent.InsertBeforeSelf(table);
                 pSummyExeList.Append(runSummyExeList);
                 xelement.Parent.InsertBeforeSelf(pSummyExeList);
                 blFirstTime = false;
