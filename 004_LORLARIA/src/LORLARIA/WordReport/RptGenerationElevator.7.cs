@@ -252,10 +252,9 @@ namespace LORLARIA.WordReport
                 // item.
                 index = index + 1;
             }
-            // The table is wrapped in a run inside a new paragraph, and that paragraph is what
-            // gets inserted.
+            // The table is inserted itself, followed by a new paragraph.
             Run run = new Run();
-            run.Append(table);
+            xelement.Parent.InsertBeforeSelf(table);
             paragraph.Append(run);
             // The paragraph is inserted before xelement's parent, not before xelement itself.
             // xelement must have a parent, otherwise this throws and nothing is added.
