@@ -77,7 +77,7 @@ namespace LORLARIA.WordReport
             nFreqSeverityRow.Append(nFreqHText, nSevHText);
             nNotUsedTable.Append(nFreqSeverityRow);
 
-            nNotUsedRun.Append(nNotUsedTable);
+            xelement.Parent.InsertBeforeSelf(nNotUsedTable);
             npara.Append(nNotUsedRun);
 
             // The spacer table goes in first, so it ends up above the results table inserted later
@@ -661,9 +661,9 @@ namespace LORLARIA.WordReport
 
 
 
-            // A table is appended to a Run inside a Paragraph here, as in the empty table above.
-            // The results table is never placed at body level.
-            nScoreBarRun.Append(nScoreBarTable);
+            // The table is placed at body level here, followed by a paragraph, as the empty table
+            // above.
+            xelement.Parent.InsertBeforeSelf(nScoreBarTable);
             n3Graph.Append(nScoreBarRun);
 
             // Inserted after the empty paragraph, so it appears below it and directly above
