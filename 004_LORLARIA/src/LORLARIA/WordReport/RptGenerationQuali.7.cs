@@ -18,8 +18,8 @@ namespace LORLARIA.WordReport
     public partial class RptGenerationQuali : AutoTableGeneration
     {
         /// <summary>
-        /// For each corrective action, one bordered table is built inside a run and paragraph, and
-        /// that paragraph is inserted before xelement's parent, so xelement must have a parent.
+        /// For each corrective action, one bordered table is built and inserted, followed by a
+        /// paragraph, before xelement's parent, so xelement must have a parent.
         /// Actions keep their list order, and refno numbers them from 1 in that order.
         /// </summary>
         public static void CheckListExecutionCorrectiveList(WordprocessingDocument oDocument,
@@ -492,10 +492,10 @@ namespace LORLARIA.WordReport
                     table.Append(new OpenXmlElement[] { tr });
                 }
 
-                // The table is placed inside a run and paragraph, then inserted before
-                // xelement.Parent. Each later action is inserted in the same spot, so tables come
+                // The table, then a paragraph, are inserted before xelement.Parent. Each later
+                // action is inserted in the same spot, so tables come
                 // out in list order, above xelement's parent.
-                run.Append(new OpenXmlElement[] { table });
+                xelement.Parent.InsertBeforeSelf(table);
                 paragraph.Append(new OpenXmlElement[] { run });
                 xelement.Parent.InsertBeforeSelf(paragraph);
 
