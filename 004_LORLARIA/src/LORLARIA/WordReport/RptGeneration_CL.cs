@@ -590,12 +590,12 @@ namespace LORLARIA.WordReport
                 t.Append(tr);
             }
 
-            run.Append(t);
+            xelement.Parent.InsertBeforeSelf(t);
 
             p.Append(run);
 
 
-            // The paragraph holding the table is placed before the parent of xelement, not before
+            // The table and the paragraph after it are placed before the parent of xelement, not before
             // xelement itself. The anchor's enclosing element therefore decides where the section
             // appears.
             xelement.Parent.InsertBeforeSelf(p);
