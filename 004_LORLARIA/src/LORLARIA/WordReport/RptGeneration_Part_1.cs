@@ -176,7 +176,7 @@ new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnit
             }
 
 
-            run.Append(tblExecuiton);
+            xelement.Parent.InsertBeforeSelf(tblExecuiton);
             pr.Append(run);
 
             // The table goes before the parent of xelement, not before xelement itself, so
