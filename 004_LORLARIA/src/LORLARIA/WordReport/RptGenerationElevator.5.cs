@@ -27,7 +27,6 @@ namespace LORLARIA.WordReport
         /// </summary>
         public static void CheckListExecutionCalculationPrinting(O.OpenXmlElement xelement, List<LORLARIA.WordReport.DataSource.BLCheckListExecution> LstExecutionCaluculationResult, string p_ReportType, string p_HeaderText)
         {
-            Paragraph paragraph = new Paragraph();
             // Widths are in dxa, twentieths of a point: 9500 dxa is 475 pt, about 6.6 inches.
             // Border Size is in eighths of a point, so 2 gives a 0.25 pt line. The outer edges are
             // single lines and the inner grid lines are inset. Fixed layout keeps Word from
@@ -41,7 +40,6 @@ namespace LORLARIA.WordReport
             string tableStyleId = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation1");
             TableStyle style;
             TableProperties properties;
-            Run run = new Run();
 
             row = new TableRow();
             // tblcount is shared numbering state. Each call takes the next number, so the caption
@@ -391,14 +389,11 @@ namespace LORLARIA.WordReport
 
             // The finished table is inserted directly as a block-level element. The table becomes
             // the node placed in the body.
-            paragraph.Append(new O.OpenXmlElement[] { run });
             // Inserting before the parent puts the table ahead of the element that contains the
             // marker. Calling this twice with the same marker stacks the tables in call order,
             // each one ahead of the marker's paragraph.
             xelement.Parent.InsertBeforeSelf<Table>(table2);
             table2 = null;
-            paragraph = null;
-            run = null;
         }
     }
 }

@@ -28,7 +28,6 @@ namespace LORLARIA.WordReport
         {
             // Scenario numbers shown in the first column start at 1 and follow list order.
             int count = 1;
-            Paragraph para = new Paragraph();
 
             // Widths are in dxa (twentieths of a point), so 9500 dxa is 475 pt. The column widths
             // below add up to 1000 + 4500 + 3500 = 9000 dxa.
@@ -43,7 +42,6 @@ namespace LORLARIA.WordReport
                     new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2U, Space = 0U }),
                 new TableLayout() { Type = TableLayoutValues.Fixed },
                 new TableLook() { Val = "04A0" }));
-            Run run = new Run();
 
             // An empty or null id skips the per-cell style elements, but the table-level style
             // elements are still added with that value.
@@ -198,16 +196,12 @@ namespace LORLARIA.WordReport
 
                 count++;
             }
-            para.Append(run);
 
             // The table is placed immediately before xelement's parent, not before xelement
             // itself. Calling this repeatedly with the same xelement stacks tables in call order.
             xelement.Parent.InsertBeforeSelf(table);
 
             table = null;
-
-            para = null;
-            run = null;
         }
     }
 }

@@ -567,8 +567,6 @@ namespace LORLARIA.WordReport
                     // The heading text is fixed and always uses the level-1 heading style.
                     BookMark = "Documents to be Presented";
                     levelText = "1";
-                    Body body = new Body();
-
                     // An empty or null list writes no heading and no entries.
                     if (DocumentPresentDetails != null && DocumentPresentDetails.Count > 0)
                     {

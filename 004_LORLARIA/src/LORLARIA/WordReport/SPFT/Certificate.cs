@@ -242,10 +242,7 @@ namespace LORLARIA.WordReport.SPFT
 
             table.AppendChild(bookmarkEnd1);
 
-            Paragraph p2 = new Paragraph();
-            Run run = new Run();
             // The table takes the place of the placeholder paragraph.
-            p2.Append(run);
 			List<Paragraph> paragraph = new List<Paragraph>();
             // The whole main document is snapshotted into a list first because the loop inserts
             // and removes paragraphs, which a live Descendants enumeration would not allow.
@@ -391,9 +388,6 @@ namespace LORLARIA.WordReport.SPFT
 
 			table.AppendChild(bookmarkEnd1);
 
-			Paragraph p2 = new Paragraph();
-			Run run = new Run();
-			p2.Append(run);
 			List<Paragraph> paragraph = new List<Paragraph>();
 			paragraph = wordDocument.MainDocumentPart.Document.Descendants<Paragraph>().ToList();
 			Logger.TraceLog("Start Updating placeholders, paragraph count:" + paragraph.Count().ToString(), "");
