@@ -374,18 +374,18 @@ namespace LORLARIA.WordReport.Checkhouse
                           Space = 0,
                           Color = "000000"
                       },
-                      new BottomBorder
-                      {
-                          Val =
-                            new EnumValue<BorderValues>(BorderValues.Single),
-                          Size = 4,
-                          Space = 0,
-                          Color = "000000"
-                      },
                       new LeftBorder
                       {
                           Val =
                               new EnumValue<BorderValues>(BorderValues.Single),
+                          Size = 4,
+                          Space = 0,
+                          Color = "000000"
+                      },
+                      new BottomBorder
+                      {
+                          Val =
+                            new EnumValue<BorderValues>(BorderValues.Single),
                           Size = 4,
                           Space = 0,
                           Color = "000000"
