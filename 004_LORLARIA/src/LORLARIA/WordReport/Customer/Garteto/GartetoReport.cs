@@ -560,12 +560,12 @@ new TableBorders(
          Val =new EnumValue<BorderValues>(BorderValues.None),
          Size = (UInt32Value)0U
      },
-     new BottomBorder
+     new LeftBorder
      {
          Val = new EnumValue<BorderValues>(BorderValues.None),
          Size = (UInt32Value)0U
      },
-     new LeftBorder
+     new BottomBorder
      {
          Val = new EnumValue<BorderValues>(BorderValues.None),
          Size = (UInt32Value)0U
@@ -733,12 +733,12 @@ new TableBorders(
                          Val = new EnumValue<BorderValues>(BorderValues.None),
                          Size = (UInt32Value)0U
                      },
-                     new BottomBorder
+                     new LeftBorder
                      {
                          Val = new EnumValue<BorderValues>(BorderValues.None),
                          Size = (UInt32Value)0U
                      },
-                     new LeftBorder
+                     new BottomBorder
                      {
                          Val = new EnumValue<BorderValues>(BorderValues.None),
                          Size = (UInt32Value)0U
