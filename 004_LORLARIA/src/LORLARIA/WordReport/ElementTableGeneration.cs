@@ -205,8 +205,8 @@ namespace LORLARIA.WordReport
             TableProperties tableProperties = new TableProperties(
                          new TableWidth { Width = "15200", Type = TableWidthUnitValues.Dxa },
                          new TableBorders(new TopBorder { Val = new DocumentFormat.OpenXml.EnumValue<BorderValues>(BorderValues.Single), Size = 4, Space = 0, Color = "000000" },
-                             new BottomBorder { Val = new DocumentFormat.OpenXml.EnumValue<BorderValues>(BorderValues.Single), Size = 4, Space = 0, Color = "000000" },
                              new LeftBorder { Val = new DocumentFormat.OpenXml.EnumValue<BorderValues>(BorderValues.Single), Size = 4, Space = 0, Color = "000000" },
+                             new BottomBorder { Val = new DocumentFormat.OpenXml.EnumValue<BorderValues>(BorderValues.Single), Size = 4, Space = 0, Color = "000000" },
                              new RightBorder { Val = new DocumentFormat.OpenXml.EnumValue<BorderValues>(BorderValues.Single), Size = 4, Space = 0, Color = "000000" },
                              new InsideHorizontalBorder { Val = new DocumentFormat.OpenXml.EnumValue<BorderValues>(BorderValues.Inset), Size = 4, Space = 0, Color = "000000" },
                              new InsideVerticalBorder { Val = new DocumentFormat.OpenXml.EnumValue<BorderValues>(BorderValues.Inset), Size = 4, Space = 0, Color = "000000" }),
