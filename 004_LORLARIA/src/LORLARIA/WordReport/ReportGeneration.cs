@@ -591,14 +591,14 @@ new Text(value)));
                             Space = 0,
                             Color = "000000"
                         },
-                        new BottomBorder()
+                        new LeftBorder()
                         {
                             Val = new EnumValue<BorderValues>(BorderValues.Single),
                             Size = 4,
                             Space = 0,
                             Color = "000000"
                         },
-                        new LeftBorder()
+                        new BottomBorder()
                         {
                             Val = new EnumValue<BorderValues>(BorderValues.Single),
                             Size = 4,
@@ -818,14 +818,14 @@ new Text(value)));
                                  Space = 0,
                                  Color = "000000"
                              },
-                                new BottomBorder()
+                                new LeftBorder()
                                 {
                                     Val = new EnumValue<BorderValues>(BorderValues.Single),
                                     Size = 4,
                                     Space = 0,
                                     Color = "000000"
                                 },
-                                new LeftBorder()
+                                new BottomBorder()
                                 {
                                     Val = new EnumValue<BorderValues>(BorderValues.Single),
                                     Size = 4,
