@@ -51,13 +51,13 @@ namespace LORLARIA.WordReport
                                  Size = 2,
                                  Space = 0
                              },
-                             new BottomBorder()
+                             new LeftBorder()
                              {
                                  Val = BorderValues.Single,
                                  Size = 2,
                                  Space = 0
                              },
-                             new LeftBorder()
+                             new BottomBorder()
                              {
                                  Val = BorderValues.Single,
                                  Size = 2,
