@@ -34,13 +34,13 @@ namespace LORLARIA.WordReport
                         Size = 2,
                         Space = 0
                     },
-                    new Wrd.BottomBorder()
+                    new Wrd.LeftBorder()
                     {
                         Val = new EnumValue<Wrd.BorderValues>(Wrd.BorderValues.Single),
                         Size = 2,
                         Space = 0
                     },
-                    new Wrd.LeftBorder()
+                    new Wrd.BottomBorder()
                     {
                         Val = new EnumValue<Wrd.BorderValues>(Wrd.BorderValues.Single),
                         Size = 2,
