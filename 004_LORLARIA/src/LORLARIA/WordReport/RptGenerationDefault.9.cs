@@ -31,13 +31,13 @@ namespace LORLARIA.WordReport
                      Size = 2,
                      Space = 0
                  },
-                 new DocumentFormat.OpenXml.Wordprocessing.BottomBorder()
+                 new DocumentFormat.OpenXml.Wordprocessing.LeftBorder()
                  {
                      Val = new DocumentFormat.OpenXml.EnumValue<DocumentFormat.OpenXml.Wordprocessing.BorderValues>(DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single),
                      Size = 2,
                      Space = 0
                  },
-                 new DocumentFormat.OpenXml.Wordprocessing.LeftBorder()
+                 new DocumentFormat.OpenXml.Wordprocessing.BottomBorder()
                  {
                      Val = new DocumentFormat.OpenXml.EnumValue<DocumentFormat.OpenXml.Wordprocessing.BorderValues>(DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single),
                      Size = 2,
