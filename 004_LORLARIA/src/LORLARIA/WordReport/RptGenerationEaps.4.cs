@@ -38,8 +38,8 @@ new Word.TableProperties(
 new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa },
 new Word.TableBorders(
 new Word.TopBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Single), Size = 2U, Space = 0U },
-new Word.BottomBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Single), Size = 2U, Space = 0U },
 new Word.LeftBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Single), Size = 2U, Space = 0U },
+new Word.BottomBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Single), Size = 2U, Space = 0U },
 new Word.RightBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Single), Size = 2U, Space = 0U },
 new Word.InsideHorizontalBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Inset), Size = 2U, Space = 0U },
 new Word.InsideVerticalBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Inset), Size = 2U, Space = 0U }),
