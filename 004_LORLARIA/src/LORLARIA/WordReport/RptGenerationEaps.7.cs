@@ -30,8 +30,8 @@ namespace LORLARIA.WordReport
                     new Wp.TableWidth() { Width = "7300", Type = Wp.TableWidthUnitValues.Dxa },
                     new Wp.TableBorders(
                         new Wp.TopBorder() { Val = Wp.BorderValues.Single, Size = 2, Space = 0 },
-                        new Wp.BottomBorder() { Val = Wp.BorderValues.Single, Size = 2, Space = 0 },
                         new Wp.LeftBorder() { Val = Wp.BorderValues.Single, Size = 2, Space = 0 },
+                        new Wp.BottomBorder() { Val = Wp.BorderValues.Single, Size = 2, Space = 0 },
                         new Wp.RightBorder() { Val = Wp.BorderValues.Single, Size = 2, Space = 0 },
                         new Wp.InsideHorizontalBorder() { Val = Wp.BorderValues.Inset, Size = 2, Space = 0 },
                         new Wp.InsideVerticalBorder() { Val = Wp.BorderValues.Inset, Size = 2, Space = 0 }),
