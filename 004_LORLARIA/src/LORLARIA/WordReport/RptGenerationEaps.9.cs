@@ -25,13 +25,13 @@ public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageV
                         Size = 2,
                         Space = 0,
                     },
-                    new BottomBorder
+                    new LeftBorder
                     {
                         Val = new EnumValue<BorderValues>(BorderValues.Single),
                         Size = 2,
                         Space = 0,
                     },
-                    new LeftBorder
+                    new BottomBorder
                     {
                         Val = new EnumValue<BorderValues>(BorderValues.Single),
                         Size = 2,
