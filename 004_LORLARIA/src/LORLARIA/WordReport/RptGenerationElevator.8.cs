@@ -21,8 +21,8 @@ namespace LORLARIA.WordReport
                   new DocumentFormat.OpenXml.Wordprocessing.TableWidth() { Width = "9500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa },
                   new DocumentFormat.OpenXml.Wordprocessing.TableBorders(
                       new DocumentFormat.OpenXml.Wordprocessing.TopBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single, Size = 2, Space = 0 },
-                      new DocumentFormat.OpenXml.Wordprocessing.BottomBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single, Size = 2, Space = 0 },
                       new DocumentFormat.OpenXml.Wordprocessing.LeftBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single, Size = 2, Space = 0 },
+                      new DocumentFormat.OpenXml.Wordprocessing.BottomBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single, Size = 2, Space = 0 },
                       new DocumentFormat.OpenXml.Wordprocessing.RightBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Single, Size = 2, Space = 0 },
                       new DocumentFormat.OpenXml.Wordprocessing.InsideHorizontalBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Inset, Size = 2, Space = 0 },
                       new DocumentFormat.OpenXml.Wordprocessing.InsideVerticalBorder() { Val = DocumentFormat.OpenXml.Wordprocessing.BorderValues.Inset, Size = 2, Space = 0 }),
