@@ -38,8 +38,8 @@ namespace LORLARIA.WordReport
                     new DocumentFormat.OpenXml.Wordprocessing.TableWidth() { Width = p_totsize, Type = TableWidthUnitValues.Dxa },
                     new DocumentFormat.OpenXml.Wordprocessing.TableBorders(
                         new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
-                        new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
+                        new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
 
                         new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
