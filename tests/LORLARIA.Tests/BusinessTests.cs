@@ -111,7 +111,11 @@ namespace LORLARIA.Tests
                 var door = answer("Yes", null);
                 door.DynamicDescription = readings;
                 var alarm = answer("No", "Faint");
+                // A missing picture is passed over; the three after it fill one row and start another.
+                alarm.Images.Add("gone.png", "");
                 alarm.Images.Add("alarm.png", "Bell");
+                alarm.Images.Add("alarm2.png", "");
+                alarm.Images.Add("alarm3.png", "");
                 new NewReportFormat
                 {
                     ReportFile = reportFile,
@@ -131,8 +135,10 @@ namespace LORLARIA.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(folder + "Images/Execution");
-            byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
-            File.WriteAllBytes(folder + "Images/Execution/alarm.png", png);
+            // Two pixels wide and one high.
+            byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAIAAAABCAYAAAD0In+KAAAADklEQVR4nGP4z8DwH4QBEfcD/ePF9e8AAAAASUVORK5CYII=");
+            foreach (string name in new[] { "alarm", "alarm2", "alarm3" })
+                File.WriteAllBytes(folder + "Images/Execution/" + name + ".png", png);
             string report = folder + "report.docx";
             using (var document = WordprocessingDocument.Create(report, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
             {
@@ -162,8 +168,11 @@ namespace LORLARIA.Tests
                         "Floor,Reading|1,0.4|2,0.7",
                         "Question,Answer,Observation|Alarm rings,No,Faint",
                         "image",
+                        "image",
                         "Question,Answer,Observation|Light works,Yes,",
                     }, blocks);
+                    // A small picture keeps its own shape: 10500 EMU a pixel, wider than high.
+                    Assert.Contains("<wp:extent cx=\"21000\" cy=\"10500\"", document.MainDocumentPart.Document.Body.OuterXml);
                     string picture = System.Text.RegularExpressions.Regex.Match(document.MainDocumentPart.Document.Body.OuterXml, "r:embed=\"([^\"]+)\"").Groups[1].Value;
                     using (var stream = document.MainDocumentPart.GetPartById(picture).GetStream())
                     {

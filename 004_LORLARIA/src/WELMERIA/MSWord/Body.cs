@@ -31,16 +31,16 @@ namespace WELMERIA.MSWord
 
             // Images under 50 pixels are scaled at 10500 EMU per pixel, for example 40 pixels
             // gives 420000 EMU, and they keep their own size.
-            if (imageHeightEMU < 50)
-            {
-                isSmall = true;
-                cxHeight = imageHeightEMU * 10500;
-            }
-
             if (imageWidthEMU < 50)
             {
                 isSmall = true;
-                cyWidth = imageWidthEMU * 10500;
+                cxHeight = imageWidthEMU * 10500;
+            }
+
+            if (imageHeightEMU < 50)
+            {
+                isSmall = true;
+                cyWidth = imageHeightEMU * 10500;
             }
 
             //Fix the image size for the first col
