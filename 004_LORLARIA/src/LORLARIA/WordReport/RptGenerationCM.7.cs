@@ -71,14 +71,14 @@ namespace LORLARIA.WordReport
                 var tableStyleId = new TableStyle() { Val = tableStyleID };
                 tcp1.Append(tableStyleId);
             }
-            tc1.Append(tcp1);
+            tc1.PrependChild(tcp1);
             tr.Append(tc1);
 
             TableProperties tp1 = new TableProperties();
             var tableStyleID1 = new TableStyle() { Val = tableStyleID };
             tp1.Append(tableStyleID1);
 
-            table.Append(tp1);
+            table.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleID1.CloneNode(true);
             table.Append(tr);
             TableCellProperties th11 = new TableCellProperties();
             TableCellProperties th21 = new TableCellProperties();    
@@ -87,15 +87,18 @@ namespace LORLARIA.WordReport
             tr = new TableRow();
             TableCell th1 = new TableCell();
             // PadLeft(10) on an empty string gives ten spaces, which are added after each label.
-            th1.Append(getTextParaMeterHeader("Cenário" + "".PadLeft(10), true,true), new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }));
+            th1.Append(getTextParaMeterHeader("Cenário" + "".PadLeft(10), true,true));
+            th11.Append(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa });
             TableCell th2 = new TableCell();
-            th2.Append(getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true), new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+            th2.Append(getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true));
+            th21.Append(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa });
             TableCell th3 = new TableCell();
-            th3.Append(getTextParaMeterHeader("Observações " + "".PadLeft(10), true,true), new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }));
+            th3.Append(getTextParaMeterHeader("Observações " + "".PadLeft(10), true,true));
+            th31.Append(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa });
            
 
             // Assigning fresh TableCellProperties here replaces any cell properties set before,
-            // and the style is then appended inside them.
+            // and the styled ones below then replace them in turn.
             th1.TableCellProperties = new TableCellProperties();
             th2.TableCellProperties = new TableCellProperties();
             th3.TableCellProperties = new TableCellProperties();
@@ -109,9 +112,9 @@ namespace LORLARIA.WordReport
                 th21.Append(tableStyleId1);
                 th31.Append(tableStyleId2);
             }
-            th1.TableCellProperties.Append(th11);
-            th2.TableCellProperties.Append(th21); 
-            th3.TableCellProperties.Append(th31);
+            th1.TableCellProperties = th11;
+            th2.TableCellProperties = th21;
+            th3.TableCellProperties = th31;
 
             tr.Append(th1);
             tr.Append(th2);
@@ -122,7 +125,7 @@ namespace LORLARIA.WordReport
             var tableStyleID2 = new TableStyle() { Val = tableStyleID };
             tp2.Append(tableStyleID2);
 
-            table.Append(tp2);
+            table.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleID2.CloneNode(true);
             table.Append(tr);
 
             // An empty list leaves just the caption and header rows.
@@ -135,13 +138,16 @@ namespace LORLARIA.WordReport
                 TableCell ti1 = new TableCell();
                 // iLoop starts at 1 and goes up by one for each item, so scenarios are numbered in
                 // list order, not from any field of the item.
-                ti1.Append(getTextObsDetails(iLoop + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }));
+                ti1.Append(getTextObsDetails(iLoop + "".PadLeft(10), false, false, false, ""));
+                ti11.Append(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa });
                 TableCell ti2 = new TableCell();
                 // A null dbObserDescription or dbObservation joins as an empty string, so that
                 // cell shows only the ten spaces of padding.
-                ti2.Append(getTextObsDetails(item.dbObserDescription + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                ti2.Append(getTextObsDetails(item.dbObserDescription + "".PadLeft(10), false, false, false, ""));
+                ti21.Append(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa });
                 TableCell ti3 = new TableCell();
-                ti3.Append(getTextObsDetails(item.dbObservation + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }));
+                ti3.Append(getTextObsDetails(item.dbObservation + "".PadLeft(10), false, false, false, ""));
+                ti31.Append(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa });
 
 
                 ti1.TableCellProperties = new TableCellProperties();
@@ -158,16 +164,15 @@ namespace LORLARIA.WordReport
                     ti31.Append(tableStyleId2);
                 }
 
-                ti1.TableCellProperties.Append(ti11);
-                ti2.TableCellProperties.Append(ti21);
-                ti3.TableCellProperties.Append(ti31);
+                ti1.TableCellProperties = ti11;
+                ti2.TableCellProperties = ti21;
+                ti3.TableCellProperties = ti31;
 
                 tr.Append(ti1);
                 tr.Append(ti2);
                 tr.Append(ti3);
-                // This adds another TableProperties element for each row, so the table gets one
-                // per row on top of the two added earlier.
-                table.Append(new TableProperties(new TableStyle() { Val = tableStyleID }));
+                // The style is set again on the table's one TableProperties for each row.
+                table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = tableStyleID };
 
                 table.Append(tr);
                 iLoop = iLoop + 1;
