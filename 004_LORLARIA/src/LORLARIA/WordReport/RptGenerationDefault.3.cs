@@ -114,19 +114,19 @@ namespace LORLARIA.WordReport
             }
 
             row.Append(TblTitleCellExp);
-            table.Append(new TableProperties(new TableStyle { Val = tableStyle }, new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa }));
+            table.GetFirstChild<TableProperties>().TableStyle = new TableStyle { Val = tableStyle };
             table.Append(row);
-            TableCellProperties props = new TableCellProperties();
-            TableCellProperties props1 = new TableCellProperties();
-            TableCellProperties props2 = new TableCellProperties();
+            TableCellProperties props = new TableCellProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa });
+            TableCellProperties props1 = new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa });
+            TableCellProperties props2 = new TableCellProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa });
             row = new TableRow();
 
             // The header row uses the same widths as the data rows, 1000, 4500 and 3500, so the
             // columns line up.
             row.Append(
-                new TableCell(getTextParaMeterHeader("Cenário" + "".PadLeft(10), true /* bold */, false /* italic */), new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }))
-                , new TableCell(getTextParaMeterHeader("Descrição " + "".PadLeft(10), true /* bold */, false /* italic */), new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }))
-                , new TableCell(getTextParaMeterHeader("Observações " + "".PadLeft(10), true /* bold */, false /* italic */), new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }))
+                new TableCell(getTextParaMeterHeader("Cenário" + "".PadLeft(10), true /* bold */, false /* italic */))
+                , new TableCell(getTextParaMeterHeader("Descrição " + "".PadLeft(10), true /* bold */, false /* italic */))
+                , new TableCell(getTextParaMeterHeader("Observações " + "".PadLeft(10), true /* bold */, false /* italic */))
                 );
             // Each cell needs its own TableStyle instance, because an Open XML element can have
             // only one parent.
@@ -139,18 +139,18 @@ namespace LORLARIA.WordReport
                 props1.Append(myTableStyle1);
                 props2.Append(myTableStyle2);
             }
-            // Each cell gets fresh properties before the styled set is appended, so anything the
-            // constructor attached to TableCellProperties is replaced.
+            // Each cell gets fresh properties before the styled set, which holds the width,
+            // replaces them.
             row.Elements<TableCell>().ElementAt(0).TableCellProperties = new TableCellProperties();
             row.Elements<TableCell>().ElementAt(1).TableCellProperties = new TableCellProperties();
             row.Elements<TableCell>().ElementAt(2).TableCellProperties = new TableCellProperties();
 
-            row.Elements<TableCell>().ElementAt(0).TableCellProperties.Append(props);
-            row.Elements<TableCell>().ElementAt(1).TableCellProperties.Append(props1);
-            row.Elements<TableCell>().ElementAt(2).TableCellProperties.Append(props2);
+            row.Elements<TableCell>().ElementAt(0).TableCellProperties = props;
+            row.Elements<TableCell>().ElementAt(1).TableCellProperties = props1;
+            row.Elements<TableCell>().ElementAt(2).TableCellProperties = props2;
 
             myTableStyle1 = new TableStyle() { Val = tableStyle };
-            table.Append(new TableProperties(myTableStyle1));
+            table.GetFirstChild<TableProperties>().TableStyle = myTableStyle1;
             table.Append(row);
 
             // An empty list still yields the caption and header rows, and a null list throws here.
@@ -159,16 +159,16 @@ namespace LORLARIA.WordReport
             {
                 row = new TableRow();
                 // Property sets are recreated per row so no element is shared between rows.
-                props = new TableCellProperties();
-                props1 = new TableCellProperties();
-                props2 = new TableCellProperties();
+                props = new TableCellProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa });
+                props1 = new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa });
+                props2 = new TableCellProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa });
 
                 // "".PadLeft(10) appends ten spaces to each text, and the scenario number is SrNo,
                 // which starts at 1 and rises by one per row.
                 row.Append(
-                 new TableCell(getTextObsDetails(SrNo + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa }))
-                , new TableCell(getTextObsDetails(objexecutionresultview.dbObserDescription + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }))
-                , new TableCell(getTextObsDetails(objexecutionresultview.dbObservation + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }))
+                 new TableCell(getTextObsDetails(SrNo + "".PadLeft(10), false, false, false, ""))
+                , new TableCell(getTextObsDetails(objexecutionresultview.dbObserDescription + "".PadLeft(10), false, false, false, ""))
+                , new TableCell(getTextObsDetails(objexecutionresultview.dbObservation + "".PadLeft(10), false, false, false, ""))
                 );
                 // Fresh TableStyle objects are built on every pass for the same single-parent
                 // reason.
@@ -185,12 +185,12 @@ namespace LORLARIA.WordReport
                 row.Elements<TableCell>().ElementAt(1).TableCellProperties = new TableCellProperties();
                 row.Elements<TableCell>().ElementAt(2).TableCellProperties = new TableCellProperties();
 
-                row.Elements<TableCell>().ElementAt(0).TableCellProperties.Append(props);
-                row.Elements<TableCell>().ElementAt(1).TableCellProperties.Append(props1);
-                row.Elements<TableCell>().ElementAt(2).TableCellProperties.Append(props2);
+                row.Elements<TableCell>().ElementAt(0).TableCellProperties = props;
+                row.Elements<TableCell>().ElementAt(1).TableCellProperties = props1;
+                row.Elements<TableCell>().ElementAt(2).TableCellProperties = props2;
 
                 myTableStyle = new TableStyle() { Val = tableStyle };
-                table.Append(new TableProperties(myTableStyle));
+                table.GetFirstChild<TableProperties>().TableStyle = myTableStyle;
                 table.Append(row);
                 SrNo = SrNo + 1;
             }
