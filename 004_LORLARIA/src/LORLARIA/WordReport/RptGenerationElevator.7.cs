@@ -114,7 +114,7 @@ namespace LORLARIA.WordReport
             {
                 tcp_header.Append(new TableStyle() { Val = strTable });
             }
-            tc.Append(tcp_header);
+            tc.PrependChild(tcp_header);
             if (tc.TableCellProperties == null)
             {
                 tc.TableCellProperties = new TableCellProperties();
@@ -127,7 +127,7 @@ namespace LORLARIA.WordReport
             TableProperties tblProp = new TableProperties();
             tblProp.Append(new TableStyle() { Val = strTable });
             tblProp.TableWidth = new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa };
-            table.Append(tblProp);
+            table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = strTable };
             table.Append(tr);
 
             TableCellProperties tcp_TR1 = new TableCellProperties();
@@ -137,27 +137,27 @@ namespace LORLARIA.WordReport
             tr = new TableRow();
             
             // "".PadLeft(10) gives ten spaces, which are appended to each header text.
-            TableCell tc_header1 = new TableCell(getTextParaMeterHeader("Cenário" + "".PadLeft(10), true, false, true),
-                new TableProperties(new TableCellWidth()
+            TableCell tc_header1 = new TableCell(getTextParaMeterHeader("Cenário" + "".PadLeft(10), true, false, true));
+            tcp_TR1.Append(new TableCellWidth()
                 {
                     Type = TableWidthUnitValues.Dxa,
                     Width = "1000"
-                }));
-            TableCell tc_header2 = new TableCell(getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, false, true),
-                new TableProperties(new TableCellWidth()
+                });
+            TableCell tc_header2 = new TableCell(getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, false, true));
+            tcp_TR2.Append(new TableCellWidth()
                 {
                     Type = TableWidthUnitValues.Dxa,
                     Width = "4500"
-                }));
-            TableCell tc_header3 = new TableCell(getTextParaMeterHeader("Observações " + "".PadLeft(10), true, false, true),
-                new TableProperties(new TableCellWidth()
+                });
+            TableCell tc_header3 = new TableCell(getTextParaMeterHeader("Observações " + "".PadLeft(10), true, false, true));
+            tcp_TR3.Append(new TableCellWidth()
                 {
                     Type = TableWidthUnitValues.Dxa,
                     Width = "3500"
-                }));
+                });
 
-            // Assigning here replaces whatever cell properties the constructor set. The style and
-            // alignment are added afterwards.
+            // Assigning here gives each cell empty properties, which tcp_TR1..3 replace below.
+            // The alignment is set afterwards.
             tc_header1.TableCellProperties = new TableCellProperties();
             tc_header2.TableCellProperties = new TableCellProperties();
             tc_header3.TableCellProperties = new TableCellProperties();
@@ -168,14 +168,14 @@ namespace LORLARIA.WordReport
                 tcp_TR2.Append(new TableStyle() { Val = strTable });
                 tcp_TR3.Append(new TableStyle() { Val = strTable });
             }
-            // tcp_TR1..3 hold the style only when strTable is non-empty. Otherwise empty property
-            // elements are appended.
-            tc_header1.TableCellProperties.Append(tcp_TR1);
-            tc_header2.TableCellProperties.Append(tcp_TR2);
-            tc_header3.TableCellProperties.Append(tcp_TR3);
+            // tcp_TR1..3 hold the width, and the style only when strTable is non-empty. They
+            // become the cells' own properties.
+            tc_header1.TableCellProperties = tcp_TR1;
+            tc_header2.TableCellProperties = tcp_TR2;
+            tc_header3.TableCellProperties = tcp_TR3;
 
-            // Vertical alignment is set after the append, so it is the alignment value the cell
-            // ends up with.
+            // Vertical alignment is set after the assignment, so it is the alignment value the
+            // cell ends up with.
             tc_header1.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
             tc_header2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
             tc_header3.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
@@ -187,7 +187,7 @@ namespace LORLARIA.WordReport
             tblProp = new TableProperties();
             tblProp.Append(new TableStyle() { Val = strTable });
             tblProp.TableWidth = new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa };
-            table.Append(tblProp);
+            table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = strTable };
             table.Append(tr);
             // Iterating a null list throws here. By then the caption and header rows have been
             // built but nothing has been inserted yet.
@@ -200,26 +200,26 @@ namespace LORLARIA.WordReport
 
                 // The column widths are 1000 + 4500 + 3500 = 9000 dxa, which is 500 less than the
                 // 9500 table width.
-                TableCell tc1 = new TableCell(getTextObsDetails(index.ToString() + "".PadLeft(10), false, false, false, ""),
-                    new TableProperties(new TableCellWidth()
+                TableCell tc1 = new TableCell(getTextObsDetails(index.ToString() + "".PadLeft(10), false, false, false, ""));
+                tp1.Append(new TableCellWidth()
                     {
                         Type = TableWidthUnitValues.Dxa,
                         Width = "1000"
-                    }));
+                    });
                 // A null dbObserDescription concatenates as empty, so the cell shows only the ten
                 // trailing spaces.
-                TableCell tc2 = new TableCell(getTextObsDetails(RowObs.dbObserDescription + "".PadLeft(10), false, false, false, ""),
-                    new TableProperties(new TableCellWidth()
+                TableCell tc2 = new TableCell(getTextObsDetails(RowObs.dbObserDescription + "".PadLeft(10), false, false, false, ""));
+                tp2.Append(new TableCellWidth()
                     {
                         Type = TableWidthUnitValues.Dxa,
                         Width = "4500"
-                    }));
-                TableCell tc3 = new TableCell(getTextObsDetails(RowObs.dbObservation + "".PadLeft(10), false, false, false, ""),
-                    new TableProperties(new TableCellWidth()
+                    });
+                TableCell tc3 = new TableCell(getTextObsDetails(RowObs.dbObservation + "".PadLeft(10), false, false, false, ""));
+                tp3.Append(new TableCellWidth()
                     {
                         Type = TableWidthUnitValues.Dxa,
                         Width = "3500"
-                    }));
+                    });
 
                 tc1.TableCellProperties = new TableCellProperties();
                 tc2.TableCellProperties = new TableCellProperties();
@@ -231,9 +231,9 @@ namespace LORLARIA.WordReport
                     tp2.Append(new TableStyle() { Val = strTable });
                     tp3.Append(new TableStyle() { Val = strTable });
                 }
-                tc1.TableCellProperties.Append(tp1);
-                tc2.TableCellProperties.Append(tp2);
-                tc3.TableCellProperties.Append(tp3);
+                tc1.TableCellProperties = tp1;
+                tc2.TableCellProperties = tp2;
+                tc3.TableCellProperties = tp3;
 
                 tc1.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
                 tc2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
@@ -246,7 +246,7 @@ namespace LORLARIA.WordReport
                 tblProp = new TableProperties();
                 tblProp.Append(new TableStyle() { Val = strTable });
                 tblProp.TableWidth = new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa };
-                table.Append(tblProp);
+                table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = strTable };
                 table.Append(tr);
                 // index counts the rows written, so row k shows k regardless of any field of the
                 // item.
