@@ -48,38 +48,35 @@ namespace LORLARIA.WordReport
             {
                 tcp1.Append(new TableStyle() { Val = style });
             }
-            tc.Append(tcp1);
+            tc.PrependChild(tcp1);
             tr2.Append(tc);
 
 
             TableProperties tblProp = new TableProperties();
             tblProp.Append(new TableStyle() { Val = style });
 
-            tblExecuiton.Append(tblProp);
+            tblExecuiton.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = style };
             tblExecuiton.Append(tr2);
 
 
-            TableCellProperties tcp3 = new TableCellProperties();
-            TableCellProperties tcp4 = new TableCellProperties();
-            TableCellProperties tcp5 = new TableCellProperties();
+            TableCellProperties tcp3 = new TableCellProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa });
+            TableCellProperties tcp4 = new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa });
+            TableCellProperties tcp5 = new TableCellProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa });
 
 
             tr2 = new TableRow();
 
             // "".PadLeft(10) is ten spaces, so each header text ends with ten trailing blanks.
             TableCell tcell = new TableCell(
- getTextParaMeterHeader("Cenário" + "".PadLeft(10), true, true),
- new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa })
+ getTextParaMeterHeader("Cenário" + "".PadLeft(10), true, true)
  );
 
             TableCell tcell1 = new TableCell(
-getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true),
- new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true)
 );
 
             TableCell tcell2 = new TableCell(
-  getTextParaMeterHeader("Observações " + "".PadLeft(10), true, true),
- new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa })
+  getTextParaMeterHeader("Observações " + "".PadLeft(10), true, true)
 );
 
             tcell.TableCellProperties = new TableCellProperties();
@@ -94,9 +91,9 @@ getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true),
                 tcp4.Append(new TableStyle() { Val = style });
                 tcp5.Append(new TableStyle() { Val = style });
             }
-            tcell.TableCellProperties.Append(tcp3);
-            tcell1.TableCellProperties.Append(tcp4);
-            tcell2.TableCellProperties.Append(tcp5);
+            tcell.TableCellProperties = tcp3;
+            tcell1.TableCellProperties = tcp4;
+            tcell2.TableCellProperties = tcp5;
 
 
             tr2.Append(tcell);
@@ -107,7 +104,7 @@ getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true),
             tblProp = new TableProperties();
             tblProp.Append(new TableStyle() { Val = style });
 
-            tblExecuiton.Append(tblProp);
+            tblExecuiton.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = style };
             tblExecuiton.Append(tr2);
 
             foreach (var view in LstExecutionChkResultViewObs)
@@ -116,28 +113,25 @@ getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true),
 
                 // Fresh property objects are needed for each row because an Open XML element can
                 // belong to only one parent, and appending one already attached elsewhere throws.
-                tcp1 = new TableCellProperties();
+                tcp1 = new TableCellProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa });
 
-                TableCellProperties tcp_4 = new TableCellProperties();
+                TableCellProperties tcp_4 = new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa });
 
-                TableCellProperties tcp_5 = new TableCellProperties();
+                TableCellProperties tcp_5 = new TableCellProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa });
 
 
 
 
                 TableCell tall = new TableCell(
-     getTextObsDetails(i + "".PadLeft(10)),
-    new TableProperties(new TableCellWidth() { Width = "1000", Type = TableWidthUnitValues.Dxa })
+     getTextObsDetails(i + "".PadLeft(10))
     );
                 // A null description or observation concatenates as empty, so the cell holds only
                 // the ten spaces.
                 TableCell tall1 = new TableCell(
- getTextObsDetails(view.dbObserDescription + "".PadLeft(10)),
-new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+ getTextObsDetails(view.dbObserDescription + "".PadLeft(10))
 );
                 TableCell tall2 = new TableCell(
-     getTextObsDetails(view.dbObservation + "".PadLeft(10)),
-    new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa })
+     getTextObsDetails(view.dbObservation + "".PadLeft(10))
     );
 
                 tall.TableCellProperties = new TableCellProperties();
@@ -155,9 +149,9 @@ new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnit
 
                 }
 
-                tall.TableCellProperties.Append(tcp1);
-                tall1.TableCellProperties.Append(tcp_4);
-                tall2.TableCellProperties.Append(tcp_5);
+                tall.TableCellProperties = tcp1;
+                tall1.TableCellProperties = tcp_4;
+                tall2.TableCellProperties = tcp_5;
 
 
                 tr2.Append(tall);
@@ -167,7 +161,7 @@ new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnit
 
                 tblProp = new TableProperties();
                 tblProp.Append(new TableStyle() { Val = style });
-                tblExecuiton.Append(tblProp);
+                tblExecuiton.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = style };
                 tblExecuiton.Append(tr2);
 
 
