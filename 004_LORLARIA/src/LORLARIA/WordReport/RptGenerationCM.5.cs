@@ -43,10 +43,10 @@ namespace LORLARIA.WordReport
             TableRow tblRow1 = new TableRow();
 
             // This cell and cell2 go into tblRow1, the one row of the first table.
-            TableCell cell1 = new TableCell(getTextLevel("  " + "".PadLeft(10)),
-                        new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }));
-            TableCell cell2 = new TableCell(getTextLevel(" " + "".PadLeft(10)),
-                   new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa}));
+            TableCell cell1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }),
+                        getTextLevel("  " + "".PadLeft(10)));
+            TableCell cell2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa}),
+                   getTextLevel(" " + "".PadLeft(10)));
 
             tblRow1.Append(cell1);
             tblRow1.Append(cell2);
@@ -107,17 +107,17 @@ namespace LORLARIA.WordReport
 
                 tableCellProperties1.Append(tableStyle1);
             }
-            cellExecutionHeader.Append(tableCellProperties1);
+            cellExecutionHeader.PrependChild(tableCellProperties1);
             tblRowExecution0.Append(cellExecutionHeader);
 
-            // This TableProperties is appended with styleIdExecution even when that id is null or
-            // empty, unlike the guarded cell styles above.
+            // The table style is set with styleIdExecution even when that id is null or empty,
+            // unlike the guarded cell styles above.
             TableProperties tablePropertiesExecutionTitle = new TableProperties();
             
             TableStyle tableStyleExecutionTitle = new TableStyle() { Val = styleIdExecution };
 
             tablePropertiesExecutionTitle.Append(tableStyleExecutionTitle);
-            tabExecution.Append(tablePropertiesExecutionTitle);
+            tabExecution.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleExecutionTitle.CloneNode(true);
 
             // The header row goes in after the table properties, so the properties come before the
             // first row.
@@ -133,18 +133,17 @@ namespace LORLARIA.WordReport
 
             // Label cells are 1500 dxa and value cells 700 dxa. Together that is 2200, well under
             // the 9500 table width, and the header span covers both.
-            TableCell cell0TblRowExecution2 = new TableCell(getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false, false, ""),
-                        new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+            TableCell cell0TblRowExecution2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                        getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false, false, ""));
             // The value is the average frequency rate from the first entry, formatted by ToString
             // under the current culture. Ten spaces of padding are added after it, as on every
             // cell.
-            TableCell cell1TblRowExecution2 = new TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTf.ToString() + "".PadLeft(10), false, false, false, ""),
-                       new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell cell1TblRowExecution2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                       getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTf.ToString() + "".PadLeft(10), false, false, false, ""));
             if (!string.IsNullOrEmpty(styleIdExecution))
             {
-                // When no style id is found, this creation step is skipped and TableCellProperties
-                // can stay null. The Append calls after the if then depend on the cell constructor
-                // having already set it.
+                // When no style id is found, this creation step is skipped, and the Append calls
+                // after the if rely on the TableCellProperties the cell constructor already set.
                 if (cell0TblRowExecution2.TableCellProperties == null)
                 {
                     cell0TblRowExecution2.TableCellProperties = new TableCellProperties();
@@ -167,22 +166,21 @@ namespace LORLARIA.WordReport
 
             tableCellProperties1.Append(noWrap1);
 
-            // The TableCellProperties object built here is appended as a child of the cell's
-            // existing TableCellProperties, so the properties end up nested one level deep.
-            cell0TblRowExecution2.TableCellProperties.Append(tableCellProperties1);
-            cell1TblRowExecution2.TableCellProperties.Append(tableCellProperties2);
+            // The settings built here are copied into the cell's existing TableCellProperties, so
+            // the cell keeps a single properties element.
+            cell0TblRowExecution2.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
+            cell1TblRowExecution2.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
 
             tblRowExecution0.Append(cell0TblRowExecution2);
             tblRowExecution0.Append(cell1TblRowExecution2);
 
-            // Another TableProperties is appended before every row, so the table carries one per
-            // row.
+            // The table's one TableProperties gets the style again before every row.
             tablePropertiesExecutionTitle = new TableProperties();
 
             tableStyleExecutionTitle = new TableStyle() { Val = styleIdExecution };
 
             tablePropertiesExecutionTitle.Append(tableStyleExecutionTitle);
-            tabExecution.Append(tablePropertiesExecutionTitle);
+            tabExecution.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleExecutionTitle.CloneNode(true);
 
             tabExecution.Append(tblRowExecution0);
 
@@ -193,10 +191,10 @@ namespace LORLARIA.WordReport
             tblRowExecution0 = new TableRow();
 
             // The severity row repeats the frequency row's pattern with new objects.
-            TableCell cell0TblRowExecution = new TableCell(getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false, false, ""),
-                        new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell cell1TblRowExecution = new TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTg.ToString() + "".PadLeft(10), false, false, false, ""),
-                   new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell cell0TblRowExecution = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                        getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false, false, ""));
+            TableCell cell1TblRowExecution = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                   getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTg.ToString() + "".PadLeft(10), false, false, false, ""));
 
             if (!string.IsNullOrEmpty(styleIdExecution))
             {
@@ -220,8 +218,8 @@ namespace LORLARIA.WordReport
 
             tableCellProperties1.Append(noWrap1);
 
-            cell0TblRowExecution.TableCellProperties.Append(tableCellProperties1);
-            cell1TblRowExecution.TableCellProperties.Append(tableCellProperties2);
+            cell0TblRowExecution.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
+            cell1TblRowExecution.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
 
             tblRowExecution0.Append(cell0TblRowExecution);
             tblRowExecution0.Append(cell1TblRowExecution);
@@ -230,7 +228,7 @@ namespace LORLARIA.WordReport
             tableStyleExecutionTitle = new TableStyle() { Val = styleIdExecution };
 
             tablePropertiesExecutionTitle.Append(tableStyleExecutionTitle);
-            tabExecution.Append(tablePropertiesExecutionTitle);
+            tabExecution.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleExecutionTitle.CloneNode(true);
             tabExecution.Append(tblRowExecution0);
 
             tableCellProperties1 = new TableCellProperties();
@@ -240,10 +238,10 @@ namespace LORLARIA.WordReport
             tblRowExecution0 = new TableRow();
 
             // The total incidence rate row.
-            TableCell cell0TblRowExecution1 = new TableCell(getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false, false, ""),
-                        new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell cell1TblRowExecution1 = new TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIT.ToString() + "".PadLeft(10), false, false, false, ""),
-                   new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell cell0TblRowExecution1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                        getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false, false, ""));
+            TableCell cell1TblRowExecution1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                   getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIT.ToString() + "".PadLeft(10), false, false, false, ""));
 
 
             if (!string.IsNullOrEmpty(styleIdExecution))
@@ -268,8 +266,8 @@ namespace LORLARIA.WordReport
 
             tableCellProperties1.Append(noWrap1);
 
-            cell0TblRowExecution1.TableCellProperties.Append(tableCellProperties1);
-            cell1TblRowExecution1.TableCellProperties.Append(tableCellProperties2);
+            cell0TblRowExecution1.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
+            cell1TblRowExecution1.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
 
             tblRowExecution0.Append(cell0TblRowExecution1);
             tblRowExecution0.Append(cell1TblRowExecution1);
@@ -278,7 +276,7 @@ namespace LORLARIA.WordReport
             tableStyleExecutionTitle = new TableStyle() { Val = styleIdExecution };
 
             tablePropertiesExecutionTitle.Append(tableStyleExecutionTitle);
-            tabExecution.Append(tablePropertiesExecutionTitle);
+            tabExecution.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleExecutionTitle.CloneNode(true);
             tabExecution.Append(tblRowExecution0);
 
             tableCellProperties1 = new TableCellProperties();
@@ -288,10 +286,10 @@ namespace LORLARIA.WordReport
             tblRowExecution0 = new TableRow();
 
             // The fatal incidence rate row.
-            TableCell cell0TblRowExecution3 = new TableCell(getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false, false, ""),
-                        new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell cell1TblRowExecution3 = new TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIM.ToString() + "".PadLeft(10), false, false, false, ""),
-                   new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell cell0TblRowExecution3 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                        getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false, false, ""));
+            TableCell cell1TblRowExecution3 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                   getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIM.ToString() + "".PadLeft(10), false, false, false, ""));
 
             if (!string.IsNullOrEmpty(styleIdExecution))
             {
@@ -315,8 +313,8 @@ namespace LORLARIA.WordReport
 
             tableCellProperties1.Append(noWrap1);
 
-            cell0TblRowExecution3.TableCellProperties.Append(tableCellProperties1);
-            cell1TblRowExecution3.TableCellProperties.Append(tableCellProperties2);
+            cell0TblRowExecution3.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
+            cell1TblRowExecution3.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
 
             tblRowExecution0.Append(cell0TblRowExecution3);
             tblRowExecution0.Append(cell1TblRowExecution3);
@@ -325,7 +323,7 @@ namespace LORLARIA.WordReport
             tableStyleExecutionTitle = new TableStyle() { Val = styleIdExecution };
 
             tablePropertiesExecutionTitle.Append(tableStyleExecutionTitle);
-            tabExecution.Append(tablePropertiesExecutionTitle);
+            tabExecution.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleExecutionTitle.CloneNode(true);
             tabExecution.Append(tblRowExecution0);
 
             tableCellProperties1 = new TableCellProperties();
@@ -340,11 +338,11 @@ namespace LORLARIA.WordReport
 
             tblRowExecution0 = new TableRow();
 
-            TableCell cell0TblRowExecution4 = new TableCell(getTextObsDetails("Nº de dias úteis perdidos por acidente" + "".PadLeft(10), false, false, false, ""),
-                        new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+            TableCell cell0TblRowExecution4 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                        getTextObsDetails("Nº de dias úteis perdidos por acidente" + "".PadLeft(10), false, false, false, ""));
             // The member name has a doubled "b" and is used as it stands.
-            TableCell cell1TblRowExecution4 = new TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays.ToString() + "".PadLeft(10), false, false, false, ""),
-                   new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell cell1TblRowExecution4 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                   getTextObsDetails(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays.ToString() + "".PadLeft(10), false, false, false, ""));
 
             if (!string.IsNullOrEmpty(styleIdExecution))
             {
@@ -365,8 +363,8 @@ namespace LORLARIA.WordReport
 
                 // This appends only when styled, so an unstyled run leaves these cells with just
                 // their constructor properties.
-                cell0TblRowExecution4.TableCellProperties.Append(tableCellProperties1);
-                cell1TblRowExecution4.TableCellProperties.Append(tableCellProperties2);
+                cell0TblRowExecution4.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
+                cell1TblRowExecution4.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             tblRowExecution0.Append(cell0TblRowExecution4);
@@ -376,7 +374,7 @@ namespace LORLARIA.WordReport
             tableStyleExecutionTitle = new TableStyle() { Val = styleIdExecution };
 
             tablePropertiesExecutionTitle.Append(tableStyleExecutionTitle);
-            tabExecution.Append(tablePropertiesExecutionTitle);
+            tabExecution.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleExecutionTitle.CloneNode(true);
             tabExecution.Append(tblRowExecution0);
 
             tableCellProperties1 = new TableCellProperties();
@@ -391,10 +389,10 @@ namespace LORLARIA.WordReport
 
             // Both the accident level and the risk level are printed with ToString, without any
             // mapping to text.
-            TableCell cell0TblRowExecution5 = new TableCell(getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false, false, ""),
-                        new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell cell1TblRowExecution5 = new TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbAccidentLevel.ToString() + "".PadLeft(10), false, false, false, ""),
-                   new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));                       
+            TableCell cell0TblRowExecution5 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                        getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false, false, ""));
+            TableCell cell1TblRowExecution5 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                   getTextObsDetails(LstExecutionCaluculationResult[0].dbAccidentLevel.ToString() + "".PadLeft(10), false, false, false, ""));                       
 
             if (!string.IsNullOrEmpty(styleIdExecution))
             {
@@ -413,8 +411,8 @@ namespace LORLARIA.WordReport
                 TableStyle tableStyle12 = new TableStyle() { Val = styleIdExecution };
                 tableCellProperties2.Append(tableStyle12);
 
-                cell0TblRowExecution5.TableCellProperties.Append(tableCellProperties1);
-                cell1TblRowExecution5.TableCellProperties.Append(tableCellProperties2);
+                cell0TblRowExecution5.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
+                cell1TblRowExecution5.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             tblRowExecution0.Append(cell0TblRowExecution5);
@@ -424,7 +422,7 @@ namespace LORLARIA.WordReport
             tableStyleExecutionTitle = new TableStyle() { Val = styleIdExecution };
 
             tablePropertiesExecutionTitle.Append(tableStyleExecutionTitle);
-            tabExecution.Append(tablePropertiesExecutionTitle);
+            tabExecution.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleExecutionTitle.CloneNode(true);
             tabExecution.Append(tblRowExecution0);
 
             tableCellProperties1 = new TableCellProperties();
@@ -437,10 +435,10 @@ namespace LORLARIA.WordReport
 
             tblRowExecution0 = new TableRow();
 
-            TableCell cell0TblRowExecution6 = new TableCell(getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false, false, ""),
-                        new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell cell1TblRowExecution6 = new TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbRiskLevel.ToString() + "".PadLeft(10), false, false, false, ""),
-                   new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell cell0TblRowExecution6 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                        getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false, false, ""));
+            TableCell cell1TblRowExecution6 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                   getTextObsDetails(LstExecutionCaluculationResult[0].dbRiskLevel.ToString() + "".PadLeft(10), false, false, false, ""));
 
             if (!string.IsNullOrEmpty(styleIdExecution))
             {
@@ -459,8 +457,8 @@ namespace LORLARIA.WordReport
                 TableStyle tableStyle12 = new TableStyle() { Val = styleIdExecution };
                 tableCellProperties2.Append(tableStyle12);
 
-                cell0TblRowExecution6.TableCellProperties.Append(tableCellProperties1);
-                cell1TblRowExecution6.TableCellProperties.Append(tableCellProperties2);
+                cell0TblRowExecution6.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
+                cell1TblRowExecution6.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             tblRowExecution0.Append(cell0TblRowExecution6);
@@ -470,7 +468,7 @@ namespace LORLARIA.WordReport
             tableStyleExecutionTitle = new TableStyle() { Val = styleIdExecution };
 
             tablePropertiesExecutionTitle.Append(tableStyleExecutionTitle);
-            tabExecution.Append(tablePropertiesExecutionTitle);
+            tabExecution.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyleExecutionTitle.CloneNode(true);
             tabExecution.Append(tblRowExecution0);
 
             // The table is wrapped the same way as the first one and placed just above xelement's
