@@ -45,8 +45,8 @@ namespace LORLARIA.WordReport
 
             // The two widths add up to the table width: 3500 + 6000 = 9500 dxa. A dxa is a
             // twentieth of a point, so 9500 dxa is about 6.6 inches.
-            TableCell tcLevel = new TableCell(getTextLevel("  " + "".PadLeft(10)), new TableProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }));
-            TableCell tcLevel2 = new TableCell(getTextLevel(" " + "".PadLeft(10)), new TableProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+            TableCell tcLevel = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }), getTextLevel("  " + "".PadLeft(10)));
+            TableCell tcLevel2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }), getTextLevel(" " + "".PadLeft(10)));
             trLevel.Append(tcLevel);
             trLevel.Append(tcLevel2);
             tLevel.Append(trLevel);
@@ -123,7 +123,7 @@ namespace LORLARIA.WordReport
             tc_prop.Append(nowrap);
             tc_prop.Append(vertalign);
 
-            tc.Append(tc_prop);
+            tc.PrependChild(tc_prop);
             tr.Append(tc);
 
             tpr = new TableProperties();
@@ -132,7 +132,7 @@ namespace LORLARIA.WordReport
             TableStyle ts9 = new TableStyle() { Val = s };
             tpr.Append(ts9);
             tpr.TableWidth = new TableWidth() { Width = "9500", Type = TableWidthUnitValues.Dxa };
-            t.Append(tpr);
+            t.GetFirstChild<TableProperties>().TableStyle = (TableStyle)ts9.CloneNode(true);
 
             t.Append(tr);
 
@@ -142,13 +142,12 @@ namespace LORLARIA.WordReport
 
             // Each data row uses a 1500 dxa label cell and a 700 dxa value cell, 2200 dxa in
             // total. The ten padding spaces from PadLeft(10) follow each label and value.
-            tc = new TableCell(getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+            tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false, false, ""));
             // ToString uses the current thread culture, so the decimal separator in the printed
             // rate depends on the culture the report runs under.
-            tc2 = new TableCell(getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTf).ToString() + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
-            // The cell was built with a TableProperties child, not a TableCellProperties, so
-            // TableCellProperties can still be null here. It is created before anything is
-            // appended to it.
+            tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }), getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTf).ToString() + "".PadLeft(10), false, false, false, ""));
+            // The cell is built with a TableCellProperties that holds its width, so these checks
+            // find it set; one is created only if it were missing.
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
@@ -172,19 +171,19 @@ namespace LORLARIA.WordReport
             tc_prop.Append(nowrap);
             // These appends run whether or not a style was found, so the first four rows always
             // get their NoWrap.
-            tc.TableCellProperties.Append(tc_prop);
-            tc2.TableCellProperties.Append(tc2_prop);
+            tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
+            tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
 
 
             tr.Append(tc);
             tr.Append(tc2);
 
-            // A new TableProperties with the same style id is appended before every data row, so
-            // the table ends up with one per row.
+            // A new TableProperties with the same style id is built before every data row, and a
+            // copy of its style is set on the table's own TableProperties.
             tpr = new TableProperties();
             TableStyle ts2 = new TableStyle() { Val = s };
             tpr.Append(ts2);
-            t.Append(tpr);
+            t.GetFirstChild<TableProperties>().TableStyle = (TableStyle)ts2.CloneNode(true);
             t.Append(tr);
 
 
@@ -193,8 +192,8 @@ namespace LORLARIA.WordReport
             tc_prop = new TableCellProperties();
             tc2_prop = new TableCellProperties();
 
-            tc = new TableCell(getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            tc2 = new TableCell(getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTg).ToString() + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false, false, ""));
+            tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }), getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTg).ToString() + "".PadLeft(10), false, false, false, ""));
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
@@ -214,8 +213,8 @@ namespace LORLARIA.WordReport
             }
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
-            tc.TableCellProperties.Append(tc_prop);
-            tc2.TableCellProperties.Append(tc2_prop);
+            tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
+            tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
 
             tr.Append(tc);
             tr.Append(tc2);
@@ -223,7 +222,7 @@ namespace LORLARIA.WordReport
             tpr = new TableProperties();
             TableStyle ts1 = new TableStyle() { Val = s };
             tpr.Append(ts1);
-            t.Append(tpr);
+            t.GetFirstChild<TableProperties>().TableStyle = (TableStyle)ts1.CloneNode(true);
             t.Append(tr);
 
 
@@ -232,8 +231,8 @@ namespace LORLARIA.WordReport
             tc_prop = new TableCellProperties();
             tc2_prop = new TableCellProperties();
 
-            tc = new TableCell(getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            tc2 = new TableCell(getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTIT).ToString() + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false, false, ""));
+            tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }), getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTIT).ToString() + "".PadLeft(10), false, false, false, ""));
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
@@ -253,8 +252,8 @@ namespace LORLARIA.WordReport
             }
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
-            tc.TableCellProperties.Append(tc_prop);
-            tc2.TableCellProperties.Append(tc2_prop);
+            tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
+            tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
 
             tr.Append(tc);
             tr.Append(tc2);
@@ -262,7 +261,7 @@ namespace LORLARIA.WordReport
             tpr = new TableProperties();
             TableStyle ts3 = new TableStyle() { Val = s };
             tpr.Append(ts3);
-            t.Append(tpr);
+            t.GetFirstChild<TableProperties>().TableStyle = (TableStyle)ts3.CloneNode(true);
             t.Append(tr);
 
 
@@ -270,8 +269,8 @@ namespace LORLARIA.WordReport
             tc_prop = new TableCellProperties();
             tc2_prop = new TableCellProperties();
 
-            tc = new TableCell(getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            tc2 = new TableCell(getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTIM).ToString() + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false, false, ""));
+            tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }), getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTIM).ToString() + "".PadLeft(10), false, false, false, ""));
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
@@ -291,8 +290,8 @@ namespace LORLARIA.WordReport
             }
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
-            tc.TableCellProperties.Append(tc_prop);
-            tc2.TableCellProperties.Append(tc2_prop);
+            tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
+            tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
 
             tr.Append(tc);
             tr.Append(tc2);
@@ -300,7 +299,7 @@ namespace LORLARIA.WordReport
             tpr = new TableProperties();
             TableStyle ts4 = new TableStyle() { Val = s };
             tpr.Append(ts4);
-            t.Append(tpr);
+            t.GetFirstChild<TableProperties>().TableStyle = (TableStyle)ts4.CloneNode(true);
             t.Append(tr);
 
 
@@ -314,9 +313,9 @@ namespace LORLARIA.WordReport
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
 
-            tc = new TableCell(getTextObsDetails("Nº de dias perdidos por acidente" + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+            tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Nº de dias perdidos por acidente" + "".PadLeft(10), false, false, false, ""));
             // Days lost are printed with the same culture-dependent ToString as the rates.
-            tc2 = new TableCell(getTextObsDetails((LstExecutionCaluculationResult[0].dbbavgTempDisablityDays).ToString() + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }), getTextObsDetails((LstExecutionCaluculationResult[0].dbbavgTempDisablityDays).ToString() + "".PadLeft(10), false, false, false, ""));
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
@@ -335,8 +334,8 @@ namespace LORLARIA.WordReport
                 tc2_prop.Append(tstyle2);
                 // In the last three rows the property blocks are attached only when s is
                 // non-empty. With no style found, those cells get neither the style nor NoWrap.
-                tc.TableCellProperties.Append(tc_prop);
-                tc2.TableCellProperties.Append(tc2_prop);
+                tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
+                tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
             }
             tr.Append(tc);
             tr.Append(tc2);
@@ -344,7 +343,7 @@ namespace LORLARIA.WordReport
             tpr = new TableProperties();
             TableStyle ts5 = new TableStyle() { Val = s };
             tpr.Append(ts5);
-            t.Append(tpr);
+            t.GetFirstChild<TableProperties>().TableStyle = (TableStyle)ts5.CloneNode(true);
             t.Append(tr);
 
 
@@ -355,10 +354,10 @@ namespace LORLARIA.WordReport
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
 
-            tc = new TableCell(getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+            tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false, false, ""));
             // The accident level is a string and is concatenated directly. A null value prints as
             // just the padding spaces, because string concatenation treats null as empty.
-            tc2 = new TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbStrAccidentLevel + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(LstExecutionCaluculationResult[0].dbStrAccidentLevel + "".PadLeft(10), false, false, false, ""));
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
@@ -375,8 +374,8 @@ namespace LORLARIA.WordReport
                 };
                 tc_prop.Append(tstyle);
                 tc2_prop.Append(tstyle2);
-                tc.TableCellProperties.Append(tc_prop);
-                tc2.TableCellProperties.Append(tc2_prop);
+                tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
+                tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
             }
             tr.Append(tc);
             tr.Append(tc2);
@@ -384,7 +383,7 @@ namespace LORLARIA.WordReport
             tpr = new TableProperties();
             TableStyle ts6 = new TableStyle() { Val = s };
             tpr.Append(ts6);
-            t.Append(tpr);
+            t.GetFirstChild<TableProperties>().TableStyle = (TableStyle)ts6.CloneNode(true);
             t.Append(tr);
             tr = new TableRow();
             tc_prop = new TableCellProperties();
@@ -393,9 +392,9 @@ namespace LORLARIA.WordReport
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
 
-            tc = new TableCell(getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+            tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false, false, ""));
             // The risk level follows the same rule: null prints as the padding only.
-            tc2 = new TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbStrRiskLevel + "".PadLeft(10), false, false, false, ""), new TableProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(LstExecutionCaluculationResult[0].dbStrRiskLevel + "".PadLeft(10), false, false, false, ""));
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
@@ -412,8 +411,8 @@ namespace LORLARIA.WordReport
                 };
                 tc_prop.Append(tstyle);
                 tc2_prop.Append(tstyle2);
-                tc.TableCellProperties.Append(tc_prop);
-                tc2.TableCellProperties.Append(tc2_prop);
+                tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
+                tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
             }
             tr.Append(tc);
             tr.Append(tc2);
@@ -421,7 +420,7 @@ namespace LORLARIA.WordReport
             tpr = new TableProperties();
             TableStyle ts7 = new TableStyle() { Val = s };
             tpr.Append(ts7);
-            t.Append(tpr);
+            t.GetFirstChild<TableProperties>().TableStyle = (TableStyle)ts7.CloneNode(true);
             t.Append(tr);
             // The table is inserted, then the paragraph after it. Rows appended after line 384
             // would still be in the tree, but everything is complete here.
