@@ -55,24 +55,24 @@ namespace LORLARIA.WordReport
             TableRow nFreqSeverityRow = new TableRow();
 
             TableCell nFreqHText = new TableCell(
-                                       getTextLevel("  " + "".PadLeft(10)),
-                                           new TableProperties(
+                                           new TableCellProperties(
                                                    new TableCellWidth()
                                                    {
                                                        Width = "3500",
                                                        Type = TableWidthUnitValues.Dxa
                                                    }
-                                               ));
+                                               ),
+                                       getTextLevel("  " + "".PadLeft(10)));
 
             TableCell nSevHText = new TableCell(
-                                        getTextLevel(" " + "".PadLeft(10)),
-                                            new TableProperties(
+                                            new TableCellProperties(
                                                     new TableCellWidth()
                                                     {
                                                         Width = "6000",
                                                         Type = TableWidthUnitValues.Dxa
                                                     }
-                                                ));
+                                                ),
+                                        getTextLevel(" " + "".PadLeft(10)));
 
             nFreqSeverityRow.Append(nFreqHText, nSevHText);
             nNotUsedTable.Append(nFreqSeverityRow);
@@ -191,16 +191,15 @@ namespace LORLARIA.WordReport
             nTableCellPropertiesB.Append(nNoWrap);
             nTableCellPropertiesB.Append(nTableCellVerticalAlignment);
 
-            nTableCell.Append(nTableCellPropertiesB);
+            nTableCell.PrependChild(nTableCellPropertiesB);
 
             nTableRow.Append(nTableCell);
 
 
             nTableProperties1 = new TableProperties();
 
-            // Every row is preceded by its own TableProperties element appended to the table, so
-            // the table holds several TableProperties blocks interleaved with rows. Each block
-            // repeats the same style id.
+            // Every row is preceded by its own TableProperties element, whose style is copied onto
+            // the table's one TableProperties. Each block repeats the same style id.
             nTableStyle = new TableStyle()
             {
                 Val = sTableStyleFirst,
@@ -213,7 +212,7 @@ namespace LORLARIA.WordReport
             nTableProperties1.TableWidth.Width = "9500";
             nTableProperties1.TableWidth.Type = TableWidthUnitValues.Dxa;
 
-            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.GetFirstChild<TableProperties>().TableStyle = (TableStyle)nTableStyle.CloneNode(true);
             nScoreBarTable.Append(nTableRow);
 
             #region Score Freqency Orange backcolor
@@ -227,31 +226,31 @@ namespace LORLARIA.WordReport
             nTableRow = new TableRow();
 
             nTableCell = new TableCell(
-                            getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false),
-                            new TableProperties(
+                            new TableCellProperties(
                                 new TableCellWidth()
                                 {
                                     Width = "1500",
                                     Type = TableWidthUnitValues.Dxa
                                 }
-                            )
+                            ),
+                            getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false)
                         );
 
             // Convert.ToString formats with the current culture, so the decimal separator in the
             // report follows the thread culture, for example "1,5" rather than "1.5".
             TableCell tcell1 = new TableCell(
-                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTf) + "".PadLeft(10), false, false),
-                        new TableProperties(
+                        new TableCellProperties(
                             new TableCellWidth()
                             {
                                 Width = "700",
                                 Type = TableWidthUnitValues.Dxa
                             }
-                        )
+                        ),
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTf) + "".PadLeft(10), false, false)
                     );
 
-            // These null checks are needed because Append below goes through TableCellProperties.
-            // Without them it would throw NullReferenceException.
+            // The Append below goes through TableCellProperties, which the constructor has set.
+            // These null checks only guard against it being missing.
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
             if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
 
@@ -269,11 +268,10 @@ namespace LORLARIA.WordReport
             nNoWrap = new NoWrap();
 
             nTableCellPropertiesB.Append(nNoWrap);
-            // The set of properties built above is appended as a child of the cell's existing
-            // TableCellProperties, not merged into it, so the cell ends up with nested property
-            // elements.
-            nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
-            tcell1.TableCellProperties.Append(tcell1B);
+            // The settings built above are copied into the cell's existing TableCellProperties, so
+            // the cell keeps a single properties element.
+            nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
+            tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
 
             nTableRow.Append(nTableCell);
             nTableRow.Append(tcell1);
@@ -287,7 +285,7 @@ namespace LORLARIA.WordReport
             };
             nTableProperties1.Append(nTableStyle);
 
-            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.GetFirstChild<TableProperties>().TableStyle = (TableStyle)nTableStyle.CloneNode(true);
             nScoreBarTable.Append(nTableRow);
 
 
@@ -297,25 +295,25 @@ namespace LORLARIA.WordReport
             nTableRow = new TableRow();
 
             nTableCell = new TableCell(
-                            getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false),
-                            new TableProperties(
+                            new TableCellProperties(
                                 new TableCellWidth()
                                 {
                                     Width = "1500",
                                     Type = TableWidthUnitValues.Dxa
                                 }
-                            )
+                            ),
+                            getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false)
                         );
 
             tcell1 = new TableCell(
-                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTg) + "".PadLeft(10), false, false),
-                        new TableProperties(
+                        new TableCellProperties(
                             new TableCellWidth()
                             {
                                 Width = "700",
                                 Type = TableWidthUnitValues.Dxa
                             }
-                        )
+                        ),
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTg) + "".PadLeft(10), false, false)
                     );
 
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
@@ -333,8 +331,8 @@ namespace LORLARIA.WordReport
             nNoWrap = new NoWrap();
 
             nTableCellPropertiesB.Append(nNoWrap);
-            nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
-            tcell1.TableCellProperties.Append(tcell1B);
+            nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
+            tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
 
             nTableRow.Append(nTableCell);
             nTableRow.Append(tcell1);
@@ -348,7 +346,7 @@ namespace LORLARIA.WordReport
             nTableProperties1.Append(nTableStyle);
 
 
-            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.GetFirstChild<TableProperties>().TableStyle = (TableStyle)nTableStyle.CloneNode(true);
             nScoreBarTable.Append(nTableRow);
 
 
@@ -358,25 +356,25 @@ namespace LORLARIA.WordReport
             nTableRow = new TableRow();
 
             nTableCell = new TableCell(
-                            getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false),
-                            new TableProperties(
+                            new TableCellProperties(
                                 new TableCellWidth()
                                 {
                                     Width = "1500",
                                     Type = TableWidthUnitValues.Dxa
                                 }
-                            )
+                            ),
+                            getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false)
                         );
 
             tcell1 = new TableCell(
-                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTIT) + "".PadLeft(10), false, false),
-                        new TableProperties(
+                        new TableCellProperties(
                             new TableCellWidth()
                             {
                                 Width = "700",
                                 Type = TableWidthUnitValues.Dxa
                             }
-                        )
+                        ),
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTIT) + "".PadLeft(10), false, false)
                     );
 
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
@@ -394,8 +392,8 @@ namespace LORLARIA.WordReport
             nNoWrap = new NoWrap();
 
             nTableCellPropertiesB.Append(nNoWrap);
-            nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
-            tcell1.TableCellProperties.Append(tcell1B);
+            nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
+            tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
 
             nTableRow.Append(nTableCell);
             nTableRow.Append(tcell1);
@@ -407,7 +405,7 @@ namespace LORLARIA.WordReport
             };
             nTableProperties1.Append(nTableStyle);
 
-            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.GetFirstChild<TableProperties>().TableStyle = (TableStyle)nTableStyle.CloneNode(true);
             nScoreBarTable.Append(nTableRow);
 
 
@@ -416,25 +414,25 @@ namespace LORLARIA.WordReport
             nTableRow = new TableRow();
 
             nTableCell = new TableCell(
-                            getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false),
-                            new TableProperties(
+                            new TableCellProperties(
                                 new TableCellWidth()
                                 {
                                     Width = "1500",
                                     Type = TableWidthUnitValues.Dxa
                                 }
-                            )
+                            ),
+                            getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false)
                         );
 
             tcell1 = new TableCell(
-                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTIM) + "".PadLeft(10), false, false),
-                        new TableProperties(
+                        new TableCellProperties(
                             new TableCellWidth()
                             {
                                 Width = "700",
                                 Type = TableWidthUnitValues.Dxa
                             }
-                        )
+                        ),
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbavgTIM) + "".PadLeft(10), false, false)
                     );
 
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
@@ -452,8 +450,8 @@ namespace LORLARIA.WordReport
             nNoWrap = new NoWrap();
 
             nTableCellPropertiesB.Append(nNoWrap);
-            nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
-            tcell1.TableCellProperties.Append(tcell1B);
+            nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
+            tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
 
             nTableRow.Append(nTableCell);
             nTableRow.Append(tcell1);
@@ -465,7 +463,7 @@ namespace LORLARIA.WordReport
             };
             nTableProperties1.Append(nTableStyle);
 
-            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.GetFirstChild<TableProperties>().TableStyle = (TableStyle)nTableStyle.CloneNode(true);
             nScoreBarTable.Append(nTableRow);
 
 
@@ -481,27 +479,27 @@ namespace LORLARIA.WordReport
             nTableCellPropertiesB.Append(nNoWrap);
 
             nTableCell = new TableCell(
-                            getTextObsDetails("Nº de dias perdidos por acidente" + "".PadLeft(10), false, false),
-                            new TableProperties(
+                            new TableCellProperties(
                                 new TableCellWidth()
                                 {
                                     Width = "1500",
                                     Type = TableWidthUnitValues.Dxa
                                 }
-                            )
+                            ),
+                            getTextObsDetails("Nº de dias perdidos por acidente" + "".PadLeft(10), false, false)
                         );
 
             // Days lost are shown as whatever dbbavgTempDisablityDays converts to. No rounding or
             // unit is added here.
             tcell1 = new TableCell(
-                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays) + "".PadLeft(10), false, false),
-                        new TableProperties(
+                        new TableCellProperties(
                             new TableCellWidth()
                             {
                                 Width = "700",
                                 Type = TableWidthUnitValues.Dxa
                             }
-                        )
+                        ),
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays) + "".PadLeft(10), false, false)
                     );
 
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
@@ -516,9 +514,9 @@ namespace LORLARIA.WordReport
                 tcell1B.Append(nTableStyle);
 
                 // The label and value properties are attached only when a style id exists.
-                // Otherwise both cells keep only the empty TableCellProperties created just above.
-                nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
-                tcell1.TableCellProperties.Append(tcell1B);
+                // Otherwise both cells keep only the width given in their constructors.
+                nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
+                tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             nTableRow.Append(nTableCell);
@@ -533,7 +531,7 @@ namespace LORLARIA.WordReport
             nTableProperties1.Append(nTableStyle);
 
 
-            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.GetFirstChild<TableProperties>().TableStyle = (TableStyle)nTableStyle.CloneNode(true);
             nScoreBarTable.Append(nTableRow);
 
 
@@ -546,27 +544,27 @@ namespace LORLARIA.WordReport
             nTableRow = new TableRow();
 
             nTableCell = new TableCell(
-                            getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false),
-                            new TableProperties(
+                            new TableCellProperties(
                                 new TableCellWidth()
                                 {
                                     Width = "1500",
                                     Type = TableWidthUnitValues.Dxa
                                 }
-                            )
+                            ),
+                            getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false)
                         );
 
             // The accident level and the risk level below go through Convert.ToString as well, so
             // a null value prints as an empty cell instead of throwing.
             tcell1 = new TableCell(
-                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbStrAccidentLevel) + "".PadLeft(10), false, false),
-                        new TableProperties(
+                        new TableCellProperties(
                             new TableCellWidth()
                             {
                                 Width = "700",
                                 Type = TableWidthUnitValues.Dxa
                             }
-                        )
+                        ),
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbStrAccidentLevel) + "".PadLeft(10), false, false)
                     );
 
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
@@ -580,8 +578,8 @@ namespace LORLARIA.WordReport
                 nTableStyle = new TableStyle() { Val = sTableStyleFirst };
                 tcell1B.Append(nTableStyle);
 
-                nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
-                tcell1.TableCellProperties.Append(tcell1B);
+                nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
+                tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             nTableRow.Append(nTableCell);
@@ -595,7 +593,7 @@ namespace LORLARIA.WordReport
             };
             nTableProperties1.Append(nTableStyle);
 
-            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.GetFirstChild<TableProperties>().TableStyle = (TableStyle)nTableStyle.CloneNode(true);
             nScoreBarTable.Append(nTableRow);
 
 
@@ -608,25 +606,25 @@ namespace LORLARIA.WordReport
             nTableCellPropertiesB.Append(nNoWrap);
 
             nTableCell = new TableCell(
-                            getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false),
-                            new TableProperties(
+                            new TableCellProperties(
                                 new TableCellWidth()
                                 {
                                     Width = "1500",
                                     Type = TableWidthUnitValues.Dxa
                                 }
-                            )
+                            ),
+                            getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false)
                         );
 
             tcell1 = new TableCell(
-                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbStrRiskLevel) + "".PadLeft(10), false, false),
-                        new TableProperties(
+                        new TableCellProperties(
                             new TableCellWidth()
                             {
                                 Width = "700",
                                 Type = TableWidthUnitValues.Dxa
                             }
-                        )
+                        ),
+                        getTextObsDetails(Convert.ToString(LstExecutionCaluculationResult[0].dbStrRiskLevel) + "".PadLeft(10), false, false)
                     );
 
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
@@ -640,8 +638,8 @@ namespace LORLARIA.WordReport
                 nTableStyle = new TableStyle() { Val = sTableStyleFirst };
                 tcell1B.Append(nTableStyle);
 
-                nTableCell.TableCellProperties.Append(nTableCellPropertiesB);
-                tcell1.TableCellProperties.Append(tcell1B);
+                nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
+                tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             nTableRow.Append(nTableCell);
@@ -656,7 +654,7 @@ namespace LORLARIA.WordReport
             };
             nTableProperties1.Append(nTableStyle);
 
-            nScoreBarTable.Append(nTableProperties1);
+            nScoreBarTable.GetFirstChild<TableProperties>().TableStyle = (TableStyle)nTableStyle.CloneNode(true);
             nScoreBarTable.Append(nTableRow);
 
 
