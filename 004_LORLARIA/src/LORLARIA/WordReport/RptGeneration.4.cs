@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
@@ -42,8 +43,8 @@ namespace LORLARIA.WordReport
 
             // "".PadLeft(10) gives ten spaces, so this cell's text is twelve spaces and the next
             // cell's is eleven.
-            TableCell tc_TablefinancialImpact_Stylecell_col1 = new TableCell(getTextLevel("  " + "".PadLeft(10)), new TableCellProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }));
-            TableCell tc_Tablefinancial_Impactcell_Condition_1 = new TableCell((getTextLevel(" " + "".PadLeft(10))), new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+            TableCell tc_TablefinancialImpact_Stylecell_col1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "3500", Type = TableWidthUnitValues.Dxa }), getTextLevel("  " + "".PadLeft(10)));
+            TableCell tc_Tablefinancial_Impactcell_Condition_1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }), (getTextLevel(" " + "".PadLeft(10))));
 
             tr_ParFinancialImpactTitle.Append(tc_TablefinancialImpact_Stylecell_col1);
             tr_ParFinancialImpactTitle.Append(tc_Tablefinancial_Impactcell_Condition_1);
@@ -77,8 +78,7 @@ namespace LORLARIA.WordReport
                 new TableLayout() { Type = TableLayoutValues.Fixed },
                 new TableLook() { Val = "04A0" }));
             // The style id can come back null or empty. Each cell-level style below is added only
-            // when it is non-empty, but the table-level TableStyle elements are appended whatever
-            // the value is.
+            // when it is non-empty, but the table-level TableStyle is set whatever the value is.
             string s_TableStyleDesignCalculation = StyleSource.GetTableStyleId("TableCalculation1");
 
             TableStyle tablestyle_TableDesignCalculation; TableStyle tablestyle_TableProperties;
@@ -102,29 +102,30 @@ namespace LORLARIA.WordReport
                 TableStyle tablestyle_Struck = new TableStyle() { Val = s_TableStyleDesignCalculation };
                 tablecellproperties_2.Append(tablestyle_Struck);
             }
-            tc1.Append(tablecellproperties_2);
+            tc1.PrependChild(tablecellproperties_2);
 
             tr.Append(tc1);
 
-            // A fresh TableProperties is appended before each row. Each one carries its own
-            // TableStyle instance, because an Open XML element can have only one parent and cannot
-            // be shared between containers.
+            // A fresh TableProperties is built before each row, and a copy of its style is set on
+            // the table's own TableProperties. Each one carries its own TableStyle instance,
+            // because an Open XML element can have only one parent and cannot be shared between
+            // containers.
             tableproperties = new TableProperties();
             tablestyle_TableProperties = new TableStyle() { Val = s_TableStyleDesignCalculation };
             tableproperties.Append(tablestyle_TableProperties);
-            t1.Append(tableproperties);
+            t1.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tablestyle_TableProperties.CloneNode(true);
             t1.Append(tr);
 
             TableCellProperties tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             TableCellProperties tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             // Label cells are 1500 dxa and value cells 700 dxa, 2200 dxa per row in all. Each
             // label gets ten trailing spaces from PadLeft(10).
-            TableCell tc_ParFinancialImpactTitlecol1_TablefinancialImpact = new TableCell(getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false, false, ""),
-                                                    new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
+            TableCell tc_ParFinancialImpactTitlecol1_TablefinancialImpact = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                                                    getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false, false, ""));
             // The value is written with the field's own ToString, so its number format and decimal
             // separator come from that type and the running culture.
-            TableCell tc_TablefinancialImpactcol2 = new TableCell((getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTf.ToString() + "".PadLeft(10), false, false, false, "")),
-                                                                   new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell tc_TablefinancialImpactcol2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                                                                   (getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTf.ToString() + "".PadLeft(10), false, false, false, "")));
             // Creates TableCellProperties when the cell has none, so the Append calls that follow
             // never hit null. Those calls also run when the style id is empty, and then they rely
             // on the TableCellProperties already passed to the constructor.
@@ -149,8 +150,8 @@ namespace LORLARIA.WordReport
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact);
             // For the first four rows this append runs whether or not a style id was found, so
             // NoWrap reaches the label cell in both cases.
-            tc_ParFinancialImpactTitlecol1_TablefinancialImpact.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle);
-            tc_TablefinancialImpactcol2.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle);
+            tc_ParFinancialImpactTitlecol1_TablefinancialImpact.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
+            tc_TablefinancialImpactcol2.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactTitlecol1_TablefinancialImpact);
             t_ParFinancialImpactTitle.Append(tc_TablefinancialImpactcol2);
@@ -158,7 +159,7 @@ namespace LORLARIA.WordReport
             tableproperties = new TableProperties();
             tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
             tableproperties.Append(tablestyle_TableDesignCalculation);
-            t1.Append(tableproperties);
+            t1.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tablestyle_TableDesignCalculation.CloneNode(true);
             t1.Append(t_ParFinancialImpactTitle);
 
             // A new pair of property holders is made for every row. Reusing the previous ones
@@ -167,10 +168,10 @@ namespace LORLARIA.WordReport
             tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             // Severity row. It is built the same way as the frequency row, but reads dbavgTg.
             t_ParFinancialImpactTitle = new TableRow();
-            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_1 = new TableCell(getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false, false, ""),
-                                                    new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell tc_TablefinancialImpactcol_1 = new TableCell((getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTg.ToString() + "".PadLeft(10), false, false, false, "")),
-                                                                   new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                                                    getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false, false, ""));
+            TableCell tc_TablefinancialImpactcol_1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                                                                   (getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTg.ToString() + "".PadLeft(10), false, false, false, "")));
 
             if (!string.IsNullOrEmpty(s_TableStyleDesignCalculation))
             {
@@ -186,8 +187,8 @@ namespace LORLARIA.WordReport
 
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact);
-            tc_ParFinancialImpactcol1_TablefinancialImpact_1.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle);
-            tc_TablefinancialImpactcol_1.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle);
+            tc_ParFinancialImpactcol1_TablefinancialImpact_1.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
+            tc_TablefinancialImpactcol_1.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_1);
             t_ParFinancialImpactTitle.Append(tc_TablefinancialImpactcol_1);
@@ -195,17 +196,17 @@ namespace LORLARIA.WordReport
             tableproperties = new TableProperties();
             tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
             tableproperties.Append(tablestyle_TableDesignCalculation);
-            t1.Append(tableproperties);
+            t1.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tablestyle_TableDesignCalculation.CloneNode(true);
             t1.Append(t_ParFinancialImpactTitle);
 
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             // Total incidence row. It reads dbavgTIT.
             t_ParFinancialImpactTitle = new TableRow();
-            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_TIT = new TableCell(getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false, false, ""),
-                                                    new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell tc_TablefinancialImpactcol_TIT = new TableCell((getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIT.ToString() + "".PadLeft(10), false, false, false, "")),
-                                                                    new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_TIT = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                                                    getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false, false, ""));
+            TableCell tc_TablefinancialImpactcol_TIT = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                                                                    (getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIT.ToString() + "".PadLeft(10), false, false, false, "")));
 
             if (!string.IsNullOrEmpty(s_TableStyleDesignCalculation))
             {
@@ -221,8 +222,8 @@ namespace LORLARIA.WordReport
 
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact);
-            tc_ParFinancialImpactcol1_TablefinancialImpact_TIT.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle);
-            tc_TablefinancialImpactcol_TIT.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle);
+            tc_ParFinancialImpactcol1_TablefinancialImpact_TIT.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
+            tc_TablefinancialImpactcol_TIT.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_TIT);
             t_ParFinancialImpactTitle.Append(tc_TablefinancialImpactcol_TIT);
@@ -230,17 +231,17 @@ namespace LORLARIA.WordReport
             tableproperties = new TableProperties();
             tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
             tableproperties.Append(tablestyle_TableDesignCalculation);
-            t1.Append(tableproperties);
+            t1.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tablestyle_TableDesignCalculation.CloneNode(true);
             t1.Append(t_ParFinancialImpactTitle);
 
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             // Fatal incidence row. It reads dbavgTIM.
             t_ParFinancialImpactTitle = new TableRow();
-            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_TIM = new TableCell(getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false, false, ""),
-                                                    new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell tc_TablefinancialImpactcol_TIM = new TableCell((getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIM.ToString() + "".PadLeft(10), false, false, false, "")),
-                                                                    new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_TIM = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                                                    getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false, false, ""));
+            TableCell tc_TablefinancialImpactcol_TIM = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                                                                    (getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIM.ToString() + "".PadLeft(10), false, false, false, "")));
             if (!string.IsNullOrEmpty(s_TableStyleDesignCalculation))
             {
                 if (tc_ParFinancialImpactcol1_TablefinancialImpact_TIM.TableCellProperties == null)
@@ -255,8 +256,8 @@ namespace LORLARIA.WordReport
 
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact);
-            tc_ParFinancialImpactcol1_TablefinancialImpact_TIM.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle);
-            tc_TablefinancialImpactcol_TIM.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle);
+            tc_ParFinancialImpactcol1_TablefinancialImpact_TIM.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
+            tc_TablefinancialImpactcol_TIM.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_TIM);
             t_ParFinancialImpactTitle.Append(tc_TablefinancialImpactcol_TIM);
@@ -264,7 +265,7 @@ namespace LORLARIA.WordReport
             tableproperties = new TableProperties();
             tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
             tableproperties.Append(tablestyle_TableDesignCalculation);
-            t1.Append(tableproperties);
+            t1.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tablestyle_TableDesignCalculation.CloneNode(true);
             t1.Append(t_ParFinancialImpactTitle);
 
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
@@ -277,10 +278,10 @@ namespace LORLARIA.WordReport
 
             t_ParFinancialImpactTitle = new TableRow();
             // Lost working days per accident. It reads dbbavgTempDisablityDays.
-            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_DD = new TableCell(getTextObsDetails("Nº de dias úteis perdidos por acidente" + "".PadLeft(10), false, false, false, ""),
-                                                    new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell tc_TablefinancialImpactcol_DD = new TableCell((getTextObsDetails(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays.ToString() + "".PadLeft(10), false, false, false, "")),
-                                                                    new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_DD = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                                                    getTextObsDetails("Nº de dias úteis perdidos por acidente" + "".PadLeft(10), false, false, false, ""));
+            TableCell tc_TablefinancialImpactcol_DD = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                                                                    (getTextObsDetails(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays.ToString() + "".PadLeft(10), false, false, false, "")));
             if (!string.IsNullOrEmpty(s_TableStyleDesignCalculation))
             {
                 if (tc_ParFinancialImpactcol1_TablefinancialImpact_DD.TableCellProperties == null)
@@ -292,8 +293,8 @@ namespace LORLARIA.WordReport
                 tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableDesignCalculation);
                 tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableProperties);
                 // Attaching happens inside the style check here, unlike the first four rows.
-                tc_ParFinancialImpactcol1_TablefinancialImpact_DD.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle);
-                tc_TablefinancialImpactcol_DD.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle);
+                tc_ParFinancialImpactcol1_TablefinancialImpact_DD.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
+                tc_TablefinancialImpactcol_DD.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_DD);
@@ -302,7 +303,7 @@ namespace LORLARIA.WordReport
             tableproperties = new TableProperties();
             tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
             tableproperties.Append(tablestyle_TableDesignCalculation);
-            t1.Append(tableproperties);
+            t1.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tablestyle_TableDesignCalculation.CloneNode(true);
             t1.Append(t_ParFinancialImpactTitle);
 
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
@@ -312,10 +313,10 @@ namespace LORLARIA.WordReport
 
             t_ParFinancialImpactTitle = new TableRow();
             // Accident level row. It reads dbAccidentLevel.
-            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_SS = new TableCell(getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false, false, ""),
-                                                    new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell tc_TablefinancialImpactcol_SS = new TableCell((getTextObsDetails(LstExecutionCaluculationResult[0].dbAccidentLevel.ToString() + "".PadLeft(10), false, false, false, "")),
-                                                                    new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_SS = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                                                    getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false, false, ""));
+            TableCell tc_TablefinancialImpactcol_SS = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                                                                    (getTextObsDetails(LstExecutionCaluculationResult[0].dbAccidentLevel.ToString() + "".PadLeft(10), false, false, false, "")));
             if (!string.IsNullOrEmpty(s_TableStyleDesignCalculation))
             {
                 if (tc_ParFinancialImpactcol1_TablefinancialImpact_SS.TableCellProperties == null)
@@ -326,8 +327,8 @@ namespace LORLARIA.WordReport
                 tablestyle_TableProperties = new TableStyle() { Val = s_TableStyleDesignCalculation };
                 tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableDesignCalculation);
                 tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableProperties);
-                tc_ParFinancialImpactcol1_TablefinancialImpact_SS.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle);
-                tc_TablefinancialImpactcol_SS.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle);
+                tc_ParFinancialImpactcol1_TablefinancialImpact_SS.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
+                tc_TablefinancialImpactcol_SS.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_SS);
@@ -336,7 +337,7 @@ namespace LORLARIA.WordReport
             tableproperties = new TableProperties();
             tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
             tableproperties.Append(tablestyle_TableDesignCalculation);
-            t1.Append(tableproperties);
+            t1.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tablestyle_TableDesignCalculation.CloneNode(true);
             t1.Append(t_ParFinancialImpactTitle);
 
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
@@ -347,10 +348,10 @@ namespace LORLARIA.WordReport
             t_ParFinancialImpactTitle = new TableRow();
             // Risk level row. It reads dbRiskLevel, the last of the seven data rows under the
             // title.
-            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_NR = new TableCell(getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false, false, ""),
-                                                    new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }));
-            TableCell tc_TablefinancialImpactcol_NR = new TableCell((getTextObsDetails(LstExecutionCaluculationResult[0].dbRiskLevel.ToString() + "".PadLeft(10), false, false, false, "")),
-                                                                    new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }));
+            TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_NR = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
+                                                    getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false, false, ""));
+            TableCell tc_TablefinancialImpactcol_NR = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }),
+                                                                    (getTextObsDetails(LstExecutionCaluculationResult[0].dbRiskLevel.ToString() + "".PadLeft(10), false, false, false, "")));
             if (!string.IsNullOrEmpty(s_TableStyleDesignCalculation))
             {
                 if (tc_ParFinancialImpactcol1_TablefinancialImpact_NR.TableCellProperties == null)
@@ -361,8 +362,8 @@ namespace LORLARIA.WordReport
                 tablestyle_TableProperties = new TableStyle() { Val = s_TableStyleDesignCalculation };
                 tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableDesignCalculation);
                 tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableProperties);
-                tc_ParFinancialImpactcol1_TablefinancialImpact_NR.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle);
-                tc_TablefinancialImpactcol_NR.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle);
+                tc_ParFinancialImpactcol1_TablefinancialImpact_NR.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
+                tc_TablefinancialImpactcol_NR.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_NR);
@@ -371,7 +372,7 @@ namespace LORLARIA.WordReport
             tableproperties = new TableProperties();
             tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
             tableproperties.Append(tablestyle_TableDesignCalculation);
-            t1.Append(tableproperties);
+            t1.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tablestyle_TableDesignCalculation.CloneNode(true);
             t1.Append(t_ParFinancialImpactTitle);
 
 
