@@ -60,12 +60,11 @@ namespace LORLARIA.WordReport
             (
              );
             // The same style id is applied to every block. When it comes back empty, the cells get
-            // no TableStyle, but the per-row TableProperties still receive an empty Val.
+            // no TableStyle, but the table's TableProperties still receives an empty Val.
             tablestyleid = StyleSource.GetTableStyleId(StyleSource.StyleName.TableRecommendation.ToString());
             foreach (var item in LstExecutionCorrectiveList)
             {
                 BLCorrectiveActions LstCorrecive = item;
-                TableProperties oTableProperties1 = new TableProperties(new TableStyle { Val = tablestyleid });
 
                 DocumentFormat.OpenXml.Wordprocessing.TableCell oTableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell();
                 DocumentFormat.OpenXml.Wordprocessing.TableCell oTableCell2;
@@ -92,12 +91,13 @@ namespace LORLARIA.WordReport
                 oTableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                 (
                 getTextParaMeterHeader("Ref.ª " + p_ReportCreationyear + " - " + a + "".PadLeft(10), true, StyleSource.StyleType.RH),
-             new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+             new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                 );
                 ovTableCellProperties = new TableCellProperties();
                 ovTableCellProperties.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Continue };
                 oTableCell.TableCellProperties = new TableCellProperties();
                 oTableCell.TableCellProperties = ovTableCellProperties;
+                oTableCell.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
 
                 if (!string.IsNullOrEmpty(tablestyleid))
                 {
@@ -119,7 +119,7 @@ namespace LORLARIA.WordReport
                 oTableCell2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                         (
                             getTextParaMeterHeader(Recommendation + "".PadLeft(10), true, StyleSource.StyleType.RH),
-             new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+             new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
               );
                 oTableCellProperties = new TableCellProperties();
                 // The local properties object is replaced outright by the RH style properties. The
@@ -130,6 +130,7 @@ namespace LORLARIA.WordReport
 
                 oTableCell2.TableCellProperties = new TableCellProperties();
                 oTableCell2.TableCellProperties = oTableCellProperties;
+                oTableCell2.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
 
 
                 if (!string.IsNullOrEmpty(tablestyleid))
@@ -140,9 +141,9 @@ namespace LORLARIA.WordReport
                 a = a + 1;
                 oTableRow.Append(oTableCell);
                 oTableRow.Append(oTableCell2);
-                // A TableProperties element is appended before every row. As a result the table
-                // holds repeated property elements between its rows.
-                oTable.Append(oTableProperties1);
+                // The table keeps the single TableProperties element it was created with, which
+                // carries the style.
+                oTable.GetFirstChild<TableProperties>().TableStyle = new TableStyle { Val = tablestyleid };
                 oTable.Append(oTableRow);
 
 
@@ -227,10 +228,11 @@ namespace LORLARIA.WordReport
                         oTableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                         (
                          getTextParaMeterHeader("".PadLeft(10), true, true),
-                         new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                         new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                          );
                         oTableCell.TableCellProperties = new TableCellProperties();
                         oTableCell.TableCellProperties = oTableCellPropertiesimg;
+                        oTableCell.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     }
                 }
                 else
@@ -240,10 +242,11 @@ namespace LORLARIA.WordReport
                     oTableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                     (
                      getTextParaMeterHeader("".PadLeft(10), true, true),
-                     new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                     new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                      );
                     oTableCell.TableCellProperties = new TableCellProperties();
                     oTableCell.TableCellProperties = oTableCellPropertiesimg;
+                    oTableCell.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 }
 
                 if (!string.IsNullOrEmpty(tablestyleid))
@@ -256,13 +259,14 @@ namespace LORLARIA.WordReport
                 oTableCell2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                 (
                  getTextParaMeterHeader("".PadLeft(10), true, true),
-                 new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                 new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                  );
                 // The default text cell is blank and restarts the merge. It is replaced just below
                 // only when the answer has non-confirmation text.
                 oTableCellPropertiestex.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Restart };
                 oTableCell2.TableCellProperties = new TableCellProperties();
                 oTableCell2.TableCellProperties = oTableCellPropertiestex;
+                oTableCell2.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
 
                 if (oBLAnswerSet != null)
                 {
@@ -277,11 +281,12 @@ namespace LORLARIA.WordReport
                         oTableCell2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                           (
                                        getTextObsDetails(text + "".PadLeft(10), false, true, false, StyleSource.StyleType.RC),
-                                  new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                                  new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                           );
                         oTableCellPropertiestex.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Continue };
                         oTableCell2.TableCellProperties = new TableCellProperties();
                         oTableCell2.TableCellProperties = oTableCellPropertiestex;
+                        oTableCell2.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     }
 
                     // The style id is appended whenever an answer exists, even when the blank
@@ -297,7 +302,6 @@ namespace LORLARIA.WordReport
 
                 oTableProperties2 = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
                 oTableProperties2.Append(new TableStyle() { Val = tablestyleid });
-                oTable.Append(oTableProperties2);
                 oTable.Append(oTableRow);
 
                 oTableRow = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
@@ -309,10 +313,11 @@ namespace LORLARIA.WordReport
                 oTableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                 (
                     getTextObsDetails("".PadLeft(10), false, true, false, ""),
-                    new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                    new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                 );
                 oTableCell.TableCellProperties = new TableCellProperties();
                 oTableCell.TableCellProperties = oTableCellPropertiesblank;
+                oTableCell.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(tablestyleid))
                 {
                     oTableCell.TableCellProperties.Append(new TableStyle() { Val = tablestyleid });
@@ -345,7 +350,6 @@ namespace LORLARIA.WordReport
 
                 oTableProperties2 = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
                 oTableProperties2.Append(new TableStyle() { Val = tablestyleid });
-                oTable.Append(oTableProperties2);
                 oTable.Append(oTableRow);
 
                 oTableRow = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
@@ -354,11 +358,12 @@ namespace LORLARIA.WordReport
                 oTableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                 (
                     getTextObsDetails("".PadLeft(10), false, true, false, ""),
-                    new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                    new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                 );
                 oTableCellPropertiesdesblank.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Restart };
                 oTableCell.TableCellProperties = new TableCellProperties();
                 oTableCell.TableCellProperties = oTableCellPropertiesdesblank;
+                oTableCell.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(tablestyleid))
                 {
                     oTableCell.TableCellProperties.Append(new TableStyle() { Val = tablestyleid });
@@ -372,10 +377,11 @@ namespace LORLARIA.WordReport
                 oTableCell2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                 (
                     getTextObsDetails(LstCorrecive.dbCorrectiveDescription + "".PadLeft(10), false, true, false, StyleSource.StyleType.RC),
-                    new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                    new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                 );
                 oTableCell2.TableCellProperties = new TableCellProperties();
                 oTableCell2.TableCellProperties = oTableCellPropertiesdes;
+                oTableCell2.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(tablestyleid))
                 {
                     oTableCell2.TableCellProperties.Append(new TableStyle() { Val = tablestyleid });
@@ -384,7 +390,6 @@ namespace LORLARIA.WordReport
 
                 oTableProperties2 = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
                 oTableProperties2.Append(new TableStyle() { Val = tablestyleid });
-                oTable.Append(oTableProperties2);
                 oTable.Append(oTableRow);
 
 
@@ -403,7 +408,7 @@ namespace LORLARIA.WordReport
                             oTableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                               (
                                 getTextObsDetails(oBLAnswerSet.dbScaleShortText + "".PadLeft(10), false, true, false, oBLAnswerSet.dbScaleColor),
-                                new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                                new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                             );
                         }
 
@@ -412,7 +417,7 @@ namespace LORLARIA.WordReport
                             oTableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                             (
                                 getTextObsDetails(oBLAnswerSet.dbScaleShortText + "".PadLeft(10), false, true, false, ""),
-                                new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                                new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                             );
                         }
                     }
@@ -421,7 +426,7 @@ namespace LORLARIA.WordReport
                         oTableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                           (
                             getTextObsDetails("".PadLeft(10), false, true, false, ""),
-                            new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                            new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                         );
                     }
                 }
@@ -430,7 +435,7 @@ namespace LORLARIA.WordReport
                     oTableCell = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                           (
                             getTextObsDetails("".PadLeft(10), false, true, false, ""),
-                            new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                            new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                         );
                 }
 
@@ -451,6 +456,7 @@ namespace LORLARIA.WordReport
                 }
                 oTableCell.TableCellProperties = new TableCellProperties();
                 oTableCell.TableCellProperties = oTableCellPropertiesex;
+                oTableCell.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(tablestyleid))
                 {
                     oTableCell.TableCellProperties.Append(new TableStyle() { Val = tablestyleid });
@@ -460,12 +466,13 @@ namespace LORLARIA.WordReport
                 oTableCell2 = new DocumentFormat.OpenXml.Wordprocessing.TableCell
                 (
                     getTextParaMeterHeader("".PadLeft(10), true, true),
-                    new DocumentFormat.OpenXml.Wordprocessing.TableProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
+                    new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties(new DocumentFormat.OpenXml.Wordprocessing.TableCellWidth() { Width = "4500", Type = DocumentFormat.OpenXml.Wordprocessing.TableWidthUnitValues.Dxa })
                 );
 
                 oTableCellPropertiesexim.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Restart };
                 oTableCell2.TableCellProperties = new TableCellProperties();
                 oTableCell2.TableCellProperties = oTableCellPropertiesexim;
+                oTableCell2.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(tablestyleid))
                 {
                     oTableCell2.TableCellProperties.Append(new TableStyle() { Val = tablestyleid });
@@ -474,7 +481,6 @@ namespace LORLARIA.WordReport
 
                 oTableProperties2 = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
                 oTableProperties2.Append(new TableStyle() { Val = tablestyleid });
-                oTable.Append(oTableProperties2);
                 oTable.Append(oTableRow);
             }
 
