@@ -80,7 +80,7 @@ namespace LORLARIA.WordReport
                 tableRow1 = new TableRow();
                 rowNonConfirmation = new TableCell(//Ncr number 
                                 getTextParaMeterHeader("Ref.ª " + p_ReportCreationyear + " - " + rowCounting.ToString() + "".PadLeft(10), true, false),
-                                new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                                new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                                 );
                 // Every cell here carries Continue or Restart vertical merge flags, so the cells
                 // in each column join with the ones above or below them; change these together or
@@ -88,6 +88,7 @@ namespace LORLARIA.WordReport
                 tableCellProperties1.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Continue };
                 rowNonConfirmation.TableCellProperties = new TableCellProperties();
                 rowNonConfirmation.TableCellProperties = tableCellProperties1;
+                rowNonConfirmation.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(tableStyleId))
                 {
                     tableRecommendationStyle = new TableStyle() { Val = tableStyleId };
@@ -99,11 +100,12 @@ namespace LORLARIA.WordReport
                 // below.
                 TableCell headerCell = new TableCell(
                         getTextParaMeterHeader((lstAnswerSetNonConformity != null && !string.IsNullOrEmpty(lstAnswerSetNonConformity.dbNonConfirmation) ? "NÃO CONFORMIDADES DETECTADAS " : "RECOMENDAÇÕES ") + "".PadLeft(10), true, false),
-                        new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                        new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                 );
                 tableCellProperties2.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Continue };
                 headerCell.TableCellProperties = new TableCellProperties();
                 headerCell.TableCellProperties = tableCellProperties2;
+                headerCell.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(tableStyleId))
                 {
                     tableRecommendationStyle = new TableStyle() { Val = tableStyleId };
@@ -113,7 +115,7 @@ namespace LORLARIA.WordReport
                 rowCounting = rowCounting + 1;
                 tableRow1.Append(rowNonConfirmation);
                 tableRow1.Append(headerCell);
-                table.Append(tableProperties2);
+                table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = tableStyleId };
                 table.Append(tableRow1);
                 //------------- Corrective Actions
                 tableCellProperties1 = new TableCellProperties();
@@ -190,8 +192,9 @@ namespace LORLARIA.WordReport
                 {
                     rowNonConfirmation = new TableCell(
                           getTextObsDetails("".PadLeft(10), false, false, false, ""),
-                          new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                          new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                           );
+                    tableCellProperties1.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 }
                 rowNonConfirmation.TableCellProperties = new TableCellProperties();
                 rowNonConfirmation.TableCellProperties = tableCellProperties1;
@@ -219,11 +222,12 @@ namespace LORLARIA.WordReport
                 //decription cell
                 TableCell tc9 = new TableCell(
                          getTextObsDetails((obs) + "".PadLeft(10), false, false, false, ""),
-                         new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                         new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                          );
 
                 tc9.TableCellProperties = new TableCellProperties();
                 tc9.TableCellProperties = tableCellProperties2;
+                tc9.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(tableStyleId))
                 {
                     tableRecommendationStyle = new TableStyle() { Val = tableStyleId };
@@ -235,7 +239,6 @@ namespace LORLARIA.WordReport
                 TableStyle tableRecommendationStyle1 = new TableStyle() { Val = tableStyleId };
                 tableProperties3.Append(tableRecommendationStyle1);
 
-                table.Append(tableProperties3);
                 table.Append(tableRow1);
 
                 //------------------------ Merge cell
@@ -245,11 +248,12 @@ namespace LORLARIA.WordReport
                 tableCellProperties1.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Restart };
                 TableCell mergeCell = new TableCell(//Ncr number 
                                           getTextObsDetails("".PadLeft(10), false, true, false, ""),
-                                          new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                                          new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                                           );
 
                 mergeCell.TableCellProperties = new TableCellProperties();
                 mergeCell.TableCellProperties = tableCellProperties1;
+                mergeCell.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(tableStyleId))
                 {
                     tableRecommendationStyle = new TableStyle() { Val = tableStyleId };
@@ -271,7 +275,7 @@ namespace LORLARIA.WordReport
                     // Height is in twentieths of a point, so 264 is 13.2 pt.
                     TableRowHeight tblRowHeight = new TableRowHeight() { Val = 264 };
                     tblProperties.Append(tblRowHeight);
-                    tableRow1.Append(tblProperties);
+                    tableRow1.PrependChild(tblProperties);
                     p_Version = "RECOMENDAÇÕES ";
                 }
 
@@ -287,18 +291,19 @@ namespace LORLARIA.WordReport
                 {
                     tableCell3 = new TableCell(
                          getTextObsDetails(p_Version + "".PadLeft(10), false, false, false, ""),
-                         new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                         new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                          );
                 }
                 else
                 {
                     tableCell3 = new TableCell(
                                         getTextParaMeterHeader(p_Version + "".PadLeft(10), true, false),
-                                        new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                                        new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                                         );
                 }
                 tableCell3.TableCellProperties = new TableCellProperties();
                 tableCell3.TableCellProperties = tableCellProperties2;
+                tableCell3.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
 
                 if (!string.IsNullOrEmpty(tableStyleId))
                 {
@@ -311,7 +316,6 @@ namespace LORLARIA.WordReport
                 TableStyle tableRecommendationStyle2 = new TableStyle() { Val = tableStyleId };
                 tableProperties4.Append(tableRecommendationStyle2);
 
-                table.Append(tableProperties4);
                 table.Append(tableRow1);
 
                 if (booVHasValueNCReports)
@@ -322,11 +326,12 @@ namespace LORLARIA.WordReport
                     tableCellProperties1.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Restart };
                     mergeCell = new TableCell(//Ncr number 
                                               getTextObsDetails("".PadLeft(10), false, true, false, ""),
-                                              new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                                              new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                                               );
 
                     mergeCell.TableCellProperties = new TableCellProperties();
                     mergeCell.TableCellProperties = tableCellProperties1;
+                    mergeCell.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(tableStyleId))
                     {
                         tableRecommendationStyle = new TableStyle() { Val = tableStyleId };
@@ -338,10 +343,11 @@ namespace LORLARIA.WordReport
                     tableCellProperties2.VerticalMerge = new VerticalMerge() { Val = MergedCellValues.Continue };
                     tableCell3 = new TableCell(
                                        getTextObsDetails(LstCorrecive.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""),
-                                       new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                                       new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                                        );
                     tableCell3.TableCellProperties = new TableCellProperties();
                     tableCell3.TableCellProperties = tableCellProperties2;
+                    tableCell3.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(tableStyleId))
                     {
                         tableRecommendationStyle = new TableStyle() { Val = tableStyleId };
@@ -353,7 +359,6 @@ namespace LORLARIA.WordReport
                     TableStyle tableRecommendationStyle3 = new TableStyle() { Val = tableStyleId };
                     tableProperties5.Append(tableRecommendationStyle3);
 
-                    table.Append(tableProperties5);
                     table.Append(tableRow1);
                 }
 
@@ -377,12 +382,12 @@ namespace LORLARIA.WordReport
                         if (!string.IsNullOrEmpty(lstAnswerSetNonConformity.dbScaleColor))
                             rowNonConfirmation = new TableCell(
                                                    getTextObsDetails(lstAnswerSetNonConformity.dbScaleShortText + "".PadLeft(10), false, true, false, lstAnswerSetNonConformity.dbScaleColor),
-                                                   new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                                                   new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                                                    );
                         else
                             rowNonConfirmation = new TableCell(
                                                   getTextObsDetails(lstAnswerSetNonConformity.dbScaleShortText + "".PadLeft(10), false, true, false, ""),
-                                                  new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                                                  new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                                                   );
 
                         tableCellProperties1.VerticalMerge.Val = MergedCellValues.Continue;
@@ -401,6 +406,7 @@ namespace LORLARIA.WordReport
                         }
                         rowNonConfirmation.TableCellProperties = new TableCellProperties();
                         rowNonConfirmation.TableCellProperties = tableCellProperties1;
+                        rowNonConfirmation.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                         if (!string.IsNullOrEmpty(tableStyleId))
                         {
                             tableRecommendationStyle = new TableStyle() { Val = tableStyleId };
@@ -413,10 +419,11 @@ namespace LORLARIA.WordReport
 
                         mergeCell = new TableCell(
                                                   getTextObsDetails("".PadLeft(10), false, true, false, ""),
-                                                  new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
+                                                  new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa })
                                                   );
                         mergeCell.TableCellProperties = new TableCellProperties();
                         mergeCell.TableCellProperties = tableCellProperties2;
+                        mergeCell.TableCellProperties.TableCellWidth = new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa };
                         if (!string.IsNullOrEmpty(tableStyleId))
                         {
                             tableRecommendationStyle = new TableStyle() { Val = tableStyleId };
@@ -428,7 +435,6 @@ namespace LORLARIA.WordReport
                         TableStyle tableRecommendationStyle4 = new TableStyle() { Val = tableStyleId };
                         tableProperties6.Append(tableRecommendationStyle4);
 
-                        table.Append(tableProperties6);
                         table.Append(tableRow1);
                     }
                 }
