@@ -72,12 +72,13 @@ namespace LORLARIA.WordReport
                     // at 1 and rises by one per action, for example "Ref.ª 2024 - 3" followed by
                     // ten spaces.
                     TableCell1 = new TableCell(getTextParaMeterHeader("Ref.ª " + p_ReportCreationyear + " - " + x_SerialNumber + "".PadLeft(10), true, false, true),
-                           new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                           new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                     lvTableCellProperties1 = new TableCellProperties();
                     lvTableCellProperties1.VerticalMerge = new DocumentFormat.OpenXml.Wordprocessing.VerticalMerge();
                     lvTableCellProperties1.VerticalMerge.Val = MergedCellValues.Continue;
                     TableCell1.TableCellProperties = new TableCellProperties();
                     TableCell1.TableCellProperties = lvTableCellProperties1;
+                    TableCell1.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     // The style is appended to the cell only when a style id was resolved. An
                     // empty id leaves the cell unstyled.
                     if (!string.IsNullOrEmpty(x_TableObservationsId))
@@ -105,13 +106,14 @@ namespace LORLARIA.WordReport
                     }
 
                     TableCell TableCell2 = new TableCell(getTextParaMeterHeader(x_Test + "".PadLeft(10), true, false, true),
-                           new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                           new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                     lvTableCellProperties2 = new TableCellProperties();
                     lvTableCellProperties2.VerticalMerge = new DocumentFormat.OpenXml.Wordprocessing.VerticalMerge();
                     lvTableCellProperties2.VerticalMerge.Val = MergedCellValues.Continue;
                     TableCell2.TableCellProperties = new TableCellProperties();
                     TableCell2.TableCellProperties = lvTableCellProperties2;
+                    TableCell2.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(x_TableObservationsId))
                     {
                         tblstyl1 = new TableStyle { Val = x_TableObservationsId };
@@ -123,7 +125,7 @@ namespace LORLARIA.WordReport
                     x_SerialNumber = x_SerialNumber + 1;
                     tblRow1.Append(TableCell1);
                     tblRow1.Append(TableCell2);
-                    table.Append(tblpros);
+                    table.GetFirstChild<TableProperties>().TableStyle = new TableStyle { Val = x_TableObservationsId };
                     table.Append(tblRow1);
 
                     TableCellProperties TableCellProps = new TableCellProperties();
@@ -202,7 +204,7 @@ namespace LORLARIA.WordReport
 
                     TableCellProps.VerticalMerge = new DocumentFormat.OpenXml.Wordprocessing.VerticalMerge();
                     TableCellProps.VerticalMerge.Val = MergedCellValues.Continue;
-                    TableCell1 = new TableCell(getTextObsDetails("".PadLeft(10), false, false, false), new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                    TableCell1 = new TableCell(getTextObsDetails("".PadLeft(10), false, false, false), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                     // When at least one photo was found, the image cell replaces the blank text
                     // cell, so the left column of this row holds photos only.
                     if (imageList != null && imageList.Count > 0)
@@ -211,6 +213,7 @@ namespace LORLARIA.WordReport
                     }
                     TableCell1.TableCellProperties = new TableCellProperties();
                     TableCell1.TableCellProperties = TableCellProps;
+                    TableCell1.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(x_TableObservationsId))
                     {
                         tblstyl1 = new TableStyle { Val = x_TableObservationsId };
@@ -239,9 +242,10 @@ namespace LORLARIA.WordReport
                     TableCellProps1.VerticalMerge = new DocumentFormat.OpenXml.Wordprocessing.VerticalMerge();
                     TableCellProps1.VerticalMerge.Val = MergedCellValues.Continue;
 
-                    TableCell2 = new TableCell(getTextObsDetails(x_Observation + "".PadLeft(10), false, false, false), new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                    TableCell2 = new TableCell(getTextObsDetails(x_Observation + "".PadLeft(10), false, false, false), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                     TableCell2.TableCellProperties = new TableCellProperties();
                     TableCell2.TableCellProperties = TableCellProps1;
+                    TableCell2.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(x_TableObservationsId))
                     {
                         tblstyl2 = new TableStyle { Val = x_TableObservationsId };
@@ -253,7 +257,6 @@ namespace LORLARIA.WordReport
                     tblstyl = new TableStyle { Val = x_TableObservationsId };
                     tblpros1.Append(tblstyl);
 
-                    table.Append(tblpros1);
                     table.Append(tblRow1);
 
                     tblRow1 = new TableRow();
@@ -262,9 +265,10 @@ namespace LORLARIA.WordReport
                     lvTableCellProperties3.VerticalMerge = new DocumentFormat.OpenXml.Wordprocessing.VerticalMerge();
                     lvTableCellProperties3.VerticalMerge.Val = MergedCellValues.Restart;
 
-                    TableCell1 = new TableCell(getTextObsDetails("".PadLeft(10), false, true, false), new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                    TableCell1 = new TableCell(getTextObsDetails("".PadLeft(10), false, true, false), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                     TableCell1.TableCellProperties = new TableCellProperties();
                     TableCell1.TableCellProperties = lvTableCellProperties3;
+                    TableCell1.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(x_TableObservationsId))
                     {
                         tblstyl1 = new TableStyle { Val = x_TableObservationsId };
@@ -284,7 +288,7 @@ namespace LORLARIA.WordReport
                         TableRowProperties tableProps = new TableRowProperties();
                         TableRowHeight rowHeight = new TableRowHeight() { Val = (UInt32Value)264U };
                         tableProps.Append(rowHeight);
-                        tblRow1.Append(tableProps);
+                        tblRow1.PrependChild(tableProps);
                         x_Recommendation = conCat + " ";
                     }
                     if (oldAns != null)
@@ -300,7 +304,7 @@ namespace LORLARIA.WordReport
                     if (x_boolNonConformities == false)
                     {
                         TableCell2 = new TableCell(getTextObsDetails(x_Recommendation + "".PadLeft(10), false, false, false),
-                               new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                               new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                         lvTableCellProperties4.TableCellBorders = new TableCellBorders();
                         // For service group G1 with rating text, the bottom border is removed
                         // here, and the rating row below drops its top border, so the two rows
@@ -313,11 +317,12 @@ namespace LORLARIA.WordReport
                     else
                     {
                         TableCell2 = new TableCell(getTextParaMeterHeader(x_Recommendation + "".PadLeft(10), true, false, true),
-                               new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                               new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                     }
 
                     TableCell2.TableCellProperties = new TableCellProperties();
                     TableCell2.TableCellProperties = lvTableCellProperties4;
+                    TableCell2.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
 
                     if (!string.IsNullOrEmpty(x_TableObservationsId))
                     {
@@ -336,7 +341,6 @@ namespace LORLARIA.WordReport
                     TableProperties tblpros2 = new TableProperties();
                     tblstyl = new TableStyle { Val = x_TableObservationsId };
                     tblpros2.Append(tblstyl);
-                    table.Append(tblpros2);
                     table.Append(tblRow1);
 
                     if (x_boolNonConformities == true)
@@ -346,9 +350,10 @@ namespace LORLARIA.WordReport
                         TableCellProperties lvTableCellProperties6 = new TableCellProperties();
                         lvTableCellProperties5.VerticalMerge = new DocumentFormat.OpenXml.Wordprocessing.VerticalMerge();
                         lvTableCellProperties5.VerticalMerge.Val = MergedCellValues.Restart;
-                        TableCell1 = new TableCell(getTextObsDetails("".PadLeft(10), false, true, false), new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                        TableCell1 = new TableCell(getTextObsDetails("".PadLeft(10), false, true, false), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                         TableCell1.TableCellProperties = new TableCellProperties();
                         TableCell1.TableCellProperties = lvTableCellProperties5;
+                        TableCell1.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                         if (!string.IsNullOrEmpty(x_TableObservationsId))
                         {
                             tblstyl1 = new TableStyle { Val = x_TableObservationsId };
@@ -370,9 +375,10 @@ namespace LORLARIA.WordReport
                                 lvTableCellProperties6.TableCellBorders.BottomBorder = new DocumentFormat.OpenXml.Wordprocessing.BottomBorder() { Val = BorderValues.Nil };
                             }
                         }
-                        TableCell2 = new TableCell(getTextObsDetails(listCorrective.dbCorrectiveDescription + "".PadLeft(10), false, false, false), new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                        TableCell2 = new TableCell(getTextObsDetails(listCorrective.dbCorrectiveDescription + "".PadLeft(10), false, false, false), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                         TableCell2.TableCellProperties = new TableCellProperties();
                         TableCell2.TableCellProperties = lvTableCellProperties6;
+                        TableCell2.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                         if (!string.IsNullOrEmpty(x_TableObservationsId))
                         {
                             tblstyl2 = new TableStyle { Val = x_TableObservationsId };
@@ -384,7 +390,6 @@ namespace LORLARIA.WordReport
                         tblstyl = new TableStyle { Val = x_TableObservationsId };
                         tblpros3.Append(tblstyl);
 
-                        table.Append(tblpros3);
                         table.Append(tblRow1);
                         #endregion
                     }
@@ -421,11 +426,11 @@ namespace LORLARIA.WordReport
                             // as the cell fill.
                             if (!string.IsNullOrEmpty(oldAns.dbScaleColor))
                             {
-                                TableCell1 = new TableCell(getTextObsDetails(x_ScaleShorttext + "".PadLeft(10), true, true, false, oldAns.dbScaleColor), new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                                TableCell1 = new TableCell(getTextObsDetails(x_ScaleShorttext + "".PadLeft(10), true, true, false, oldAns.dbScaleColor), new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                             }
                             else
                             {
-                                TableCell1 = new TableCell(getTextObsDetails(x_ScaleShorttext + "".PadLeft(10), true, true, false), new TableProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                                TableCell1 = new TableCell(getTextObsDetails(x_ScaleShorttext + "".PadLeft(10), true, true, false), new TableCellProperties(new TableCellWidth() { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                             }
 
                             lvScaleCellProperties.VerticalMerge.Val = MergedCellValues.Continue;
@@ -445,6 +450,7 @@ namespace LORLARIA.WordReport
 
                             TableCell1.TableCellProperties = new TableCellProperties();
                             TableCell1.TableCellProperties = lvScaleCellProperties;
+                            TableCell1.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                             if (!string.IsNullOrEmpty(x_TableObservationsId))
                             {
                                 tblstyl1 = new TableStyle { Val = x_TableObservationsId };
@@ -459,9 +465,10 @@ namespace LORLARIA.WordReport
                             // Dropping the top border joins this empty right cell visually to the
                             // recommendation cell above.
                             lvScaleCellProperties1.TableCellBorders.TopBorder = new DocumentFormat.OpenXml.Wordprocessing.TopBorder() { Val = BorderValues.Nil };
-                            TableCell2 = new TableCell(getTextObsDetails("".PadLeft(10), false, true, false), new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                            TableCell2 = new TableCell(getTextObsDetails("".PadLeft(10), false, true, false), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                             TableCell2.TableCellProperties = new TableCellProperties();
                             TableCell2.TableCellProperties = lvScaleCellProperties1;
+                            TableCell2.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                             if (!string.IsNullOrEmpty(x_TableObservationsId))
                             {
                                 tblstyl2 = new TableStyle { Val = x_TableObservationsId };
@@ -474,11 +481,11 @@ namespace LORLARIA.WordReport
                             tblstyl = new TableStyle { Val = x_TableObservationsId };
                             tblpros4.Append(tblstyl);
                             tblborders = new TableBorders();
-                            // The table-level top border is set to none together with this last
-                            // row's properties.
+                            // These properties, with a top border of none, are not added to the
+                            // table, which keeps the single TableProperties it was created with;
+                            // the right cell's own top border is removed above.
                             tblborders.TopBorder = new DocumentFormat.OpenXml.Wordprocessing.TopBorder { Val = BorderValues.Nil };
                             tblpros4.TableBorders = tblborders;
-                            table.Append(tblpros4);
                             table.Append(tblRow1);
 
                         }
