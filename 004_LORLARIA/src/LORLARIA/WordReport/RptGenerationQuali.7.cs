@@ -104,10 +104,11 @@ namespace LORLARIA.WordReport
                 // example a year of 2023 with refno 3 gives "Ref.ª 2023 - 3". Ten trailing spaces
                 // follow.
                 tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                      new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextParaMeterHeader("Ref.ª " + p_ReportCreationyear + " - " + refno + "".PadLeft(10), true, false)), new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa })); tc_pro = new TableCellProperties();
+                      new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextParaMeterHeader("Ref.ª " + p_ReportCreationyear + " - " + refno + "".PadLeft(10), true, false)), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa })); tc_pro = new TableCellProperties();
                 tc_pro.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Restart };
                 tc.TableCellProperties = new TableCellProperties();
                 tc.TableCellProperties = tc_pro;
+                tc.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(styleId))
                 {
                     _tableStyle = new TableStyle() { Val = styleId };
@@ -121,11 +122,12 @@ namespace LORLARIA.WordReport
                 else if (string.IsNullOrEmpty(checkObsList.dbNonConfirmation)) { title = "RECOMENDAÇÕES "; }
                 else { title = "NÃO CONFORMIDADES DETECTADAS "; }
 
-                DocumentFormat.OpenXml.Wordprocessing.TableCell tcTitle = new DocumentFormat.OpenXml.Wordprocessing.TableCell( new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextParaMeterHeader(title + "".PadLeft(10), true, false)), new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                DocumentFormat.OpenXml.Wordprocessing.TableCell tcTitle = new DocumentFormat.OpenXml.Wordprocessing.TableCell( new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextParaMeterHeader(title + "".PadLeft(10), true, false)), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                 tc_pro2 = new TableCellProperties();
                 tc_pro2.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Restart };
                 tcTitle.TableCellProperties = new TableCellProperties();
                 tcTitle.TableCellProperties = tc_pro2;
+                tcTitle.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(styleId))
                 {
                     _tableStyle = new TableStyle() { Val = styleId };
@@ -138,9 +140,9 @@ namespace LORLARIA.WordReport
                 tr.Append(new OpenXmlElement[] { tc });
                 tr.Append(new OpenXmlElement[] { tcTitle });
 
-                // Each row is preceded by its own TableProperties holding the style. The table
-                // therefore holds several tblPr elements, one per appended row.
-                table.Append(new OpenXmlElement[] { tblpr });
+                // The table keeps the single TableProperties it was created with, which carries
+                // the style.
+                table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = styleId };
                 table.Append(new OpenXmlElement[] { tr });
                 TableCellProperties tc_pro5 = new TableCellProperties();
 
@@ -233,7 +235,7 @@ namespace LORLARIA.WordReport
                 // by the photo cell below only if at least one did.
                 tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                     new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails("" + "".PadLeft(10), false, false, false, "")),
-                   new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                   new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                 if (imageList != null && imageList.Count > 0)
                 {
@@ -241,6 +243,7 @@ namespace LORLARIA.WordReport
                 }
                 tc.TableCellProperties = new TableCellProperties();
                 tc.TableCellProperties = tc_pro6;
+                tc.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
 
                 if (!string.IsNullOrEmpty(styleId))
                 {
@@ -266,10 +269,11 @@ namespace LORLARIA.WordReport
                 tc_pro7.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Restart };
                 tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                     new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails(defectDescription + "".PadLeft(10), false, false, false, "")),
-                    new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                    new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                 tc.TableCellProperties = new TableCellProperties();
                 tc.TableCellProperties = tc_pro7;
+                tc.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(styleId))
                 {
                     _tableStyle = new TableStyle() { Val = styleId };
@@ -281,7 +285,6 @@ namespace LORLARIA.WordReport
                 _TPR = new TableProperties();
                 _tableStyle = new TableStyle() { Val = styleId };
                 _TPR.Append(new OpenXmlElement[] { _tableStyle });
-                table.Append(new OpenXmlElement[] { _TPR });
                 table.Append(new OpenXmlElement[] { tr });
 
                 tr = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
@@ -292,10 +295,11 @@ namespace LORLARIA.WordReport
                 tc_pro.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Continue };
                 tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                     new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails("" + "".PadLeft(10), false, true, false, "")),
-                    new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                    new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                 tc.TableCellProperties = new TableCellProperties();
                 tc.TableCellProperties = tc_pro;
+                tc.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(styleId))
                 {
                     _tableStyle = new TableStyle() { Val = styleId };
@@ -340,7 +344,7 @@ namespace LORLARIA.WordReport
                 {
                     tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                     new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails(Recommeded + "".PadLeft(10), false, false, false, "")),
-                    new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                    new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                 }
                 else
                 {
@@ -348,11 +352,12 @@ namespace LORLARIA.WordReport
                       // getTextParaMeterHeader rather than the body style.
                       tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                       new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextParaMeterHeader(Recommeded + "".PadLeft(10), true, false)),
-                      new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                      new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                 }
 
                 tc.TableCellProperties = new TableCellProperties();
                 tc.TableCellProperties = tc_pro5;
+                tc.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                 if (!string.IsNullOrEmpty(styleId))
                 {
                     _tableStyle = new TableStyle() { Val = styleId };
@@ -365,7 +370,6 @@ namespace LORLARIA.WordReport
                 _TPR2 = new TableProperties();
                 _tableStyle = new TableStyle() { Val = styleId };
                 _TPR2.Append(new OpenXmlElement[] { _tableStyle });
-                table.Append(new OpenXmlElement[] { _TPR2 });
                 table.Append(new OpenXmlElement[] { tr });
 
                 // This row appears only when there is a non-conformity. It holds the
@@ -381,10 +385,11 @@ namespace LORLARIA.WordReport
 
                     tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                     new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails("" + "".PadLeft(10), false, true, false, "")),
-                    new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                    new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                     tc.TableCellProperties = new TableCellProperties();
                     tc.TableCellProperties = tc_pro8;
+                    tc.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(styleId))
                     {
                         _tableStyle = new TableStyle() { Val = styleId };
@@ -398,10 +403,11 @@ namespace LORLARIA.WordReport
 
                     tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                     new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails(cor.dbCorrectiveDescription + "".PadLeft(10), false, false, false, "")),
-                    new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                    new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                     tc.TableCellProperties = new TableCellProperties();
                     tc.TableCellProperties = tc_pro9;
+                    tc.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(styleId))
                     {
                         _tableStyle = new TableStyle() { Val = styleId };
@@ -412,7 +418,6 @@ namespace LORLARIA.WordReport
                     tblpr = new DocumentFormat.OpenXml.Wordprocessing.TableProperties();
                     _tableStyle = new TableStyle() { Val = styleId };
                     tblpr.Append(new OpenXmlElement[] { _tableStyle });
-                    table.Append(new OpenXmlElement[] { tblpr });
                     table.Append(new OpenXmlElement[] { tr });
                 }
 
@@ -437,13 +442,13 @@ namespace LORLARIA.WordReport
                     {
                         tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                         new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails(checkObsList.dbScaleShortText+ "".PadLeft(10), false, true,false, checkObsList.dbScaleColor)),
-                        new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                        new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                     }
                     else
                     {
                         tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                         new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails(checkObsList.dbScaleShortText + "".PadLeft(10), false, true,false,"")),
-                        new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                        new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                     }
 
                     tc_pro10.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Restart };
@@ -458,6 +463,7 @@ namespace LORLARIA.WordReport
 
                     tc.TableCellProperties = new TableCellProperties();
                     tc.TableCellProperties = tc_pro10;
+                    tc.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
                     if (!string.IsNullOrEmpty(styleId))
                     {
                         _tableStyle = new TableStyle() { Val = styleId };
@@ -473,10 +479,11 @@ namespace LORLARIA.WordReport
 
                     tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
                     new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails("" + "".PadLeft(10), false, true, false, "")),
-                    new TableProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                    new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                     tc.TableCellProperties = new TableCellProperties();
                     tc.TableCellProperties = tc_pro11;
+                    tc.TableCellProperties.TableCellWidth = new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa };
 
                     if (!string.IsNullOrEmpty(styleId))
                     {
@@ -488,7 +495,6 @@ namespace LORLARIA.WordReport
                     _TPR = new TableProperties();
                     _tableStyle = new TableStyle() { Val = styleId };
                     _TPR.Append(new OpenXmlElement[] { _tableStyle });
-                    table.Append(new OpenXmlElement[] { _TPR });
                     table.Append(new OpenXmlElement[] { tr });
                 }
 
