@@ -58,8 +58,7 @@ namespace LORLARIA.WordReport
             W.Run run = new W.Run();
 
             // The style id can be empty. Each place that appends a TableStyle to cell properties
-            // checks for this first, while the per-row TableProperties below are appended with the
-            // value as it is.
+            // checks for this first, while the table's TableProperties gets the value as it is.
             string TableStyleId = StyleSource.GetTableStyleId("TableRecommendation");
 
 
@@ -85,7 +84,7 @@ namespace LORLARIA.WordReport
                 tr = new W.TableRow();
                 t_tblCell = new W.TableCell(
                        getTextParaMeterHeader("Ref.ª " + p_ReportCreationyear + " - " + ExecirONo + "".PadLeft(10), true, StyleSource.StyleType.RH)
-                        , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                        , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
 
                     );
 
@@ -96,6 +95,7 @@ namespace LORLARIA.WordReport
 
                 t_tblCell.TableCellProperties = new W.TableCellProperties();
                 t_tblCell.TableCellProperties = cprop;
+                t_tblCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
 
                 // The style goes onto cprop, which is the same instance already assigned to the
                 // reference cell. Appending after the assignment still affects that cell.
@@ -126,7 +126,7 @@ namespace LORLARIA.WordReport
                 W.TableCell newCell = new W.TableCell(
                     
                        getTextParaMeterHeader(strText  + "".PadLeft(10), true, StyleSource.StyleType.RH)
-                        , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                        , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
 
                     );
 
@@ -140,6 +140,7 @@ namespace LORLARIA.WordReport
 
                 newCell.TableCellProperties = new W.TableCellProperties();
                 newCell.TableCellProperties = cprop1;
+                newCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
 
                 if (!string.IsNullOrEmpty(TableStyleId))
                 {
@@ -155,9 +156,9 @@ namespace LORLARIA.WordReport
                 tr.Append(t_tblCell);
                 tr.Append(newCell);
 
-                // A TableProperties element with the style is appended before each group of rows.
-                // The same is done before every later row of this action.
-                t.Append(cellProp);
+                // The table keeps the single TableProperties element it was created with, which
+                // carries the style.
+                t.GetFirstChild<W.TableProperties>().TableStyle = new W.TableStyle() { Val = TableStyleId };
                 t.Append(tr);
 
                 W.TableCellProperties cpropImage = new W.TableCellProperties();
@@ -265,10 +266,11 @@ namespace LORLARIA.WordReport
 
                         t_tblCell = new W.TableCell(
                         getTextParaMeterHeader("".PadLeft(10), true, true)
-                        , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                        , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
                     );
                         t_tblCell.TableCellProperties = new W.TableCellProperties();
                         t_tblCell.TableCellProperties = cpropImage;
+                        t_tblCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
                     }
 
 
@@ -281,10 +283,11 @@ namespace LORLARIA.WordReport
 
                     t_tblCell = new W.TableCell(
                     getTextParaMeterHeader("".PadLeft(10), true, true)
-                    , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                    , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
                 );
                     t_tblCell.TableCellProperties = new W.TableCellProperties();
                     t_tblCell.TableCellProperties = cpropImage;
+                    t_tblCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
                 }
 
                 if (!string.IsNullOrEmpty(TableStyleId))
@@ -297,7 +300,7 @@ namespace LORLARIA.WordReport
 
                 t_tblCell = new W.TableCell(
                    getTextParaMeterHeader("".PadLeft(10), true, true)
-                    , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                    , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
                 );
 
                 // By default the finding cell is an empty continuation. It is replaced below by a
@@ -306,6 +309,7 @@ namespace LORLARIA.WordReport
 
                 t_tblCell.TableCellProperties = new W.TableCellProperties();
                 t_tblCell.TableCellProperties = tc;
+                t_tblCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
 
                 if (bLAnswerSet != null)
                 {
@@ -319,13 +323,14 @@ namespace LORLARIA.WordReport
                         tc = StyleSource.ApplyTableCellProperties(StyleSource.StyleType.RC);
                         t_tblCell = new W.TableCell(
                         getTextObsDetails(strAnszNonCmp + "".PadLeft(10), false, true, false, StyleSource.StyleType.RC)
-                        , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                        , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
                         );
 
                         tc.VerticalMerge = new W.VerticalMerge() { Val = W.MergedCellValues.Restart };
 
                         t_tblCell.TableCellProperties = new W.TableCellProperties();
                         t_tblCell.TableCellProperties = tc;
+                        t_tblCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
                     }
 
                     // The style goes onto whichever finding cell is current: the blank
@@ -345,7 +350,6 @@ namespace LORLARIA.WordReport
                 var tstyle = new W.TableStyle() { Val = TableStyleId };
 
                 tRptPropertyCorr.Append(tstyle);
-                t.Append(tRptPropertyCorr);
 
                 t.Append(tr);
 
@@ -357,13 +361,14 @@ namespace LORLARIA.WordReport
 
                 t_tblCell = new W.TableCell(
                     getTextObsDetails("".PadLeft(10), false, true, false, "")
-                    , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                    , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
 
                     );
 
 
                 t_tblCell.TableCellProperties = new W.TableCellProperties();
                 t_tblCell.TableCellProperties = TableBordersCorr;
+                t_tblCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
 
                 if (!string.IsNullOrEmpty(TableStyleId))
                 {
@@ -421,7 +426,6 @@ namespace LORLARIA.WordReport
                 var style = new W.TableStyle() { Val = TableStyleId };
 
                 tRptProperty.Append(style);
-                t.Append(tRptProperty);
                 t.Append(tr);
 
                 tr = new W.TableRow();
@@ -431,12 +435,13 @@ namespace LORLARIA.WordReport
                 cell3.VerticalMerge = new W.VerticalMerge() { Val = W.MergedCellValues.Continue };
                 t_tblCell = new W.TableCell(
                     getTextObsDetails("".PadLeft(10), false, true, false, "")
-                    , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                    , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
 
                     );
 
                 t_tblCell.TableCellProperties = new W.TableCellProperties();
                 t_tblCell.TableCellProperties = cell3;
+                t_tblCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
 
                 if (!string.IsNullOrEmpty(TableStyleId))
                 {
@@ -453,13 +458,14 @@ namespace LORLARIA.WordReport
 
                 t_tblCell = new W.TableCell(
                     getTextObsDetails(LstCorrecive.dbCorrectiveDescription + "".PadLeft(10), false, true, false, StyleSource.StyleType.RC)
-                    , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                    , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
 
                     );
 
 
                 t_tblCell.TableCellProperties = new W.TableCellProperties();
                 t_tblCell.TableCellProperties = cell4;
+                t_tblCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
 
                 if (!string.IsNullOrEmpty(TableStyleId))
                 {
@@ -474,7 +480,6 @@ namespace LORLARIA.WordReport
                 var styleobs = new W.TableStyle() { Val = TableStyleId };
 
                 TableObsDetailCorr.Append(styleobs);
-                t.Append(TableObsDetailCorr);
                 t.Append(tr);
                 
 
@@ -494,7 +499,7 @@ namespace LORLARIA.WordReport
                              t_tblCell = new W.TableCell(
 
                         getTextObsDetails(bLAnswerSet.dbScaleShortText + "".PadLeft(10), false, true, false, bLAnswerSet.dbScaleColor)
-                        , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                        , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
 
                         );
                         }
@@ -503,7 +508,7 @@ namespace LORLARIA.WordReport
                              t_tblCell = new W.TableCell(
 
                         getTextObsDetails(bLAnswerSet.dbScaleShortText + "".PadLeft(10), false, true, false, "")
-                        , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                        , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
 
                         );
                         }
@@ -513,7 +518,7 @@ namespace LORLARIA.WordReport
                          t_tblCell = new W.TableCell(
 
                     getTextObsDetails("".PadLeft(10), false, true, false, "")
-                    , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                    , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
 
                     );
                     }
@@ -523,7 +528,7 @@ namespace LORLARIA.WordReport
                     t_tblCell = new W.TableCell(
 
                         getTextObsDetails("".PadLeft(10), false, true, false, "")
-                        , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                        , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
 
                         );
                 }
@@ -548,6 +553,7 @@ namespace LORLARIA.WordReport
 
                 t_tblCell.TableCellProperties = new W.TableCellProperties();
                 t_tblCell.TableCellProperties = cellSpecDesc;
+                t_tblCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
 
                 if (!string.IsNullOrEmpty(TableStyleId))
                 {
@@ -561,7 +567,7 @@ namespace LORLARIA.WordReport
 
                 t_tblCell = new W.TableCell(
                     getTextParaMeterHeader("".PadLeft(10), true, true)
-                    , new W.TableProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
+                    , new W.TableCellProperties(new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa })
 
                     );
 
@@ -571,6 +577,7 @@ namespace LORLARIA.WordReport
 
                 t_tblCell.TableCellProperties = new W.TableCellProperties();
                 t_tblCell.TableCellProperties = cellProper;
+                t_tblCell.TableCellProperties.TableCellWidth = new W.TableCellWidth() { Width = "4500", Type = OXW.TableWidthUnitValues.Dxa };
 
                 if (!string.IsNullOrEmpty(TableStyleId))
                 {
@@ -585,7 +592,6 @@ namespace LORLARIA.WordReport
                 var cellstylespec = new W.TableStyle() { Val = TableStyleId };
 
                 cellproptitle.Append(cellstylespec);
-                t.Append(cellproptitle);
 
                 t.Append(tr);
             }
