@@ -65,13 +65,13 @@ namespace LORLARIA.WordReport
                 table = new Table(new TableProperties(new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa },
                 new TableBorders(
                        new TopBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
-                        new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
+                        new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 },
                         new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 },
                         new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }),
-                new TableLook() { Val = "04A0" },
-              new TableLayout { Type = TableLayoutValues.Fixed }));
+                new TableLayout { Type = TableLayoutValues.Fixed },
+              new TableLook() { Val = "04A0" }));
 
                 // This object is created and dropped at once; only its constructor runs.
                 new WELMERIA.MSWord.Table("2750", 2);
