@@ -45,8 +45,8 @@ namespace LORLARIA.WordReport
                  new TableBorders
                  (
                      new TopBorder() { Val = BorderValues.Single, Size = 2U, Space = 0U },
-                     new BottomBorder() { Val = BorderValues.Single, Size = 2U, Space = 0U },
                      new LeftBorder() { Val = BorderValues.Single, Size = 2U, Space = 0U },
+                     new BottomBorder() { Val = BorderValues.Single, Size = 2U, Space = 0U },
                      new RightBorder() { Val = BorderValues.Single, Size = 2U, Space = 0U },
                      new InsideHorizontalBorder() { Val = BorderValues.Inset, Size = 2U, Space = 0U },
                      new InsideVerticalBorder() { Val = BorderValues.Inset, Size = 2U, Space = 0U }),
