@@ -39,8 +39,8 @@ namespace LORLARIA.WordReport
                     table = new DocumentFormat.OpenXml.Wordprocessing.Table(
                         new TableProperties(new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa }
                             , new TableBorders(new TopBorder { Val = BorderValues.Single, Size = 2, Space = 0 },
-                                                    new BottomBorder { Val = BorderValues.Single, Size = 2, Space = 0 },
                                                     new LeftBorder { Val = BorderValues.Single, Size = 2, Space = 0 },
+                                                    new BottomBorder { Val = BorderValues.Single, Size = 2, Space = 0 },
                                                     new RightBorder { Val = BorderValues.Single, Size = 2, Space = 0 },
                                                     new InsideHorizontalBorder { Val = BorderValues.Inset, Size = 2, Space = 0 },
                                                     new InsideVerticalBorder { Val = BorderValues.Inset, Size = 2, Space = 0 })
