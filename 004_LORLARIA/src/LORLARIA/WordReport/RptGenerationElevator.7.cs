@@ -46,13 +46,13 @@ namespace LORLARIA.WordReport
                             Size = 2,
                             Space = 0,
                         },
-                        new BottomBorder
+                        new LeftBorder
                         {
                             Val = new EnumValue<BorderValues>(BorderValues.Single),
                             Size = 2,
                             Space = 0,
                         },
-                        new LeftBorder
+                        new BottomBorder
                         {
                             Val = new EnumValue<BorderValues>(BorderValues.Single),
                             Size = 2,
