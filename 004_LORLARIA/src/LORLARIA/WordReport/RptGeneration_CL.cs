@@ -44,8 +44,8 @@ namespace LORLARIA.WordReport
                    new W.TableProperties(
                    new W.TableWidth() { Width = "9500", Type = OXW.TableWidthUnitValues.Dxa }, new W.TableBorders(
                                new W.TopBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Single), Size = 2, Space = 0 },
-                               new W.BottomBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Single), Size = 2, Space = 0 },
                                new W.LeftBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Single), Size = 2, Space = 0 },
+                               new W.BottomBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Single), Size = 2, Space = 0 },
                                new W.RightBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Single), Size = 2, Space = 0 },
                                 new W.InsideHorizontalBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Inset), Size = 2, Space = 0 },
                                new W.InsideVerticalBorder() { Val = new EnumValue<W.BorderValues>(W.BorderValues.Inset), Size = 2, Space = 0 }),
