@@ -86,14 +86,14 @@ new Word.TableLook() { Val = "04A0" }));
             tableStyle2 = new Word.TableStyle() { Val = styleId };
             tp.Append(tableStyle2);
             tp.Append(new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa });
-            table.Append(tp);
+            table.GetFirstChild<Word.TableProperties>().TableStyle = (Word.TableStyle)tableStyle2.CloneNode(true);
             table.Append(tr);
             /////////////////
             //Frequency Rate
             /////////////////
             Word.TableCell tcValue;
             // tcpBase carries the label cell's style plus NoWrap. tcpBase1 carries only the value
-            // cell's style. Both are nested inside each cell's own properties rather than
+            // cell's style. Their settings are copied into each cell's own properties rather than
             // replacing them.
             Word.TableCellProperties tcpBase = new Word.TableCellProperties();
             Word.TableCellProperties tcpBase1 = new Word.TableCellProperties();
@@ -102,13 +102,13 @@ new Word.TableLook() { Val = "04A0" }));
             // that is 2200 dxa, well below the 9500 dxa table width, so the fixed layout decides
             // how the remaining width is shared. Labels come from the translation layer, and the
             // Portuguese text is the fallback when no translation is found.
-            tc = new Word.TableCell(getTextObsDetails(Translation.GetString("lblEaps_FrequencyRate", "Taxa de Frequência (Tf)") + " " + "".PadLeft(10), false, false, false) 
-                ,new Word.TableProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa }));
+            tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(Translation.GetString("lblEaps_FrequencyRate", "Taxa de Frequência (Tf)") + " " + "".PadLeft(10), false, false, false));
             // The value is rendered through string concatenation, so a null field becomes empty
             // text. The empty string padded to 10 characters appends ten trailing spaces after the
             // value, as it does for the label.
-            tcValue = new Word.TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTf + "" .PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })); //value
+            tcValue = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTf + "" .PadLeft(10), false, false, false)); //value
             if (tc.TableCellProperties == null)
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
@@ -125,11 +125,11 @@ new Word.TableLook() { Val = "04A0" }));
             }
             //CRC_74824 ENDS
             tcpBase.Append(new Word.NoWrap());
-            // On the first three data rows, the nested properties are appended whether or not a
+            // On the first three data rows, the settings are copied whether or not a
             // style id exists. In that case they hold only NoWrap for the label and nothing for
             // the value.
-            tc.TableCellProperties.Append(tcpBase);
-            tcValue.TableCellProperties.Append(tcpBase1);
+            tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
+            tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
             tcValue.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -141,7 +141,7 @@ new Word.TableLook() { Val = "04A0" }));
             tableStyle2 = new Word.TableStyle() { Val = styleId };
             tp.Append(tableStyle2);
             tp.Append(new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa });
-            table.Append(tp);
+            table.GetFirstChild<Word.TableProperties>().TableStyle = (Word.TableStyle)tableStyle2.CloneNode(true);
             table.Append(tr);
             //////////////////
             //Severity Rate
@@ -152,10 +152,10 @@ new Word.TableLook() { Val = "04A0" }));
             tcpBase = new Word.TableCellProperties();
             tcpBase1 = new Word.TableCellProperties();
             string strSaverityRate = Translation.GetString("lblEaps_SeverityRate", "Taxa de Gravidade (Tg)");
-            tc = new Word.TableCell(getTextObsDetails(strSaverityRate + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa }));
-            tcValue = new Word.TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTg + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })); //value
+            tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(strSaverityRate + "".PadLeft(10), false, false, false));
+            tcValue = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTg + "".PadLeft(10), false, false, false)); //value
             if (tc.TableCellProperties == null)
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
@@ -168,8 +168,8 @@ new Word.TableLook() { Val = "04A0" }));
                 tcpBase1.Append(tableStyle1);
             }
             tcpBase.Append(new Word.NoWrap());
-            tc.TableCellProperties.Append(tcpBase);
-            tcValue.TableCellProperties.Append(tcpBase1);
+            tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
+            tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             tr.Append(tc);
             tr.Append(tcValue);
             //Style Sheet Settings
@@ -177,7 +177,7 @@ new Word.TableLook() { Val = "04A0" }));
             tableStyle2 = new Word.TableStyle() { Val = styleId };
             tp.Append(tableStyle2);
             tp.Append(new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa });
-            table.Append(tp);
+            table.GetFirstChild<Word.TableProperties>().TableStyle = (Word.TableStyle)tableStyle2.CloneNode(true);
             table.Append(tr);
             //////////////////
             //Result
@@ -187,10 +187,10 @@ new Word.TableLook() { Val = "04A0" }));
             tcpBase = new Word.TableCellProperties();
             tcpBase1 = new Word.TableCellProperties();
             string strResult = Translation.GetString("lblEaps_IncidenceRate", "Taxa de Incidência Total (TiT)");
-            tc = new Word.TableCell(getTextObsDetails(strResult + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa }));
-            tcValue = new Word.TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIT + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })); //value
+            tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(strResult + "".PadLeft(10), false, false, false));
+            tcValue = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIT + "".PadLeft(10), false, false, false)); //value
             if (tc.TableCellProperties == null)
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
@@ -203,8 +203,8 @@ new Word.TableLook() { Val = "04A0" }));
                 tcpBase1.Append(tableStyle1);
             }
             tcpBase.Append(new Word.NoWrap());
-            tc.TableCellProperties.Append(tcpBase);
-            tcValue.TableCellProperties.Append(tcpBase1);
+            tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
+            tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
             tcValue.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -216,7 +216,7 @@ new Word.TableLook() { Val = "04A0" }));
             tableStyle2 = new Word.TableStyle() { Val = styleId };
             tp.Append(tableStyle2);
             tp.Append(new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa });
-            table.Append(tp);
+            table.GetFirstChild<Word.TableProperties>().TableStyle = (Word.TableStyle)tableStyle2.CloneNode(true);
             table.Append(tr);
 
             //Second Result
@@ -224,10 +224,10 @@ new Word.TableLook() { Val = "04A0" }));
             tcpBase = new Word.TableCellProperties();
             tcpBase1 = new Word.TableCellProperties();
             string strResult1 = Translation.GetString("lblEaps_IncidenceRateMortal", "Taxa de Incidência Mortal (TiM)");
-            tc = new Word.TableCell(getTextObsDetails(strResult1 + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa }));
-            tcValue = new Word.TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIM + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })); //value
+            tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(strResult1 + "".PadLeft(10), false, false, false));
+            tcValue = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIM + "".PadLeft(10), false, false, false)); //value
             if (tc.TableCellProperties == null)
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
@@ -240,8 +240,8 @@ new Word.TableLook() { Val = "04A0" }));
                 tcpBase1.Append(tableStyle1);
             }
             tcpBase.Append(new Word.NoWrap());
-            tc.TableCellProperties.Append(tcpBase);
-            tcValue.TableCellProperties.Append(tcpBase1);
+            tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
+            tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
             tcValue.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -253,22 +253,22 @@ new Word.TableLook() { Val = "04A0" }));
             tableStyle2 = new Word.TableStyle() { Val = styleId };
             tp.Append(tableStyle2);
             tp.Append(new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa });
-            table.Append(tp);
+            table.GetFirstChild<Word.TableProperties>().TableStyle = (Word.TableStyle)tableStyle2.CloneNode(true);
             table.Append(tr);
 
             //Third Result
             tr = new Word.TableRow();
             tcpBase = new Word.TableCellProperties();
             tcpBase1 = new Word.TableCellProperties();
-            // From this row on, NoWrap is added before the style check. The nested properties are
-            // attached only inside that check, so with an empty style id the label cell gets
+            // From this row on, NoWrap is added before the style check. The settings are copied
+            // only inside that check, so with an empty style id the label cell gets
             // neither NoWrap nor the style.
             tcpBase.Append(new Word.NoWrap());
             string strResult2 = Translation.GetString("lblEaps_NoofdayslostperAccident", "Nº de dias perdidos por acidente");
-            tc = new Word.TableCell(getTextObsDetails(strResult2 + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa }));
-            tcValue = new Word.TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })); //value
+            tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(strResult2 + "".PadLeft(10), false, false, false));
+            tcValue = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays + "".PadLeft(10), false, false, false)); //value
             if (tc.TableCellProperties == null)
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
@@ -279,10 +279,10 @@ new Word.TableLook() { Val = "04A0" }));
                 Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
                 tcpBase.Append(tableStyle);
                 tcpBase1.Append(tableStyle1);
-                // The nested properties are attached only when a style id exists. The vertical
+                // The settings are copied only when a style id exists. The vertical
                 // alignment below is set in both cases.
-                tc.TableCellProperties.Append(tcpBase);
-                tcValue.TableCellProperties.Append(tcpBase1);
+                tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
+                tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -295,7 +295,7 @@ new Word.TableLook() { Val = "04A0" }));
             tableStyle2 = new Word.TableStyle() { Val = styleId };
             tp.Append(tableStyle2);
             tp.Append(new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa });
-            table.Append(tp);
+            table.GetFirstChild<Word.TableProperties>().TableStyle = (Word.TableStyle)tableStyle2.CloneNode(true);
             table.Append(tr);
 
             //Fourth Result
@@ -304,10 +304,10 @@ new Word.TableLook() { Val = "04A0" }));
             tcpBase1 = new Word.TableCellProperties();
             tcpBase.Append(new Word.NoWrap());
             string strResult3 = Translation.GetString("lblEaps_LevelAccident", "Nível de sinistralidade");
-            tc = new Word.TableCell(getTextObsDetails(strResult3 + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa }));
-            tcValue = new Word.TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbStrAccidentLevel + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })); //value
+            tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(strResult3 + "".PadLeft(10), false, false, false));
+            tcValue = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(LstExecutionCaluculationResult[0].dbStrAccidentLevel + "".PadLeft(10), false, false, false)); //value
             if (tc.TableCellProperties == null)
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
@@ -318,8 +318,8 @@ new Word.TableLook() { Val = "04A0" }));
                 Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
                 tcpBase.Append(tableStyle);
                 tcpBase1.Append(tableStyle1);
-                tc.TableCellProperties.Append(tcpBase);
-                tcValue.TableCellProperties.Append(tcpBase1);
+                tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
+                tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -332,7 +332,7 @@ new Word.TableLook() { Val = "04A0" }));
             tableStyle2 = new Word.TableStyle() { Val = styleId };
             tp.Append(tableStyle2);
             tp.Append(new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa });
-            table.Append(tp);
+            table.GetFirstChild<Word.TableProperties>().TableStyle = (Word.TableStyle)tableStyle2.CloneNode(true);
             table.Append(tr);
             //Fifth Result
             tr = new Word.TableRow();
@@ -340,10 +340,10 @@ new Word.TableLook() { Val = "04A0" }));
             tcpBase1 = new Word.TableCellProperties();
             tcpBase.Append(new Word.NoWrap());
             string strResult4 = Translation.GetString("lblEaps_LevelOFRisk", "Nível de risco");
-            tc = new Word.TableCell(getTextObsDetails(strResult4 + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa }));
-            tcValue = new Word.TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbStrRiskLevel + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })); //value
+            tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(strResult4 + "".PadLeft(10), false, false, false));
+            tcValue = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(LstExecutionCaluculationResult[0].dbStrRiskLevel + "".PadLeft(10), false, false, false)); //value
             if (tc.TableCellProperties == null)
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
@@ -354,8 +354,8 @@ new Word.TableLook() { Val = "04A0" }));
                 Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
                 tcpBase.Append(tableStyle);
                 tcpBase1.Append(tableStyle1);
-                tc.TableCellProperties.Append(tcpBase);
-                tcValue.TableCellProperties.Append(tcpBase1);
+                tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
+                tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -368,7 +368,7 @@ new Word.TableLook() { Val = "04A0" }));
             tableStyle2 = new Word.TableStyle() { Val = styleId };
             tp.Append(tableStyle2);
             tp.Append(new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa });
-            table.Append(tp);
+            table.GetFirstChild<Word.TableProperties>().TableStyle = (Word.TableStyle)tableStyle2.CloneNode(true);
             table.Append(tr);
             //Sixth Result
             tr = new Word.TableRow();
@@ -376,10 +376,10 @@ new Word.TableLook() { Val = "04A0" }));
             tcpBase1 = new Word.TableCellProperties();
             tcpBase.Append(new Word.NoWrap());
             string strResult5 = Translation.GetString("lblEaps_RiskValueation", "Valoração do Risco");
-            tc = new Word.TableCell(getTextObsDetails(strResult5 + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa }));
-            tcValue = new Word.TableCell(getTextObsDetails(LstExecutionCaluculationResult[0].dbRiskLevel + "".PadLeft(10), false, false, false)
-                , new Word.TableProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })); //value
+            tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(strResult5 + "".PadLeft(10), false, false, false));
+            tcValue = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "700", Type = Word.TableWidthUnitValues.Dxa })
+                , getTextObsDetails(LstExecutionCaluculationResult[0].dbRiskLevel + "".PadLeft(10), false, false, false)); //value
             if (tc.TableCellProperties == null)
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
@@ -390,8 +390,8 @@ new Word.TableLook() { Val = "04A0" }));
                 Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
                 tcpBase.Append(tableStyle);
                 tcpBase1.Append(tableStyle1);
-                tc.TableCellProperties.Append(tcpBase);
-                tcValue.TableCellProperties.Append(tcpBase1);
+                tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
+                tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -404,7 +404,7 @@ new Word.TableLook() { Val = "04A0" }));
             tableStyle2 = new Word.TableStyle() { Val = styleId };
             tp.Append(tableStyle2);
             tp.Append(new Word.TableWidth() { Width = "9500", Type = Word.TableWidthUnitValues.Dxa });
-            table.Append(tp);
+            table.GetFirstChild<Word.TableProperties>().TableStyle = (Word.TableStyle)tableStyle2.CloneNode(true);
             table.Append(tr);        
             // The finished table is inserted into the document, followed by mypara. Rows appended
             // to table after this point would still be part of the output, since the same object
