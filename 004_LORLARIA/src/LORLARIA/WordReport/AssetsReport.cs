@@ -515,9 +515,8 @@ namespace LORLARIA.WordReport
                 tr.Append(tc);
             }
 
-            // The row properties are appended after the cells. This places trPr after the tc
-            // elements in the header row.
-            tr.Append(tp);
+            // The row properties are placed before the cells of the header row.
+            tr.PrependChild(tp);
 
             table.Append(tr);
 
@@ -544,7 +543,7 @@ namespace LORLARIA.WordReport
                     tc.Append(pr);
                     tr.Append(tc);
                 }
-                tr.Append(tp);
+                tr.PrependChild(tp);
                 table.Append(tr);
             }
 
