@@ -393,7 +393,7 @@ namespace LORLARIA.WordReport
                                             DocumentFormat.OpenXml.Wordprocessing.TableStyle docsplittblstyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle { Val = "TableDemo" };
                                             TableProperties docsplittblprop = new TableProperties();
                                             docsplittblprop.Append(docsplittblstyle);
-                                            tablestyle.Append(docsplittblprop);
+                                            tablestyle.GetFirstChild<TableProperties>().TableStyle = (DocumentFormat.OpenXml.Wordprocessing.TableStyle)docsplittblstyle.CloneNode(true);
 
                                             TableStyleTableRow1 = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
                                         }
