@@ -1046,7 +1046,7 @@ namespace LORLARIA.WordReport
 
                         TableStyle tblProp_Style = new TableStyle() { Val = "Calculation" };
                         TableProperties tblProp = new TableProperties(tblProp_Style);
-                        mytable.Append(tblProp);
+                        mytable.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tblProp_Style.CloneNode(true);
 
                         foreach (ChartCalculation data in CheckList_Consolidation)
                         {
