@@ -190,24 +190,7 @@ namespace LORLARIA.WordReport
                     tcp1.Append(gSpan);
                     tcp1.Append(Nowrap);
                     tcp1.Append(verticalAlignment);
-                    // A table style is attached only when the "TableScale" style id was found;
-                    // without it the cells fall back to the default look.
-                    if (!string.IsNullOrEmpty(tabstyleid))
-                    {
-
-                        TableStyle tablestyle = new TableStyle() { Val = tabstyleid };
-
-                        tabstyle = tablestyle;
-
-                        tcp1.Append(tabstyle);
-                        if (tc1.TableCellProperties == null)
-                        {
-                            tc1.TableCellProperties = new TableCellProperties();
-                        }
-
-
-                    }
-                    tc1.Append(tcp1);
+                    tc1.PrependChild(tcp1);
                     tr.Append(tc1);
                     // Appended new Column for Header for Numbering =================================================================================================== Starts
 
