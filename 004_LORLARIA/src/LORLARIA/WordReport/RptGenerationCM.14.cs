@@ -157,18 +157,7 @@ namespace LORLARIA.WordReport
                    tableCellProperties1.Append(gridSpan1);
                    tableCellProperties1.Append(noWrap);
                    tableCellProperties1.Append(tableCellVerticalAlignment);
-
-                   if (!string.IsNullOrEmpty(TableStyleID))
-                   {
-
-                       tableStyle1 = new TableStyle() { Val = TableStyleID };
-                       tableCellProperties1.Append(tableStyle1);
-                       if (tc1.TableCellProperties == null)
-                       {
-                           tc1.TableCellProperties = new TableCellProperties();
-                       }
-                   }
-                   tc1.Append(tableCellProperties1);
+                   tc1.PrependChild(tableCellProperties1);
 
                    tr1.Append(tc1);
 
