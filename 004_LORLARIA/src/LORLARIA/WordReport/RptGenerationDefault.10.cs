@@ -204,20 +204,7 @@ namespace LORLARIA.WordReport
                     tableCellProperties.Append(NoWrap);
                     tableCellProperties.Append(tblvalign);
 
-                    // The style is applied to cells only when "TableScale" resolved to a style id;
-                    // otherwise the cells keep their default formatting.
-                    if (!string.IsNullOrEmpty(TableStyle))
-                    {
-                        Word.TableStyle objTableStyle = new Word.TableStyle() { Val = TableStyle };
-                        tableCellProperties.Append(objTableStyle);
-
-                        if (tablecell.TableCellProperties == null)
-                        {
-                            tablecell.TableCellProperties = new TableCellProperties();
-                        }
-                    }
-
-                    tablecell.Append(tableCellProperties);
+                    tablecell.PrependChild(tableCellProperties);
                     tablerow.Append(tablecell);
 
                     // The style goes into the table's own properties.
