@@ -161,22 +161,9 @@ namespace LORLARIA.WordReport
                     tableCellProperties.Append(gridSpanColumn);
                     tableCellProperties.Append(noColumnWrap);
                     tableCellProperties.Append(tableCellVerticalAlignment);
-                    // The cell-level style is only added when the "TableScale" style id resolves.
-                    // The table-level TableStyle further down is appended even when that id is
-                    // empty.
-                    if (!string.IsNullOrEmpty(strYesNoStyleName))
-                    {
-                        TableStyle tableStyle1 = new TableStyle() { Val = strYesNoStyleName };
-                        tableCellProperties.Append(tableStyle1);
-                    }
-                    // getTextParaMeterHeader may return a cell without properties. They are
-                    // created here so the vertical alignment can be set without a null reference.
-                    if (tableCell.TableCellProperties == null)
-                    {
-                        tableCell.TableCellProperties = new TableCellProperties();
-                    }
-                    tableCell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
-                    tableCell.Append(tableCellProperties);
+                    // The table-level TableStyle further down is set even when the "TableScale"
+                    // style id is empty.
+                    tableCell.TableCellProperties = tableCellProperties;
                     tableRow.Append(tableCell);
                     // The style goes into the table's own properties.
                     table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = strYesNoStyleName };
