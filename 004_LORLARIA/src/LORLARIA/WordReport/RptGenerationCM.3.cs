@@ -138,7 +138,7 @@ namespace LORLARIA.WordReport
             {
                 DocumentFormat.OpenXml.Wordprocessing.TableStyle tblS = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
             }
-            th.Append(tcp);
+            th.PrependChild(tcp);
             tr.Append(th);
             /* Row 1 Header*/
             //Create first row
