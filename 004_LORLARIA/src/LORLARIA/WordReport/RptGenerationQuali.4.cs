@@ -72,7 +72,7 @@ namespace LORLARIA.WordReport
                 tableStyle = new TableStyle() { Val = tableStyleId };
                 _dcp.Append(tableStyle);
             }
-            _dc.Append(_dcp);
+            _dc.PrependChild(_dcp);
             _dr.Append(_dc);
 
             TableProperties tableProperties2 = new TableProperties();
