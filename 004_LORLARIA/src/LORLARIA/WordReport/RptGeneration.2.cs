@@ -916,7 +916,7 @@ namespace LORLARIA.WordReport
                                                     tableCellProperties2.Append(gridSpan);
                                                     tableCellProperties2.Append(noWrap);
                                                     tableCellProperties2.Append(tableCellVerticalAlignment2);
-                                                    headerCell.Append(tableCellProperties2);
+                                                    headerCell.PrependChild(tableCellProperties2);
                                                     headerRow.Append(headerCell);
                                                     tble.Append(headerRow);
                                                 }
@@ -941,7 +941,7 @@ namespace LORLARIA.WordReport
                                                                 Color = "auto",
                                                                 Fill = StyleDataSource.TableHeader.StyleParagraphProperties.Shading.Fill
                                                             };
-                                                            headerCell.Append(tprop);
+                                                            headerCell.PrependChild(tprop);
                                                         }
                                                         headerRow.Append(headerCell);
                                                         u = u + 1;
@@ -979,7 +979,7 @@ namespace LORLARIA.WordReport
                                                                 Color = "auto",
                                                                 Fill = StyleDataSource.TableContent.StyleParagraphProperties.Shading.Fill
                                                             };
-                                                            template.Append(tprop);
+                                                            template.PrependChild(tprop);
                                                         }
                                                         tablerow1.Append(template);
                                                     }
@@ -1012,7 +1012,7 @@ namespace LORLARIA.WordReport
                                                                         Color = "auto",
                                                                         Fill = StyleDataSource.TableContent.StyleParagraphProperties.Shading.Fill
                                                                     };
-                                                                    hi.Append(tprop);
+                                                                    hi.PrependChild(tprop);
                                                                 }
                                                                 tablerow1.Append(hi);
                                                             }
