@@ -115,8 +115,8 @@ public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageV
                     TableStyle tStyle2 = new TableStyle() { Val = strStyleId };
                     tcp1.Append(tStyle1);
                     tcp2.Append(tStyle2);
-                    tc.Append(tcp1);
-                    tc2.Append(tcp2);
+                    tc.TableCellProperties.Append(tcp1.ChildElements.Select(e => e.CloneNode(true)));
+                    tc2.TableCellProperties.Append(tcp2.ChildElements.Select(e => e.CloneNode(true)));
                 }
                 if (tc.TableCellProperties == null)
                 {
