@@ -99,7 +99,7 @@ namespace LORLARIA.WordReport
                                 Line = StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Line
                             };
 
-                            paragraphProperties1.Append(new OpenXmlElement[] { spacingBetweenLines1 });
+                            paragraphProperties1.SpacingBetweenLines = spacingBetweenLines1;
                         }
                     }
                     if (StyleDataSource.TableHeader.StyleRunProperties != null)
@@ -129,8 +129,8 @@ namespace LORLARIA.WordReport
                 }
             }
 
-            // Bold is added to the run properties as an extra child rather than through the Bold
-            // property. This works whether or not style values were set above.
+            // Bold is set through the Bold property, so it takes its place among any style values
+            // set above. This works whether or not they were set.
             if (Isbold)
             {
                 if (run.RunProperties == null)
@@ -139,7 +139,7 @@ namespace LORLARIA.WordReport
 
                 }
                 Bold bold = new Bold();
-                run.RunProperties.Append(new OpenXmlElement[] { bold });
+                run.RunProperties.Bold = bold;
 
 
             }
