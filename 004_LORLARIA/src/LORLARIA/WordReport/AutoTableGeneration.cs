@@ -327,7 +327,7 @@ namespace LORLARIA.WordReport
                     // Every second-header cell is bold, whatever pBold says.
                     if (run1.RunProperties == null) { run1.RunProperties = new RunProperties(); }
                     Bold Bold = new Bold();
-                    run1.RunProperties.Append(Bold);
+                    run1.RunProperties.Bold = Bold;
                 }
             }
             else
