@@ -238,10 +238,9 @@ namespace LORLARIA.WordReport
 
             if (bottomBorders)
             {
-                ParagraphBorders paragraphBorders = new ParagraphBorders();
+                ParagraphBorders paragraphBorders = paragraphProperties1.GetFirstChild<ParagraphBorders>() ?? paragraphProperties1.AppendChild(new ParagraphBorders());
                 BottomBorder bottomBorder = new BottomBorder() { Val = BorderValues.Single, Color = "auto", Size = 6, Space = 1 };
                 paragraphBorders.Append(bottomBorder);
-                paragraphProperties1.Append(paragraphBorders);
             }
 
             if (IsHeader)
