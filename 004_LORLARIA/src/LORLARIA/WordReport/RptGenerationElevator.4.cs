@@ -143,6 +143,15 @@ namespace LORLARIA.WordReport
                             iCurrentRow = objObsSet.dbRowNumber;
                         }
 
+                        // Without column headers a change of row number closes the current row.
+                        if (intHeaderCount == 0 && iCurrentRow != objObsSet.dbRowNumber)
+                        {
+                            table.Append(tr);
+                            i = 0;
+                            tr = new TableRow();
+                            iCurrentRow = objObsSet.dbRowNumber;
+                        }
+
                         if (iCurrentRow == objObsSet.dbRowNumber)
                         {
                             TableCell tc = new TableCell(getTextObsDetails(objObsSet.dbObservationText.ToString(), false, false, false));
