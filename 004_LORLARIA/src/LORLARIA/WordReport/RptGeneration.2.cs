@@ -965,6 +965,15 @@ namespace LORLARIA.WordReport
                                                         tablerow1 = new Wordprocessing.TableRow();
                                                         rownumber = objObser.dbRowNumber;
                                                     }
+                                                    // Without column headers a change of row number
+                                                    // closes the current row.
+                                                    if (u == 0 && rownumber != objObser.dbRowNumber)
+                                                    {
+                                                        tble.Append(tablerow1);
+                                                        o = 0;
+                                                        tablerow1 = new Wordprocessing.TableRow();
+                                                        rownumber = objObser.dbRowNumber;
+                                                    }
                                                     if (rownumber == objObser.dbRowNumber)
                                                     {
                                                         var template = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsDetails(objObser.dbObservationText.ToString(), false, false, false, ""));
