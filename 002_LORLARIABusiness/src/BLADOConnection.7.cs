@@ -325,21 +325,7 @@ namespace LORLARIA.Business
                 TaskDetails objTask;
                 if (ds.Tables != null && ds.Tables.Count > 0)
                 {
-                    tasklist = ds.Tables[0].AsEnumerable().OrderBy(item => item.Field<long>("ID")).Select(item => new TaskDetails
-                    {
-                        ID = item.Field<long>("ID"),
-                        ID_TM_Task = item.Field<long>("ID_TM_Task"),
-                        Description = item.Field<string>("Description"),
-                        ImageName = item.Field<string>("ImageName"),
-                        ImageId = item.Field<string>("ImageID"),
-                        ImageCount = item.Field<int>("ImageCount"),
-                        ImagePath = (item.Field<string>("ImageID") == null) ? string.Empty : TaskManager.Utility.GetFilePath(item.Field<string>("ImageID"), TaskManager.Utility.FileType.TaskManager),
-                        CreationDate = item.Field<DateTime>("CreationDate"),
-                        CreatedUser = item.Field<string>("CreatedUser"),
-                        CreateUserId_External = item.Field<long?>("CreateUserId_External"),
-                        CreateUserId_Internal = item.Field<long?>("CreateUserId_Internal"),
-                        ParentId = item.Field<long?>("ParentId")
-                    }).ToList();
+                    tasklist = ds.Tables[0].AsEnumerable().OrderBy(item => item.Field<long>("ID")).Select(ToTaskDetails).ToList();
                 }
 
                 // Only entries tied to a task with at least one image are returned; entries with
@@ -438,21 +424,7 @@ namespace LORLARIA.Business
                 DataSet ds = adoConnection.GetAllTaskDetails(ID_TM_Task, ParentId);
                 List<TaskDetails> tasklist = new List<TaskDetails>();
                 // Newest entries first by descending ID.
-                tasklist = ds.Tables[0].AsEnumerable().OrderByDescending(item => item.Field<long>("ID")).Select(item => new TaskDetails
-                {
-                    ID = item.Field<long>("ID"),
-                    ID_TM_Task = item.Field<long>("ID_TM_Task"),
-                    Description = item.Field<string>("Description"),
-                    ImageName = item.Field<string>("ImageName"),
-                    ImageId = item.Field<string>("ImageID"),
-                    ImageCount = item.Field<int>("ImageCount"),
-                    ImagePath = (item.Field<string>("ImageID") == null) ? string.Empty : TaskManager.Utility.GetFilePath(item.Field<string>("ImageID"), TaskManager.Utility.FileType.TaskManager),
-                    CreationDate = item.Field<DateTime>("CreationDate"),
-                    CreatedUser = item.Field<string>("CreatedUser"),
-                    CreateUserId_External = item.Field<long?>("CreateUserId_External"),
-                    CreateUserId_Internal = item.Field<long?>("CreateUserId_Internal"),
-                    ParentId = item.Field<long?>("ParentId"),    
-                }).ToList();
+                tasklist = ds.Tables[0].AsEnumerable().OrderByDescending(item => item.Field<long>("ID")).Select(ToTaskDetails).ToList();
                 // ParentId 0 means top level: only entries with no parent are kept, which drops
                 // image child rows.
                 if (ParentId == 0)
@@ -466,6 +438,28 @@ namespace LORLARIA.Business
                 throw ex;
             }
 
+        }
+
+        /// <summary>
+        /// One task-details row of GetAllTaskDetails as a TaskDetails, its image path resolved.
+        /// </summary>
+        private static TaskDetails ToTaskDetails(DataRow item)
+        {
+            return new TaskDetails
+            {
+                ID = item.Field<long>("ID"),
+                ID_TM_Task = item.Field<long>("ID_TM_Task"),
+                Description = item.Field<string>("Description"),
+                ImageName = item.Field<string>("ImageName"),
+                ImageId = item.Field<string>("ImageID"),
+                ImageCount = item.Field<int>("ImageCount"),
+                ImagePath = (item.Field<string>("ImageID") == null) ? string.Empty : TaskManager.Utility.GetFilePath(item.Field<string>("ImageID"), TaskManager.Utility.FileType.TaskManager),
+                CreationDate = item.Field<DateTime>("CreationDate"),
+                CreatedUser = item.Field<string>("CreatedUser"),
+                CreateUserId_External = item.Field<long?>("CreateUserId_External"),
+                CreateUserId_Internal = item.Field<long?>("CreateUserId_Internal"),
+                ParentId = item.Field<long?>("ParentId"),
+            };
         }
 
         /// <summary>
