@@ -7,9 +7,6 @@ namespace LORLARIA.Entity
 
     public partial class PI_DORBEBEXScoreConfiguration
     {
-        /// <summary>
-        /// The class name differs from the file name.
-        /// </summary>
         public long ID { get; set; }
         public Nullable<int> ScoreConfigurationType { get; set; }
         public Nullable<int> ID_PI_ComparisonType { get; set; }

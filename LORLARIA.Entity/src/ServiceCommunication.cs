@@ -7,9 +7,6 @@ namespace LORLARIA.Entity
 
     public partial class ServiceCommunication
     {
-        /// <summary>
-        /// The class name differs from the file name.
-        /// </summary>
         public long ID { get; set; }
         public Nullable<long> ID_PI_Entity { get; set; }
         public Nullable<long> ID_PI_ContractMaster { get; set; }

@@ -7,9 +7,6 @@ namespace LORLARIA.Entity
 
     public partial class ServiceCommunicationTemplate
     {
-        /// <summary>
-        /// The class name differs from the file name.
-        /// </summary>
         public long ID { get; set; }
         public long ID_BUSINESSVERTICALS { get; set; }
         public string TemplateDescription { get; set; }

@@ -7,9 +7,6 @@ namespace LORLARIA.Entity
 
     public partial class TaskType
     {
-        /// <summary>
-        /// The class name differs from the file name.
-        /// </summary>
         public long ID { get; set; }
         public string TaskDesc { get; set; }
         public Nullable<bool> IsDefault { get; set; }

@@ -9,7 +9,7 @@ namespace LORLARIA.Entity
 	{
 	    public long ID { get; set; }
 	    /// <summary>
-	    /// The class name differs from the file name. Same shape as UserEntity, but it points to an
+	    /// Same shape as UserEntity, but it points to an
 	    /// establishment.
 	    /// </summary>
 	    public int EmployeeId_CH_tblEmployeeBasics { get; set; }
