@@ -1393,7 +1393,7 @@ namespace LORLARIA.WordReport
         /// </summary>
         private PdfPRow AppendTableData(System.Data.DataTable dataTable)
         {
-            this.font = style.GetFont(8);
+            this.font = style.GetFont(PDFStyle.SMALL_ITALIC);
             PdfPTable table = new PdfPTable(dataTable.Columns.Count);
             foreach (DataColumn item in dataTable.Columns)
             {
@@ -1463,7 +1463,7 @@ namespace LORLARIA.WordReport
         }
         private PdfPRow AppendObservations(string observations)
         {
-            this.font = style.GetFont(8);
+            this.font = style.GetFont(PDFStyle.SMALL_ITALIC);
             PdfPCell cell = new PdfPCell(new Phrase(observations, this.font));
             cell.Border = this.borderStyle;
             cell.Colspan = this.baseTableColumns;
@@ -1473,7 +1473,7 @@ namespace LORLARIA.WordReport
         }
         private PdfPRow AppendFreeText(ReportDataAnswers Freetext)
         {
-            this.font = style.GetFont(8);
+            this.font = style.GetFont(PDFStyle.SMALL_ITALIC);
             // Eight leading spaces indent the free-text line under its question, in the form
             // "Description : Observation".
             PdfPCell cell = new PdfPCell(new Phrase("        " + Freetext.Description + " : " + Freetext.Observation, this.font));

@@ -65,9 +65,9 @@ namespace LORLARIA.WordReport
                     return iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.HELVETICA, 9, new iTextSharp.text.BaseColor(WelmeriaPDFGenerate.getColor(objFormat.lstHeaders[2].FONTCOLOR)));
                 case 6:
                     return iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.HELVETICA, 9);
-                case 7:
+                case NORMAL:
                     return iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.HELVETICA, 9);
-                case 8:
+                case SMALL_ITALIC:
                     return iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.HELVETICA, 8, iTextSharp.text.Font.ITALIC);
                 default:
                     return iTextSharp.text.FontFactory.GetFont(iTextSharp.text.FontFactory.HELVETICA, 9);                
@@ -110,7 +110,7 @@ namespace LORLARIA.WordReport
                     cell.BackgroundColor = new iTextSharp.text.BaseColor(WelmeriaPDFGenerate.getColor(objFormat.lstHeaders[2].BACKGROUNDCOLOR));
                     cell.VerticalAlignment = Element.ALIGN_MIDDLE;
                     break;
-                case 7:
+                case NORMAL:
                     cell.VerticalAlignment = Element.ALIGN_MIDDLE;
                     break;
                 default:

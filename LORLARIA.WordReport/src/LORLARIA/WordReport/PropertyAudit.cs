@@ -971,7 +971,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
         /// </summary>
         private PdfPRow AppendObservations(string observations)
         {
-            font = style.GetFont(8);
+            font = style.GetFont(PropertyAuditStyle.SMALL_ITALIC);
 
             PdfPCell[] cells = InitializeCellArray(baseTableColumns);
             PdfPCell cell = new PdfPCell(new Phrase(observations, font));
@@ -987,7 +987,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
         /// </summary>
         private PdfPRow AppendFreeText(ReportDataAnswers Freetext)
         {
-            font = style.GetFont(7);
+            font = style.GetFont(PropertyAuditStyle.NORMAL);
 
             PdfPCell[] cells = InitializeCellArray(baseTableColumns);
             // A null Observation concatenates as an empty string, which leaves "Description : ".
