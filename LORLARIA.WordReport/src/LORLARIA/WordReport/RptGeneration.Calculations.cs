@@ -99,8 +99,8 @@ namespace LORLARIA.WordReport
                   new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center });
             if (!string.IsNullOrEmpty(s_TableStyleDesignCalculation))
             {
-                TableStyle tablestyle_Struck = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablecellproperties_2.Append(tablestyle_Struck);
+                TableStyle tableStyleDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
+                tablecellproperties_2.Append(tableStyleDesignCalculation);
             }
             tc1.PrependChild(tablecellproperties_2);
 

@@ -119,7 +119,7 @@ namespace LORLARIA.WordReport
         public static Paragraph getTextObsDetails(string pText, Boolean pBold = false, Boolean p_ceteralign = false, Boolean p_Rightalign = false, string p_Color = "")
         {
             DocumentFormat.OpenXml.Wordprocessing.Paragraph par = new Paragraph();
-            string drtuom = string.Empty;
+            string styleId = string.Empty;
             DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties paraph2 = new ParagraphProperties();
             DocumentFormat.OpenXml.Wordprocessing.SpacingBetweenLines spaceLine2 = new SpacingBetweenLines()
             {
@@ -177,7 +177,7 @@ namespace LORLARIA.WordReport
         public static DocumentFormat.OpenXml.Wordprocessing.Paragraph getTextObsDetails(string pText, Boolean pBold, Boolean p_ceteralign, Boolean p_Rightalign,WELMERIA.MSWord.StyleSource.StyleType pStyle)
         {
             DocumentFormat.OpenXml.Wordprocessing.Paragraph par = new Paragraph();
-            string drtuom = string.Empty;
+            string styleId = string.Empty;
             Text text4;
 
             DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties paraph2 = new ParagraphProperties();
@@ -187,8 +187,8 @@ namespace LORLARIA.WordReport
             };
             paraph2.Append(spaceLine2);
 
-            drtuom = WELMERIA.MSWord.StyleSource.GetStyleId(pStyle);
-            DocumentFormat.OpenXml.Wordprocessing.ParagraphStyleId paragraphStyleId7 = new ParagraphStyleId() { Val = drtuom };
+            styleId = WELMERIA.MSWord.StyleSource.GetStyleId(pStyle);
+            DocumentFormat.OpenXml.Wordprocessing.ParagraphStyleId paragraphStyleId7 = new ParagraphStyleId() { Val = styleId };
             paraph2.ParagraphStyleId = paragraphStyleId7;
             DocumentFormat.OpenXml.Wordprocessing.Run run3 = new Run();
             text4 = new Text(pText);            

@@ -22,37 +22,37 @@ namespace LORLARIA.WordReport
         /// </summary>
         public bool DetailBookmarkExistChecking(int pProjectId,int pTemplateId , string pTemplateName , bool MainReport,int pProjectObjectId)
         {
-                string  sTempOne, sTempTwo;
-                bool ReportOne;
+                string  sourceFile, destFile;
+                bool hasDetailBookmark;
                 // Only the part before the first dot is kept, so "Summary.v2.dotx" gives the copy
                 // name "Summary.docx".
                 string[] stemplateName = pTemplateName.Split('.');
 
                 // The target folder is the main report root plus project id then project object
                 // id, e.g. "...\12\40\".
-                sTempTwo = Utilities.GetFileType(Utilities.FileType.MainReport) + pProjectId.ToString() + "\\" + pProjectObjectId.ToString() + "\\";
+                destFile = Utilities.GetFileType(Utilities.FileType.MainReport) + pProjectId.ToString() + "\\" + pProjectObjectId.ToString() + "\\";
                 
-                sTempOne = Utilities.GetFileType(Utilities.FileType.Template) + pTemplateId + "_@" + pTemplateName;
-                sTempTwo = Utilities.GetFileType(sTempTwo) + pTemplateId + "_@" + stemplateName[0] + ".docx";
+                sourceFile = Utilities.GetFileType(Utilities.FileType.Template) + pTemplateId + "_@" + pTemplateName;
+                destFile = Utilities.GetFileType(destFile) + pTemplateId + "_@" + stemplateName[0] + ".docx";
 
                 // The converted copy must exist before it is opened for editing below.
-                TemplateConverter.ConvertDOTXtoDOCX.Convert(sTempOne, sTempTwo);
-                using (WordprocessingDocument dominatingDocument = WordprocessingDocument.Open(sTempTwo, true))
+                TemplateConverter.ConvertDOTXtoDOCX.Convert(sourceFile, destFile);
+                using (WordprocessingDocument wordDocument = WordprocessingDocument.Open(destFile, true))
                 {
-                    var body = dominatingDocument.MainDocumentPart.Document;
-                    DocumentFormat.OpenXml.OpenXmlElement ompost = Utilities.GetBookmarkPlace(dominatingDocument, "DETAILREPORT");
-                    dominatingDocument.Close();
+                    var body = wordDocument.MainDocumentPart.Document;
+                    DocumentFormat.OpenXml.OpenXmlElement detailBookmark = Utilities.GetBookmarkPlace(wordDocument, "DETAILREPORT");
+                    wordDocument.Close();
 
-                    if (ompost == null)
+                    if (detailBookmark == null)
                     {
-                        ReportOne = false;
+                        hasDetailBookmark = false;
                     }
                     else
                     {
-                        ReportOne = true;
+                        hasDetailBookmark = true;
                     }
                 }
-                return ReportOne;
+                return hasDetailBookmark;
 
         }
 

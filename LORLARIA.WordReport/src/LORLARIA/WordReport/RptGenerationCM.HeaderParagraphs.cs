@@ -19,49 +19,49 @@ namespace LORLARIA.WordReport
         static string GetColor(long icnt)
         {
            
-            string imageCaptionText = "#5f497a";
+            string colorHex = "#5f497a";
             if (icnt == 1)
             {
-                imageCaptionText = "#ff0000";
+                colorHex = "#ff0000";
             }
             else if (icnt == 2)
             {
-                imageCaptionText = "#ff9900";
+                colorHex = "#ff9900";
             }
             else if (icnt == 3)
             {
-                imageCaptionText = "#943634";
+                colorHex = "#943634";
             }
             else if (icnt == 4)
             {
-                imageCaptionText = "#4f6228";
+                colorHex = "#4f6228";
             }
             else if (icnt == 5)
             {
-                imageCaptionText = "#ff6600";
+                colorHex = "#ff6600";
             }
             else if (icnt == 6)
             {
-                imageCaptionText = "#943634";
+                colorHex = "#943634";
             }
             else if (icnt == 7)
             {
-                imageCaptionText = "#00b050";
+                colorHex = "#00b050";
             }
             else if (icnt == 8)
             {
-                imageCaptionText = "#7030a0";
+                colorHex = "#7030a0";
             }
             else if (icnt == 9)
             {
-                imageCaptionText = "#365f91";
+                colorHex = "#365f91";
             }
             if (icnt > 9)
             {
                 icnt = 1;
 
             }
-            return imageCaptionText;
+            return colorHex;
 
         }
 

@@ -32,31 +32,31 @@ namespace LORLARIA.WordReport
           // size of 2 is in eighths of a point, which gives a quarter-point line.
           Table table = new Table(new TableProperties(new TableWidth() { Width = "2800", Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = (uint)2, Space = (uint)0 }, new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = (uint)2, Space = (uint)0 }, new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = (uint)2, Space = (uint)0 }), new TableLayout() { Type = TableLayoutValues.Fixed }, new TableLook() { Val = "04A0" }));
          Run run= new Run();
-          TableCellProperties tableCellPropertiesHeader  = new TableCellProperties();
-          TableCellProperties tableCellPropertiesCarryForwardvitals=new TableCellProperties();
-          TableRow tableRowsVitals = new TableRow();
+          TableCellProperties rangeCellProperties  = new TableCellProperties();
+          TableCellProperties descriptionCellProperties=new TableCellProperties();
+          TableRow tableRow = new TableRow();
           string tableStyleId = StyleSource.GetTableStyleId("TableCalculation3");
-          TableStyle tableStyleTableCellPropertiesHeader = new TableStyle() { Val = tableStyleId };
-          TableStyle tableStyleTableCellPropertiesCarryForwardVitals = new TableStyle() { Val = tableStyleId };
-          TableProperties tablePropertiesCarryForwardVitals = new TableProperties();
+          TableStyle rowTableStyle = new TableStyle() { Val = tableStyleId };
+          TableStyle descriptionTableStyle = new TableStyle() { Val = tableStyleId };
+          TableProperties rowTableProperties = new TableProperties();
           // If the list is empty, the table still gets inserted, with no rows.
           foreach(var header in LstExecutionCorrectiveList)
           {
             // New style and property elements are created on every pass because an Open XML
             // element can have only one parent, and appending one that is already attached throws.
-            tableStyleTableCellPropertiesHeader  = new TableStyle() { Val = tableStyleId };
-            tablePropertiesCarryForwardVitals = new TableProperties();
-            tablePropertiesCarryForwardVitals.Append(tableStyleTableCellPropertiesHeader);
-            tableRowsVitals = new TableRow();
+            rowTableStyle  = new TableStyle() { Val = tableStyleId };
+            rowTableProperties = new TableProperties();
+            rowTableProperties.Append(rowTableStyle);
+            tableRow = new TableRow();
             // A row whose dbSno is 1 gets the emphasised style in both cells, so it shows as the
             // header row; the other rows use the plain style.
-            TableCell tableCellHeader = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(header.dbRange + "".PadLeft(10), (header.dbSno == 1 ? true : false), header.dbSno == 1 ? true : false));
-            TableCell tableCellCarryForwardVitals = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(header.dbDescription + "".PadLeft(10), (header.dbSno == 1 ? true : false), header.dbSno == 1 ? true : false, true));
-            tableRowsVitals.Append(tableCellHeader);
-            tableRowsVitals.Append(tableCellCarryForwardVitals);
+            TableCell rangeCell = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(header.dbRange + "".PadLeft(10), (header.dbSno == 1 ? true : false), header.dbSno == 1 ? true : false));
+            TableCell descriptionCell = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails(header.dbDescription + "".PadLeft(10), (header.dbSno == 1 ? true : false), header.dbSno == 1 ? true : false, true));
+            tableRow.Append(rangeCell);
+            tableRow.Append(descriptionCell);
             if (table.GetFirstChild<TableProperties>().TableStyle == null)
               table.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = tableStyleId };
-            table.Append(tableRowsVitals);
+            table.Append(tableRow);
 
           }
           paragraph.Append(run);

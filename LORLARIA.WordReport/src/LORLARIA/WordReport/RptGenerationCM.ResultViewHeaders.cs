@@ -322,11 +322,11 @@ namespace LORLARIA.WordReport
                 // The table style is set once in the table properties after all rows. This happens
                 // even when the list is empty, so an empty list still inserts a table with no rows.
                 tblheaderProp = new TableProperties();
-                TableStyle tableoutdemostyle = new TableStyle()
+                TableStyle tableStyle = new TableStyle()
                 {
                     Val = tablestylename1
                 };
-                table.GetFirstChild<TableProperties>().PrependChild<TableStyle>(tableoutdemostyle);
+                table.GetFirstChild<TableProperties>().PrependChild<TableStyle>(tableStyle);
                 // The table goes before the parent of the placeholder element, so the placeholder
                 // must already be attached to a parent. Its own paragraph stays in the document
                 // after the table.

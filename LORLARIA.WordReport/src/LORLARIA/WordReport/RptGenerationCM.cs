@@ -57,40 +57,40 @@ namespace LORLARIA.WordReport
         //CM2 MS Office Heading Assignment.
         public WELMERIA.MSWord.StyleSource.StyleType AssignHeading(int levelCount)
         {
-            WELMERIA.MSWord.StyleSource.StyleType ethodHead = WELMERIA.MSWord.StyleSource.StyleType.Normal;
+            WELMERIA.MSWord.StyleSource.StyleType styleType = WELMERIA.MSWord.StyleSource.StyleType.Normal;
             // Levels 1 to 9 map to the heading of the same number; zero, negative or above 9 fall
             // back to Normal.
             switch (levelCount)
             {
                 case 1:
-                    ethodHead = WELMERIA.MSWord.StyleSource.StyleType.Heading1;
+                    styleType = WELMERIA.MSWord.StyleSource.StyleType.Heading1;
                     break;
                 case 2:
-                    ethodHead = WELMERIA.MSWord.StyleSource.StyleType.Heading2;
+                    styleType = WELMERIA.MSWord.StyleSource.StyleType.Heading2;
                     break;
                 case 3:
-                    ethodHead = WELMERIA.MSWord.StyleSource.StyleType.Heading3;
+                    styleType = WELMERIA.MSWord.StyleSource.StyleType.Heading3;
                     break;
                 case 4:
-                    ethodHead = WELMERIA.MSWord.StyleSource.StyleType.Heading4;
+                    styleType = WELMERIA.MSWord.StyleSource.StyleType.Heading4;
                     break;
                 case 5:
-                    ethodHead = WELMERIA.MSWord.StyleSource.StyleType.Heading5;
+                    styleType = WELMERIA.MSWord.StyleSource.StyleType.Heading5;
                     break;
                 case 6:
-                    ethodHead = WELMERIA.MSWord.StyleSource.StyleType.Heading6;
+                    styleType = WELMERIA.MSWord.StyleSource.StyleType.Heading6;
                     break;
                 case 7:
-                    ethodHead = WELMERIA.MSWord.StyleSource.StyleType.Heading7;
+                    styleType = WELMERIA.MSWord.StyleSource.StyleType.Heading7;
                     break;
                 case 8:
-                    ethodHead = WELMERIA.MSWord.StyleSource.StyleType.Heading8;
+                    styleType = WELMERIA.MSWord.StyleSource.StyleType.Heading8;
                     break;
                 case 9:
-                    ethodHead = WELMERIA.MSWord.StyleSource.StyleType.Heading9;
+                    styleType = WELMERIA.MSWord.StyleSource.StyleType.Heading9;
                     break;
             }
-            return ethodHead;
+            return styleType;
         }
     }
 }

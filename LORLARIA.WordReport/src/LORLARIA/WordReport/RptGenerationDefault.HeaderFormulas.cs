@@ -39,7 +39,7 @@ namespace LORLARIA.WordReport
             TableRow tr = new TableRow();
 
             //header
-            TableStyle classic = new TableStyle() { Val = style };
+            TableStyle tableStyle = new TableStyle() { Val = style };
 
             // The header always comes from the first list entry, whatever its dbSno, and an empty
             // list throws here.
@@ -53,7 +53,7 @@ namespace LORLARIA.WordReport
             tr.Append(th);
 
             // The style goes into the table's own properties.
-            tbl.GetFirstChild<TableProperties>().PrependChild(classic);
+            tbl.GetFirstChild<TableProperties>().PrependChild(tableStyle);
             tbl.Append(tr);
 
             // Only entries with dbSno of 3 or more become rows, so entries 1 and 2 never produce a

@@ -52,7 +52,7 @@ namespace LORLARIA.WordReport
                   getTextParaMeterHeader("Coberturas e capitais",true,false,false));
 
             // An empty id still gives the table a style element with that value.
-            string strTabStyleAvid = StyleSource.GetTableStyleId("TableCapitals");
+            string strTableStyleId = StyleSource.GetTableStyleId("TableCapitals");
 
             // GridSpan 2 lets the single header cell stretch over both the description and the
             // amount columns.
@@ -66,7 +66,7 @@ namespace LORLARIA.WordReport
 
             TabMasterData_Row.Append(TableMasterData_Row_Celsl);
             // The style goes into the table's own properties.
-            table.GetFirstChild<TableProperties>().PrependChild(new TableStyle() { Val = strTabStyleAvid });
+            table.GetFirstChild<TableProperties>().PrependChild(new TableStyle() { Val = strTableStyleId });
             table.Append(TabMasterData_Row);
 
             //Generating rows based on number of coverage values

@@ -258,13 +258,13 @@ namespace LORLARIA.WordReport
                         List<ElevatorChartResult> lstElevatorChartResult = new List<ElevatorChartResult>();
                         List<PieChartData> lstPieChartResult = new List<PieChartData>();
 
-                        OpenXmlElement STOreyContnet = Utilities.GetBookmarkPlace(myDoc, "GRAPH");
+                        OpenXmlElement graphBookmark = Utilities.GetBookmarkPlace(myDoc, "GRAPH");
                         OpenXmlElement PieChartPlace = Utilities.GetBookmarkPlace(myDoc, "PIECHART");
 
                         // Chart data is worked out only when the template has the matching
                         // bookmark. Otherwise the list stays empty and the chart region is
                         // skipped.
-                        if (STOreyContnet != null)
+                        if (graphBookmark != null)
                         {
                              lstElevatorChartResult = ChartCalculation(lstBLCheckResult);
                         }
@@ -1072,7 +1072,7 @@ namespace LORLARIA.WordReport
 
                         if (lstElevatorChartResult != null && lstElevatorChartResult.Count != 0)
                         {
-                            if (STOreyContnet != null)
+                            if (graphBookmark != null)
                             {
                                 Logger.TraceLog("Call  CreateChart- GenerateDocumentFileForTemplateCheckListExecution in Elevator ", "");
                                 ElevatorChart Chart = new ElevatorChart();
@@ -1082,7 +1082,7 @@ namespace LORLARIA.WordReport
                                 Logger.TraceLog("Call  CreateChart- Completed", "");
                                 para = new WELMERIA.MSWord.Paragraph();
                                 para.AppendWithoutRun(para1);
-                                STOreyContnet.Parent.InsertBeforeSelf(para);
+                                graphBookmark.Parent.InsertBeforeSelf(para);
                                 Logger.TraceLog("End  CreateChart- GenerateDocumentFileForTemplateCheckListExecution in Elevator ", "");
                             }
                         }

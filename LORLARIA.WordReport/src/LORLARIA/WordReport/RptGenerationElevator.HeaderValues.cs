@@ -97,7 +97,7 @@ namespace LORLARIA.WordReport
                 tbRow = new TableRow();
                 // Ten spaces are padded onto the range text. Only the entry with dbSno equal to 1
                 // passes true for the two flags that style the first entry differently.
-                TableCell tableCellAsObservationNo = new TableCell(
+                TableCell rangeCell = new TableCell(
                                         new TableCellProperties(
                                             new TableCellWidth()
                                             {
@@ -108,7 +108,7 @@ namespace LORLARIA.WordReport
 
                 // The description cell passes true as the fourth flag where the range cell passes
                 // false, which is the only difference between the two calls.
-                TableCell tableCellAsObservationDescription = new TableCell(
+                TableCell descriptionCell = new TableCell(
                                         new TableCellProperties(
                                             new TableCellWidth()
                                             {
@@ -119,24 +119,24 @@ namespace LORLARIA.WordReport
 
                 // A TableCellProperties is made here if a cell has none, so that the vertical
                 // alignment can always be set.
-                if (tableCellAsObservationNo.TableCellProperties == null)
+                if (rangeCell.TableCellProperties == null)
                 {
-                    tableCellAsObservationNo.TableCellProperties = new TableCellProperties();
+                    rangeCell.TableCellProperties = new TableCellProperties();
                 }
-                if (tableCellAsObservationDescription.TableCellProperties == null)
+                if (descriptionCell.TableCellProperties == null)
                 {
-                    tableCellAsObservationDescription.TableCellProperties = new TableCellProperties();
+                    descriptionCell.TableCellProperties = new TableCellProperties();
                 }
                 // Every cell is centred vertically whatever the style, so a short range sits level
                 // with a description that wraps onto several lines.
-                tableCellAsObservationNo.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment()
+                rangeCell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment()
                 { Val = TableVerticalAlignmentValues.Center };
 
-                tableCellAsObservationDescription.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment()
+                descriptionCell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment()
                 { Val = TableVerticalAlignmentValues.Center };
 
-                tbRow.Append(tableCellAsObservationNo);
-                tbRow.Append(tableCellAsObservationDescription);
+                tbRow.Append(rangeCell);
+                tbRow.Append(descriptionCell);
                 objTable2.Append(tbRow);
 
 

@@ -45,11 +45,11 @@ namespace LORLARIA.WordReport
             Table element = new Table(elements);
             TableCellProperties tableCellProperties1 = new TableCellProperties();
             TableCellProperties tableCellProperties2 = new TableCellProperties();
-            TableRow xMesR = new TableRow();
+            TableRow tableRow = new TableRow();
 
             string strTableStyleId = StyleSource.GetTableStyleId("TableCalculation3");
             TableStyle xTableStyle = new TableStyle() { Val = strTableStyleId };
-            TableStyle xTableStylev = new TableStyle() { Val = strTableStyleId };
+            TableStyle descriptionTableStyle = new TableStyle() { Val = strTableStyleId };
             TableProperties xTableProperties = new TableProperties();
             // An empty list still inserts a table with properties but no rows.
             foreach (var bLExecutionResult in LstExecutionCorrectiveList)
@@ -60,7 +60,7 @@ namespace LORLARIA.WordReport
                 xTableProperties = new TableProperties();
                 xTableProperties.Append(xTableStyle);
 
-                xMesR = new TableRow();
+                tableRow = new TableRow();
 
                 OpenXmlElement[] elements1 = new OpenXmlElement[2];
                 // Only the row whose dbSno is 1 gets both highlight flags, so a list without an
@@ -76,7 +76,7 @@ namespace LORLARIA.WordReport
                                                             new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }
                                             }
                         );
-                TableCell objMESR = new TableCell(elements1);
+                TableCell rangeCell = new TableCell(elements1);
 
                 OpenXmlElement[] elements2 = new OpenXmlElement[2];
 
@@ -89,7 +89,7 @@ namespace LORLARIA.WordReport
                                                 new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }
                                             }
                         );
-                TableCell objMAR = new TableCell(elements2);
+                TableCell descriptionCell = new TableCell(elements2);
 
                 // The style is set on the table only when the style lookup returned a non-empty
                 // id, so a missing "TableCalculation3" style leaves the table unstyled.
@@ -98,9 +98,9 @@ namespace LORLARIA.WordReport
                     element.GetFirstChild<TableProperties>().TableStyle = new TableStyle() { Val = strTableStyleId };
                 }
 
-                xMesR.Append(objMESR);
-                xMesR.Append(objMAR);
-                element.Append(xMesR);
+                tableRow.Append(rangeCell);
+                tableRow.Append(descriptionCell);
+                element.Append(tableRow);
             }
 
             // The table itself is what gets inserted into the document.

@@ -71,7 +71,7 @@ namespace LORLARIA.WordReport.Checkhouse
                 // Every block of generated content is inserted immediately before this bookmark
                 // element. Each new block lands after the previous one, so the blocks appear in
                 // the order they are inserted. All later steps use this element as their anchor.
-                OpenXmlElement copyright = Utilities.GetBookmarkPlace(wDoc, "CUSTOMREPORT");
+                OpenXmlElement customReportBookmark = Utilities.GetBookmarkPlace(wDoc, "CUSTOMREPORT");
                 List<LORLARIA.WordReport.DataSource.BLProjectRelatorio> templateMappingItemforRelatorio = LORLARIA.WordReport.DataSource.ReportDataSources.ReportGeneration_TemplateMappingItemforRelatorio;
                 List<LORLARIA.WordReport.DataSource.BLRelatorioInfo> relatorioInfo = LORLARIA.WordReport.DataSource.ReportDataSources.ReportGeneration_RelatorioInfo;
                 List<LORLARIA.WordReport.DataSource.BLServiceTypes> serviceType = new List<DataSource.BLServiceTypes>();
@@ -97,9 +97,9 @@ namespace LORLARIA.WordReport.Checkhouse
                     // The first description found for the service becomes its heading. Rows are
                     // expected to share one description per ServiceID.
                     string header = LORLARIA.WordReport.DataSource.ReportDataSources.ResumoANC.Where(a => a.ServiceID == serviceID).Select(s => s.ServiceDescription).FirstOrDefault();
-                    copyright.InsertBeforeSelf(ReportControl.GetHeaderText(header, WELMERIA.MSWord.StyleSource.StyleType.Heading5));
+                    customReportBookmark.InsertBeforeSelf(ReportControl.GetHeaderText(header, WELMERIA.MSWord.StyleSource.StyleType.Heading5));
                     // The empty Heading4 paragraph only adds spacing below the service heading.
-                    copyright.InsertBeforeSelf(ReportControl.GetHeaderText(string.Empty, WELMERIA.MSWord.StyleSource.StyleType.Heading4));
+                    customReportBookmark.InsertBeforeSelf(ReportControl.GetHeaderText(string.Empty, WELMERIA.MSWord.StyleSource.StyleType.Heading4));
                     // Distinct parameter descriptions for this service, also in first-appearance
                     // order. The grouping key is the untrimmed text.
                     var resumoAncParameters = LORLARIA.WordReport.DataSource.ReportDataSources.ResumoANC.Where(a => a.ServiceID == serviceID)
@@ -114,21 +114,21 @@ namespace LORLARIA.WordReport.Checkhouse
                         LORLARIA.WordReport.DataSource.ResumoANCDataSource sH = LORLARIA.WordReport.DataSource.ReportDataSources.ResumoANC.Where(p => p.ParameterDescription.Trim() == parametername.Trim() && p.ServiceID == serviceID).FirstOrDefault();
                         if (sH != null)
                         {
-                            copyright.InsertBeforeSelf(ReportControl.GetHeaderText(sH.ParameterDescription, WELMERIA.MSWord.StyleSource.StyleType.Heading4));
-                            copyright.InsertBeforeSelf(ReportControl.GetHeaderText(string.Empty, WELMERIA.MSWord.StyleSource.StyleType.Heading4));
+                            customReportBookmark.InsertBeforeSelf(ReportControl.GetHeaderText(sH.ParameterDescription, WELMERIA.MSWord.StyleSource.StyleType.Heading4));
+                            customReportBookmark.InsertBeforeSelf(ReportControl.GetHeaderText(string.Empty, WELMERIA.MSWord.StyleSource.StyleType.Heading4));
                         }
                         // All anomaly rows for this service and parameter become one table.
                         List<LORLARIA.WordReport.DataSource.ResumoANCDataSource> data = LORLARIA.WordReport.DataSource.ReportDataSources.ResumoANC.Where(a => a.ServiceID == serviceID && a.ParameterDescription.Trim() == parametername.Trim()).Select(a => a).ToList<LORLARIA.WordReport.DataSource.ResumoANCDataSource>();
-                        GenerateTableData(copyright, data);
+                        GenerateTableData(customReportBookmark, data);
                     }
 
                     // The service's photo grid sits between two page breaks, so it starts on a new
                     // page. The next service also starts on a new page.
-                    copyright.InsertBeforeSelf(new Paragraph(new Run(new Break() { Type = BreakValues.Page })));
+                    customReportBookmark.InsertBeforeSelf(new Paragraph(new Run(new Break() { Type = BreakValues.Page })));
                     // The four zero ids are unused by the photo lookup. Photos are selected only
                     // by the service id, passed as text.
-                    this.AddPhotoImageParts(wDoc, imageFileDirectory, 0, 0, 0, 0, copyright, serviceID.ToString());
-                    copyright.InsertBeforeSelf(new Paragraph(new Run(new Break() { Type = BreakValues.Page })));
+                    this.AddPhotoImageParts(wDoc, imageFileDirectory, 0, 0, 0, 0, customReportBookmark, serviceID.ToString());
+                    customReportBookmark.InsertBeforeSelf(new Paragraph(new Run(new Break() { Type = BreakValues.Page })));
                  }
                 // The document must be saved before closing, or the inserted content is not
                 // written to docFile.
