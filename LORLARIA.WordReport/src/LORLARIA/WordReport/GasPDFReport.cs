@@ -296,18 +296,18 @@ namespace LORLARIA.WordReport
             cell1.Colspan = 1;
             cell1.Border = 0;
             cell1.BorderWidthBottom = 1;
-            cell1.VerticalAlignment = 5;
-            cell1.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell1.VerticalAlignment = Element.ALIGN_MIDDLE;
+            cell1.HorizontalAlignment = Element.ALIGN_LEFT;
             cell1.BorderWidthTop = 1;
             table.AddCell(cell1);
 
             PdfPCell cell2 = new PdfPCell(new Phrase("Valor Inicial/Final", style.DetailsFont()));
             cell2.Colspan = 1;
             cell2.Border = 0;
-            cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell2.HorizontalAlignment = Element.ALIGN_LEFT;
             cell2.BorderWidthBottom = 1;
             cell2.BorderWidthTop = 1;
-            cell2.VerticalAlignment = 5;
+            cell2.VerticalAlignment = Element.ALIGN_MIDDLE;
             table.AddCell(cell2);
 
             PdfPCell cell3 = new PdfPCell(new Phrase("Tipo Ensaio", style.DetailsFont()));
@@ -316,8 +316,8 @@ namespace LORLARIA.WordReport
             cell3.BorderWidthBottom = 1;
             cell3.BorderWidthRight = 1;
             cell3.BorderWidthTop = 1;
-            cell3.VerticalAlignment = 5;
-            cell3.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell3.VerticalAlignment = Element.ALIGN_MIDDLE;
+            cell3.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(cell3);
 
             int key = 0;
@@ -329,9 +329,9 @@ namespace LORLARIA.WordReport
 
                 cell4.Colspan = 1;
                 cell4.Border = 0;
-                cell4.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell4.HorizontalAlignment = Element.ALIGN_LEFT;
                 cell4.BorderWidthLeft = 1;
-                cell4.VerticalAlignment = 5;
+                cell4.VerticalAlignment = Element.ALIGN_MIDDLE;
                 // Only the last data row gets a bottom border, which closes the box opened by the
                 // header row's top border. The left and right borders come from the first and last
                 // columns.
@@ -344,12 +344,12 @@ namespace LORLARIA.WordReport
                 PdfPCell cell5 = new PdfPCell(new Phrase(fluid.dbTime, style.TableFont()));
                 cell5.Colspan = 1;
                 cell5.Border = 0;
-                cell5.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell5.HorizontalAlignment = Element.ALIGN_LEFT;
                 if (key == GasReport.dbFluidList.Count)
                 {
                     cell5.BorderWidthBottom = 1;
                 }
-                cell5.VerticalAlignment = 5;
+                cell5.VerticalAlignment = Element.ALIGN_MIDDLE;
                 table.AddCell(cell5);
 
                 // When the final value is empty, the trailing slash is dropped, so "12/" becomes
@@ -365,24 +365,24 @@ namespace LORLARIA.WordReport
                 PdfPCell cell6 = new PdfPCell(new Phrase(text, style.TableFont()));
                 cell6.Colspan = 1;
                 cell6.Border = 0;
-                cell6.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell6.HorizontalAlignment = Element.ALIGN_LEFT;
                 if (key == GasReport.dbFluidList.Count)
                 {
                     cell6.BorderWidthBottom = 1;
                 }
-                cell6.VerticalAlignment = 5;
+                cell6.VerticalAlignment = Element.ALIGN_MIDDLE;
                 table.AddCell(cell6);
 
                 PdfPCell cell7 = new PdfPCell(new Phrase(fluid.dbTestType, style.TableFont()));
                 cell7.Colspan = 1;
                 cell7.Border = 0;
-                cell7.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell7.HorizontalAlignment = Element.ALIGN_LEFT;
                 cell7.BorderWidthRight = 1;
                 if (key == GasReport.dbFluidList.Count)
                 {
                     cell7.BorderWidthBottom = 1;
                 }
-                cell7.VerticalAlignment = 5;
+                cell7.VerticalAlignment = Element.ALIGN_MIDDLE;
                 table.AddCell(cell7);
             }
 
@@ -418,8 +418,8 @@ namespace LORLARIA.WordReport
                 cell1.Colspan = 1;
                 cell1.Border = 0;
                 cell1.BorderWidthBottom = 1;
-                cell1.VerticalAlignment = 5;
-                cell1.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell1.VerticalAlignment = Element.ALIGN_MIDDLE;
+                cell1.HorizontalAlignment = Element.ALIGN_LEFT;
                 cell1.BorderWidthTop = 1;
                 table.AddCell(cell1);
 
@@ -427,10 +427,10 @@ namespace LORLARIA.WordReport
                 // The model spans two of the five columns, so each row is 1+1+2+1 = 5 columns wide.
                 cell2.Colspan = 2;
                 cell2.Border = 0;
-                cell2.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell2.HorizontalAlignment = Element.ALIGN_LEFT;
                 cell2.BorderWidthBottom = 1;
                 cell2.BorderWidthTop = 1;
-                cell2.VerticalAlignment = 5;
+                cell2.VerticalAlignment = Element.ALIGN_MIDDLE;
                 table.AddCell(cell2);
 
                 PdfPCell cell3 = new PdfPCell(new Phrase("Tipo Apar.", style.DetailsFont()));
@@ -439,8 +439,8 @@ namespace LORLARIA.WordReport
                 cell3.BorderWidthBottom = 1;
                 cell3.BorderWidthRight = 1;
                 cell3.BorderWidthTop = 1;
-                cell3.VerticalAlignment = 5;
-                cell3.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell3.VerticalAlignment = Element.ALIGN_MIDDLE;
+                cell3.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(cell3);
 
                 int key2 = 0;
@@ -452,9 +452,9 @@ namespace LORLARIA.WordReport
 
                     cell4.Colspan = 1;
                     cell4.Border = 0;
-                    cell4.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell4.HorizontalAlignment = Element.ALIGN_LEFT;
                     cell4.BorderWidthLeft = 1;
-                    cell4.VerticalAlignment = 5;
+                    cell4.VerticalAlignment = Element.ALIGN_MIDDLE;
                     if (key2 == GasReport.dbApplianceList.Count)
                     {
                         cell4.BorderWidthBottom = 1;
@@ -464,12 +464,12 @@ namespace LORLARIA.WordReport
                     PdfPCell cell5 = new PdfPCell(new Phrase(fluid.Brand, style.TableFont()));
                     cell5.Colspan = 1;
                     cell5.Border = 0;
-                    cell5.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell5.HorizontalAlignment = Element.ALIGN_LEFT;
                     if (key2 == GasReport.dbApplianceList.Count)
                     {
                         cell5.BorderWidthBottom = 1;
                     }
-                    cell5.VerticalAlignment = 5;
+                    cell5.VerticalAlignment = Element.ALIGN_MIDDLE;
                     table.AddCell(cell5);
 
                     string text = fluid.Model;
@@ -477,24 +477,24 @@ namespace LORLARIA.WordReport
                     PdfPCell cell6 = new PdfPCell(new Phrase(text, style.TableFont()));
                     cell6.Colspan = 2;
                     cell6.Border = 0;
-                    cell6.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell6.HorizontalAlignment = Element.ALIGN_LEFT;
                     if (key2 == GasReport.dbApplianceList.Count)
                     {
                         cell6.BorderWidthBottom = 1;
                     }
-                    cell6.VerticalAlignment = 5;
+                    cell6.VerticalAlignment = Element.ALIGN_MIDDLE;
                     table.AddCell(cell6);
 
                     PdfPCell cell7 = new PdfPCell(new Phrase(fluid.Type, style.TableFont()));
                     cell7.Colspan = 1;
                     cell7.Border = 0;
-                    cell7.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell7.HorizontalAlignment = Element.ALIGN_LEFT;
                     cell7.BorderWidthRight = 1;
                     if (key2 == GasReport.dbApplianceList.Count)
                     {
                         cell7.BorderWidthBottom = 1;
                     }
-                    cell7.VerticalAlignment = 5;
+                    cell7.VerticalAlignment = Element.ALIGN_MIDDLE;
                     table.AddCell(cell7);
                 }
             }
@@ -534,13 +534,13 @@ namespace LORLARIA.WordReport
             PdfPCell Requerente_Cell = new PdfPCell(new Phrase("Requerente", style.HeaderFont()));
             Requerente_Cell.Colspan = 1;
             Requerente_Cell.Border = 0;
-            Requerente_Cell.HorizontalAlignment = 0;
+            Requerente_Cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(Requerente_Cell);
 
             PdfPCell Inspector_Cell = new PdfPCell(new Phrase("Inspector", style.HeaderFont()));
             Inspector_Cell.Border = 0;
             Inspector_Cell.Colspan = 1;
-            Inspector_Cell.HorizontalAlignment = 2;
+            Inspector_Cell.HorizontalAlignment = Element.ALIGN_RIGHT;
             Inspector_Cell.VerticalAlignment = 2;
             table.AddCell(Inspector_Cell);
 
@@ -555,14 +555,14 @@ namespace LORLARIA.WordReport
                 gif.ScalePercent(17f);
                 PdfPCell imageCell = new PdfPCell(gif);
                 imageCell.Border = 0;
-                imageCell.HorizontalAlignment = 0;
+                imageCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(imageCell);
             }
             else
             {
                 PdfPCell imageCell = new PdfPCell(new Phrase(""));
                 imageCell.Border = 0;
-                imageCell.HorizontalAlignment = 0;
+                imageCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 table.AddCell(imageCell);
             }
 
@@ -576,7 +576,7 @@ namespace LORLARIA.WordReport
                 gif.ScalePercent(17f);
                 PdfPCell imageCell = new PdfPCell(gif);
                 imageCell.Border = 0;
-                imageCell.HorizontalAlignment = 2;
+                imageCell.HorizontalAlignment = Element.ALIGN_RIGHT;
                 imageCell.VerticalAlignment = 2;
                 table.AddCell(imageCell);
             }
@@ -584,7 +584,7 @@ namespace LORLARIA.WordReport
             {
                 PdfPCell imageCell = new PdfPCell(new Phrase(""));
                 imageCell.Border = 0;
-                imageCell.HorizontalAlignment = 2;
+                imageCell.HorizontalAlignment = Element.ALIGN_RIGHT;
                 imageCell.VerticalAlignment = 2;
                 table.AddCell(imageCell);
             }
@@ -593,39 +593,39 @@ namespace LORLARIA.WordReport
             PdfPCell EntityNameTextCell = new PdfPCell(new Phrase(Convert.ToString(GasReport.dbEntityName), style.DetailsFont()));
             EntityNameTextCell.Border = 0;
             EntityNameTextCell.Colspan = 1;
-            EntityNameTextCell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            EntityNameTextCell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(EntityNameTextCell);
 
             //display inspector name text
             PdfPCell InspectionNameTextCell = new PdfPCell(new Phrase(Convert.ToString(GasReport.dbTechnicoName), style.DetailsFont()));
             InspectionNameTextCell.Border = 0;
             InspectionNameTextCell.Colspan = 1;
-            InspectionNameTextCell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+            InspectionNameTextCell.HorizontalAlignment = Element.ALIGN_RIGHT;
             InspectionNameTextCell.VerticalAlignment = 2;
             table.AddCell(InspectionNameTextCell);
 
             PdfPCell ProjectName_Cell = new PdfPCell(new Phrase("", style.DetailsFont()));
             ProjectName_Cell.Border = 0;
             ProjectName_Cell.Colspan = 1;
-            ProjectName_Cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            ProjectName_Cell.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(ProjectName_Cell);
 
             PdfPCell LicenceNumberCell = new PdfPCell(new Phrase("Licença - " + GasReport.dbLicenceNumber, style.DetailsFont()));
             LicenceNumberCell.Border = 0;
             LicenceNumberCell.Colspan = 1;
-            LicenceNumberCell.HorizontalAlignment = 2;
+            LicenceNumberCell.HorizontalAlignment = Element.ALIGN_RIGHT;
             LicenceNumberCell.VerticalAlignment = 2;
             table.AddCell(LicenceNumberCell);
 
             PdfPCell DateCell1 = new PdfPCell(new Phrase(Date, style.DetailsFont()));
             DateCell1.Border = 0;
-            DateCell1.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            DateCell1.HorizontalAlignment = Element.ALIGN_LEFT;
             table.AddCell(DateCell1);
 
             PdfPCell DateCell = new PdfPCell(new Phrase(Date, style.DetailsFont()));
             DateCell.Border = 0;
             DateCell.VerticalAlignment = 2;
-            DateCell.HorizontalAlignment = 2; //0=Left, 1=Centre, 2=Right
+            DateCell.HorizontalAlignment = Element.ALIGN_RIGHT;
             table.AddCell(DateCell);
             return table;
         }
@@ -657,7 +657,7 @@ namespace LORLARIA.WordReport
                 PdfPCell imageCell = new PdfPCell(gif);
                 imageCell.Colspan = 1;
                 imageCell.Border = 0;
-                imageCell.HorizontalAlignment = 0;
+                imageCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 tableLayout.AddCell(imageCell);
             }
             else
@@ -665,13 +665,13 @@ namespace LORLARIA.WordReport
                 PdfPCell imageCell = new PdfPCell(new Phrase(""));
                 imageCell.Colspan = 2;
                 imageCell.Border = 0;
-                imageCell.HorizontalAlignment = 0;
+                imageCell.HorizontalAlignment = Element.ALIGN_LEFT;
                 tableLayout.AddCell(imageCell);
             }
             PdfPCell cell = new PdfPCell(new Phrase(""));
             cell.Colspan = 2;
             cell.Border = 0;
-            cell.HorizontalAlignment = 0;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             tableLayout.AddCell(cell);
 
             return tableLayout;
@@ -697,15 +697,15 @@ namespace LORLARIA.WordReport
             PdfPCell cell = new PdfPCell(new Phrase(GasReport.dbEntityName, style.DetailsFont()));
             cell.Colspan = 2;
             cell.Border = 0;
-            cell.VerticalAlignment = 5;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.VerticalAlignment = Element.ALIGN_MIDDLE;
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             tableLayout.AddCell(cell);
 
             PdfPCell EntityAddress = new PdfPCell(new Phrase(GasReport.dbEntityAddresses + " " + GasReport.dbEntityDoorNo +  " " + GasReport.dbEntityBlock + " " + GasReport.dbEntityFloor + " " + GasReport.dbEntityPostalCode + " " + GasReport.dbEntityLocation, style.DetailsFont()));
             EntityAddress.Colspan = 2;
             EntityAddress.Border = 0;
-            EntityAddress.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
-            EntityAddress.VerticalAlignment = 5;
+            EntityAddress.HorizontalAlignment = Element.ALIGN_LEFT;
+            EntityAddress.VerticalAlignment = Element.ALIGN_MIDDLE;
             tableLayout.AddCell(EntityAddress);
             return tableLayout;
         }
@@ -722,35 +722,35 @@ namespace LORLARIA.WordReport
             resultCell.BorderWidth = 0;
             resultCell.BorderWidthBottom = 1;
             resultCell.HorizontalAlignment = 6; //0=Left, 1=Centre, 2=Right
-            resultCell.VerticalAlignment = 6; //0=Left, 1=Centre, 2=Right
+            resultCell.VerticalAlignment = Element.ALIGN_BOTTOM;
             tableLayout.AddCell(resultCell);
 
             PdfPCell associate1 = new PdfPCell(new Phrase("Projectista: " + GasReport.dbPlanningName, style.DetailsFont()));
             associate1.Colspan = 3;
             associate1.Border = 0;
-            associate1.VerticalAlignment = 5;
-            associate1.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            associate1.VerticalAlignment = Element.ALIGN_MIDDLE;
+            associate1.HorizontalAlignment = Element.ALIGN_LEFT;
             tableLayout.AddCell(associate1);
 
             PdfPCell project = new PdfPCell(new Phrase("Projecto: " + GasReport.dbProjectCode, style.DetailsFont()));
             project.Colspan = 2;
             project.Border = 0;
-            project.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
-            project.VerticalAlignment = 5;
+            project.HorizontalAlignment = Element.ALIGN_LEFT;
+            project.VerticalAlignment = Element.ALIGN_MIDDLE;
             tableLayout.AddCell(project);
 
             PdfPCell installer = new PdfPCell(new Phrase("Instalador: " + GasReport.dbInstallerName, style.DetailsFont()));
             installer.Colspan = 3;
             installer.Border = 0;
-            installer.VerticalAlignment = 5;
-            installer.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            installer.VerticalAlignment = Element.ALIGN_MIDDLE;
+            installer.HorizontalAlignment = Element.ALIGN_LEFT;
             tableLayout.AddCell(installer);
 
             PdfPCell TERMO = new PdfPCell(new Phrase("Termo: " + GasReport.dbTermLiability, style.DetailsFont()));
             TERMO.Colspan = 2;
             TERMO.Border = 0;
-            TERMO.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
-            TERMO.VerticalAlignment = 5;
+            TERMO.HorizontalAlignment = Element.ALIGN_LEFT;
+            TERMO.VerticalAlignment = Element.ALIGN_MIDDLE;
             tableLayout.AddCell(TERMO);
 
             string distb = "";
@@ -769,15 +769,15 @@ namespace LORLARIA.WordReport
             PdfPCell distributor = new PdfPCell(new Phrase(distb + Distr, style.DetailsFont()));
             distributor.Colspan = 3;
             distributor.Border = 0;
-            distributor.VerticalAlignment = 5;
-            distributor.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            distributor.VerticalAlignment = Element.ALIGN_MIDDLE;
+            distributor.HorizontalAlignment = Element.ALIGN_LEFT;
             tableLayout.AddCell(distributor);
 
             PdfPCell consumer = new PdfPCell(new Phrase(" Id.Fornecimento: " + GasReport.dbConsumerNumber, style.DetailsFont()));
             consumer.Colspan = 2;
             consumer.Border = 0;
-            consumer.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
-            consumer.VerticalAlignment = 5;
+            consumer.HorizontalAlignment = Element.ALIGN_LEFT;
+            consumer.VerticalAlignment = Element.ALIGN_MIDDLE;
             tableLayout.AddCell(consumer);
 
             return tableLayout;
@@ -800,8 +800,8 @@ namespace LORLARIA.WordReport
             PdfPCell Inspectiontype = new PdfPCell(new Phrase("Tipo         : " + GasReport.dbRequestType, style.DetailsFont()));
             Inspectiontype.Colspan = 2;
             Inspectiontype.Border = 0;
-            Inspectiontype.VerticalAlignment = 5;
-            Inspectiontype.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            Inspectiontype.VerticalAlignment = Element.ALIGN_MIDDLE;
+            Inspectiontype.HorizontalAlignment = Element.ALIGN_LEFT;
             tableLayout.AddCell(Inspectiontype);
 
             string Reinspecção;
@@ -819,22 +819,22 @@ namespace LORLARIA.WordReport
             PdfPCell Natureza = new PdfPCell(new Phrase(Reinspecção, style.DetailsFont()));
             Natureza.Colspan = 2;
             Natureza.Border = 0;
-            Natureza.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
-            Natureza.VerticalAlignment = 5;
+            Natureza.HorizontalAlignment = Element.ALIGN_LEFT;
+            Natureza.VerticalAlignment = Element.ALIGN_MIDDLE;
             tableLayout.AddCell(Natureza);
 
             PdfPCell TipoInstalaçãoCell = new PdfPCell(new Phrase("Tipo Instalação: " + GasReport.dbNaturaza, style.DetailsFont()));
             TipoInstalaçãoCell.Colspan = 2;
             TipoInstalaçãoCell.Border = 0;
-            TipoInstalaçãoCell.VerticalAlignment = 5;
-            TipoInstalaçãoCell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            TipoInstalaçãoCell.VerticalAlignment = Element.ALIGN_MIDDLE;
+            TipoInstalaçãoCell.HorizontalAlignment = Element.ALIGN_LEFT;
             tableLayout.AddCell(TipoInstalaçãoCell);
 
             PdfPCell TipoGasCell = new PdfPCell(new Phrase("Tipo Gás : " + GasReport.dbGasType, style.DetailsFont()));
             TipoGasCell.Colspan = 2;
             TipoGasCell.Border = 0;
-            TipoGasCell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
-            TipoGasCell.VerticalAlignment = 5;
+            TipoGasCell.HorizontalAlignment = Element.ALIGN_LEFT;
+            TipoGasCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             tableLayout.AddCell(TipoGasCell);
 
             // ToShortDateString follows the server's current culture, so the date layout depends
@@ -842,16 +842,16 @@ namespace LORLARIA.WordReport
             PdfPCell inspectiondate = new PdfPCell(new Phrase("Data Inspecção: " + GasReport.dbInspectionDate.ToShortDateString(), style.DetailsFont()));
             inspectiondate.Colspan = 2;
             inspectiondate.Border = 0;
-            inspectiondate.VerticalAlignment = 5;
-            inspectiondate.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            inspectiondate.VerticalAlignment = Element.ALIGN_MIDDLE;
+            inspectiondate.HorizontalAlignment = Element.ALIGN_LEFT;
             tableLayout.AddCell(inspectiondate);
 
             // HH gives a 24-hour clock, so 14:05 stays 14:05 and does not become 02:05.
             PdfPCell HoraCell = new PdfPCell(new Phrase(" Hora : " + GasReport.dbInspectionTime.ToString("HH:mm"), style.DetailsFont()));
             HoraCell.Colspan = 2;
             HoraCell.Border = 0;
-            HoraCell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
-            HoraCell.VerticalAlignment = 5;
+            HoraCell.HorizontalAlignment = Element.ALIGN_LEFT;
+            HoraCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             tableLayout.AddCell(HoraCell);
 
             return tableLayout;
@@ -939,7 +939,7 @@ namespace LORLARIA.WordReport
                 PdfPCell cell = new PdfPCell(new Phrase("    " + Convert.ToString(GasReport.dbObservation), style.DetailsFont()));
                 cell.Border = 0;
                 cell.Colspan = 5;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 tableLayout.AddCell(cell);
             }
             else
@@ -947,7 +947,7 @@ namespace LORLARIA.WordReport
                 PdfPCell cell = new PdfPCell(new Phrase("Sem Observações", style.DetailsFont()));
                 cell.Border = 0;
                 cell.Colspan = 5;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 tableLayout.AddCell(cell);
             }
 
@@ -1143,7 +1143,7 @@ namespace LORLARIA.WordReport
 
             return new PdfPCell(new Phrase(value.Description, this.font))
             {
-                HorizontalAlignment = 2,
+                HorizontalAlignment = Element.ALIGN_RIGHT,
                 Colspan = 1,
                 Border = this.borderStyle
             };
@@ -1504,7 +1504,7 @@ namespace LORLARIA.WordReport
             PdfPCell cell = new PdfPCell(new Phrase("Sem Constatações", style.DetailsFont()));
             cell.Border = 0;
             cell.Colspan = 5;
-            cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+            cell.HorizontalAlignment = Element.ALIGN_LEFT;
             tableLayout.AddCell(cell);
 
             return tableLayout;
@@ -1535,7 +1535,7 @@ namespace LORLARIA.WordReport
                     PdfPCell cell = new PdfPCell(new Phrase("   -" + rec, style.DetailsFont()));
                     cell.Border = 0;
                     cell.Colspan = 2;
-                    cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
                     tableLayout.AddCell(cell);
                 }
 
@@ -1545,7 +1545,7 @@ namespace LORLARIA.WordReport
                 PdfPCell cell = new PdfPCell(new Phrase("Sem Recomendações", style.DetailsFont()));
                 cell.Border = 0;
                 cell.Colspan = 2;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 tableLayout.AddCell(cell);
             }
 
@@ -1627,8 +1627,8 @@ namespace LORLARIA.WordReport
                 PdfPCell cell = new PdfPCell(new Phrase(value.questionDescription.ToString(), style.DetailsFont()));
                 cell.Border = 0;
                 cell.Colspan = 2;
-                cell.VerticalAlignment = 5;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.VerticalAlignment = Element.ALIGN_MIDDLE;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 tableLayout.AddCell(cell);
             }
             return tableLayout;
@@ -1655,8 +1655,8 @@ namespace LORLARIA.WordReport
                 PdfPCell cell = new PdfPCell(new Phrase(value.questionDescription.ToString(), style.DetailsFont()));
                 cell.Colspan = 2;
                 cell.Border = 0;
-                cell.VerticalAlignment = 5;
-                cell.HorizontalAlignment = 0; //0=Left, 1=Centre, 2=Right
+                cell.VerticalAlignment = Element.ALIGN_MIDDLE;
+                cell.HorizontalAlignment = Element.ALIGN_LEFT;
                 tableLayout.AddCell(cell);
             }
             return tableLayout;

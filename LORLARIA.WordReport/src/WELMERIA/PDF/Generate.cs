@@ -66,7 +66,7 @@ namespace WELMERIA.PDF
             cell.Colspan = 2;
 
             //Give Alignment to heading
-            cell.HorizontalAlignment = 1; 
+            cell.HorizontalAlignment = Element.ALIGN_CENTER;
             // A colspan of 2 makes the heading fill the whole first row, so the following cells
             // begin the second row.
             pdfTable.AddCell(cell);
