@@ -725,12 +725,12 @@ namespace LORLARIA.WordReport
             resultCell.VerticalAlignment = Element.ALIGN_BOTTOM;
             tableLayout.AddCell(resultCell);
 
-            PdfPCell associate1 = new PdfPCell(new Phrase("Projectista: " + GasReport.dbPlanningName, style.DetailsFont()));
-            associate1.Colspan = 3;
-            associate1.Border = 0;
-            associate1.VerticalAlignment = Element.ALIGN_MIDDLE;
-            associate1.HorizontalAlignment = Element.ALIGN_LEFT;
-            tableLayout.AddCell(associate1);
+            PdfPCell plannerCell = new PdfPCell(new Phrase("Projectista: " + GasReport.dbPlanningName, style.DetailsFont()));
+            plannerCell.Colspan = 3;
+            plannerCell.Border = 0;
+            plannerCell.VerticalAlignment = Element.ALIGN_MIDDLE;
+            plannerCell.HorizontalAlignment = Element.ALIGN_LEFT;
+            tableLayout.AddCell(plannerCell);
 
             PdfPCell project = new PdfPCell(new Phrase("Projecto: " + GasReport.dbProjectCode, style.DetailsFont()));
             project.Colspan = 2;

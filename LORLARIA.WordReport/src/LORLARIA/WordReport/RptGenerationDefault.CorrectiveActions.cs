@@ -91,20 +91,20 @@ namespace LORLARIA.WordReport
                     TableCell td = new TableCell(getTextObsHeaderSpecial("Tabela "+ tblcount.ToString()+" - Recomendações", false, false));
                     // The title cell spans both data columns.
                     GridSpan colSpan = new GridSpan() { Val = 2 };
-                    TableCellProperties buyerCellProps = new TableCellProperties();
+                    TableCellProperties headerCellProps = new TableCellProperties();
 
                     // The header style properties come first, then the span, no-wrap and vertical
                     // centring are set on the same properties object, each in its schema place.
-                    buyerCellProps = StyleSource.ApplyTableCellProperties(StyleSource.StyleType.TableHeader);
+                    headerCellProps = StyleSource.ApplyTableCellProperties(StyleSource.StyleType.TableHeader);
                     if (td.TableCellProperties == null)
                         td.TableCellProperties = new TableCellProperties();
                     NoWrap od_wrap = new NoWrap();
                     TableCellVerticalAlignment ALERT_valign = new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center };
-                    buyerCellProps.GridSpan = colSpan;
-                    buyerCellProps.NoWrap = od_wrap;
-                    buyerCellProps.TableCellVerticalAlignment = ALERT_valign;
+                    headerCellProps.GridSpan = colSpan;
+                    headerCellProps.NoWrap = od_wrap;
+                    headerCellProps.TableCellVerticalAlignment = ALERT_valign;
 
-                    td.TableCellProperties = buyerCellProps;
+                    td.TableCellProperties = headerCellProps;
 
                     tr.Append(td);
                     table.Append(tr);
@@ -116,8 +116,8 @@ namespace LORLARIA.WordReport
                     TableCell td2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "8500", Type = TableWidthUnitValues.Dxa }), getTextParaMeterHeader("Recomendações " + "".PadLeft(10), true, true));
 
 
-                    buyerCellProps = new TableCellProperties();
-                    buyerCellProps = StyleSource.ApplyTableCellProperties(StyleSource.StyleType.TableHeader);
+                    headerCellProps = new TableCellProperties();
+                    headerCellProps = StyleSource.ApplyTableCellProperties(StyleSource.StyleType.TableHeader);
 
                     TableCellProps = new TableCellProperties();
                     TableCellProps = StyleSource.ApplyTableCellProperties(StyleSource.StyleType.TableHeader);
@@ -128,7 +128,7 @@ namespace LORLARIA.WordReport
                     if (td.TableCellProperties == null)
                         td.TableCellProperties = new TableCellProperties();
 
-                    td.TableCellProperties.Append(buyerCellProps.ChildElements.Select(e => e.CloneNode(true)));
+                    td.TableCellProperties.Append(headerCellProps.ChildElements.Select(e => e.CloneNode(true)));
                     td2.TableCellProperties.Append(TableCellProps.ChildElements.Select(e => e.CloneNode(true)));
 
                     tr.Append(td);

@@ -126,10 +126,10 @@ namespace LORLARIA.WordReport
 
                 foreach (var obj in lstLevel)
                 {
-                    GraphData lstans = new GraphData();
+                    GraphData graphData = new GraphData();
                     List<LORLARIA.WordReport.DataSource.BLCheckListExecution> lstAnswers = new List<LORLARIA.WordReport.DataSource.BLCheckListExecution>();
-                    lstans.LevelName = obj.dbDescription;
-                    Logger.TraceLog(lstans.LevelName.ToString(), string.Empty);
+                    graphData.LevelName = obj.dbDescription;
+                    Logger.TraceLog(graphData.LevelName.ToString(), string.Empty);
                     // Matches whole colon-separated segments of dbParentIDs, so level 1 does not
                     // match "12:5". Any answer or question listing this level ID is gathered, at
                     // whatever depth.

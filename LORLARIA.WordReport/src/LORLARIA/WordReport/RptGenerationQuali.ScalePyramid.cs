@@ -122,13 +122,13 @@ namespace LORLARIA.WordReport
 
                     tr = new TableRow();
 
-                    string oTextBlocmenu;
+                    string scaleText;
 
                     // The display text is preferred; when it is null or empty the scale
                     // description is used. The same text is used for the title row and the
                     // caption.
-                    if (String.IsNullOrEmpty(item.dbScaleDisplayText) == true) { oTextBlocmenu = item.dbScaleDescription; }
-                    else { oTextBlocmenu = item.dbScaleDisplayText; }
+                    if (String.IsNullOrEmpty(item.dbScaleDisplayText) == true) { scaleText = item.dbScaleDescription; }
+                    else { scaleText = item.dbScaleDisplayText; }
 
                     #region ---Top Text Bloc (Menu) ------
 
@@ -139,7 +139,7 @@ namespace LORLARIA.WordReport
                                                                               Width = "6000",
                                                                               Type = TableWidthUnitValues.Dxa
                                                                      }),
-                                            getTextParaMeterHeader(oTextBlocmenu, false, false)));
+                                            getTextParaMeterHeader(scaleText, false, false)));
 
                     t.Append(tr);
 
@@ -207,7 +207,7 @@ namespace LORLARIA.WordReport
                     // all scales in this call. For example, with a counter of 3 and two scales,
                     // the captions read "Tabela 4 - ..." and "Tabela 5 - ...".
                     tblcount++;
-                    tc = new TableCell(getTextObsHeaderSpecial("Tabela " + tblcount.ToString() +" - " + oTextBlocmenu, false, false));
+                    tc = new TableCell(getTextObsHeaderSpecial("Tabela " + tblcount.ToString() +" - " + scaleText, false, false));
 
 
                     // The caption cell spans both columns of the Ranking/Descrição grid.

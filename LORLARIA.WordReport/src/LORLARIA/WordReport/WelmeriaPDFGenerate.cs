@@ -797,42 +797,42 @@ namespace LORLARIA.WordReport
                     commentsCell1.HorizontalAlignment = Element.ALIGN_LEFT;
                     commentsTable.AddCell(commentsCell1);
                 }
-                iTextSharp.text.pdf.PdfPCell commitNulllCell = new PdfPCell(new Phrase("\n"));
-                commitNulllCell.Border = 0;
-                commitNulllCell.Colspan = 5;
-                commitNulllCell.HorizontalAlignment = Element.ALIGN_LEFT;
+                iTextSharp.text.pdf.PdfPCell commentsBlankCell = new PdfPCell(new Phrase("\n"));
+                commentsBlankCell.Border = 0;
+                commentsBlankCell.Colspan = 5;
+                commentsBlankCell.HorizontalAlignment = Element.ALIGN_LEFT;
 
-                commentsTable.AddCell(commitNulllCell);
+                commentsTable.AddCell(commentsBlankCell);
                 document.Add(commentsTable);
 
-                PdfPTable commTable1 = new PdfPTable(5);
-                iTextSharp.text.pdf.PdfPCell commitsCell11 = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_Recommendations","Recomendações"), fontComent));
-                commitsCell11.Border = 0;
-                commitsCell11.Colspan = 5;
-                commitsCell11.HorizontalAlignment = Element.ALIGN_LEFT;
-                commTable1.AddCell(commitsCell11);
+                PdfPTable recommendationsTable = new PdfPTable(5);
+                iTextSharp.text.pdf.PdfPCell recommendationsCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_Recommendations","Recomendações"), fontComent));
+                recommendationsCell.Border = 0;
+                recommendationsCell.Colspan = 5;
+                recommendationsCell.HorizontalAlignment = Element.ALIGN_LEFT;
+                recommendationsTable.AddCell(recommendationsCell);
                 // Recomendations must not be null. Each entry is printed on its own line after "
                 // -".
                 if (lstdetails[0].Recomendations.Count > 0)
                 {
                     foreach (string comtDesc in lstdetails[0].Recomendations)
                     {
-                        iTextSharp.text.pdf.PdfPCell commitsCell1 = new PdfPCell(new Phrase("   -" + comtDesc.ToString(), fontH2));
-                        commitsCell1.Border = 0;
-                        commitsCell1.Colspan = 5;
-                        commitsCell1.HorizontalAlignment = Element.ALIGN_LEFT;
-                        commTable1.AddCell(commitsCell1);
+                        iTextSharp.text.pdf.PdfPCell recommendationCell = new PdfPCell(new Phrase("   -" + comtDesc.ToString(), fontH2));
+                        recommendationCell.Border = 0;
+                        recommendationCell.Colspan = 5;
+                        recommendationCell.HorizontalAlignment = Element.ALIGN_LEFT;
+                        recommendationsTable.AddCell(recommendationCell);
 
                     }
                 }
                 else
                 {
 
-                    iTextSharp.text.pdf.PdfPCell commitsCell1 = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_NoRecommendations","     Sem Recomendações"), fontH2));
-                    commitsCell1.Border = 0;
-                    commitsCell1.Colspan = 5;
-                    commitsCell1.HorizontalAlignment = Element.ALIGN_LEFT;
-                    commTable1.AddCell(commitsCell1);
+                    iTextSharp.text.pdf.PdfPCell recommendationCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_NoRecommendations","     Sem Recomendações"), fontH2));
+                    recommendationCell.Border = 0;
+                    recommendationCell.Colspan = 5;
+                    recommendationCell.HorizontalAlignment = Element.ALIGN_LEFT;
+                    recommendationsTable.AddCell(recommendationCell);
 
                 }
                 // This block runs only when pformatype is 7. It adds the total score and the
@@ -898,7 +898,7 @@ namespace LORLARIA.WordReport
                 // The recommendations table is built before the score block but added after it.
                 // The page order is comments, then score and response counts, then
                 // recommendations.
-                document.Add(commTable1);
+                document.Add(recommendationsTable);
 
                 document.Add(new iTextSharp.text.Paragraph("\n"));
                 //finding section
