@@ -1160,10 +1160,10 @@ namespace LORLARIA.WordReport
                                             TableWidth = "9600",
                                             TableBorderWidth = "2",
                                             TableColoumnsDetailsDataAlign = "Right",
-                                            TableHeaderBackColor = ("#516473").ToString(),
+                                            TableHeaderBackColor = ColorSet.DarkGray,
                                             TableHeaderForeColor = "",
-                                            TableDetailsBackColor = ("#ffffff").ToString(),
-                                            TableDetailsForeColor = ("#000000").ToString(),
+                                            TableDetailsBackColor = ColorSet.white,
+                                            TableDetailsForeColor = ColorSet.Black,
                                         };
                                         objTableProperties.Add(objTable);
                                         // The history table is inserted directly before the body

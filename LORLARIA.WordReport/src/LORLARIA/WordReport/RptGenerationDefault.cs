@@ -817,10 +817,10 @@ namespace LORLARIA.WordReport
                                             TableWidth = "9600",
                                             TableBorderWidth = "2",
                                             TableColoumnsDetailsDataAlign = "Right",
-                                            TableHeaderBackColor = "#516473".ToString(),
+                                            TableHeaderBackColor = ColorSet.DarkGray,
                                             TableHeaderForeColor = "",
-                                            TableDetailsBackColor = "#ffffff".ToString(),
-                                            TableDetailsForeColor = "#000000".ToString(),
+                                            TableDetailsBackColor = ColorSet.white,
+                                            TableDetailsForeColor = ColorSet.Black,
                                         });
                                         AutoTablePrintingListToWordReport<BlCompanyExecution>(oBookmarkElement, tableProperities, dynData, CompanyExecution_Result);
                                         mytable = new Table("9500");

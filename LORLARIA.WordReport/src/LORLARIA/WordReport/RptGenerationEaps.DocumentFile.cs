@@ -822,7 +822,7 @@ namespace LORLARIA.WordReport
                                             tblcount = tblcount + 1;
                                             string tableLabel = Translation.GetString("lblEaps_Table", "Tabela");
                                             string HistoryOfAccidents = Translation.GetString("lblEaps_HistoryodAccidents", " – Histórico de Acidentes de Trabalho");
-                                            lstTableProperties.Add(new AutoTableGenerationProperties() { TableCaption = tableLabel + " " + tblcount.ToString() + HistoryOfAccidents, TableCaptionBold = false, TableWidth = "9600", TableBorderWidth = "2", TableColoumnsDetailsDataAlign = "Right", TableHeaderBackColor = "#516473".ToString(), TableHeaderForeColor = "", TableDetailsBackColor = "#ffffff".ToString(), TableDetailsForeColor = "#000000".ToString() });
+                                            lstTableProperties.Add(new AutoTableGenerationProperties() { TableCaption = tableLabel + " " + tblcount.ToString() + HistoryOfAccidents, TableCaptionBold = false, TableWidth = "9600", TableBorderWidth = "2", TableColoumnsDetailsDataAlign = "Right", TableHeaderBackColor = ColorSet.DarkGray, TableHeaderForeColor = "", TableDetailsBackColor = ColorSet.white, TableDetailsForeColor = ColorSet.Black });
                                             AutoTableGeneration.AutoTablePrintingListToWordReport<DataSource.BlCompanyExecution>(openXmlElement, lstTableProperties, lstAutoTableProperties, lstCompanyHistory);
                                             table = new Table("9500");
                                         }

@@ -880,10 +880,10 @@ namespace LORLARIA.WordReport
                                             TableBorderWidth = "2",
                                     
                                             TableColoumnsDetailsDataAlign = "Right",
-                                            TableHeaderBackColor = ("#516473").ToString(),
-                                            TableHeaderForeColor = ("").ToString(),
-                                            TableDetailsBackColor = ("#ffffff").ToString(),
-                                            TableDetailsForeColor = ("#000000").ToString(),
+                                            TableHeaderBackColor = ColorSet.DarkGray,
+                                            TableHeaderForeColor = "",
+                                            TableDetailsBackColor = ColorSet.white,
+                                            TableDetailsForeColor = ColorSet.Black,
                                         });
 
                                         AutoTableGeneration.AutoTablePrintingListToWordReport<BlCompanyExecution>(Placeholders, lstTableColoumnsForFirstLevelTableProperties,
