@@ -145,27 +145,27 @@ namespace LORLARIA.WordReport
                     st = new Shading();
                     if (obj.dbSno == 2)
                     {
-                        calcValue = "ff0000".ToString();
-                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000".ToString() };
-                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000".ToString() };
+                        calcValue = "ff0000";
+                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000" };
+                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000" };
                     }
                     else if (obj.dbSno == 3)
                     {
-                        calcValue = "ffc000".ToString();
-                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000".ToString() };
-                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000".ToString() };
+                        calcValue = "ffc000";
+                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000" };
+                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000" };
                     }
                     else if (obj.dbSno == 4)
                     {
-                        calcValue = "ffff00".ToString();
-                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00".ToString() };
-                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00".ToString() };
+                        calcValue = "ffff00";
+                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00" };
+                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00" };
                     }
                     else if (obj.dbSno == 5)
                     {
-                        calcValue = "008000".ToString();
-                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "008000".ToString() };
-                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "008000".ToString() };
+                        calcValue = "008000";
+                        s = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "008000" };
+                        st = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "008000" };
                     }
                 }
 

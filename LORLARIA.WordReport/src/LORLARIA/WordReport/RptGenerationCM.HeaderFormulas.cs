@@ -129,11 +129,11 @@ namespace LORLARIA.WordReport
 
                 if (resultHeader.dbSno == 3 || resultHeader.dbSno == 5)
                 {
-                    backgroundColor = Convert.ToString("ff0000");
+                    backgroundColor = "ff0000";
                 }
                 else if (resultHeader.dbSno == 4 || resultHeader.dbSno == 6)
                 {
-                    backgroundColor = Convert.ToString("00b050");
+                    backgroundColor = "00b050";
                 }
 
                 // Ten spaces are added after the range text. The second argument is true only for

@@ -189,7 +189,7 @@ namespace LORLARIA.WordReport
                         blackshad = new Shading();
                         if (header.dbSno == 2)
                         {
-                            showheadercolor = "ff0000".ToString();
+                            showheadercolor = "ff0000";
                             // Clear pattern with a Fill value gives a solid background in the fill
                             // colour. "auto" is the pattern colour, and it has no visible effect
                             // with Clear.
@@ -197,62 +197,62 @@ namespace LORLARIA.WordReport
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"ff0000".ToString()
+                                Fill = "ff0000"
                             };
                             blackshad = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"ff0000".ToString()
+                                Fill = "ff0000"
                             };
                         }
                         else if (header.dbSno == 3)
                         {
-                            showheadercolor = "ffc000".ToString();
+                            showheadercolor = "ffc000";
                             shade = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"ffc000".ToString()
+                                Fill = "ffc000"
                             };
                             blackshad = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"ffc000".ToString()
+                                Fill = "ffc000"
                             };
                         }
                         else if (header.dbSno == 4)
                         {
-                            showheadercolor = "ffff00".ToString();
+                            showheadercolor = "ffff00";
                             shade = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"ffff00".ToString()
+                                Fill = "ffff00"
                             };
                             blackshad = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"ffff00".ToString()
+                                Fill = "ffff00"
                             };                            
                         }
                         else if (header.dbSno == 5)
                         {
-                            showheadercolor = "008000".ToString();
+                            showheadercolor = "008000";
                             shade = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"008000".ToString()
+                                Fill = "008000"
                             };
 
                             blackshad = new Shading()
                             {
                                 Val = (EnumValue<ShadingPatternValues>)ShadingPatternValues.Clear,
                                 Color = (StringValue)"auto",
-                                Fill = (StringValue)"008000".ToString()
+                                Fill = "008000"
                             };                            
                         }
                     }

@@ -101,23 +101,23 @@ namespace LORLARIA.WordReport
                     cellShading = new Shading();
                     if (item.dbSno == 2)
                     {
-                        color = "ff0000".ToString();
-                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000".ToString() };
+                        color = "ff0000";
+                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ff0000" };
                     }
                     else if (item.dbSno == 3)
                     {
-                        color = "ffc000".ToString();
-                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000".ToString() };
+                        color = "ffc000";
+                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000" };
                     }
                     else if (item.dbSno == 4)
                     {
-                        color = "ffff00".ToString();
-                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00".ToString() };
+                        color = "ffff00";
+                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "ffff00" };
                     }
                     else if (item.dbSno == 5)
                     {
-                        color = "008000".ToString();
-                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "008000".ToString() };
+                        color = "008000";
+                        cellShading = new Shading() { Val = ShadingPatternValues.Clear, Color = "auto", Fill = "008000" };
                     }
                 }
 

@@ -103,9 +103,9 @@ namespace LORLARIA.WordReport
                 // colour, so it gets no shading. The same colour goes to the value text and the
                 // cell fill, which keeps them matched.
                 if (dr.dbSno == 3 || dr.dbSno == 5)
-                    RowColor = "ff0000".ToString();
+                    RowColor = "ff0000";
                 else if (dr.dbSno == 4 || dr.dbSno == 6)
-                    RowColor = "00b050".ToString();
+                    RowColor = "00b050";
 
 
                 // The column widths of 1300 and 6000 dxa add up to the 7300 dxa table width set

@@ -139,7 +139,7 @@ namespace LORLARIA.WordReport
                         {
                             tmpRiskPannelColor = "ffc000";
                             tcsHR = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000" };
-                            tcsHR_HighidePannel = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000".ToString() };
+                            tcsHR_HighidePannel = new DocumentFormat.OpenXml.Wordprocessing.Shading() { Val = DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear, Color = "auto", Fill = "ffc000" };
                         }
                         else if (objHeaderResult.dbSno == 4)
                         {
