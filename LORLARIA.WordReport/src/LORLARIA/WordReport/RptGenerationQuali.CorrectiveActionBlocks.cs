@@ -323,7 +323,6 @@ namespace LORLARIA.WordReport
                     TableRowProperties trPr = new TableRowProperties();
                     TableRowHeight tableRowHeight1 = new TableRowHeight() { Val = (UInt32Value)264U };
 
-                    DocumentFormat.OpenXml.Wordprocessing.TableRowHeight trow = tableRowHeight1;
                     trPr.Append(new OpenXmlElement[] { tableRowHeight1 });
                     tr.PrependChild(trPr);
 
@@ -430,7 +429,6 @@ namespace LORLARIA.WordReport
                     TableCellProperties tc_pro11;
                     TableRowProperties trPr = new TableRowProperties();
                     TableRowHeight tableRowHeight1 = new TableRowHeight() { Val = (UInt32Value)50U };
-                    DocumentFormat.OpenXml.Wordprocessing.TableRowHeight trow = tableRowHeight1;
                     trPr.Append(new OpenXmlElement[] { tableRowHeight1 });
                     tr.Append(new OpenXmlElement[] { trPr });
 
