@@ -137,9 +137,9 @@ namespace LORLARIA.WordReport
                     doc.NewPage();
                 }
 
-                PdfPTable question1 = new PdfPTable(1);
-                question1 = CriticalQuestionTable();
-                doc.Add(question1);
+                PdfPTable criticalTable = new PdfPTable(1);
+                criticalTable = CriticalQuestionTable();
+                doc.Add(criticalTable);
 
                 doc.Add(new Paragraph(" "));
                 // The count is cumulative: non-critical lines are added on top of the critical
@@ -151,9 +151,9 @@ namespace LORLARIA.WordReport
                 {
                     doc.NewPage();
                 }
-                PdfPTable question2 = new PdfPTable(1);
-                question2 = NonCritical_QuestionTable();
-                doc.Add(question2);
+                PdfPTable nonCriticalTable = new PdfPTable(1);
+                nonCriticalTable = NonCritical_QuestionTable();
+                doc.Add(nonCriticalTable);
 
                 doc.Add(new Paragraph(" "));
 

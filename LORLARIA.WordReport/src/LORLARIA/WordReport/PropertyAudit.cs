@@ -78,7 +78,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
                     // This single three-column table holds the whole checklist.
                     // AppendQuestionAnswers adds rows straight to its Rows collection, so every
                     // such row must carry exactly three cells (see InitializeCellArray).
-                    PdfPTable style3 = new PdfPTable(baseTableColumns);
+                    PdfPTable checklistTable = new PdfPTable(baseTableColumns);
                     
                     PropertyAuditStyle FontObj = new PropertyAuditStyle();
                     ParaObjec = new Paragraph();
@@ -168,16 +168,16 @@ System.Convert.ToString(ClientInfo.ReportFileName));
                             {
                                 foreach (PdfPCell pcell in level)
                                 {
-                                    style3.AddCell(pcell);
+                                    checklistTable.AddCell(pcell);
                                 }
                                 level = new List<PdfPCell>();
                                 List<PdfPRow> rows = this.AppendQuestionAnswers(p);
-                                style3.Rows.AddRange(rows);
+                                checklistTable.Rows.AddRange(rows);
                             }
                         }
                     }
 
-                    document.Add(style3);
+                    document.Add(checklistTable);
                     document.Close();
                     fs.Close();
                 }
@@ -336,7 +336,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
         {
 
             PropertyAuditStyle FontObj = new PropertyAuditStyle();
-            PdfPTable style2 = new PdfPTable(baseTableColumns);
+            PdfPTable headerTable = new PdfPTable(baseTableColumns);
             string ClientLogo = Utilities.GetFileType(Utilities.FileType.ClientLogo, false);
             // First the client-specific "<ClientId>_Logo.png" is tried. If it is absent, the
             // shared "Logo.png" in the same folder is used.
@@ -358,7 +358,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
                 cellHeader.Colspan = 1;
                 cellHeader.Border = 0;
                 cellHeader.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-                style2.AddCell(cellHeader);
+                headerTable.AddCell(cellHeader);
             }
             else
             {
@@ -366,16 +366,16 @@ System.Convert.ToString(ClientInfo.ReportFileName));
                 cellHeader.Colspan = 2;
                 cellHeader.Border = 0;
                 cellHeader.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-                style2.AddCell(cellHeader);
+                headerTable.AddCell(cellHeader);
             }
 
             PdfPCell cell2Header = new PdfPCell(new Phrase(""));
             cell2Header.Colspan = 2;
             cell2Header.Border = 0;
             cell2Header.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-            style2.AddCell(cell2Header);
+            headerTable.AddCell(cell2Header);
 
-            return style2;
+            return headerTable;
         }
 
 
@@ -396,20 +396,20 @@ System.Convert.ToString(ClientInfo.ReportFileName));
             headerCell1.HorizontalAlignment = Element.ALIGN_MIDDLE;
             headerCell1.VerticalAlignment = PdfPCell.ALIGN_LEFT;
             clientTable.AddCell(headerCell1);
-            PdfPCell style1 = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_PDFClientName", "Name : ") +
+            PdfPCell ClientNameCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_PDFClientName", "Name : ") +
                 System.Convert.ToString(ClientInfo.EntityName), FontObj.DetailsFont()));
-            style1.Colspan = 3;
-            style1.Border = 0;
-            style1.VerticalAlignment = Element.ALIGN_MIDDLE;
-            style1.HorizontalAlignment = Element.ALIGN_LEFT;
-            clientTable.AddCell(style1);
-            PdfPCell style2 = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_PDFReportAddress", "Address : ") + ClientInfo.Address,
+            ClientNameCell.Colspan = 3;
+            ClientNameCell.Border = 0;
+            ClientNameCell.VerticalAlignment = Element.ALIGN_MIDDLE;
+            ClientNameCell.HorizontalAlignment = Element.ALIGN_LEFT;
+            clientTable.AddCell(ClientNameCell);
+            PdfPCell ClientAddressCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_PDFReportAddress", "Address : ") + ClientInfo.Address,
                 FontObj.DetailsFont()));
-            style2.Colspan = 3;
-            style2.Border = 0;
-            style2.HorizontalAlignment = Element.ALIGN_LEFT;
-            style2.VerticalAlignment = Element.ALIGN_MIDDLE;
-            clientTable.AddCell(style2);
+            ClientAddressCell.Colspan = 3;
+            ClientAddressCell.Border = 0;
+            ClientAddressCell.HorizontalAlignment = Element.ALIGN_LEFT;
+            ClientAddressCell.VerticalAlignment = Element.ALIGN_MIDDLE;
+            clientTable.AddCell(ClientAddressCell);
 
             PdfPCell TelephoneCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString
                 ("lbl_PDFTelephone", "Phone : ") +
@@ -419,13 +419,13 @@ System.Convert.ToString(ClientInfo.ReportFileName));
             TelephoneCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             TelephoneCell.HorizontalAlignment = Element.ALIGN_LEFT;
             clientTable.AddCell(TelephoneCell);
-            PdfPCell MobileCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString
+            PdfPCell EmailCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString
              ("lbl_PDFEMail", "Email : ") + System.Convert.ToString(ClientInfo.Email), FontObj.DetailsFont()));
-            MobileCell.Colspan = 3;
-            MobileCell.Border = 0;
-            MobileCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            MobileCell.VerticalAlignment = Element.ALIGN_MIDDLE;
-            clientTable.AddCell(MobileCell);
+            EmailCell.Colspan = 3;
+            EmailCell.Border = 0;
+            EmailCell.HorizontalAlignment = Element.ALIGN_LEFT;
+            EmailCell.VerticalAlignment = Element.ALIGN_MIDDLE;
+            clientTable.AddCell(EmailCell);
 
 
 
@@ -442,14 +442,14 @@ System.Convert.ToString(ClientInfo.ReportFileName));
         private PdfPTable InspectionDetails()
         {
             PropertyAuditStyle FontObj = new PropertyAuditStyle();
-            PdfPTable styleInspection = new PdfPTable(2);
+            PdfPTable inspectionTable = new PdfPTable(2);
             PdfPCell InspectionDetailsCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_PDFInspectionDetails", "Inspection Details"), FontObj.HeaderFont()));
             InspectionDetailsCell.Colspan = 2;
             InspectionDetailsCell.Border = 0;
             InspectionDetailsCell.BorderWidthBottom = 1;
             InspectionDetailsCell.HorizontalAlignment = Element.ALIGN_MIDDLE;
             InspectionDetailsCell.VerticalAlignment = PdfPCell.ALIGN_LEFT;
-            styleInspection.AddCell(InspectionDetailsCell);
+            inspectionTable.AddCell(InspectionDetailsCell);
 
             PdfPCell RequestTypeCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_InspectionType",
                 "Inspection Type") + " : " +
@@ -458,23 +458,23 @@ System.Convert.ToString(ClientInfo.ReportFileName));
             RequestTypeCell.Border = 0;
             RequestTypeCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             RequestTypeCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            styleInspection.AddCell(RequestTypeCell);
+            inspectionTable.AddCell(RequestTypeCell);
 
             PdfPCell InspectionEnvCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_PDFInspectionEnvironment", "Inspection Environment : ") + this.ClientInfo.Model, FontObj.DetailsFont()));
             InspectionEnvCell.Colspan = 1;
             InspectionEnvCell.Border = 0;
             InspectionEnvCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             InspectionEnvCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            styleInspection.AddCell(InspectionEnvCell);
+            inspectionTable.AddCell(InspectionEnvCell);
 
             PdfPCell GasTypeCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_PDFGasType", "Frequency : ") + this.ClientInfo.GasType, FontObj.DetailsFont()));
             GasTypeCell.Colspan = 2;
             GasTypeCell.Border = 0;
             GasTypeCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             GasTypeCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            styleInspection.AddCell(GasTypeCell);
+            inspectionTable.AddCell(GasTypeCell);
 
-            return styleInspection;
+            return inspectionTable;
         }
 
         /// <summary>
@@ -484,7 +484,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
         {
 
 
-            PdfPTable styleInspectionCodes = new PdfPTable(2);
+            PdfPTable inspectionCodesTable = new PdfPTable(2);
             PropertyAuditStyle FontObj = new PropertyAuditStyle();
             PdfPCell InspectionNoCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_PDFInspectionNo", "Nº :") + " " +
                 System.Convert.ToString(ClientInfo.InspectionCode), FontObj.DetailsFont()));
@@ -493,7 +493,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
             InspectionNoCell.BorderWidthBottom = 0f;
             InspectionNoCell.HorizontalAlignment = Element.ALIGN_MIDDLE;
             InspectionNoCell.VerticalAlignment = PdfPCell.ALIGN_LEFT;
-            styleInspectionCodes.AddCell(InspectionNoCell);
+            inspectionCodesTable.AddCell(InspectionNoCell);
 
             string InspectionResult = "";
             // A null result is shown as an empty string after the label.
@@ -512,7 +512,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
             InspectionResultCell.Border = 0;
             InspectionResultCell.VerticalAlignment = PdfPCell.ALIGN_LEFT;
             InspectionResultCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            styleInspectionCodes.AddCell(InspectionResultCell);
+            inspectionCodesTable.AddCell(InspectionResultCell);
 
 
 
@@ -535,7 +535,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
             InspectionDateCell.Border = 0;
             InspectionDateCell.VerticalAlignment = PdfPCell.ALIGN_LEFT;
             InspectionDateCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            styleInspectionCodes.AddCell(InspectionDateCell);
+            inspectionCodesTable.AddCell(InspectionDateCell);
 
             string InspectionTime = "";
             if (ClientInfo.ProcessInspectionTime != null)
@@ -553,24 +553,24 @@ System.Convert.ToString(ClientInfo.ReportFileName));
             InspectionTimeCell.Border = 0;
             InspectionTimeCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             InspectionTimeCell.HorizontalAlignment = Element.ALIGN_LEFT;
-            styleInspectionCodes.AddCell(InspectionTimeCell);
+            inspectionCodesTable.AddCell(InspectionTimeCell);
 
-            return styleInspectionCodes;
+            return inspectionCodesTable;
         }
 
         private PdfPTable ScaleValueDetails()
         {
             PropertyAuditStyle FontObj = new PropertyAuditStyle();
             PdfPTable scaleValueTable = new PdfPTable(5);
-            PdfPCell ClientNameCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_TotalScore", "Pontuação total: ") +
+            PdfPCell TotalScoreCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString("lbl_TotalScore", "Pontuação total: ") +
                 System.Convert.ToString(this.ClientInfo.ScaleValue) + "/"
                  + System.Convert.ToString(this.ClientInfo.TotalscaleValue),
                 FontObj.HeaderFont()));
 
-            ClientNameCell.Border = 0;
-            ClientNameCell.Colspan = 5;
-            ClientNameCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-            scaleValueTable.AddCell(ClientNameCell);
+            TotalScoreCell.Border = 0;
+            TotalScoreCell.Colspan = 5;
+            TotalScoreCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
+            scaleValueTable.AddCell(TotalScoreCell);
             return scaleValueTable;
         }
 
@@ -1004,14 +1004,14 @@ System.Convert.ToString(ClientInfo.ReportFileName));
         /// </summary>
         private PdfPTable CommentsTable()
         {
-            PdfPTable style57 = new PdfPTable(5);
+            PdfPTable commentsTable = new PdfPTable(5);
             PropertyAuditStyle FontObj = new PropertyAuditStyle();
-            PdfPCell ClientAddressCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString
+            PdfPCell TitleCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString
                 ("lbl_Comments", "Comentários"), FontObj.HeaderFont()));
-            ClientAddressCell.Border = 0;
-            ClientAddressCell.Colspan = 5;
-            ClientAddressCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-            style57.AddCell(ClientAddressCell);
+            TitleCell.Border = 0;
+            TitleCell.Colspan = 5;
+            TitleCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
+            commentsTable.AddCell(TitleCell);
             // Both null and empty comments fall back to the translated "no comments" text.
             if (ClientInfo.Observation != string.Empty &&
                 ClientInfo.Observation != null)
@@ -1021,7 +1021,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
                 CommantsCell.Border = 0;
                 CommantsCell.Colspan = 5;
                 CommantsCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-                style57.AddCell(CommantsCell);
+                commentsTable.AddCell(CommantsCell);
 
             }
             else
@@ -1031,15 +1031,15 @@ System.Convert.ToString(ClientInfo.ReportFileName));
                 CommantsCell.Border = 0;
                 CommantsCell.Colspan = 5;
                 CommantsCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-                style57.AddCell(CommantsCell);
+                commentsTable.AddCell(CommantsCell);
             }
             // The trailing line break cell adds space below the comments.
             PdfPCell BlankCell = new PdfPCell(new Phrase("\n"));
             BlankCell.Border = 0;
             BlankCell.Colspan = 5;
             BlankCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-            style57.AddCell(BlankCell);
-            return style57;
+            commentsTable.AddCell(BlankCell);
+            return commentsTable;
         }
 
         /// <summary>
@@ -1048,14 +1048,14 @@ System.Convert.ToString(ClientInfo.ReportFileName));
         /// </summary>
         private PdfPTable RecomnendationTable()
         {
-            PdfPTable style57 = new PdfPTable(2);
+            PdfPTable recommendationsTable = new PdfPTable(2);
             PropertyAuditStyle FontObj = new PropertyAuditStyle();
-            PdfPCell ClientAddressCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString
+            PdfPCell TitleCell = new PdfPCell(new Phrase(LORLARIA.TranslationLayer.Translation.GetString
                 ("lbl_Recommendations", "Recomendações"), FontObj.HeaderFont()));
-            ClientAddressCell.Border = 0;
-            ClientAddressCell.Colspan = 2;
-            ClientAddressCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-            style57.AddCell(ClientAddressCell);
+            TitleCell.Border = 0;
+            TitleCell.Colspan = 2;
+            TitleCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
+            recommendationsTable.AddCell(TitleCell);
             // An empty list shows the translated "no recommendations" text instead.
             if (ClientInfo.Recomendations.Count > 0)
             {
@@ -1066,7 +1066,7 @@ System.Convert.ToString(ClientInfo.ReportFileName));
                     CommantsCell.Border = 0;
                     CommantsCell.Colspan = 2;
                     CommantsCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-                    style57.AddCell(CommantsCell);
+                    recommendationsTable.AddCell(CommantsCell);
                 }
             }
             else
@@ -1076,9 +1076,9 @@ System.Convert.ToString(ClientInfo.ReportFileName));
                 CommantsCell.Border = 0;
                 CommantsCell.Colspan = 2;
                 CommantsCell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-                style57.AddCell(CommantsCell);
+                recommendationsTable.AddCell(CommantsCell);
             }
-            return style57;
+            return recommendationsTable;
 
 
         }

@@ -315,15 +315,15 @@ namespace LORLARIA.WordReport
                             elements = plElementValues.Where(a => a.dbElementID.ToString() == loReltario.dbFieldName.ToString()).ToList();
                             // Elements without a diagnostic description are dropped, and the rest
                             // are grouped by zone, one heading per zone.
-                            foreach (var Zons in elements.Where(a => a.dbDiagonisticDescription != "" && a.dbDiagonisticDescription != null).GroupBy(a => new { a.dbZona, a.dbZonaId }).Select(Service => new { Key = Service.Key, HospitalGroup = Service }).ToList())
+                            foreach (var zoneGroup in elements.Where(a => a.dbDiagonisticDescription != "" && a.dbDiagonisticDescription != null).GroupBy(a => new { a.dbZona, a.dbZonaId }).Select(zoneElements => new { Key = zoneElements.Key, ZoneElements = zoneElements }).ToList())
                             {
                                 // The second OrderBy replaces the first as the main key, so rows
                                 // sort by parameter row and only ties keep row order; this list
                                 // also takes the zone's elements without the description filter,
                                 // which the check below repeats.
-                                List<BLGetElementsForMappping> elemintsoflist = elements.Where(a => a.dbZonaId == Zons.Key.dbZonaId).OrderBy(b => b.dbRowNo).OrderBy(c => c.dbParameterRowNo).ToList();
+                                List<BLGetElementsForMappping> elemintsoflist = elements.Where(a => a.dbZonaId == zoneGroup.Key.dbZonaId).OrderBy(b => b.dbRowNo).OrderBy(c => c.dbParameterRowNo).ToList();
 
-                                sdtr.SdtProps.Append(GetHeaderText(Zons.Key.dbZona.ToString(), WELMERIA.MSWord.StyleSource.StyleType.Heading7));
+                                sdtr.SdtProps.Append(GetHeaderText(zoneGroup.Key.dbZona.ToString(), WELMERIA.MSWord.StyleSource.StyleType.Heading7));
 
                                 foreach (BLGetElementsForMappping elemnts in elemintsoflist)
                                 {

@@ -32,17 +32,17 @@ namespace LORLARIA.WordReport
             string TableStyle = string.Empty;
             // Width 7300 dxa is the sum of the two body cell widths set below, 1300 + 6000, so
             // changing one cell width without the other makes the columns disagree with the table.
-            Table table_cmm_uncatur = new Table(new TableProperties(new TableWidth() { Width = "7300", Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 2, Space = 0 }, new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 2, Space = 0 }), new TableLayout() { Type = TableLayoutValues.Autofit }, new TableLook() { Val = "04A0" }));
+            Table formulaTable = new Table(new TableProperties(new TableWidth() { Width = "7300", Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 2, Space = 0 }, new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Dashed), Size = 2, Space = 0 }), new TableLayout() { Type = TableLayoutValues.Autofit }, new TableLook() { Val = "04A0" }));
             TableStyle = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation2");
 
-            TableRow trUncaturCMMRow1 = new TableRow();
+            TableRow tableRow = new TableRow();
             DocumentFormat.OpenXml.Wordprocessing.TableStyle obj_Style = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
             DocumentFormat.OpenXml.Wordprocessing.TableStyle obj_Style1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = TableStyle };
             // The header takes its text from the first list entry, whatever its dbSno, while the
             // loop below skips only entries with dbSno 1. If the first entry's dbSno is not 1, it
             // appears both as the header and as a body row.
-            TableCell tcUncaturCMMCell1 = new TableCell(getTextObsHeaderSpecial(LstExecutionCorrectiveList[0].dbRange, true, true));
-            TableCell tcUncaturCMMCell2 = new TableCell();
+            TableCell rangeCell = new TableCell(getTextObsHeaderSpecial(LstExecutionCorrectiveList[0].dbRange, true, true));
+            TableCell descriptionCell = new TableCell();
            
             // A span of 2 makes the header cell cover both grid columns, so the first row needs
             // only one cell.
@@ -54,20 +54,20 @@ namespace LORLARIA.WordReport
             tcProperties.Append(objGridSpan);
             tcProperties.Append(objTxt);
            
-            tcUncaturCMMCell1.PrependChild(tcProperties);
+            rangeCell.PrependChild(tcProperties);
 
-            trUncaturCMMRow1.Append(tcUncaturCMMCell1);
+            tableRow.Append(rangeCell);
        
             // The style goes into the bordered properties passed to the constructor, so the table
             // keeps a single TableProperties child.
-            table_cmm_uncatur.GetFirstChild<DocumentFormat.OpenXml.Wordprocessing.TableProperties>().PrependChild(obj_Style);
-            table_cmm_uncatur.Append(trUncaturCMMRow1);
+            formulaTable.GetFirstChild<DocumentFormat.OpenXml.Wordprocessing.TableProperties>().PrependChild(obj_Style);
+            formulaTable.Append(tableRow);
 
 
             foreach (var headerAndString in LstExecutionCorrectiveList.Where(x => x.dbSno != 1))
             {
                 string CellColor = string.Empty;
-                trUncaturCMMRow1 = new TableRow();
+                tableRow = new TableRow();
                 // dbSno 3 and 5 shade the range cell red and dbSno 4 and 6 shade it green. Any
                 // other dbSno leaves CellColor empty and the cell gets no shading.
                 if (headerAndString.dbSno == 3 || headerAndString.dbSno == 5)
@@ -83,8 +83,8 @@ namespace LORLARIA.WordReport
                 // becomes six spaces followed by "12.5". Longer text is left unchanged. Every row
                 // reaching here has dbSno other than 1, so the second argument is false only for
                 // dbSno 0 or below.
-                tcUncaturCMMCell1 = new TableCell(getTextObsDetails(headerAndString.dbRange.ToString().PadLeft(5+5, ' '), headerAndString.dbSno > 1 ? true : false, true, false, ""));
-                tcUncaturCMMCell1.PrependChild(new TableCellProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }));
+                rangeCell = new TableCell(getTextObsDetails(headerAndString.dbRange.ToString().PadLeft(5+5, ' '), headerAndString.dbSno > 1 ? true : false, true, false, ""));
+                rangeCell.PrependChild(new TableCellProperties(new TableCellWidth() { Width = "1300", Type = TableWidthUnitValues.Dxa }));
 
                 // Rows with dbSno 2, or below 1, get no style, shading or NoWrap on the range
                 // cell, only its width.
@@ -92,7 +92,7 @@ namespace LORLARIA.WordReport
                 {
                     // The range cell's own properties, which hold its width, take the shading and
                     // no-wrap.
-                    tcProperties1 = tcUncaturCMMCell1.TableCellProperties;
+                    tcProperties1 = rangeCell.TableCellProperties;
                      objTxt = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
                     if (!string.IsNullOrEmpty(CellColor))
                     {
@@ -102,20 +102,20 @@ namespace LORLARIA.WordReport
                     tcProperties1.Append(objTxt);
                 }
 
-                tcUncaturCMMCell2 = new TableCell(getTextObsDetails(headerAndString.dbDescription.ToString().PadLeft(5 + 5, ' '), headerAndString.dbSno > 1 ? true : false, false, false, ""));
-                tcUncaturCMMCell2.PrependChild(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
+                descriptionCell = new TableCell(getTextObsDetails(headerAndString.dbDescription.ToString().PadLeft(5 + 5, ' '), headerAndString.dbSno > 1 ? true : false, false, false, ""));
+                descriptionCell.PrependChild(new TableCellProperties(new TableCellWidth() { Width = "6000", Type = TableWidthUnitValues.Dxa }));
 
 
-                trUncaturCMMRow1.Append(tcUncaturCMMCell1);
-                trUncaturCMMRow1.Append(tcUncaturCMMCell2);
+                tableRow.Append(rangeCell);
+                tableRow.Append(descriptionCell);
 
                
-                table_cmm_uncatur.Append(trUncaturCMMRow1);
+                formulaTable.Append(tableRow);
             }
             // The table goes before xelement's parent, not before xelement itself. This throws
             // if xelement has no parent.
-            xelement.Parent.InsertBeforeSelf(table_cmm_uncatur);
-            table_cmm_uncatur = null;          
+            xelement.Parent.InsertBeforeSelf(formulaTable);
+            formulaTable = null;          
         }
     }
 }

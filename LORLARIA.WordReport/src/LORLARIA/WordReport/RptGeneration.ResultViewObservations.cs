@@ -122,21 +122,21 @@ getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true)
 
 
 
-                TableCell tall = new TableCell(
+                TableCell numberCell = new TableCell(
      getTextObsDetails(i + "".PadLeft(10))
     );
                 // A null description or observation concatenates as empty, so the cell holds only
                 // the ten spaces.
-                TableCell tall1 = new TableCell(
+                TableCell descriptionCell = new TableCell(
  getTextObsDetails(view.dbObserDescription + "".PadLeft(10))
 );
-                TableCell tall2 = new TableCell(
+                TableCell observationCell = new TableCell(
      getTextObsDetails(view.dbObservation + "".PadLeft(10))
     );
 
-                tall.TableCellProperties = new TableCellProperties();
-                tall1.TableCellProperties = new TableCellProperties();
-                tall2.TableCellProperties = new TableCellProperties();
+                numberCell.TableCellProperties = new TableCellProperties();
+                descriptionCell.TableCellProperties = new TableCellProperties();
+                observationCell.TableCellProperties = new TableCellProperties();
 
 
                 if (!string.IsNullOrEmpty(style))
@@ -149,14 +149,14 @@ getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true)
 
                 }
 
-                tall.TableCellProperties = tcp1;
-                tall1.TableCellProperties = tcp_4;
-                tall2.TableCellProperties = tcp_5;
+                numberCell.TableCellProperties = tcp1;
+                descriptionCell.TableCellProperties = tcp_4;
+                observationCell.TableCellProperties = tcp_5;
 
 
-                tr2.Append(tall);
-                tr2.Append(tall1);
-                tr2.Append(tall2);
+                tr2.Append(numberCell);
+                tr2.Append(descriptionCell);
+                tr2.Append(observationCell);
 
 
                 tblProp = new TableProperties();

@@ -36,7 +36,7 @@ namespace LORLARIA.WordReport
             string intBaserecord = string.Empty;
             bool isPyramidDraw = false;
             int counter = 0;
-            List<DataSource.BLCheckListExecution> FilteredListForRestterandpace = new List<DataSource.BLCheckListExecution>();
+            List<DataSource.BLCheckListExecution> LstExecutionPerScale = new List<DataSource.BLCheckListExecution>();
             DocumentFormat.OpenXml.Wordprocessing.Paragraph p = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
             DocumentFormat.OpenXml.Wordprocessing.Run r = new DocumentFormat.OpenXml.Wordprocessing.Run();
             DocumentFormat.OpenXml.Wordprocessing.Table t = new DocumentFormat.OpenXml.Wordprocessing.Table();
@@ -71,10 +71,10 @@ namespace LORLARIA.WordReport
                         isPyramidDraw = false;
                         // intBaserecord still holds the scale of the group just closed, so the
                         // pyramid takes that scale's items, from the whole list.
-                        FilteredListForRestterandpace = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => Convert.ToString(x.dbScale) == intBaserecord).ToList();
-                        if (FilteredListForRestterandpace.Count > 0)
+                        LstExecutionPerScale = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => Convert.ToString(x.dbScale) == intBaserecord).ToList();
+                        if (LstExecutionPerScale.Count > 0)
                         {
-                            CheckListExecutionDrawPramid(xelement, FilteredListForRestterandpace);
+                            CheckListExecutionDrawPramid(xelement, LstExecutionPerScale);
                         }
                     }
                     p = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
@@ -306,10 +306,10 @@ namespace LORLARIA.WordReport
                 p.Append(r);
                 xelement.Parent.InsertBeforeSelf(p);
                 isPyramidDraw = false;
-                FilteredListForRestterandpace = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => Convert.ToString(x.dbScale) == intBaserecord).ToList();
-                if (FilteredListForRestterandpace.Count > 0)
+                LstExecutionPerScale = LstExecutionRiskFactorCalculationScaleValueWise.Where(x => Convert.ToString(x.dbScale) == intBaserecord).ToList();
+                if (LstExecutionPerScale.Count > 0)
                 {
-                    CheckListExecutionDrawPramid(xelement, FilteredListForRestterandpace);
+                    CheckListExecutionDrawPramid(xelement, LstExecutionPerScale);
                 }
                 
             }

@@ -87,8 +87,8 @@ namespace LORLARIA.WordReport
                  );
 
             tableStyleId = StyleSource.GetTableStyleId("TableCalculation2");
-            TableRow observationTableRow_Header = new TableRow();
-            TableStyle tableStyle_Land = new TableStyle() { Val = tableStyleId };
+            TableRow headerRow = new TableRow();
+            TableStyle tableStyle = new TableStyle() { Val = tableStyleId };
             TableStyle tableStyle1 = new TableStyle() { Val = tableStyleId };
 
             #region Bound the content
@@ -96,7 +96,7 @@ namespace LORLARIA.WordReport
 
             // The header row always takes its range from the first list entry, whatever its dbSno.
             // An empty list throws here before anything is inserted.
-            TableCell similarCell = new TableCell(
+            TableCell headerCell = new TableCell(
                                          getTextObsHeaderSpecial(LstExecutionCorrectiveList[0].dbRange, true, true)
                                          );
             TableCell descriptionCell = new TableCell();
@@ -109,14 +109,14 @@ namespace LORLARIA.WordReport
 
             tableCellProperties.Append(gridSpan);
             tableCellProperties.Append(noWrap);
-            similarCell.PrependChild(tableCellProperties);
-            observationTableRow_Header.Append(similarCell);
+            headerCell.PrependChild(tableCellProperties);
+            headerRow.Append(headerCell);
 
             #endregion Bound the content
 
             // The style goes into the table's own properties.
-            table.GetFirstChild<TableProperties>().PrependChild(tableStyle_Land);
-            table.Append(observationTableRow_Header);
+            table.GetFirstChild<TableProperties>().PrependChild(tableStyle);
+            table.Append(headerRow);
 
             // Entries with dbSno 1 are left out of the body because the header row already covers
             // the overall range. Any other value, including duplicates, gets its own row in list
@@ -125,7 +125,7 @@ namespace LORLARIA.WordReport
             {
                 string backgroundColor = string.Empty;
 
-                TableRow observationTableRow_Body = new TableRow();
+                TableRow bodyRow = new TableRow();
 
                 if (resultHeader.dbSno == 3 || resultHeader.dbSno == 5)
                 {
@@ -138,7 +138,7 @@ namespace LORLARIA.WordReport
 
                 // Ten spaces are added after the range text. The second argument is true only for
                 // the dbSno 2 row, in both this cell and the description cell.
-                similarCell = new TableCell(
+                headerCell = new TableCell(
                                 new TableCellProperties(
                                     new TableCellWidth { Width = "1300", Type = TableWidthUnitValues.Dxa }
                                 ),
@@ -153,7 +153,7 @@ namespace LORLARIA.WordReport
                     // The cell's own properties, which hold its width, take the shading and
                     // no-wrap. A fresh NoWrap is built for every row because an Open XML element
                     // can have only one parent.
-                    tableCellProperties = similarCell.TableCellProperties;
+                    tableCellProperties = headerCell.TableCellProperties;
                     noWrap = new NoWrap();
 
                     // The fill colour is both passed into the cell text and set as cell shading,
@@ -180,10 +180,10 @@ namespace LORLARIA.WordReport
                                 getTextObsDetails(resultHeader.dbDescription + "".PadLeft(10), (resultHeader.dbSno == 2) ? true : false, false, false, "")
                             );
 
-                observationTableRow_Body.Append(similarCell);
-                observationTableRow_Body.Append(descriptionCell);
+                bodyRow.Append(headerCell);
+                bodyRow.Append(descriptionCell);
 
-                table.Append(observationTableRow_Body);
+                table.Append(bodyRow);
             }
 
             // The table goes before the parent of the given element, not before the element

@@ -51,7 +51,7 @@ namespace LORLARIA.WordReport
             // value columns.
             GridSpan span = new GridSpan { Val = 2 };
             TableCellProperties properties3 = new TableCellProperties();
-            NoWrap item = new NoWrap();
+            NoWrap noWrap = new NoWrap();
             TableCellVerticalAlignment alignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
 
 
@@ -59,7 +59,7 @@ namespace LORLARIA.WordReport
             // alignment are added in every case.
             if (!string.IsNullOrEmpty(tableStyleId)) { style = new TableStyle() { Val = tableStyleId }; properties3.Append(new O.OpenXmlElement[] { style }); }
             properties3.Append(new O.OpenXmlElement[] { span });
-            properties3.Append(new O.OpenXmlElement[] { item });
+            properties3.Append(new O.OpenXmlElement[] { noWrap });
             properties3.Append(new O.OpenXmlElement[] { alignment });
             cell.Append(new O.OpenXmlElement[] { properties3 });
             // Guarantees a properties element exists before the vertical alignment is assigned
@@ -116,8 +116,8 @@ namespace LORLARIA.WordReport
             }
             // A fresh NoWrap is created for each row for the same single-parent reason. Only the
             // label cell gets it, so the label stays on one line while the value cell may wrap.
-            item = new NoWrap();
-            properties3.Append(new O.OpenXmlElement[] { item });
+            noWrap = new NoWrap();
+            properties3.Append(new O.OpenXmlElement[] { noWrap });
             cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties3 });
             cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties2 });
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
@@ -125,9 +125,9 @@ namespace LORLARIA.WordReport
             row.Append(new O.OpenXmlElement[] { cell });
             row.Append(new O.OpenXmlElement[] { cell2 });
             properties = new TableProperties();
-            TableStyle item2 = new TableStyle { Val = tableStyleId };
+            TableStyle tableStyle = new TableStyle { Val = tableStyleId };
 
-            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
             table2.Append(new O.OpenXmlElement[] { properties });
             table2.Append(new O.OpenXmlElement[] { row });
@@ -159,8 +159,8 @@ namespace LORLARIA.WordReport
                 properties4.Append(new O.OpenXmlElement[] { style5 });
                 properties5.Append(new O.OpenXmlElement[] { style6 });
             }
-            item = new NoWrap();
-            properties4.Append(new O.OpenXmlElement[] { item });
+            noWrap = new NoWrap();
+            properties4.Append(new O.OpenXmlElement[] { noWrap });
             // This row sets no explicit vertical alignment on its cells, unlike the rows before
             // and after it.
             cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties4 });
@@ -168,9 +168,9 @@ namespace LORLARIA.WordReport
             row.Append(new O.OpenXmlElement[] { cell });
             row.Append(new O.OpenXmlElement[] { cell2 });
             properties = new TableProperties();
-            item2 = new TableStyle { Val = tableStyleId };
+            tableStyle = new TableStyle { Val = tableStyleId };
 
-            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
             table2.Append(new O.OpenXmlElement[] { properties });
             table2.Append(new O.OpenXmlElement[] { row });
@@ -200,8 +200,8 @@ namespace LORLARIA.WordReport
                 properties6.Append(new O.OpenXmlElement[] { style7 });
                 properties7.Append(new O.OpenXmlElement[] { style8 });
             }
-            item = new NoWrap();
-            properties6.Append(new O.OpenXmlElement[] { item });
+            noWrap = new NoWrap();
+            properties6.Append(new O.OpenXmlElement[] { noWrap });
             cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties6 });
             cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties7 });
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
@@ -209,9 +209,9 @@ namespace LORLARIA.WordReport
             row.Append(new O.OpenXmlElement[] { cell });
             row.Append(new O.OpenXmlElement[] { cell2 });
             properties = new TableProperties();
-            item2 = new TableStyle { Val = tableStyleId };
+            tableStyle = new TableStyle { Val = tableStyleId };
 
-            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
             table2.Append(new O.OpenXmlElement[] { properties });
             table2.Append(new O.OpenXmlElement[] { row });
@@ -241,8 +241,8 @@ namespace LORLARIA.WordReport
                 properties8.Append(new O.OpenXmlElement[] { style9 });
                 properties9.Append(new O.OpenXmlElement[] { style10 });
             }
-            item = new NoWrap();
-            properties8.Append(new O.OpenXmlElement[] { item });
+            noWrap = new NoWrap();
+            properties8.Append(new O.OpenXmlElement[] { noWrap });
             cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties8 });
             cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties9 });
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
@@ -250,9 +250,9 @@ namespace LORLARIA.WordReport
             row.Append(new O.OpenXmlElement[] { cell });
             row.Append(new O.OpenXmlElement[] { cell2 });
             properties = new TableProperties();
-            item2 = new TableStyle { Val = tableStyleId };
+            tableStyle = new TableStyle { Val = tableStyleId };
 
-            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
             table2.Append(new O.OpenXmlElement[] { properties });
             table2.Append(new O.OpenXmlElement[] { row });
@@ -263,8 +263,8 @@ namespace LORLARIA.WordReport
             row = new TableRow();
             TableCellProperties properties10 = new TableCellProperties();
             TableCellProperties properties11 = new TableCellProperties();
-            item = new NoWrap();
-            properties10.Append(new O.OpenXmlElement[] { item });
+            noWrap = new NoWrap();
+            properties10.Append(new O.OpenXmlElement[] { noWrap });
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Nº de dias perdidos por acidente" + "".PadLeft(10), false, false, false, "") });
             cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays + "".PadLeft(10), false, false, false, "") });
@@ -295,9 +295,9 @@ namespace LORLARIA.WordReport
             row.Append(new O.OpenXmlElement[] { cell });
             row.Append(new O.OpenXmlElement[] { cell2 });
             properties = new TableProperties();
-            item2 = new TableStyle { Val = tableStyleId };
+            tableStyle = new TableStyle { Val = tableStyleId };
 
-            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
             table2.Append(new O.OpenXmlElement[] { properties });
             table2.Append(new O.OpenXmlElement[] { row });
@@ -307,8 +307,8 @@ namespace LORLARIA.WordReport
             row = new TableRow();
             TableCellProperties properties12 = new TableCellProperties();
             TableCellProperties properties13 = new TableCellProperties();
-            item = new NoWrap();
-            properties12.Append(new O.OpenXmlElement[] { item });
+            noWrap = new NoWrap();
+            properties12.Append(new O.OpenXmlElement[] { noWrap });
             // Accident level row. The value is read from a string field, so it prints as supplied
             // apart from the trailing padding.
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false, false, "") });
@@ -337,9 +337,9 @@ namespace LORLARIA.WordReport
             row.Append(new O.OpenXmlElement[] { cell });
             row.Append(new O.OpenXmlElement[] { cell2 });
             properties = new TableProperties();
-            item2 = new TableStyle { Val = tableStyleId };
+            tableStyle = new TableStyle { Val = tableStyleId };
 
-            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
             table2.Append(new O.OpenXmlElement[] { properties });
             table2.Append(new O.OpenXmlElement[] { row });
@@ -349,8 +349,8 @@ namespace LORLARIA.WordReport
             row = new TableRow();
             TableCellProperties properties14 = new TableCellProperties();
             TableCellProperties properties15 = new TableCellProperties();
-            item = new NoWrap();
-            properties14.Append(new O.OpenXmlElement[] { item });
+            noWrap = new NoWrap();
+            properties14.Append(new O.OpenXmlElement[] { noWrap });
             // Risk level row, the last row of the table.
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false, false, "") });
             cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
@@ -378,9 +378,9 @@ namespace LORLARIA.WordReport
             row.Append(new O.OpenXmlElement[] { cell });
             row.Append(new O.OpenXmlElement[] { cell2 });
             properties = new TableProperties();
-            item2 = new TableStyle { Val = tableStyleId };
+            tableStyle = new TableStyle { Val = tableStyleId };
 
-            properties.Append(new O.OpenXmlElement[] { item2 });
+            properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
             table2.Append(new O.OpenXmlElement[] { properties });
             table2.Append(new O.OpenXmlElement[] { row });

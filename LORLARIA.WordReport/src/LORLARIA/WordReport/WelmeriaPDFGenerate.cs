@@ -73,8 +73,8 @@ namespace LORLARIA.WordReport
 
                 // The page event handler is attached before Open, so its events also fire for the
                 // first page.
-                ITextEvents word = new ITextEvents();
-                writer.PageEvent = word;
+                ITextEvents pageEvents = new ITextEvents();
+                writer.PageEvent = pageEvents;
                 document.Open();
                 document.Add(new iTextSharp.text.Paragraph("\n"));
                 document.Add(new iTextSharp.text.Paragraph("\n"));
