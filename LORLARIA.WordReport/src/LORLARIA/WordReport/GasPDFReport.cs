@@ -717,13 +717,13 @@ namespace LORLARIA.WordReport
             PdfPTable tableLayout = new PdfPTable(5);
 
             ////Content for Entity Name
-            PdfPCell resultCell = new PdfPCell(new Phrase("Entidades associadas à Inspecção", style.HeaderFont()));
-            resultCell.Colspan = 5; //Span the width
-            resultCell.BorderWidth = 0;
-            resultCell.BorderWidthBottom = 1;
-            resultCell.HorizontalAlignment = 6; //0=Left, 1=Centre, 2=Right
-            resultCell.VerticalAlignment = Element.ALIGN_BOTTOM;
-            tableLayout.AddCell(resultCell);
+            PdfPCell headingCell = new PdfPCell(new Phrase("Entidades associadas à Inspecção", style.HeaderFont()));
+            headingCell.Colspan = 5; //Span the width
+            headingCell.BorderWidth = 0;
+            headingCell.BorderWidthBottom = 1;
+            headingCell.HorizontalAlignment = 6; //0=Left, 1=Centre, 2=Right
+            headingCell.VerticalAlignment = Element.ALIGN_BOTTOM;
+            tableLayout.AddCell(headingCell);
 
             PdfPCell plannerCell = new PdfPCell(new Phrase("Projectista: " + GasReport.dbPlanningName, style.DetailsFont()));
             plannerCell.Colspan = 3;
@@ -1516,14 +1516,14 @@ namespace LORLARIA.WordReport
 
             ////Content for observation
             PDFStyle style = new PDFStyle();
-            PdfPCell observationCell = new PdfPCell(new Phrase("Recomendações", style.HeaderFont()));
-            observationCell.Border = 0;
-            observationCell.Colspan = 2; //Span the width
-            observationCell.BorderWidth = 0;
-            observationCell.BorderWidthBottom = 1;
-            observationCell.HorizontalAlignment = 6; //0=Left, 1=Centre, 2=Right
-            observationCell.VerticalAlignment = Element.ALIGN_BOTTOM; //0=Left, 1=Centre, 2=Right
-            tableLayout.AddCell(observationCell);
+            PdfPCell recommendationsCell = new PdfPCell(new Phrase("Recomendações", style.HeaderFont()));
+            recommendationsCell.Border = 0;
+            recommendationsCell.Colspan = 2; //Span the width
+            recommendationsCell.BorderWidth = 0;
+            recommendationsCell.BorderWidthBottom = 1;
+            recommendationsCell.HorizontalAlignment = 6; //0=Left, 1=Centre, 2=Right
+            recommendationsCell.VerticalAlignment = Element.ALIGN_BOTTOM; //0=Left, 1=Centre, 2=Right
+            tableLayout.AddCell(recommendationsCell);
 
             // Each recommendation gets its own row with a dash prefix. When the list is empty, the
             // "Sem Recomendações" placeholder is printed instead.

@@ -50,9 +50,9 @@ namespace LORLARIA.WordReport
             TableCellProperties tcProperties = new TableCellProperties();
             TableCellProperties tcProperties1 = new TableCellProperties();
            
-            DocumentFormat.OpenXml.Wordprocessing.NoWrap objTxt = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
+            DocumentFormat.OpenXml.Wordprocessing.NoWrap noWrap = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
             tcProperties.Append(objGridSpan);
-            tcProperties.Append(objTxt);
+            tcProperties.Append(noWrap);
            
             rangeCell.PrependChild(tcProperties);
 
@@ -93,13 +93,13 @@ namespace LORLARIA.WordReport
                     // The range cell's own properties, which hold its width, take the shading and
                     // no-wrap.
                     tcProperties1 = rangeCell.TableCellProperties;
-                     objTxt = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
+                     noWrap = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
                     if (!string.IsNullOrEmpty(CellColor))
                     {
                         DocumentFormat.OpenXml.Wordprocessing.Shading shading = new DocumentFormat.OpenXml.Wordprocessing.Shading { Val = ShadingPatternValues.Clear, Color = "auto", Fill = CellColor.ToString() };
                         tcProperties1.Append(shading);
                     }
-                    tcProperties1.Append(objTxt);
+                    tcProperties1.Append(noWrap);
                 }
 
                 descriptionCell = new TableCell(getTextObsDetails(headerAndString.dbDescription.ToString().PadLeft(5 + 5, ' '), headerAndString.dbSno > 1 ? true : false, false, false, ""));

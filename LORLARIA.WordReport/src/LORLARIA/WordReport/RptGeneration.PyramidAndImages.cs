@@ -57,7 +57,7 @@ namespace LORLARIA.WordReport
             MyTable.Append(MyRow);
 
             MyRow = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
-            WELMERIA.MSWord.TableProperties myAutoFillTable = new WELMERIA.MSWord.TableProperties
+            WELMERIA.MSWord.TableProperties autoTableProperties = new WELMERIA.MSWord.TableProperties
             {
                 Width = "9500",
                 TableAlignment = Formatting.Alignment.Center,
@@ -68,7 +68,7 @@ namespace LORLARIA.WordReport
             };
             WELMERIA.MSWord.TableRow myAutoDataDataRow = new WELMERIA.MSWord.TableRow();
 
-            WELMERIA.MSWord.TableCellProperties myAABTop = new WELMERIA.MSWord.TableCellProperties
+            WELMERIA.MSWord.TableCellProperties dataCellProperties = new WELMERIA.MSWord.TableCellProperties
             {
                 ParagraphProperties = new WELMERIA.MSWord.ParagraphProperties
                 {
@@ -100,14 +100,14 @@ namespace LORLARIA.WordReport
                     randomCountForGeneratingColors = 1;
 
                 ColorCode = GetColor(randomCountForGeneratingColors);
-                // myAABTop is a single shared instance that is changed on each pass. Fill and
+                // dataCellProperties is a single shared instance that is changed on each pass. Fill and
                 // width are set again immediately before each cell is built from it.
-                myAABTop.FillColor = (StringValue)ColorCode;
-                myAABTop.Width = strCellWidth;
+                dataCellProperties.FillColor = (StringValue)ColorCode;
+                dataCellProperties.Width = strCellWidth;
                 randomCountForGeneratingColors++;
 
                 autojobcount++;
-                WELMERIA.MSWord.TableCell MyAutoDataCell = new WELMERIA.MSWord.TableCell(autojobcount.ToString().PadLeft(10), myAABTop);
+                WELMERIA.MSWord.TableCell MyAutoDataCell = new WELMERIA.MSWord.TableCell(autojobcount.ToString().PadLeft(10), dataCellProperties);
                 myAutoDataDataRow.Append(MyAutoDataCell);
             }
             MyTable.Append(myAutoDataDataRow);
@@ -129,7 +129,7 @@ namespace LORLARIA.WordReport
             int ImgPosition = 0;
             long FixedModuleWidth = 0;
             long FixedModuleHeight = 0;
-            WELMERIA.MSWord.Paragraph ImagesTable = new WELMERIA.MSWord.Paragraph();
+            WELMERIA.MSWord.Paragraph imagesParagraph = new WELMERIA.MSWord.Paragraph();
             WELMERIA.MSWord.Table MyTable1;
 
             // A single image gets a half-width 4500 table instead of 9000.
@@ -200,8 +200,8 @@ namespace LORLARIA.WordReport
                                 MyTable1.Append(ShowImageRow);
                             }
                             ObservationsLst = new List<string>();
-                            ImagesTable.AppendWithoutRun(MyTable1);
-                            xElement.Parent.InsertBeforeSelf(ImagesTable);
+                            imagesParagraph.AppendWithoutRun(MyTable1);
+                            xElement.Parent.InsertBeforeSelf(imagesParagraph);
                             ImgCount = 0;
                             // With an odd count above 2, the table for the final row is 4500 wide,
                             // so the single last image does not stretch across a full-width table.
@@ -223,7 +223,7 @@ namespace LORLARIA.WordReport
                             {
                                 MyTable1 = new WELMERIA.MSWord.Table("9000", 2);
                             }
-                            ImagesTable = new WELMERIA.MSWord.Paragraph();
+                            imagesParagraph = new WELMERIA.MSWord.Paragraph();
                             ShowImageRow = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
                         }
 
@@ -248,8 +248,8 @@ namespace LORLARIA.WordReport
                     }
                     MyTable1.Append(ShowImageRow);
                 }
-                ImagesTable.AppendWithoutRun(MyTable1);
-                xElement.Parent.InsertBeforeSelf(ImagesTable);
+                imagesParagraph.AppendWithoutRun(MyTable1);
+                xElement.Parent.InsertBeforeSelf(imagesParagraph);
             }
         }
         #endregion Execution CheckList INFO

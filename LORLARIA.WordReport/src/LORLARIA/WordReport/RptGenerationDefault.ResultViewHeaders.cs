@@ -58,14 +58,14 @@ namespace LORLARIA.WordReport
 
                     TableCell tableat_cell1 = new TableCell(getTextObsHeaderSpecial("Tabela " + tblcount + " - CLASSIFICAÇÃO DO RISCO", false,false));
 
-                    GridSpan tableCell_width = new GridSpan()
+                    GridSpan gridSpan = new GridSpan()
                     {
                         Val = 3
                     };
 
                     th_tc2 = new TableCellProperties();
                     nwrap = new NoWrap();
-                    th_tc2.Append(tableCell_width);
+                    th_tc2.Append(gridSpan);
                     th_tc2.Append(nwrap);
 
                     tableat_cell1.PrependChild(th_tc2);
@@ -147,8 +147,8 @@ namespace LORLARIA.WordReport
             }
           
             // The style goes into the table's own properties.
-            TableStyle th_table_srt = new TableStyle { Val = tableName };
-            table.GetFirstChild<TableProperties>().PrependChild(th_table_srt);
+            TableStyle tableStyle = new TableStyle { Val = tableName };
+            table.GetFirstChild<TableProperties>().PrependChild(tableStyle);
 
             // The table is placed before xelement's parent rather than before xelement itself,
             // so xelement must have a parent.

@@ -53,7 +53,7 @@ namespace LORLARIA.WordReport
             #region Calculation from OCR 10 11 12 section
 
             DocumentFormat.OpenXml.Wordprocessing.TableRow TitleRow1 = new DocumentFormat.OpenXml.Wordprocessing.TableRow();
-            DocumentFormat.OpenXml.Wordprocessing.TableStyle TableRowStyle1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = tableStyleId };
+            DocumentFormat.OpenXml.Wordprocessing.TableStyle tableStyle = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = tableStyleId };
             DocumentFormat.OpenXml.Wordprocessing.TableStyle TableCellStyle1 = new DocumentFormat.OpenXml.Wordprocessing.TableStyle() { Val = tableStyleId };
 
             // Make table cell 1.
@@ -62,12 +62,12 @@ namespace LORLARIA.WordReport
 
 
             // A span of 2 lets the single header cell cover both columns of the body rows.
-            DocumentFormat.OpenXml.Wordprocessing.GridSpan TableRowStyle2 = new DocumentFormat.OpenXml.Wordprocessing.GridSpan() { Val = 2 };
+            DocumentFormat.OpenXml.Wordprocessing.GridSpan gridSpan = new DocumentFormat.OpenXml.Wordprocessing.GridSpan() { Val = 2 };
             DocumentFormat.OpenXml.Wordprocessing.TableCellProperties TableCellProperties1 = new TableCellProperties();
             DocumentFormat.OpenXml.Wordprocessing.TableCellProperties TableCellProperties2 = new TableCellProperties();
 
             DocumentFormat.OpenXml.Wordprocessing.NoWrap NoWrap1 = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
-            TableCellProperties1.Append(TableRowStyle2);
+            TableCellProperties1.Append(gridSpan);
             TableCellProperties1.Append(NoWrap1);
 
 
@@ -86,7 +86,7 @@ namespace LORLARIA.WordReport
             TitleRow1.Append(TableCell1);
             // The style goes into the table's own properties, which come first among the table's
             // children.
-            table.GetFirstChild<TableProperties>().PrependChild(TableRowStyle1);
+            table.GetFirstChild<TableProperties>().PrependChild(tableStyle);
             table.Append(TitleRow1);
             #endregion
             #region Row Data

@@ -46,14 +46,14 @@ namespace LORLARIA.WordReport
             DocumentFormat.OpenXml.Wordprocessing.TableCell tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(getTextObsHeaderSpecial("Tabela " + tblcount + " - Atenuantes/Agravantes"));
             // The caption cell spans both grid columns so that it covers the marker and
             // description columns.
-            DocumentFormat.OpenXml.Wordprocessing.GridSpan gridcell = new DocumentFormat.OpenXml.Wordprocessing.GridSpan() { Val = 2 };
+            DocumentFormat.OpenXml.Wordprocessing.GridSpan gridSpan = new DocumentFormat.OpenXml.Wordprocessing.GridSpan() { Val = 2 };
             DocumentFormat.OpenXml.Wordprocessing.TableCellProperties tccp = new DocumentFormat.OpenXml.Wordprocessing.TableCellProperties();
             DocumentFormat.OpenXml.Wordprocessing.NoWrap noWrap = new DocumentFormat.OpenXml.Wordprocessing.NoWrap();
             DocumentFormat.OpenXml.Wordprocessing.TableCellVerticalAlignment tableCellVerticalAlignment1 = new DocumentFormat.OpenXml.Wordprocessing.TableCellVerticalAlignment() { Val = DocumentFormat.OpenXml.Wordprocessing.TableVerticalAlignmentValues.Center };
 
 
             
-            tccp.Append(gridcell);
+            tccp.Append(gridSpan);
             tccp.Append(noWrap);
             tccp.Append(tableCellVerticalAlignment1);
 
