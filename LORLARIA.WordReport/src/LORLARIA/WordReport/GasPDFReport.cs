@@ -171,9 +171,9 @@ namespace LORLARIA.WordReport
                 Ensaios = EnsaiosTable();
                 doc.Add(Ensaios);
 
-                PdfPTable dataTable11 = new PdfPTable(1);
-                dataTable11 = datatable1();
-                doc.Add(dataTable11);
+                PdfPTable testsTable = new PdfPTable(1);
+                testsTable = TestsDataTable();
+                doc.Add(testsTable);
 
                 doc.Add(new Paragraph(" "));
 
@@ -189,9 +189,9 @@ namespace LORLARIA.WordReport
                 Aparelhosagás = AparelhosaGás();
                 doc.Add(Aparelhosagás);
 
-                PdfPTable dataTable12 = new PdfPTable(1);
-                dataTable12 = datatable2();
-                doc.Add(dataTable12);
+                PdfPTable appliancesTable = new PdfPTable(1);
+                appliancesTable = AppliancesDataTable();
+                doc.Add(appliancesTable);
 
                 doc.Add(new Paragraph(" "));
 
@@ -271,7 +271,7 @@ namespace LORLARIA.WordReport
         /// To add xml data to datatable
         /// </summary>
         /// <returns></returns>
-        private PdfPTable datatable1()
+        private PdfPTable TestsDataTable()
         {
             PDFStyle style = new PDFStyle();
             PdfPTable table = new PdfPTable(4);
@@ -394,7 +394,7 @@ namespace LORLARIA.WordReport
         /// </summary>
         /// <returns></returns>
 
-        private PdfPTable datatable2()
+        private PdfPTable AppliancesDataTable()
         {
             PdfPTable table = new PdfPTable(5);
             PDFStyle style = new PDFStyle();
