@@ -13,13 +13,13 @@ namespace LORLARIA.Data
     {
         public List<LORLARIA.Entity.CorrectiveActions> GetAllCorrectiveActionsPaging(int productId,int CorrectiveActionGroupId, string GroupType, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 List<PI_TblCorrectiveActions> AllProduct = new List<PI_TblCorrectiveActions>();
                 List<int> results = new List<int>();
 
-                var CorrectiveActions = (from a in dt.PI_TblCorrectiveActions
-                                         join b in dt.PI_CorrectiveActionsGroup on a.ID_PI_CorrectiveActionsGroup equals b.ID
+                var CorrectiveActions = (from a in db.PI_TblCorrectiveActions
+                                         join b in db.PI_CorrectiveActionsGroup on a.ID_PI_CorrectiveActionsGroup equals b.ID
                              where b.GroupType == GroupType && b.Id_Product == productId
                              select new LORLARIA.Entity.CorrectiveActions
                          {
@@ -56,22 +56,22 @@ namespace LORLARIA.Data
 
         public int CheckDuplicationCorrectiveActions(string description, int Id_PI_CorrectiveActionsGroup, int ID)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
 
                 // Excluding the record's own ID lets an edit keep its description; pass 0 when
                 // adding. The description compare ignores case and is scoped to one group.
-                var count = dt.PI_TblCorrectiveActions.Where(a => a.Description.ToLower() == description.ToLower() && a.ID_PI_CorrectiveActionsGroup == Id_PI_CorrectiveActionsGroup && a.Id != ID).Count();
+                var count = db.PI_TblCorrectiveActions.Where(a => a.Description.ToLower() == description.ToLower() && a.ID_PI_CorrectiveActionsGroup == Id_PI_CorrectiveActionsGroup && a.Id != ID).Count();
                 return count;
             }
         }
 
         public PI_TblCorrectiveActions GetCorrectiveActions(long Id)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
 
-                return dt.PI_TblCorrectiveActions.Where(a => a.Id == Id).FirstOrDefault(); 
+                return db.PI_TblCorrectiveActions.Where(a => a.Id == Id).FirstOrDefault(); 
             }
 
         }

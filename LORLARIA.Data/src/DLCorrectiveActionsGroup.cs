@@ -8,10 +8,10 @@ namespace LORLARIA.Data
     {
         public PI_CorrectiveActionsGroup GetCorrectiveActionsGroupByID(int id)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
 
-                return dt.PI_CorrectiveActionsGroup.Where(a => a.ID == id).FirstOrDefault();
+                return db.PI_CorrectiveActionsGroup.Where(a => a.ID == id).FirstOrDefault();
             }
         }
 
@@ -22,9 +22,9 @@ namespace LORLARIA.Data
         /// </summary>
         public int CheckDuplicationCorrectiveActionGroup(int productId,int id, string description,string GroupType)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
-                var duplicationCorrectiveActionGroup = dt.PI_CorrectiveActionsGroup.Where(a => a.Id_Product == productId && a.Description == description && a.GroupType == GroupType && a.ID != id).Count();
+                var duplicationCorrectiveActionGroup = db.PI_CorrectiveActionsGroup.Where(a => a.Id_Product == productId && a.Description == description && a.GroupType == GroupType && a.ID != id).Count();
                 return duplicationCorrectiveActionGroup;
             }
         }
@@ -35,9 +35,9 @@ namespace LORLARIA.Data
         /// </summary>
         public PI_CorrectiveActionsGroup GetCorrectiveActionGroupbyProductId(int productId, string groupType)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
-                return dt.PI_CorrectiveActionsGroup.Where(a => a.Id_Product == productId && a.GroupType == groupType).FirstOrDefault();
+                return db.PI_CorrectiveActionsGroup.Where(a => a.Id_Product == productId && a.GroupType == groupType).FirstOrDefault();
             }
         }
 
@@ -46,10 +46,10 @@ namespace LORLARIA.Data
         /// </summary>
         public int CheckDependencyCorrectiveActionGroup(int id)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
 
-                var count = dt.PI_TblCorrectiveActions.Where(a => a.ID_PI_CorrectiveActionsGroup == id).Count();
+                var count = db.PI_TblCorrectiveActions.Where(a => a.ID_PI_CorrectiveActionsGroup == id).Count();
                 return count;
             }
         }

@@ -12,12 +12,12 @@ namespace LORLARIA.Data
     {
         public List<CriticalCombinations> GetAllCriticalCombinationsPaging(long businessVerticalId, string Search, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // ToList runs the query here, so the search, count and paging that follow work in
                 // memory over all rows of the vertical.
-                var CriticalCombinations = (from PC in dt.PI_PassCutoffConfiguration
-                                            join P in dt.PI_TblMasterServiceType on PC.Id_Product equals P.PIServiceTypeId
+                var CriticalCombinations = (from PC in db.PI_PassCutoffConfiguration
+                                            join P in db.PI_TblMasterServiceType on PC.Id_Product equals P.PIServiceTypeId
                                             where PC.ID_BusinessVerticals == businessVerticalId
                                             orderby PC.Description
                                             select new CriticalCombinations
@@ -43,10 +43,10 @@ namespace LORLARIA.Data
 
         public PI_PassCutoffConfiguration GetCriticalCombinationbyId(long ID)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
 
-                PI_PassCutoffConfiguration _Details = dt.PI_PassCutoffConfiguration.Where(a => a.ID == ID).FirstOrDefault();
+                PI_PassCutoffConfiguration _Details = db.PI_PassCutoffConfiguration.Where(a => a.ID == ID).FirstOrDefault();
                 return _Details;
             }
         }
@@ -56,10 +56,10 @@ namespace LORLARIA.Data
         /// </summary>
         public int GetCriticalCombinationDetailsDependency(long ID)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
 
-                var count = dt.PI_PassCutoffConfigurationDetails.Where(a => a.ID_PI_PassCutoffConfiguration == ID).Count();
+                var count = db.PI_PassCutoffConfigurationDetails.Where(a => a.ID_PI_PassCutoffConfiguration == ID).Count();
                 return count;
             }
         }
@@ -68,10 +68,10 @@ namespace LORLARIA.Data
         /// </summary>
         public int GetCheckListConfigurationDependency(long ID)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
 
-                var count = dt.PI_ChecklistConfiguration.Where(a => a.ID_PI_PassCutoffConfiguration == ID).Count();
+                var count = db.PI_ChecklistConfiguration.Where(a => a.ID_PI_PassCutoffConfiguration == ID).Count();
                 return count;
             }
         }
@@ -81,10 +81,10 @@ namespace LORLARIA.Data
         /// </summary>
         public int CheckDuplicateRecords(long ID, int productId, string description)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
 
-                var count = dt.PI_PassCutoffConfiguration.Where(a => a.Description == description && a.Id_Product == productId && a.ID != ID).Count();
+                var count = db.PI_PassCutoffConfiguration.Where(a => a.Description == description && a.Id_Product == productId && a.ID != ID).Count();
                 return count;
             }
         }
@@ -95,9 +95,9 @@ namespace LORLARIA.Data
         /// </summary>
         public int CheckDuplicateOrder(long ID, int productId, int order)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
-                var count = dt.PI_PassCutoffConfiguration.Where(a => a.SortOrder == order && a.Id_Product == productId && a.ID != ID).Count();
+                var count = db.PI_PassCutoffConfiguration.Where(a => a.SortOrder == order && a.Id_Product == productId && a.ID != ID).Count();
                 return count;
             }
         }

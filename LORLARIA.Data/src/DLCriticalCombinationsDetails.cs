@@ -11,21 +11,21 @@ namespace LORLARIA.Data
     {
         public PI_PassCutoffConfigurationDetails GetCriticalCombinationDetailsbyId(long ID)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
 
-                PI_PassCutoffConfigurationDetails _Details = dt.PI_PassCutoffConfigurationDetails.Where(a => a.ID == ID).FirstOrDefault();
+                PI_PassCutoffConfigurationDetails _Details = db.PI_PassCutoffConfigurationDetails.Where(a => a.ID == ID).FirstOrDefault();
                 return _Details;
             }
         }
 
         public List<CriticalCombinationsDetails> GetAllCriticalCombinationsDetailsPaging(long ID, int jtStartIndex, int jtPageSize, string jtSorting, ref long RecordCount)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // Rows are ordered by NCCount and loaded in full before counting and paging in
                 // memory.
-                var CriticalCombinations = (from PC in dt.PI_PassCutoffConfigurationDetails
+                var CriticalCombinations = (from PC in db.PI_PassCutoffConfigurationDetails
                                             where PC.ID_PI_PassCutoffConfiguration == ID
                                             orderby PC.NCCount
                                             select new CriticalCombinationsDetails
@@ -50,10 +50,10 @@ namespace LORLARIA.Data
         /// </summary>
         public int CheckDuplicateRecords(long id ,string result, long criticalcombinationId)
         {
-            using (var dt = new pidevEntities())
+            using (var db = new pidevEntities())
             {
 
-                var count = dt.PI_PassCutoffConfigurationDetails.Where(a => a.Result ==result && a.ID_PI_PassCutoffConfiguration == criticalcombinationId && a.ID != id).Count();
+                var count = db.PI_PassCutoffConfigurationDetails.Where(a => a.Result ==result && a.ID_PI_PassCutoffConfiguration == criticalcombinationId && a.ID != id).Count();
                 return count;
             }
         }

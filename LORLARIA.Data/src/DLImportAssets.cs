@@ -11,12 +11,12 @@ namespace LORLARIA.Data
         /// </summary>
         public System.Collections.Generic.List<LORLARIA.Entity.ImportAssets> GetAllImportAssetsPaging(int clientId, string Search, DateTime fromDate, DateTime toDate, int jtStartIndex, int jtPageSize, ref long recordcount)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 toDate = toDate.AddHours(23).AddMinutes(59);
-                var data = (from a in rdr.PI_ImportAssets
-                            join b in rdr.BUSINESSVERTICALS on a.ID_BusinessVerticals equals b.ID
-                            join u in rdr.CH_tblEmployeeBasics on a.CreatedUserId equals u.EmployeeId into users
+                var data = (from a in db.PI_ImportAssets
+                            join b in db.BUSINESSVERTICALS on a.ID_BusinessVerticals equals b.ID
+                            join u in db.CH_tblEmployeeBasics on a.CreatedUserId equals u.EmployeeId into users
                             from u in users.DefaultIfEmpty()
                             where b.ID_CLIENTBASIC == clientId && a.CreatedDate >= fromDate && a.CreatedDate <= toDate
                             orderby a.ID descending
@@ -51,10 +51,10 @@ namespace LORLARIA.Data
             // The new instance is replaced by the query result, so null comes back when no record
             // has this ID.
             var data = new PI_ImportAssets();
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 data =
-                    rdr.PI_ImportAssets.Where(a => a.ID == ID).FirstOrDefault();
+                    db.PI_ImportAssets.Where(a => a.ID == ID).FirstOrDefault();
             }
             return data;
         }
@@ -79,12 +79,12 @@ namespace LORLARIA.Data
 
         public int GetImportFileExistCount(string filename)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // The inner join drops import files whose business vertical has no matching row,
                 // so those are not counted.
                 var data =
-                                  rdr.PI_ImportAssets.Join(rdr.BUSINESSVERTICALS, a => a.ID_BusinessVerticals, b => b.ID,
+                                  db.PI_ImportAssets.Join(db.BUSINESSVERTICALS, a => a.ID_BusinessVerticals, b => b.ID,
                                       (a, b) => new { a, b })
                              
                                       .Where(h => h.a.FileCode.ToLower().Trim() == filename.ToLower().Trim())
@@ -96,12 +96,12 @@ namespace LORLARIA.Data
 
         public long CheckAssetCategoryExists(string description)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // Only categories joined to an existing business vertical are found; the first
                 // case-insensitive, trimmed description match wins.
                 var data =
-                                   rdr.PI_AssetCategory.Join(rdr.BUSINESSVERTICALS, a => a.ID_BusinessVerticals, b => b.ID,
+                                   db.PI_AssetCategory.Join(db.BUSINESSVERTICALS, a => a.ID_BusinessVerticals, b => b.ID,
                                        (a, b) => new { a, b })
                                       
                                        .Where(h => h.a.Description.ToLower().Trim() == description.ToLower().Trim())
@@ -122,12 +122,12 @@ namespace LORLARIA.Data
 
         public PI_Brand CheckBrandExists(string description)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // Returns the brand entity itself, or null when no trimmed, case-insensitive
                 // description match exists.
                 var data =
-                              rdr.PI_Brand
+                              db.PI_Brand
                               .Where(a => a.Description.ToLower().Trim() == description.ToLower().Trim())
                               .FirstOrDefault();
                 return data;
@@ -141,12 +141,12 @@ namespace LORLARIA.Data
         /// <returns></returns>
         public long CheckAssetDescriptionOrCodeExists(string  code)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // Matches asset codes ignoring case and outer spaces, among assets with a matching
                 // business vertical; returns the asset ID or 0.
                 var data =
-                                   rdr.PI_AssetMaster.Join(rdr.BUSINESSVERTICALS, a => a.ID_BusinessVerticals, b => b.ID,
+                                   db.PI_AssetMaster.Join(db.BUSINESSVERTICALS, a => a.ID_BusinessVerticals, b => b.ID,
                                        (a, b) => new { a, b })
                                       
                                        .Where(h => h.a.Code.ToLower().Trim() == code.ToLower().Trim())
@@ -171,12 +171,12 @@ namespace LORLARIA.Data
         /// <returns></returns>
         public long CheckAssetDescriptionUniqueBySealDate(long assetId, long sealId, DateTime dateToCheck)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // A seal assignment matches only when asset, seal and publish date are all equal,
                 // with the date compared exactly.
                 var data =
-                              rdr.PI_AssetSeals.Join(rdr.PI_Seals, a => a.ID_PI_Seals, b => b.ID,
+                              db.PI_AssetSeals.Join(db.PI_Seals, a => a.ID_PI_Seals, b => b.ID,
                                   (a, b) => new { a, b })
                                   .Where(a => a.a.ID_PI_AssetMaster == assetId && a.a.ID_PI_Seals == sealId && a.a.Seal_PublishDate == dateToCheck)
                                   .Select(a => a.a.ID)

@@ -11,10 +11,10 @@ namespace LORLARIA.Data
         public PI_ListsFilter GetListByID(long id)
         {
             PI_ListsFilter obj = new PI_ListsFilter();
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // Returns null when no filter has this ID.
-                obj = rdr.PI_ListsFilter.Where(a => a.ID == id).FirstOrDefault();
+                obj = db.PI_ListsFilter.Where(a => a.ID == id).FirstOrDefault();
                  return obj;
             }
         }
@@ -39,11 +39,11 @@ namespace LORLARIA.Data
         /// </summary>
         public bool CheckforDuplicationFilterNames(string ListCode, string filterName)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // Names are compared exactly here, unlike the trimmed, case-insensitive checks
                 // used for imports.
-                var data = rdr.PI_ListsFilter.Join(rdr.PI_Lists, a => a.ID_PI_Lists, b => b.ID,
+                var data = db.PI_ListsFilter.Join(db.PI_Lists, a => a.ID_PI_Lists, b => b.ID,
                                     (a, b) => new { a, b }).Where(h => h.b.ListCode == ListCode && h.a.FilterName == filterName)
                                     .Select(h => h.a).Count();
                 if (data > 0)

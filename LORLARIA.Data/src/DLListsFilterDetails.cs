@@ -17,10 +17,10 @@ namespace LORLARIA.Data
         {
             try
             {
-                using (var obj = new pidevEntities())
+                using (var db = new pidevEntities())
                 {
-                    obj.PI_ListsFilterDetails.AddRange(objData);
-                    obj.SaveChanges();
+                    db.PI_ListsFilterDetails.AddRange(objData);
+                    db.SaveChanges();
                     return true;
                 }
             }
@@ -38,10 +38,10 @@ namespace LORLARIA.Data
         /// </summary>
         public int GetListFilterExists(long ListID)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 var data =
-                   rdr.PI_ListsFilterDetails.Where(a => a.ID_PI_ListsFilter == ListID)
+                   db.PI_ListsFilterDetails.Where(a => a.ID_PI_ListsFilter == ListID)
                        .Count();
                 return data;
             }
@@ -53,14 +53,14 @@ namespace LORLARIA.Data
         /// <param name="ListID"></param>
         public void DeleteFilterDetails(long ListID)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
-                var data = rdr.PI_ListsFilterDetails.Where(a => a.ID_PI_ListsFilter == ListID).Select(a => a).ToList();
+                var data = db.PI_ListsFilterDetails.Where(a => a.ID_PI_ListsFilter == ListID).Select(a => a).ToList();
                 // Saving is skipped when there is nothing to remove.
                 if (data.Count > 0)
                 {
-                    rdr.PI_ListsFilterDetails.RemoveRange(data);
-                    rdr.SaveChanges();
+                    db.PI_ListsFilterDetails.RemoveRange(data);
+                    db.SaveChanges();
                 }
             }
         }
@@ -72,12 +72,12 @@ namespace LORLARIA.Data
         /// <returns></returns>
         public List<FilterCondition> GetMyFavoriteConditions(int filterID)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // The inner join leaves out any condition whose column row is missing, so fewer
                 // conditions than stored can come back.
                 var data =
-                              rdr.PI_ListsFilterDetails.Join(rdr.PI_ListsFilterColumns, lfd => lfd.ID_PI_ListsFilterColumns, lfc => lfc.ID,
+                              db.PI_ListsFilterDetails.Join(db.PI_ListsFilterColumns, lfd => lfd.ID_PI_ListsFilterColumns, lfc => lfc.ID,
                                   (LFD, LFC) => new { LFD, LFC })
                                   .Where(h => h.LFD.ID_PI_ListsFilter == filterID)
                                   .Select(h => new FilterCondition
@@ -105,16 +105,16 @@ namespace LORLARIA.Data
         /// <returns></returns>
         public bool DeleteUserFavFilter(long filterId)
         {
-            using (var rdr = new pidevEntities())
+            using (var db = new pidevEntities())
             {
                 // The child conditions are removed and saved first so that the parent filter row
                 // no longer has dependent rows when it is removed.
-                rdr.PI_ListsFilterDetails.RemoveRange(rdr.PI_ListsFilterDetails.Where(w => w.ID_PI_ListsFilter == filterId).Select(s => s).ToList());
-                rdr.SaveChanges();
+                db.PI_ListsFilterDetails.RemoveRange(db.PI_ListsFilterDetails.Where(w => w.ID_PI_ListsFilter == filterId).Select(s => s).ToList());
+                db.SaveChanges();
                 // If no filter has this ID, FirstOrDefault gives null and Remove throws, so true
                 // is returned only after both deletions succeed.
-                rdr.PI_ListsFilter.Remove(rdr.PI_ListsFilter.Where(w => w.ID == filterId).Select(s => s).FirstOrDefault());
-                rdr.SaveChanges();
+                db.PI_ListsFilter.Remove(db.PI_ListsFilter.Where(w => w.ID == filterId).Select(s => s).FirstOrDefault());
+                db.SaveChanges();
                 return true;
             }
         }

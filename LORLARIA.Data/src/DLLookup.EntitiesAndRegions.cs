@@ -10,10 +10,10 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookupEmployees(int clientId, int languageId, int varticalId, long pParentID, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from EB in point.CH_tblEmployeeBasics
-                            join CU in point.CompanyUsers
+                var model = from EB in db.CH_tblEmployeeBasics
+                            join CU in db.CompanyUsers
                                 on EB.EmployeeId equals CU.EmployeeId_CH_tblEmployeeBasics
                             where EB.IsActive == true && CU.ClientID_CH_tblClientBasic == clientId
                             select EB;
@@ -53,9 +53,9 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpEntityType(int clientId, int languageId, int verticalId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from ET in point.PI_EntityType where ET.ClientID == clientId select ET;
+                var model = from ET in db.PI_EntityType where ET.ClientID == clientId select ET;
                 if (!string.IsNullOrEmpty(filterCondition.Trim()))
                 {
                     model = model.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
@@ -75,10 +75,10 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpEntity(int clientId, int languageId, int verticalId, int userId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from EN in point.PI_Entity
-                            join EE in point.EnterpriseEntities
+                var model = from EN in db.PI_Entity
+                            join EE in db.EnterpriseEntities
                                 on EN.ID equals EE.ID_PI_Entity
                             where EE.ClientID_CH_tblClientBasic == clientId && EN.IsDeleted == false
                             select EN;
@@ -116,10 +116,10 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpEntityNIF(int clientId, int languageId, int verticalId, int userId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from EN in point.PI_Entity
-                            join EE in point.EnterpriseEntities
+                var model = from EN in db.PI_Entity
+                            join EE in db.EnterpriseEntities
                                 on EN.ID equals EE.ID_PI_Entity
                             where EE.ClientID_CH_tblClientBasic == clientId && EN.IsDeleted == false
                             select EN;
@@ -151,10 +151,10 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpEntityTypeClient(int clientId, int languageId, int verticalId, int userId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
                 // Only entity types flagged "C" are listed for this client picker.
-                var model = from ET in point.PI_EntityType
+                var model = from ET in db.PI_EntityType
                             where ET.ClientID == clientId
                                     && ET.EntityType == "C"
                             select ET;
@@ -180,10 +180,10 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpBrandEntity(int clientId, int languageId, int verticalId, int userId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from PB in point.PI_Brand
-                            join EN in point.PI_Entity
+                var model = from PB in db.PI_Brand
+                            join EN in db.PI_Entity
                                 on PB.ID_PI_Entity equals EN.ID
                             where PB.ClientID_CH_tblClientBasic == clientId && PB.ID == parentId
                             select EN;
@@ -192,8 +192,8 @@ namespace LORLARIA.Data
                 // entity linked to that brand is returned, and it is not filtered on IsDeleted.
                 if (parentId <= 0)
                 {
-                    model = from EN in point.PI_Entity
-                            join EE in point.EnterpriseEntities
+                    model = from EN in db.PI_Entity
+                            join EE in db.EnterpriseEntities
                                 on EN.ID equals EE.ID_PI_Entity
                             where EE.ClientID_CH_tblClientBasic == clientId && EN.IsDeleted == false
                             select EN;
@@ -224,11 +224,11 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpObjectNIF(int clientId, int languageId, int verticalId, int userId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
                 // Establishments are not filtered by clientId here; scoping comes only from the
                 // user access filter and the optional parent entity.
-                var model = from ES in point.PI_Establishment
+                var model = from ES in db.PI_Establishment
                             where ES.IsDeleted == false
                             select ES;
 
@@ -259,11 +259,11 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpCountry(int clientId, int languageId, int verticalId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
                 // Countries are client-specific rows; the country code is returned as
                 // SubDescription alongside the name.
-                var model = from CN in point.CH_tblMastCountry where CN.ClientID == clientId select CN;
+                var model = from CN in db.CH_tblMastCountry where CN.ClientID == clientId select CN;
                 if (!string.IsNullOrEmpty(filterCondition.Trim()))
                 {
                     model = model.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
@@ -289,9 +289,9 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpRegion(int clientId, int languageId, int verticalId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from RE in point.CH_tblMastRegions where RE.ClientID == clientId select RE;
+                var model = from RE in db.CH_tblMastRegions where RE.ClientID == clientId select RE;
                 if (!string.IsNullOrEmpty(filterCondition.Trim()))
                 {
                     model = model.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));

@@ -20,20 +20,20 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookupAuditEmployees(int clientId, int languageId, int varticalId, long pParentID, long pParentID1, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from EB in point.CH_tblEmployeeBasics
-                            join CU in point.CompanyUsers
+                var model = from EB in db.CH_tblEmployeeBasics
+                            join CU in db.CompanyUsers
                                 on EB.EmployeeId equals CU.EmployeeId_CH_tblEmployeeBasics
                             where EB.IsActive == true && CU.ClientID_CH_tblClientBasic == clientId
                             select EB;
                 if (pParentID > 0)
                 {
-                    model = model.Where(a => point.PI_UserEntity.Any(UE => UE.EmployeeId_CH_tblEmployeeBasics == a.EmployeeId && UE.ID_PI_Entity == pParentID));
+                    model = model.Where(a => db.PI_UserEntity.Any(UE => UE.EmployeeId_CH_tblEmployeeBasics == a.EmployeeId && UE.ID_PI_Entity == pParentID));
                 }
                 if (pParentID1 > 0)
                 {
-                    model = model.Where(a => point.PI_EmployeeOrgHierarchy.Any(EO => EO.EmployeeId_ch_tblEmployeeBasics == a.EmployeeId && EO.ID_PI_OrgHierarchy == pParentID1));
+                    model = model.Where(a => db.PI_EmployeeOrgHierarchy.Any(EO => EO.EmployeeId_ch_tblEmployeeBasics == a.EmployeeId && EO.ID_PI_OrgHierarchy == pParentID1));
                 }
                 if (!string.IsNullOrEmpty(filterCondition.Trim()))
                 {
@@ -57,13 +57,13 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpProductEntity(int clientId, int languageId, int verticalId, int userId, long pParentID, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from EN in point.PI_Entity
-                            join EE in point.EnterpriseEntities
+                var model = from EN in db.PI_Entity
+                            join EE in db.EnterpriseEntities
                                 on EN.ID equals EE.ID_PI_Entity
                             where EE.ClientID_CH_tblClientBasic == clientId && EN.IsDeleted == false
-                            && point.PI_EntityProduct.Any(EP => EP.ID_PI_Entity == EN.ID && (pParentID <= 0 || EP.PIServiceTypeId_PI_TblMasterServiceType == pParentID))
+                            && db.PI_EntityProduct.Any(EP => EP.ID_PI_Entity == EN.ID && (pParentID <= 0 || EP.PIServiceTypeId_PI_TblMasterServiceType == pParentID))
                             select EN;
                 model = ApplyUserEntityAccess(model, userId);
                 if (!string.IsNullOrEmpty(filterCondition.Trim()))
@@ -88,9 +88,9 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpObject(int clientId, int languageId, int verticalId, int userId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from ES in point.PI_Establishment
+                var model = from ES in db.PI_Establishment
                             where ES.IsDeleted == false
                             select ES;
                 model = ApplyUserObjectAccess(model, userId);
@@ -121,9 +121,9 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllProjectCodes(int ClientId, int LanguageID, int VerticalID, long ParentID, long parentId1, string FilterCondition, int PageSize, int PageIndex, ref long RecordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from PB in point.CH_tblProjectBasics
+                var model = from PB in db.CH_tblProjectBasics
                             where PB.ClientId == ClientId && PB.IsDeleted == false && PB.ProjectCode != null
                             select PB;
                 if (ParentID > 0)
@@ -156,9 +156,9 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllObjectsinProject(int ClientId, int LanguageID, int VerticalID, long ParentID, string FilterCondition, int PageSize, int PageIndex, ref long RecordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from PO in point.CH_tblProjectObjects
+                var model = from PO in db.CH_tblProjectObjects
                             where PO.ProjectId == ParentID && PO.IsDeleted == false && PO.EstablishmentID != null
                             select PO;
                 if (!string.IsNullOrEmpty(FilterCondition.Trim()))
@@ -183,15 +183,15 @@ namespace LORLARIA.Data
         /// </summary>
         public List<ObjectLookup> GetLookUpObjects(int clientId, int languageId, int verticalId, int userId, long ProjectID, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount, int objectTypeId)
         {
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from ES in point.PI_Establishment
+                var model = from ES in db.PI_Establishment
                             where ES.IsDeleted == false
                             select ES;
                 model = ApplyUserObjectAccess(model, userId);
                 if (ProjectID > 0)
                 {
-                    model = model.Where(a => point.CH_tblProjectObjects.Any(PO => PO.ProjectId == ProjectID && PO.EstablishmentID == a.ID && PO.IsDeleted == false));
+                    model = model.Where(a => db.CH_tblProjectObjects.Any(PO => PO.ProjectId == ProjectID && PO.EstablishmentID == a.ID && PO.IsDeleted == false));
                 }
                 if (parentId > 0)
                 {
@@ -245,9 +245,9 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookupClusterObjects(int clientId, int languageId, int verticalId, int userId, long ParentID, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from ES in point.PI_Establishment
+                var model = from ES in db.PI_Establishment
                             where ES.IsDeleted == false && ES.ID_PI_Cluster == ParentID
                             select ES;
                 model = ApplyUserObjectAccess(model, userId);
@@ -327,11 +327,11 @@ namespace LORLARIA.Data
         public List<Lookup> GetAllLookUpInspectionCodeBasedOnObject(int clientId, int languageId, int verticalId, int userId, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from AG in point.CH_tblAgendamentor
-                            join PO in point.CH_tblProjectObjects on AG.ProjectObjectId equals PO.ProjectObjectId
-                            join PB in point.CH_tblProjectBasics on PO.ProjectId equals PB.ProjectId
+                var model = from AG in db.CH_tblAgendamentor
+                            join PO in db.CH_tblProjectObjects on AG.ProjectObjectId equals PO.ProjectObjectId
+                            join PB in db.CH_tblProjectBasics on PO.ProjectId equals PB.ProjectId
                             where PO.EstablishmentID == parentId && PB.ClientId == clientId && AG.Code != null
                             select AG;
                 if (!string.IsNullOrEmpty(filterCondition.Trim()))
@@ -373,12 +373,12 @@ namespace LORLARIA.Data
         private List<Lookup> GetAllLookUpEntityOfKind(int clientId, int userId, string entityKind, long parentId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from EN in point.PI_Entity
-                            join EE in point.EnterpriseEntities
+                var model = from EN in db.PI_Entity
+                            join EE in db.EnterpriseEntities
                                 on EN.ID equals EE.ID_PI_Entity
-                            join ET in point.PI_EntityType on EN.ID_PI_EntityType equals ET.ID
+                            join ET in db.PI_EntityType on EN.ID_PI_EntityType equals ET.ID
                             where EE.ClientID_CH_tblClientBasic == clientId && EN.IsDeleted == false && ET.EntityType == entityKind
                             select EN;
                 model = ApplyUserEntityAccess(model, userId);
@@ -447,9 +447,9 @@ namespace LORLARIA.Data
         /// </summary>
         public List<Lookup> GetParentObjects(int clientId, int languageId, int verticalId, int userId, long ObjectTypeId)
         {
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from ES in point.PI_Establishment
+                var model = from ES in db.PI_Establishment
                             where ES.IsDeleted == false && ES.ParentId == null && ES.NaturezaId_CH_tblMastNatureza != ObjectTypeId
                             select ES;
                 model = ApplyUserObjectAccess(model, userId);
@@ -640,10 +640,10 @@ namespace LORLARIA.Data
         /// </summary>
         public List<Establishment> GetAllParentObjectPartialView(int clientId, int languageId, int verticalId, int userId, long parentId, string filterCondition, int pageSize, int pageIndex, Nullable<long> ObjectId, int ObjectType, Nullable<bool> isShowParentObject, ref long recordCount)
         {
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
                 long objectId = ObjectId ?? 0;
-                var model = from ES in point.PI_Establishment
+                var model = from ES in db.PI_Establishment
                             where ES.IsDeleted == false && ES.ID != objectId
                             select ES;
                 model = ApplyUserObjectAccess(model, userId);
@@ -669,7 +669,7 @@ namespace LORLARIA.Data
                 {
                     model = model.Skip(pageIndex * pageSize).Take(pageSize);
                 }
-                return SelectEstablishments(point, model);
+                return SelectEstablishments(db, model);
             }
         }
 
@@ -680,12 +680,12 @@ namespace LORLARIA.Data
         /// </summary>
         public List<Establishment> GetUnScheduledObjects(int clientId, int languageId, int verticalId, int userId, long ProjectID, long parentId, string filterCondition, ref long recordCount, Nullable<long> ObjectId, int objectTypeId)
         {
-            using (pidevEntities point = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                var model = from ES in point.PI_Establishment
+                var model = from ES in db.PI_Establishment
                             where ES.IsDeleted == false
-                            && point.CH_tblProjectObjects.Any(PO => PO.ProjectId == ProjectID && PO.EstablishmentID == ES.ID && PO.IsDeleted == false
-                                && !point.CH_tblAgendamentor.Any(AG => AG.ProjectObjectId == PO.ProjectObjectId))
+                            && db.CH_tblProjectObjects.Any(PO => PO.ProjectId == ProjectID && PO.EstablishmentID == ES.ID && PO.IsDeleted == false
+                                && !db.CH_tblAgendamentor.Any(AG => AG.ProjectObjectId == PO.ProjectObjectId))
                             select ES;
                 model = ApplyUserObjectAccess(model, userId);
                 if (parentId > 0)
@@ -705,7 +705,7 @@ namespace LORLARIA.Data
                     model = model.Where(a => a.NameofEstablishment.ToLower().Contains(filterCondition.ToLower()));
                 }
                 recordCount = model.Count();
-                return SelectEstablishments(point, model.OrderBy(a => a.NameofEstablishment));
+                return SelectEstablishments(db, model.OrderBy(a => a.NameofEstablishment));
             }
         }
 
@@ -713,13 +713,13 @@ namespace LORLARIA.Data
         /// Establishment entries for the objects of the query, with their entity name, object type
         /// and parent name.
         /// </summary>
-        private List<Establishment> SelectEstablishments(pidevEntities point, IQueryable<PI_Establishment> model)
+        private List<Establishment> SelectEstablishments(pidevEntities db, IQueryable<PI_Establishment> model)
         {
             return (from ES in model
-                    join EN in point.PI_Entity on ES.ID_PI_Entity equals EN.ID
-                    join NT in point.CH_tblMastNatureza on ES.NaturezaId_CH_tblMastNatureza equals (int?)NT.NaturezaId into NTJ
+                    join EN in db.PI_Entity on ES.ID_PI_Entity equals EN.ID
+                    join NT in db.CH_tblMastNatureza on ES.NaturezaId_CH_tblMastNatureza equals (int?)NT.NaturezaId into NTJ
                     from NT in NTJ.DefaultIfEmpty()
-                    join PE in point.PI_Establishment on ES.ParentId equals (long?)PE.ID into PEJ
+                    join PE in db.PI_Establishment on ES.ParentId equals (long?)PE.ID into PEJ
                     from PE in PEJ.DefaultIfEmpty()
                     select new Establishment
                     {

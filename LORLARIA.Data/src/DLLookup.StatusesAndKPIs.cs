@@ -14,12 +14,12 @@ namespace LORLARIA.Data
 
             // The query must be materialised with ToList inside this using block, because the
             // context is disposed on exit and a deferred query would fail afterwards.
-            using (pidevEntities idb = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
                 // Only the listed status IDs for the given vertical are returned. Distinct runs on
                 // the projected fields, and since the ID is one of them, rows are merged only when
                 // all three values match.
-                lookups = idb.PI_StatusInformation.Where(a => a.ID_BusinessVerticals == businessVerticalId
+                lookups = db.PI_StatusInformation.Where(a => a.ID_BusinessVerticals == businessVerticalId
                     && (a.ID == 1  || a.ID == 7 || a.ID == 4 || a.ID == 9 || a.ID == 10 || a.ID == 16 || a.ID == 18 || a.ID == 19 || a.ID == 20 || a.ID == 21 || a.ID == 22 || a.ID == 23)
                 ).AsQueryable().Select(a => new Lookup
                 {
@@ -41,12 +41,12 @@ namespace LORLARIA.Data
         {
             List<Lookup> lookups = new List<Lookup>();
 
-            using (pidevEntities idb = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
                 // Description here comes from GroupDescription, and Type keeps the plain
                 // Description, so callers see the grouped label with the detailed status alongside
                 // it.
-                lookups = idb.PI_StatusInformation.Where(a => a.ID_BusinessVerticals == businessVerticalId
+                lookups = db.PI_StatusInformation.Where(a => a.ID_BusinessVerticals == businessVerticalId
                     && (a.ID == 7  || a.ID == 9 || a.ID == 10 || a.ID == 29 || a.ID == 30)
                 ).AsQueryable().Select(a => new Lookup
                 {
@@ -68,9 +68,9 @@ namespace LORLARIA.Data
         {
             List<Lookup> lookups = new List<Lookup>();
 
-            using (pidevEntities idb = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
-                lookups = idb.PI_BPMActivityStatus.Select(a => a).AsQueryable().Select(a => new Lookup
+                lookups = db.PI_BPMActivityStatus.Select(a => a).AsQueryable().Select(a => new Lookup
                 {
                     Description = a.StatusDescription,
                     SubDescription = a.StatusCode,
@@ -86,11 +86,11 @@ namespace LORLARIA.Data
         {
             List<Lookup> lookups = new List<Lookup>();
 
-            using (pidevEntities idb = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
                 // Only this fixed set of activity status IDs is returned, in the order the
                 // database returns them.
-                lookups = idb.PI_BPMActivityStatus.Where(a => a.ID == 1 || a.ID == 2 || a.ID == 3 || a.ID == 5 || a.ID == 6 || a.ID == 7).AsQueryable().Select(a => new Lookup
+                lookups = db.PI_BPMActivityStatus.Where(a => a.ID == 1 || a.ID == 2 || a.ID == 3 || a.ID == 5 || a.ID == 6 || a.ID == 7).AsQueryable().Select(a => new Lookup
                 {
                     Description = a.StatusDescription,
                     SubDescription = a.StatusCode,
@@ -106,11 +106,11 @@ namespace LORLARIA.Data
         {
             List<Lookup> lookups = new List<Lookup>();
 
-            using (pidevEntities idb = new pidevEntities())
+            using (pidevEntities db = new pidevEntities())
             {
                 // This is an inner join, so employees whose user group is null or has no matching
                 // PI_UserGroup row are left out.
-                var users = idb.CH_tblEmployeeBasics.Join(idb.PI_UserGroup, a => a.ID_PI_UserGroup, b => b.ID, (a, b) => a).AsQueryable();
+                var users = db.CH_tblEmployeeBasics.Join(db.PI_UserGroup, a => a.ID_PI_UserGroup, b => b.ID, (a, b) => a).AsQueryable();
 
                 // When parentId is zero or negative, every employee in a user group is returned. A
                 // positive value narrows the list to employees linked to that entity.
@@ -118,7 +118,7 @@ namespace LORLARIA.Data
                 {
                     // An employee with several PI_UserEntity rows for the same entity appears once
                     // per row, because nothing here removes duplicates.
-                    users = users.Join(idb.PI_UserEntity, a => a.EmployeeId, b => b.EmployeeId_CH_tblEmployeeBasics, (a, b) => new { a, b }).Where(a => a.b.ID_PI_Entity == parentId).Select(a => a.a).AsQueryable();
+                    users = users.Join(db.PI_UserEntity, a => a.EmployeeId, b => b.EmployeeId_CH_tblEmployeeBasics, (a, b) => new { a, b }).Where(a => a.b.ID_PI_Entity == parentId).Select(a => a.a).AsQueryable();
                 }
 
                 lookups = users.Select(a => new Lookup
