@@ -286,17 +286,17 @@ namespace LORLARIA.Data.Internal_Tables
         /// Get Checklist Configuration Details
         /// Description : To Checklist Configuration Details
         /// </summary>
-        /// <param name="plid"></param>
-        /// <param name="chkid"></param>
+        /// <param name="checklistId"></param>
+        /// <param name="configurationId"></param>
         /// <returns></returns>
-        public bool GetChecklistConfigurationDetails(long plid, long chkid)
+        public bool GetChecklistConfigurationDetails(long checklistId, long configurationId)
         {
             using (var _context = new pidevEntities())
             {
                 // The checklist and record ID must both match. A record that exists in another
                 // checklist gives false.
                 if (_context.PI_ChecklistConfiguration
-                    .Where(val => val.ServiceTypeID_CH_tblMastServiceType == plid && val.ID == chkid)
+                    .Where(val => val.ServiceTypeID_CH_tblMastServiceType == checklistId && val.ID == configurationId)
                     .Select(val => new ChecklistConfiguration()
                     {
                         ID = val.ID,
@@ -879,9 +879,9 @@ namespace LORLARIA.Data.Internal_Tables
             return ConfigList;
         }
 
-        public List<ChecklistConfiguration> Getdata(IQueryable<PI_ChecklistConfiguration> IqServiceConfiq, int? pAgendaMendorId)
+        public List<ChecklistConfiguration> Getdata(IQueryable<PI_ChecklistConfiguration> configurations, int? agendamentorId)
         {
-            var plstAchecklist = IqServiceConfiq
+            var plstAchecklist = configurations
                     .Select(a => new ChecklistConfiguration()
                     {
                         ID = a.ID,

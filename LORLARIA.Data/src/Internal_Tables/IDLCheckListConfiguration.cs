@@ -17,7 +17,7 @@ namespace LORLARIA.Data.Internal_Tables
         /// </summary>
         LORLARIA.Entity.ChecklistConfigurationlist GetChildbyParentID(long pParentId, bool isActiveOnly);
         List<PI_ChecklistConfiguration> GetChecklistConfiguration(long pkid);
-        bool GetChecklistConfigurationDetails(long chkid, long plid);
+        bool GetChecklistConfigurationDetails(long checklistId, long configurationId);
         LORLARIA.Entity.ChecklistConfigurationlist GetlevelbyTemplateID(long pTemplateID, bool isActiveOnly);
         LORLARIA.Entity.ChecklistConfigurationlist GetAllConfigurationList(long pTemplateID, bool isActiveOnly);
         bool IsTemplateChecklist(long checklistId);
@@ -54,9 +54,9 @@ namespace LORLARIA.Data.Internal_Tables
         /// </summary>
         IQueryable<PI_ChecklistConfiguration> GetData();
         /// <summary>
-        /// pAgendaMendorId is optional; null is accepted.
+        /// agendamentorId is optional; null is accepted.
         /// </summary>
-        List<LORLARIA.Entity.ChecklistConfiguration> Getdata(IQueryable<PI_ChecklistConfiguration> IqServiceConfiq, Nullable<int> pAgendaMendorId);
+        List<LORLARIA.Entity.ChecklistConfiguration> Getdata(IQueryable<PI_ChecklistConfiguration> configurations, Nullable<int> agendamentorId);
         string GetPassCutoffConfigurationValue(long id_PassConfig);
         string GetDescriptionByMoveId(long checklistID, long uniqueId);
         string GetTypebyId(long id);
