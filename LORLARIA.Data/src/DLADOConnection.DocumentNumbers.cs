@@ -694,8 +694,7 @@ namespace LORLARIA.Data
                     cmd.ExecuteNonQuery();
                     // If the procedure leaves @RtnHtml null, the value is DBNull and this cast
                     // throws rather than yielding null.
-                    string Rtn = (string)cmd.Parameters["@RtnHtml"].Value;
-                    return Rtn;
+                    return (string)cmd.Parameters["@RtnHtml"].Value;
                 }
                 // An empty string here means the connection could not be opened, not that no mail
                 // content was produced.

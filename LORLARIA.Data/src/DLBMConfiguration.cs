@@ -18,8 +18,7 @@ namespace LORLARIA.Data
         {
             using (pidevEntities db = new pidevEntities())
             {
-                BM_Configuration objDispatch = db.BM_Configuration.Select(a => a).FirstOrDefault();
-                return objDispatch;
+                return db.BM_Configuration.Select(a => a).FirstOrDefault();
             }
         }
         /// <summary>

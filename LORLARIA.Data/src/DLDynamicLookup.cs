@@ -10,8 +10,7 @@ namespace LORLARIA.Data
         {
             using (pidevEntities context = new pidevEntities())
             {
-                var iT = context.INTERNALTABLEs.Where(IT => IT.ID == Id).FirstOrDefault();
-                return iT;
+                return context.INTERNALTABLEs.Where(IT => IT.ID == Id).FirstOrDefault();
             }
         }
 

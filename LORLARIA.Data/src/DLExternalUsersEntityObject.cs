@@ -119,8 +119,7 @@ namespace LORLARIA.Data {
             // cannot be lazy-loaded afterwards.
             using (var uow = new pidevEntities())
             {
-                var l1 = uow.PI_ExternalUsers_Entity_Object.Where(a => a.ID_PI_ExternalUsers == externalUserId).ToList();
-                return l1;
+                return uow.PI_ExternalUsers_Entity_Object.Where(a => a.ID_PI_ExternalUsers == externalUserId).ToList();
             }
         }//End of GetExternalUsersEntityAndObjectById
 

@@ -23,8 +23,7 @@ namespace LORLARIA.Data
         {
             using (var uow = new pidevEntities())
             {
-                var userCount = uow.PI_INSP_IMPORT.Where(a => a.ID_PI_JOBRunner == jobId).FirstOrDefault();
-                return userCount;
+                return uow.PI_INSP_IMPORT.Where(a => a.ID_PI_JOBRunner == jobId).FirstOrDefault();
             }
         }
 
@@ -181,8 +180,7 @@ namespace LORLARIA.Data
             {
                 using (var uow = new pidevEntities())
                 {
-                    var InspectionId = uow.PI_INSP_IMPORT.Where(a => a.ID == ID).FirstOrDefault();
-                    return InspectionId;
+                    return uow.PI_INSP_IMPORT.Where(a => a.ID == ID).FirstOrDefault();
                 }
 
             }

@@ -43,8 +43,7 @@ namespace LORLARIA.Data
         {
             using (pidevEntities currentContext = new pidevEntities())
             {
-                var arrayRecord = currentContext.PI_LookupMaster.Where(l => l.Description.ToLower() == Description.ToLower() && l.ID != ID).Count();
-                return arrayRecord;
+                return currentContext.PI_LookupMaster.Where(l => l.Description.ToLower() == Description.ToLower() && l.ID != ID).Count();
             }
         }
 
@@ -56,8 +55,7 @@ namespace LORLARIA.Data
         {
             using (pidevEntities currentContext = new pidevEntities())
             {
-                var arrayRecord = currentContext.PI_LookupValues.Where(l => l.ID_PI_LookupMaster==ID).Count();
-                return arrayRecord;
+                return currentContext.PI_LookupValues.Where(l => l.ID_PI_LookupMaster==ID).Count();
             }
         }
     }

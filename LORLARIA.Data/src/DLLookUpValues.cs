@@ -70,8 +70,7 @@ namespace LORLARIA.Data
         {
             using (pidevEntities currentContext = new pidevEntities())
             {
-                var arrayRecord = currentContext.PI_LookupValues.Where(l => l.Description.ToLower() == Description.ToLower() && l.ID_PI_LookupMaster==ID_PI_LookupMaster && l.ID != ID).Count();
-                return arrayRecord;
+                return currentContext.PI_LookupValues.Where(l => l.Description.ToLower() == Description.ToLower() && l.ID_PI_LookupMaster==ID_PI_LookupMaster && l.ID != ID).Count();
             }
         }
     }

@@ -21,8 +21,7 @@ namespace LORLARIA.Data
             using (pidevEntities DataEntities = new pidevEntities())
             {
                 // Returns null when no group has this id.
-                RepeatQuestionsGroup objRQ = DataEntities.RepeatQuestionsGroups.Where(a => a.ID == ID).FirstOrDefault();
-                return objRQ;
+                return DataEntities.RepeatQuestionsGroups.Where(a => a.ID == ID).FirstOrDefault();
             }
 
         }

@@ -183,8 +183,7 @@ namespace LORLARIA.Data
             using (var context = new pidevEntities())
             {
                 // Desc.ToLower() is evaluated while the query is built, so a null Desc throws.
-                var resultController = context.CH_tblRelatorioTemplate.Where(a => a.Description.ToLower() == Desc.ToLower() && a.RelatorioTemplateId != ID).Count();
-                return resultController;
+                return context.CH_tblRelatorioTemplate.Where(a => a.Description.ToLower() == Desc.ToLower() && a.RelatorioTemplateId != ID).Count();
             }
           
         }

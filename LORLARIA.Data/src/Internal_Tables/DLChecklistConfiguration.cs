@@ -875,8 +875,7 @@ namespace LORLARIA.Data.Internal_Tables
         {
             // Only active records are included, ordered by SortOrder. The query is deferred and
             // runs when the caller enumerates it.
-            var ConfigList = new pidevEntities().PI_ChecklistConfiguration.Where(a => a.IsActive == true).OrderBy(a => a.SortOrder).AsQueryable();
-            return ConfigList;
+            return new pidevEntities().PI_ChecklistConfiguration.Where(a => a.IsActive == true).OrderBy(a => a.SortOrder).AsQueryable();
         }
 
         public List<ChecklistConfiguration> Getdata(IQueryable<PI_ChecklistConfiguration> configurations, int? agendamentorId)
@@ -1129,8 +1128,7 @@ namespace LORLARIA.Data.Internal_Tables
             {
                 // Returns the record's Type code, such as "L", "Q" or "A", or null when the ID is
                 // not found.
-                var isUndeletable = _context.PI_ChecklistConfiguration.Where(a => a.ID == id).Select(a => a.Type).FirstOrDefault();
-                return isUndeletable;
+                return _context.PI_ChecklistConfiguration.Where(a => a.ID == id).Select(a => a.Type).FirstOrDefault();
             }
         }
 
