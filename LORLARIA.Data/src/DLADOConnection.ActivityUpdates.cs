@@ -425,7 +425,7 @@ namespace LORLARIA.Data
 
                     myCommand.ExecuteNonQuery();
                     // The result is a constant 1, not a row count.
-                    return (int)1;
+                    return 1;
                 }
                 else
                     return 0;

@@ -30,7 +30,7 @@ namespace LORLARIA.Data
                 dbContext.CompanyUsers.Remove(objcompanyUser);
                 dbContext.SaveChanges();
                 // The ID is read after SaveChanges from the removed entity still held in memory.
-                return (long)objcompanyUser.ID;
+                return objcompanyUser.ID;
             }
         }
 

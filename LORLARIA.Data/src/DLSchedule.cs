@@ -98,7 +98,7 @@ namespace LORLARIA.Data
             {
                 // Deleted project objects are ignored; null is returned when the code is missing
                 // or the object is deleted.
-                return objEntity.CH_tblProjectObjects.Where(a => a.ProjectObjectId == projectObjectId && a.IsDeleted == false).Select(b => (string)b.Code).FirstOrDefault();
+                return objEntity.CH_tblProjectObjects.Where(a => a.ProjectObjectId == projectObjectId && a.IsDeleted == false).Select(b => b.Code).FirstOrDefault();
             }
         }
 

@@ -87,7 +87,7 @@ namespace LORLARIA.Data
 
                 List<long> establishmentIdList = dbContext.PI_Establishment
                                                           .Where(a => a.ID_PI_Entity == entityId)
-                                                          .Select(a => (long)a.ID)
+                                                          .Select(a => a.ID)
                                                           .ToList();
 
                 List<PI_UserEstablishment> _objUserEstablishment = new List<PI_UserEstablishment>();
@@ -137,7 +137,7 @@ namespace LORLARIA.Data
             {
                 // Ids are loaded first so the Contains below becomes an IN list in the delete
                 // query.
-                List<long> ids = dbContext.PI_Establishment.Where(a => a.ID_PI_Entity == entityId).Select(a => (long)a.ID).ToList();
+                List<long> ids = dbContext.PI_Establishment.Where(a => a.ID_PI_Entity == entityId).Select(a => a.ID).ToList();
 
                 var objEstablishment = dbContext.PI_UserEstablishment.Where(a => a.EmployeeId_CH_tblEmployeeBasics == employeeId && ids.Contains(a.ID_PI_Establishment));
 
@@ -202,7 +202,7 @@ namespace LORLARIA.Data
             using (pidevEntities dbContext = new pidevEntities())
             {
 
-                List<long> estIds = dbContext.PI_Establishment.Where(a => a.ID_PI_Entity == entityId).Select(a => (long)a.ID).ToList();
+                List<long> estIds = dbContext.PI_Establishment.Where(a => a.ID_PI_Entity == entityId).Select(a => a.ID).ToList();
                 return dbContext.PI_UserEstablishment.Where(a => a.EmployeeId_CH_tblEmployeeBasics == userId && estIds.Contains(a.ID_PI_Establishment)).Count();
             }
         }
