@@ -10,11 +10,6 @@ namespace LORLARIA.Data
     public partial class DLTransfer
     {
         /// <summary>
-        /// The instance that converts stored transfers into their display form.
-        /// </summary>
-        private DLTransfer _DB { get { return this; } }
-
-        /// <summary>
         /// Returns null when the ID is not found.
         /// </summary>
         public Transfer GetTransactionbyID(long ID)

@@ -107,7 +107,7 @@ namespace LORLARIA.Data
             {
                 // Filtering runs in memory after conversion; a null Search or a null field in any
                 // row makes ToLower throw. The match also tests the date's default text form.
-                return _DB.ConvertTransfers(db.Transfers.Where(a => a.ID_Establsihment == EstablishmentID).ToList()).Where(a => a.LocationFrom.ToLower().Contains(Search.ToLower()) ||
+                return ConvertTransfers(db.Transfers.Where(a => a.ID_Establsihment == EstablishmentID).ToList()).Where(a => a.LocationFrom.ToLower().Contains(Search.ToLower()) ||
                     a.LocationTo.ToLower().Contains(Search.ToLower()) ||
                     a.FromRig.ToLower().Contains(Search.ToLower()) ||
                     a.ToRig.ToLower().Contains(Search.ToLower()) ||
