@@ -726,7 +726,7 @@ namespace LORLARIA.Data
                 }
 
                 if (!result)
-                    throw new Exception("msg_EnterpriceConfigurationIssue");
+                    throw new Exception(Constants.CommonConstants.MsgEnterpriceConfigurationIssue);
 
                 return result;
             }

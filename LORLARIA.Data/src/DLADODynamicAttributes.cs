@@ -247,7 +247,7 @@ namespace LORLARIA.Data
                 } 
                 if (!status)
                 {
-                    throw new Exception("msg_EnterpriceConfigurationIssue");
+                    throw new Exception(Constants.CommonConstants.MsgEnterpriceConfigurationIssue);
                 }
                 return status;
             }
