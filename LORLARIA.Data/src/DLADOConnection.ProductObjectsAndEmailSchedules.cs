@@ -19,7 +19,7 @@ namespace LORLARIA.Data
         {
             try
             {
-                DataSet dt = new DataSet();
+                DataSet dataSet = new DataSet();
                 if (OpenConnection())
                 {
                     string SPName = "udp_GetAllChecklist_sel_Paging";
@@ -42,7 +42,7 @@ namespace LORLARIA.Data
                     cmd.Parameters.Add(sqlParm);
                     cmd.Connection = m_dbConnection;
                     m_daAdapt = new SqlDataAdapter(cmd);
-                    m_daAdapt.Fill(dt);
+                    m_daAdapt.Fill(dataSet);
 
                     // The output value is only populated after the adapter has consumed the
                     // results, so this read must stay after Fill. A DBNull here would make
@@ -50,7 +50,7 @@ namespace LORLARIA.Data
                     recordCount = Convert.ToInt64(sqlParm.Value);
                     cmd.Dispose();
                     m_daAdapt.Dispose();
-                    return dt;
+                    return dataSet;
                 }
                 return null;
             }
@@ -124,13 +124,13 @@ namespace LORLARIA.Data
                     cmd.Parameters.Add("@IsShowClosedInspection", SqlDbType.Int).Value = IsShowClosedInspection;
                     cmd.Parameters.Add("@businessverticalId", SqlDbType.BigInt).Value = ID_BusinessVerticals;
 
-                    DataSet dt = new DataSet();
+                    DataSet dataSet = new DataSet();
                     cmd.Connection = this.m_dbConnection;
                     m_daAdapt = new SqlDataAdapter(cmd);
-                    m_daAdapt.Fill(dt);
+                    m_daAdapt.Fill(dataSet);
                     cmd.Dispose();
                     m_daAdapt.Dispose();
-                    return dt;
+                    return dataSet;
                 }
                 return null;
             }

@@ -820,23 +820,23 @@ namespace LORLARIA.Data
             {
                 if (this.OpenConnection())
                 {
-                    SqlCommand m_cmdExecutecount = new SqlCommand("USP_GetTotalExecutedInspectionCount", this.m_dbConnection);
-                    m_cmdExecutecount.CommandType = CommandType.StoredProcedure;
+                    SqlCommand command = new SqlCommand("USP_GetTotalExecutedInspectionCount", this.m_dbConnection);
+                    command.CommandType = CommandType.StoredProcedure;
 
-                    m_cmdExecutecount.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
-                    m_cmdExecutecount.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
-                    m_cmdExecutecount.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
-                    m_cmdExecutecount.Parameters.Add("@fromDate", SqlDbType.DateTime).Value = fromDate;
-                    m_cmdExecutecount.Parameters.Add("@toDate", SqlDbType.DateTime).Value = toDate;
-                    m_cmdExecutecount.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
-                    DataTable dataset = this.Execute(m_cmdExecutecount);
+                    command.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
+                    command.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
+                    command.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
+                    command.Parameters.Add("@fromDate", SqlDbType.DateTime).Value = fromDate;
+                    command.Parameters.Add("@toDate", SqlDbType.DateTime).Value = toDate;
+                    command.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
+                    DataTable dataTable = this.Execute(command);
                     // The count comes from the "Count" column of the first row only; any further
                     // rows are ignored.
-                    if (dataset != null && dataset.Rows.Count > 0)
+                    if (dataTable != null && dataTable.Rows.Count > 0)
                     {
-                        if (dataset.Rows[0]["Count"] != DBNull.Value)
+                        if (dataTable.Rows[0]["Count"] != DBNull.Value)
                         {
-                            return Convert.ToInt64(dataset.Rows[0]["Count"]);
+                            return Convert.ToInt64(dataTable.Rows[0]["Count"]);
                         }
                     }
                 }
@@ -869,22 +869,22 @@ namespace LORLARIA.Data
             {
                 if (this.OpenConnection())
                 {
-                    SqlCommand m_cmdExecutecount = new SqlCommand("USP_GetTotalExecutedResponseCount", this.m_dbConnection);
-                    m_cmdExecutecount.CommandType = CommandType.StoredProcedure;
+                    SqlCommand command = new SqlCommand("USP_GetTotalExecutedResponseCount", this.m_dbConnection);
+                    command.CommandType = CommandType.StoredProcedure;
 
-                    m_cmdExecutecount.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
-                    m_cmdExecutecount.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
-                    m_cmdExecutecount.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
-                    m_cmdExecutecount.Parameters.Add("@fromDate", SqlDbType.DateTime).Value = fromDate;
-                    m_cmdExecutecount.Parameters.Add("@toDate", SqlDbType.DateTime).Value = toDate;
-                    m_cmdExecutecount.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
-                    DataTable dataset = this.Execute(m_cmdExecutecount);
+                    command.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
+                    command.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
+                    command.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
+                    command.Parameters.Add("@fromDate", SqlDbType.DateTime).Value = fromDate;
+                    command.Parameters.Add("@toDate", SqlDbType.DateTime).Value = toDate;
+                    command.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
+                    DataTable dataTable = this.Execute(command);
                     // The first row's "Count" column is the only value read from the result.
-                    if (dataset != null && dataset.Rows.Count > 0)
+                    if (dataTable != null && dataTable.Rows.Count > 0)
                     {
-                        if (dataset.Rows[0]["Count"] != DBNull.Value)
+                        if (dataTable.Rows[0]["Count"] != DBNull.Value)
                         {
-                            return Convert.ToInt64(dataset.Rows[0]["Count"]);
+                            return Convert.ToInt64(dataTable.Rows[0]["Count"]);
                         }
                     }
                 }
@@ -915,22 +915,22 @@ namespace LORLARIA.Data
             {
                 if (this.OpenConnection())
                 {
-                    SqlCommand m_cmdExecutecount = new SqlCommand("USP_GetTotalExecutedNRCount", this.m_dbConnection);
-                    m_cmdExecutecount.CommandType = CommandType.StoredProcedure;
+                    SqlCommand command = new SqlCommand("USP_GetTotalExecutedNRCount", this.m_dbConnection);
+                    command.CommandType = CommandType.StoredProcedure;
 
-                    m_cmdExecutecount.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
-                    m_cmdExecutecount.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
-                    m_cmdExecutecount.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
-                    m_cmdExecutecount.Parameters.Add("@fromDate", SqlDbType.DateTime).Value = fromDate;
-                    m_cmdExecutecount.Parameters.Add("@toDate", SqlDbType.DateTime).Value = toDate;
-                    m_cmdExecutecount.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
-                    DataTable dataset = this.Execute(m_cmdExecutecount);
-                    if (dataset != null && dataset.Rows.Count > 0)
+                    command.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
+                    command.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
+                    command.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
+                    command.Parameters.Add("@fromDate", SqlDbType.DateTime).Value = fromDate;
+                    command.Parameters.Add("@toDate", SqlDbType.DateTime).Value = toDate;
+                    command.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
+                    DataTable dataTable = this.Execute(command);
+                    if (dataTable != null && dataTable.Rows.Count > 0)
                     {
                         // The first row's "Count" column is the only value read from the result.
-                        if (dataset.Rows[0]["Count"] != DBNull.Value)
+                        if (dataTable.Rows[0]["Count"] != DBNull.Value)
                         {
-                            return Convert.ToInt64(dataset.Rows[0]["Count"]);
+                            return Convert.ToInt64(dataTable.Rows[0]["Count"]);
                         }
                     }
                 }
@@ -960,22 +960,22 @@ namespace LORLARIA.Data
             {
                 if (this.OpenConnection())
                 {
-                    SqlCommand m_cmdExecutecount = new SqlCommand("USP_GetExecutedResponseDetails", this.m_dbConnection);
-                    m_cmdExecutecount.CommandType = CommandType.StoredProcedure;
+                    SqlCommand command = new SqlCommand("USP_GetExecutedResponseDetails", this.m_dbConnection);
+                    command.CommandType = CommandType.StoredProcedure;
 
-                    m_cmdExecutecount.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
-                    m_cmdExecutecount.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
-                    m_cmdExecutecount.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
-                    m_cmdExecutecount.Parameters.Add("@fromDate", SqlDbType.DateTime).Value = fromDate;
-                    m_cmdExecutecount.Parameters.Add("@toDate", SqlDbType.DateTime).Value = toDate;
-                    m_cmdExecutecount.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
+                    command.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
+                    command.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
+                    command.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
+                    command.Parameters.Add("@fromDate", SqlDbType.DateTime).Value = fromDate;
+                    command.Parameters.Add("@toDate", SqlDbType.DateTime).Value = toDate;
+                    command.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
                     DataSet dsrep = new DataSet();
-                    m_cmdExecutecount.Connection = m_dbConnection;
+                    command.Connection = m_dbConnection;
                     // Each result set from the procedure becomes a separate table in the DataSet.
                     // The command and the adapter are disposed once Fill has copied the data.
-                    m_daAdapt = new SqlDataAdapter(m_cmdExecutecount);
+                    m_daAdapt = new SqlDataAdapter(command);
                     m_daAdapt.Fill(dsrep);
-                    m_cmdExecutecount.Dispose();
+                    command.Dispose();
                     m_daAdapt.Dispose();
                     return dsrep;
                 }
@@ -1008,22 +1008,22 @@ namespace LORLARIA.Data
             {
                 if (this.OpenConnection())
                 {
-                    SqlCommand m_cmdExecutecount = new SqlCommand("USP_GetInspectionAverageDuration", this.m_dbConnection);
-                    m_cmdExecutecount.CommandType = CommandType.StoredProcedure;
+                    SqlCommand command = new SqlCommand("USP_GetInspectionAverageDuration", this.m_dbConnection);
+                    command.CommandType = CommandType.StoredProcedure;
 
-                    m_cmdExecutecount.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
-                    m_cmdExecutecount.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
-                    m_cmdExecutecount.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
+                    command.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
+                    command.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
+                    command.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
                     // The dates are passed as text, so their format must be one the procedure can
                     // parse.
-                    m_cmdExecutecount.Parameters.Add("@startDate", SqlDbType.VarChar).Value = startdate;
-                    m_cmdExecutecount.Parameters.Add("@endDate", SqlDbType.VarChar).Value = endDate;
-                    m_cmdExecutecount.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
+                    command.Parameters.Add("@startDate", SqlDbType.VarChar).Value = startdate;
+                    command.Parameters.Add("@endDate", SqlDbType.VarChar).Value = endDate;
+                    command.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
                     DataSet dsrep = new DataSet();
-                    m_cmdExecutecount.Connection = m_dbConnection;
-                    m_daAdapt = new SqlDataAdapter(m_cmdExecutecount);
+                    command.Connection = m_dbConnection;
+                    m_daAdapt = new SqlDataAdapter(command);
                     m_daAdapt.Fill(dsrep);
-                    m_cmdExecutecount.Dispose();
+                    command.Dispose();
                     m_daAdapt.Dispose();
                     return dsrep;
                 }
@@ -1060,22 +1060,22 @@ namespace LORLARIA.Data
             {
                 if (this.OpenConnection())
                 {
-                    SqlCommand m_cmdExecutecount = new SqlCommand("USP_GetInspectionverificationSummary_Dashboard", this.m_dbConnection);
-                    m_cmdExecutecount.CommandType = CommandType.StoredProcedure;
+                    SqlCommand command = new SqlCommand("USP_GetInspectionverificationSummary_Dashboard", this.m_dbConnection);
+                    command.CommandType = CommandType.StoredProcedure;
 
-                    m_cmdExecutecount.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
-                    m_cmdExecutecount.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
-                    m_cmdExecutecount.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
+                    command.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
+                    command.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
+                    command.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
                     // The start and end dates arrive as text and are bound to the @fromDate and
                     // @toDate parameters.
-                    m_cmdExecutecount.Parameters.Add("@fromDate", SqlDbType.VarChar).Value = startdate;
-                    m_cmdExecutecount.Parameters.Add("@toDate", SqlDbType.VarChar).Value = endDate;
-                    m_cmdExecutecount.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
+                    command.Parameters.Add("@fromDate", SqlDbType.VarChar).Value = startdate;
+                    command.Parameters.Add("@toDate", SqlDbType.VarChar).Value = endDate;
+                    command.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
                     DataSet dsrep = new DataSet();
-                    m_cmdExecutecount.Connection = m_dbConnection;
-                    m_daAdapt = new SqlDataAdapter(m_cmdExecutecount);
+                    command.Connection = m_dbConnection;
+                    m_daAdapt = new SqlDataAdapter(command);
                     m_daAdapt.Fill(dsrep);
-                    m_cmdExecutecount.Dispose();
+                    command.Dispose();
                     m_daAdapt.Dispose();
                     return dsrep;
                 }
@@ -1109,17 +1109,17 @@ namespace LORLARIA.Data
                 DataTable bindQuantREport;
                 if (this.OpenConnection())
                 {
-                    SqlCommand m_cmdExecutecount = new SqlCommand("USP_GetQuantitativeAnalysis", this.m_dbConnection);
-                    m_cmdExecutecount.CommandType = CommandType.StoredProcedure;
+                    SqlCommand command = new SqlCommand("USP_GetQuantitativeAnalysis", this.m_dbConnection);
+                    command.CommandType = CommandType.StoredProcedure;
 
-                    m_cmdExecutecount.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
-                    m_cmdExecutecount.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
-                    m_cmdExecutecount.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
-                    m_cmdExecutecount.Parameters.Add("@startDate", SqlDbType.VarChar).Value = startdate;
-                    m_cmdExecutecount.Parameters.Add("@endDate", SqlDbType.VarChar).Value = endDate;
-                    m_cmdExecutecount.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
+                    command.Parameters.Add("@userId", SqlDbType.Int).Value = UserId;
+                    command.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
+                    command.Parameters.Add("@verticalId", SqlDbType.Int).Value = verticalId;
+                    command.Parameters.Add("@startDate", SqlDbType.VarChar).Value = startdate;
+                    command.Parameters.Add("@endDate", SqlDbType.VarChar).Value = endDate;
+                    command.Parameters.Add("@objectId", SqlDbType.BigInt).Value = objectId;
 
-                    bindQuantREport = Execute(m_cmdExecutecount);
+                    bindQuantREport = Execute(command);
                     return bindQuantREport;
                 }
 

@@ -767,7 +767,7 @@ namespace LORLARIA.Data
             {
                 if (OpenConnection() == true)
                 {
-                    DataTable oRetDataSet;
+                    DataTable dataTable;
                     string strProceture = "";
 
                     strProceture = string.Format("udp_ENTITY_{0}_{1}_sel_paging", clientId, verticalId);
@@ -793,13 +793,13 @@ namespace LORLARIA.Data
                     parameterRecordCount.DbType = System.Data.DbType.Int64;
                     sqlComm.Parameters.Add(parameterRecordCount);
 
-                    oRetDataSet = Execute(sqlComm);
+                    dataTable = Execute(sqlComm);
                     recordCount = Convert.ToInt64(parameterRecordCount.Value);
-                    if (oRetDataSet.Rows.Count == 0)
+                    if (dataTable.Rows.Count == 0)
                     {
-                        oRetDataSet.Rows.Add();
+                        dataTable.Rows.Add();
                     }
-                    return oRetDataSet;
+                    return dataTable;
                 }
 
                 return null;
