@@ -7,7 +7,7 @@ namespace LORLARIA.Data
 {
     public partial class DLLookup : IDLLookup
     {
-        public List<Lookup> GetAllLookupEmployees(int clientId, int languageId, int varticalId, long pParentID, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
+        public List<Lookup> GetAllLookupEmployees(int clientId, int languageId, int verticalId, long pParentID, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
             using (pidevEntities db = new pidevEntities())

@@ -17,7 +17,7 @@ namespace LORLARIA.Data
         /// The client's active employees, like GetAllLookupEmployees, narrowed to those linked to
         /// the entity pParentID and to the organisation unit pParentID1 when either is above zero.
         /// </summary>
-        public List<Lookup> GetAllLookupAuditEmployees(int clientId, int languageId, int varticalId, long pParentID, long pParentID1, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
+        public List<Lookup> GetAllLookupAuditEmployees(int clientId, int languageId, int verticalId, long pParentID, long pParentID1, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
             List<Lookup> lstLookup = new List<Lookup>();
             using (pidevEntities db = new pidevEntities())

@@ -9,7 +9,7 @@ namespace LORLARIA.Data
 {
     public partial class DLLookup : IDLLookup
     {
-        public List<Lookup> GetAllLookupGasType(int clientId, int languageId, int varticalId)
+        public List<Lookup> GetAllLookupGasType(int clientId, int languageId, int verticalId)
         {
             List<Lookup> result = new List<Lookup>();
 
@@ -55,7 +55,7 @@ namespace LORLARIA.Data
             return result;
         }
 
-        public List<Lookup> GetAllLookupInspectionTypes(int clientId, int languageId, int varticalId, long parentId)
+        public List<Lookup> GetAllLookupInspectionTypes(int clientId, int languageId, int verticalId, long parentId)
         {
             List<Lookup> result = new List<Lookup>();
 
@@ -70,7 +70,7 @@ namespace LORLARIA.Data
             return result;
         }
         
-        public List<Lookup> GetAllLookupInstallationTypes(int clientId, int languageId, int varticalId, string filterCondition, long parentId)
+        public List<Lookup> GetAllLookupInstallationTypes(int clientId, int languageId, int verticalId, string filterCondition, long parentId)
         {
             List<Lookup> result = new List<Lookup>();
 

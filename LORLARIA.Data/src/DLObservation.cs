@@ -100,13 +100,13 @@ namespace LORLARIA.Data
 
         /// <summary>
         /// An exact, case-sensitive description match within the same client, excluding the record
-        /// itself. Where clienId is null the comparison may not match rows with a null client.
+        /// itself. Where clientId is null the comparison may not match rows with a null client.
         /// </summary>
-        public int CheckDuplicateRecords(long ID, string description ,  int? clienId)
+        public int CheckDuplicateRecords(long ID, string description ,  int? clientId)
         {
             using (var context = new pidevEntities())
             {
-                return context.PI_TblMastObservation.Where(a => a.Description == description && a.ObserId != ID && a.ClientID_CH_tblClientBasic == clienId).Count();
+                return context.PI_TblMastObservation.Where(a => a.Description == description && a.ObserId != ID && a.ClientID_CH_tblClientBasic == clientId).Count();
             }
         }
 

@@ -22,13 +22,13 @@ namespace LORLARIA.Data
         /// Returns one page of employees under pParentID. The total count of matching rows is
         /// written to recordCount, not just the size of this page.
         /// </summary>
-        List<Lookup> GetAllLookupEmployees(int clientId, int languageId, int varticalId, long pParentID, string filterCondition, int pageSize, int pageIndex, ref long recordCount);
+        List<Lookup> GetAllLookupEmployees(int clientId, int languageId, int verticalId, long pParentID, string filterCondition, int pageSize, int pageIndex, ref long recordCount);
 
         /// <summary>
         /// Works like GetAllLookupEmployees but takes a second parent key, pParentID1, so the audit
         /// employee list can be narrowed by two parents at once.
         /// </summary>
-        List<Lookup> GetAllLookupAuditEmployees(int clientId, int languageId, int varticalId, long pParentID, long pParentID1, string filterCondition, int pageSize, int pageIndex, ref long recordCount);
+        List<Lookup> GetAllLookupAuditEmployees(int clientId, int languageId, int verticalId, long pParentID, long pParentID1, string filterCondition, int pageSize, int pageIndex, ref long recordCount);
 
         /// <summary>
         /// Paged entity types under pParentID. filterCondition is passed straight through as text,
@@ -86,19 +86,19 @@ namespace LORLARIA.Data
         /// Unpaged full list. It has no filter or count argument, so every row for the client,
         /// language and vertical comes back.
         /// </summary>
-        List<Lookup> GetAllLookupGasType(int clientId, int languageId, int varticalId);
+        List<Lookup> GetAllLookupGasType(int clientId, int languageId, int verticalId);
 
         /// <summary>
         /// Unpaged full list of inspection types for the client, language and vertical; a parentId
         /// above zero keeps the types of that product.
         /// </summary>
-        List<Lookup> GetAllLookupInspectionTypes(int clientId, int languageId, int varticalId, long parentId);
+        List<Lookup> GetAllLookupInspectionTypes(int clientId, int languageId, int verticalId, long parentId);
 
         /// <summary>
         /// Unpaged, but it still filters by filterCondition and parentId. It has no recordCount
         /// because nothing is paged.
         /// </summary>
-        List<Lookup> GetAllLookupInstallationTypes(int clientId, int languageId, int varticalId, string filterCondition, long parentId);
+        List<Lookup> GetAllLookupInstallationTypes(int clientId, int languageId, int verticalId, string filterCondition, long parentId);
 
         /// <summary>
         /// Paged locations under parentId.
@@ -784,10 +784,7 @@ namespace LORLARIA.Data
 
         #endregion
 
-        /// <summary>
-        /// The parameter name languagId is misspelled but is used as it stands.
-        /// </summary>
-        List<Lookup> GetGenericReports(int clientId, int languagId, int verticalId, long parentId);
+        List<Lookup> GetGenericReports(int clientId, int languageId, int verticalId, long parentId);
 
         /// <summary>
         /// Task types under parentId for the vertical.

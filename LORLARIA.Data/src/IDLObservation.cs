@@ -17,10 +17,10 @@ namespace LORLARIA.Data
         long InsertData(PI_TblMastObservation objObservation);
         long UpdateData(PI_TblMastObservation objObservation);
         /// <summary>
-        /// clienId is nullable. ID lets the current row be left out of the description duplicate
+        /// clientId is nullable. ID lets the current row be left out of the description duplicate
         /// check.
         /// </summary>
-        int CheckDuplicateRecords(long ID, string description, Nullable<int> clienId);
+        int CheckDuplicateRecords(long ID, string description, Nullable<int> clientId);
         /// <summary>
         /// Returns nothing, unlike the int-returning dependency check below it.
         /// </summary>
