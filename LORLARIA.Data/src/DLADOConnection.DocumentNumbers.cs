@@ -902,7 +902,7 @@ namespace LORLARIA.Data
             {
                 if (OpenConnection() == true)
                 {
-                    string Procedurretype = "";
+                    string procedureName = "";
                     string emailContent = "";
                     string emailSubject = "";
                     // An empty or null name falls back to udp_SummarizedEscalationReport. Any
@@ -910,15 +910,15 @@ namespace LORLARIA.Data
                     // existing procedure.
                     if (StoreProcedureName == "" || StoreProcedureName == null)
                     {
-                        Procedurretype = string.Format("udp_SummarizedEscalationReport");
+                        procedureName = string.Format("udp_SummarizedEscalationReport");
                     }
                     else
                     {
                         // string.Format with no arguments returns the format text unchanged,
                         // unless it contains braces, which would be parsed as placeholders.
-                        Procedurretype = string.Format(StoreProcedureName);
+                        procedureName = string.Format(StoreProcedureName);
                     }
-                    SqlCommand cmd = new SqlCommand(Procedurretype, m_dbConnection);
+                    SqlCommand cmd = new SqlCommand(procedureName, m_dbConnection);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add("@clientId", SqlDbType.Int).Value = clientId;
                     cmd.Parameters.Add("@activityId", SqlDbType.BigInt).Value = activityId;
@@ -1007,13 +1007,13 @@ namespace LORLARIA.Data
             {
                 if (OpenConnection() == true)
                 {
-                    string creOrderStoreProc = "";
-                    creOrderStoreProc = string.Format("udp_checktasktypeduplicate");
+                    string procedureName = "";
+                    procedureName = string.Format("udp_checktasktypeduplicate");
 
                     // CheckEnterpriceConfiguration comes from BaseData and runs with the procedure
                     // name before the command is built.
-                    CheckEnterpriceConfiguration(creOrderStoreProc);
-                    SqlCommand cmd = new SqlCommand(creOrderStoreProc, m_dbConnection);
+                    CheckEnterpriceConfiguration(procedureName);
+                    SqlCommand cmd = new SqlCommand(procedureName, m_dbConnection);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add("@ID_PI_TaskType", SqlDbType.Int).Value = ID_PI_TaskType;
@@ -1054,11 +1054,11 @@ namespace LORLARIA.Data
             {
                 if (OpenConnection() == true)
                 {
-                    string creOrderStoreProc = "";
-                    creOrderStoreProc = string.Format("udp_tasktypeduplicate");
+                    string procedureName = "";
+                    procedureName = string.Format("udp_tasktypeduplicate");
 
-                    CheckEnterpriceConfiguration(creOrderStoreProc);
-                    SqlCommand cmd = new SqlCommand(creOrderStoreProc, m_dbConnection);
+                    CheckEnterpriceConfiguration(procedureName);
+                    SqlCommand cmd = new SqlCommand(procedureName, m_dbConnection);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add("@ProductID", SqlDbType.NVarChar).Value = ProductID;
@@ -1098,15 +1098,15 @@ namespace LORLARIA.Data
                 long returnValue = 0;
                 if (OpenConnection() == true)
                 {
-                    string creOrderStoreProc = "";
+                    string procedureName = "";
                     // An ID of 0 means a new mapping and goes to the insert procedure. Any other
                     // ID updates the existing mapping.
                     if (ID == 0)
                     {
-                        creOrderStoreProc = string.Format("Udp_InsertProductTaskTypeMapping");
+                        procedureName = string.Format("Udp_InsertProductTaskTypeMapping");
 
-                        CheckEnterpriceConfiguration(creOrderStoreProc);
-                        SqlCommand cmd = new SqlCommand(creOrderStoreProc, m_dbConnection);
+                        CheckEnterpriceConfiguration(procedureName);
+                        SqlCommand cmd = new SqlCommand(procedureName, m_dbConnection);
                         cmd.CommandType = CommandType.StoredProcedure;
                         cmd.Parameters.AddWithValue("@ProductID", ProductID);
                         cmd.Parameters.AddWithValue("@ID_PI_TaskType", ID_PI_TaskType);
@@ -1136,10 +1136,10 @@ namespace LORLARIA.Data
                         }
                     }
                     else {
-                        creOrderStoreProc = string.Format("Udp_InsertProductWorkflowmappingdetails");
+                        procedureName = string.Format("Udp_InsertProductWorkflowmappingdetails");
 
-                        CheckEnterpriceConfiguration(creOrderStoreProc);
-                        SqlCommand cmd = new SqlCommand(creOrderStoreProc, m_dbConnection);
+                        CheckEnterpriceConfiguration(procedureName);
+                        SqlCommand cmd = new SqlCommand(procedureName, m_dbConnection);
                         cmd.CommandType = CommandType.StoredProcedure;
                         cmd.Parameters.AddWithValue("@ID", ID);
                         cmd.Parameters.AddWithValue("@ProductID", ProductID);
