@@ -154,10 +154,10 @@ namespace LORLARIA.Data
                 {
                     // This runs one query per checklist and loads all of that checklist's result
                     // rows, so the three lookups below run in memory.
-                    List<PI_ResultDescription> dt = objContext.PI_ResultDescription.Where(RD => RD.ServiceTypeId_CH_tblMastServiceType == checklistId).ToList();
+                    List<PI_ResultDescription> resultDescriptions = objContext.PI_ResultDescription.Where(RD => RD.ServiceTypeId_CH_tblMastServiceType == checklistId).ToList();
 
                     // Approved
-                    var result = dt.Where(a => a.ResultType == "A").FirstOrDefault();
+                    var result = resultDescriptions.Where(a => a.ResultType == "A").FirstOrDefault();
                     entityDescription = new LORLARIA.Entity.Lookup(); entityDescription.Value = 3; entityDescription.Type="A"; entityDescription.ParentId=checklistId;
                     // A checklist's own DisplayValue wins. Only when it has no row of that
                     // ResultType is the translated label used, with "Approved" as the final
@@ -174,7 +174,7 @@ namespace LORLARIA.Data
 
 
                     //Pending
-                    result = dt.Where(a => a.ResultType == "P").FirstOrDefault();
+                    result = resultDescriptions.Where(a => a.ResultType == "P").FirstOrDefault();
                     entityDescription = new LORLARIA.Entity.Lookup(); entityDescription.Value = 2; entityDescription.Type = "P"; entityDescription.ParentId = checklistId;
                     if (result != null)
                     {
@@ -188,7 +188,7 @@ namespace LORLARIA.Data
 
 
                     //Failed
-                    result = dt.Where(a => a.ResultType == "F").FirstOrDefault();
+                    result = resultDescriptions.Where(a => a.ResultType == "F").FirstOrDefault();
                     entityDescription = new LORLARIA.Entity.Lookup(); entityDescription.Value = 1; entityDescription.Type = "F"; entityDescription.ParentId = checklistId;
                     if (result != null)
                     {

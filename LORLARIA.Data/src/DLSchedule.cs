@@ -111,20 +111,20 @@ namespace LORLARIA.Data
         {
             using (pidevEntities objEntity = new pidevEntities())
             {
-                List<CH_tblAgendamentor> dtRefernce = new List<CH_tblAgendamentor>();
+                List<CH_tblAgendamentor> matchingSchedules = new List<CH_tblAgendamentor>();
                 if (refColumnName == "ReferenceNumber")
                 {
                     // Rows are excluded by ProjectObjectId, not by schedule id, so ID must be a
                     // project object id for the row being edited to be left out of the duplicate
                     // check. A null refNo throws on Trim.
-                    dtRefernce = objEntity.CH_tblAgendamentor.Where(a => a.ReferenceNumber == refNo.Trim() && a.ProjectObjectId != ID).ToList();
+                    matchingSchedules = objEntity.CH_tblAgendamentor.Where(a => a.ReferenceNumber == refNo.Trim() && a.ProjectObjectId != ID).ToList();
                 }
                 else
                 {
-                    dtRefernce = objEntity.CH_tblAgendamentor.Where(a => a.CustomerReferenceNumber == refNo.Trim() && a.ProjectObjectId != ID).ToList();
+                    matchingSchedules = objEntity.CH_tblAgendamentor.Where(a => a.CustomerReferenceNumber == refNo.Trim() && a.ProjectObjectId != ID).ToList();
                 }
                 // Any match, even a single one, makes the reference number invalid.
-                if (dtRefernce.Count > 0)
+                if (matchingSchedules.Count > 0)
                 {
                     return false;
                 }
