@@ -18,20 +18,20 @@ namespace LORLARIA.Data
         {
             using (pidevEntities db = new pidevEntities())
             {
-                var query = Details(db);
+                var query = DocumentRows(db);
                 if (projectId > 0)
-                    query = query.Where(x => x.a.ProjectId == projectId);
+                    query = query.Where(x => x.Document.ProjectId == projectId);
                 if (projectObjectId > 0)
-                    query = query.Where(x => x.a.ProjectObjectId == projectObjectId);
+                    query = query.Where(x => x.Document.ProjectObjectId == projectObjectId);
                 if (objectId > 0)
-                    query = query.Where(x => x.a.EstablishmentId_PI_Establishment == objectId);
+                    query = query.Where(x => x.Document.EstablishmentId_PI_Establishment == objectId);
                 if (entityId > 0)
-                    query = query.Where(x => x.a.ID_PI_Entity == entityId);
+                    query = query.Where(x => x.Document.ID_PI_Entity == entityId);
                 if (!string.IsNullOrEmpty(filterText))
-                    query = query.Where(x => x.a.Name.Contains(filterText) || x.a.Description.Contains(filterText) || x.a.DocumentName.Contains(filterText));
+                    query = query.Where(x => x.Document.Name.Contains(filterText) || x.Document.Description.Contains(filterText) || x.Document.DocumentName.Contains(filterText));
                 recordCount = query.Count();
-                return query.OrderByDescending(x => x.a.ProjectDocumentId).Skip(pageIndex).Take(pageSize).ToList()
-                    .Select(x => ToProjectDocuments(x.a, x.CreatorName, x.ValidatorName, x.DocumentType)).ToList();
+                return query.OrderByDescending(x => x.Document.ProjectDocumentId).Skip(pageIndex).Take(pageSize).ToList()
+                    .Select(x => ToProjectDocuments(x.Document, x.CreatorName, x.ValidatorName, x.DocumentType)).ToList();
             }
         }
 
@@ -50,8 +50,8 @@ namespace LORLARIA.Data
         {
             using (pidevEntities db = new pidevEntities())
             {
-                var x = Details(db).Where(d => d.a.ProjectDocumentId == id).FirstOrDefault();
-                return x == null ? null : ToProjectDocuments(x.a, x.CreatorName, x.ValidatorName, x.DocumentType);
+                var row = DocumentRows(db).Where(d => d.Document.ProjectDocumentId == id).FirstOrDefault();
+                return row == null ? null : ToProjectDocuments(row.Document, row.CreatorName, row.ValidatorName, row.DocumentType);
             }
         }
 
@@ -67,7 +67,7 @@ namespace LORLARIA.Data
             }
         }
 
-        private static IQueryable<DocumentRow> Details(pidevEntities db)
+        private static IQueryable<DocumentRow> DocumentRows(pidevEntities db)
         {
             return from a in db.CH_tblProjectDocuments
                    join c in db.CH_tblEmployeeBasics on a.CreatorUserId equals c.EmployeeId into creators
@@ -76,12 +76,12 @@ namespace LORLARIA.Data
                    from v in validators.DefaultIfEmpty()
                    join l in db.PI_LookupValues on a.ID_PI_lookupvalues equals l.ID into types
                    from l in types.DefaultIfEmpty()
-                   select new DocumentRow { a = a, CreatorName = c.EmployeeName, ValidatorName = v.EmployeeName, DocumentType = l.Description };
+                   select new DocumentRow { Document = a, CreatorName = c.EmployeeName, ValidatorName = v.EmployeeName, DocumentType = l.Description };
         }
 
         private class DocumentRow
         {
-            public CH_tblProjectDocuments a { get; set; }
+            public CH_tblProjectDocuments Document { get; set; }
             public string CreatorName { get; set; }
             public string ValidatorName { get; set; }
             public string DocumentType { get; set; }
