@@ -59,11 +59,11 @@ namespace LORLARIA.Data
                 // in-memory objects.
                 attributeList = attributes.ToList();
 
-                foreach (var VARIABLE in attributeList)
+                foreach (var attribute in attributeList)
                 {
                     // The translation key is also passed as the fallback, so a missing translation
                     // shows the key itself.
-                    VARIABLE.DisplayText = TranslationLayer.Translation.GetString(clientId, verticalId, languageId, VARIABLE.TranslationKey, VARIABLE.TranslationKey);
+                    attribute.DisplayText = TranslationLayer.Translation.GetString(clientId, verticalId, languageId, attribute.TranslationKey, attribute.TranslationKey);
                 }
                 return attributeList;
             }
@@ -144,9 +144,9 @@ namespace LORLARIA.Data
 
             // Translation runs after the context is closed, over the flattened list, so nested
             // levels get their labels as well.
-            foreach (var VARIABLE1 in lstAttribute)
+            foreach (var attribute in lstAttribute)
             {
-                VARIABLE1.DisplayText = TranslationLayer.Translation.GetString(clientId, verticalId, languageId, VARIABLE1.TranslationKey, VARIABLE1.TranslationKey);
+                attribute.DisplayText = TranslationLayer.Translation.GetString(clientId, verticalId, languageId, attribute.TranslationKey, attribute.TranslationKey);
             }
 
             attList.lstAttribute = lstAttribute;
@@ -378,9 +378,9 @@ namespace LORLARIA.Data
                 }
                 attributeList = attributes.ToList();
 
-                foreach (var VARIABLE in attributeList)
+                foreach (var attribute in attributeList)
                 {
-                    VARIABLE.DisplayText = TranslationLayer.Translation.GetString(clientId, verticalId, languageId, VARIABLE.TranslationKey, VARIABLE.TranslationKey);
+                    attribute.DisplayText = TranslationLayer.Translation.GetString(clientId, verticalId, languageId, attribute.TranslationKey, attribute.TranslationKey);
                 }
                 return attributeList;
             }

@@ -32,7 +32,7 @@ namespace LORLARIA.Data
         {
             using (var ent = new pidevEntities())
             {
-                var GetAllDORBEBEXConfiguration = (from a in ent.PI_DORBEBEXReportConfiguration
+                var configurations = (from a in ent.PI_DORBEBEXReportConfiguration
                                               join b in ent.PI_ComparisonType
                                               on a.ID_PI_ComparisonType equals b.ID
                                               select new
@@ -43,7 +43,7 @@ namespace LORLARIA.Data
 
                 // The projection runs in the database and ToList loads every joined row, so
                 // search, sort and paging below all happen in memory.
-                List<PI_DORBEBEXScoreConfiguration> lstDorbebexRef = GetAllDORBEBEXConfiguration.Select(a => new PI_DORBEBEXScoreConfiguration
+                List<PI_DORBEBEXScoreConfiguration> lstDorbebexRef = configurations.Select(a => new PI_DORBEBEXScoreConfiguration
                    {
                        Color = a.a.Color,
                        ComparsionType = a.b.ComparisonType,
