@@ -1,7 +1,7 @@
 // Stand-in for TheArtOfDev.HtmlRenderer.PdfSharp (HTML Renderer for PDFsharp), a library that no
 // package registry serves here: the page settings for PdfGenerator.GeneratePdf.
-using XPageSize = PdfSharp.PageSize;
-using XPageOrientation = PdfSharp.PageOrientation;
+using PageSize = PdfSharp.PageSize;
+using PageOrientation = PdfSharp.PageOrientation;
 
 namespace TheArtOfDev.HtmlRenderer.PdfSharp
 {
@@ -19,13 +19,13 @@ namespace TheArtOfDev.HtmlRenderer.PdfSharp
 
         public PdfGenerateConfig()
         {
-            PageSize = XPageSize.A4;
-            PageOrientation = XPageOrientation.Portrait;
+            PageSize = PageSize.A4;
+            PageOrientation = PageOrientation.Portrait;
         }
 
-        public XPageSize PageSize { get; set; }
+        public PageSize PageSize { get; set; }
 
-        public XPageOrientation PageOrientation { get; set; }
+        public PageOrientation PageOrientation { get; set; }
 
         public int MarginTop { get; set; }
 

@@ -5,7 +5,7 @@ using TheArtOfDev.HtmlRenderer.Core;
 using TheArtOfDev.HtmlRenderer.Core.Entities;
 using PdfDocument = PdfSharp.Pdf.PdfDocument;
 using PageSizeConverter = PdfSharp.PageSizeConverter;
-using XPageOrientation = PdfSharp.PageOrientation;
+using PageOrientation = PdfSharp.PageOrientation;
 using XSize = PdfSharp.Drawing.XSize;
 
 namespace TheArtOfDev.HtmlRenderer.PdfSharp
@@ -27,7 +27,7 @@ namespace TheArtOfDev.HtmlRenderer.PdfSharp
         public static PdfDocument GeneratePdf(string html, PdfGenerateConfig config, CssData cssData = null)
         {
             XSize size = PageSizeConverter.ToSize(config.PageSize);
-            if ((config.PageOrientation == XPageOrientation.Landscape) != (size.Width > size.Height))
+            if ((config.PageOrientation == PageOrientation.Landscape) != (size.Width > size.Height))
             {
                 size = new XSize(size.Height, size.Width);
             }
