@@ -95,7 +95,7 @@ namespace NReco.PdfGenerator
             }
             PageMargins margins = Margins ?? new PageMargins();
             PageBox box = new PageBox(size,
-                Millimetres(margins.Top), Millimetres(margins.Bottom), Millimetres(margins.Left), Millimetres(margins.Right));
+                MarginInPoints(margins.Top), MarginInPoints(margins.Bottom), MarginInPoints(margins.Left), MarginInPoints(margins.Right));
 
             XFont font = TextPdfWriter.CreateFont();
             double lineHeight = font.GetHeight();
@@ -130,7 +130,7 @@ namespace NReco.PdfGenerator
             }
         }
 
-        private static double Millimetres(float? value)
+        private static double MarginInPoints(float? value)
         {
             return (value ?? DefaultMargin) * PointsPerMillimetre;
         }
