@@ -49,7 +49,7 @@ namespace LORLARIA.Business
                 var getAllBPMDefintion = dlCourse.GetAllBPMDefintion(ClientID, LanguageID, VerticalId, LoginUserID, FilterText, jtPageSize, jtStartIndex, ProductID, ref RecordCount);
                 returnAllBPMDefintion = getAllBPMDefintion.AsEnumerable().Select(item => new BPMDefintion
                     {
-                        ID = (long)item.Field<long>("ID"),
+                        ID = item.Field<long>("ID"),
                         BPMName = item.Field<string>("BPMName"),
                         BPMDescription = item.Field<string>("BPMDescription"),
                         UserGroupDescription=item.Field<string>("UserGroupDescription"), 
@@ -532,7 +532,7 @@ namespace LORLARIA.Business
 
                 returnResult = dlBOCommentReply.GetApprovalScheduled(ProjectId).AsEnumerable().Select(item => new GetApprovalStatusModel
                 {
-                    scheduleApproval = (bool)item.Field<bool>("IsScheduleApproval"),
+                    scheduleApproval = item.Field<bool>("IsScheduleApproval"),
                     approverStatus = item.Field<string>("ApproverStatus"),
                 }).ToList();
 
@@ -569,15 +569,15 @@ namespace LORLARIA.Business
                 //// Calling Data Access Layer Method to GetBPMDefinition
                 returnResult = dlCourse.GetBPMDefintion(workflowId).AsEnumerable().Select(item => new BPMDefintion
                 {
-                    ID = (long)item.Field<long>("ID"),
+                    ID = item.Field<long>("ID"),
                     BPMName = item.Field<string>("BPMName"),
                     BPMDescription = item.Field<string>("BPMDescription"),
                     UserGroupDescription = item.Field<string>("UserGroupDescription"),
-                    ParallelExecution = (bool)item.Field<bool>("ParallelExecution"),
-                    ID_PI_UserGroup = (long)item.Field<long>("ID_PI_UserGroup"),
-                    ClientID_CH_tblclientBasic = (int)item.Field<int>("ClientID_CH_tblclientBasic"),
+                    ParallelExecution = item.Field<bool>("ParallelExecution"),
+                    ID_PI_UserGroup = item.Field<long>("ID_PI_UserGroup"),
+                    ClientID_CH_tblclientBasic = item.Field<int>("ClientID_CH_tblclientBasic"),
                     ProductName = item.Field<string>("ProductCode"),
-                    PIServiceTypeId_PI_TblMasterServiceType = (int)item.Field<int>("PIServiceTypeId_PI_TblMasterServiceType"),
+                    PIServiceTypeId_PI_TblMasterServiceType = item.Field<int>("PIServiceTypeId_PI_TblMasterServiceType"),
                     Notification = item.Field<long?>("NotificationID"),
                     Separator = item.Field<string>("Separator"),
                     StartNo = item.Field<int?>("StartNo"),
@@ -669,7 +669,7 @@ namespace LORLARIA.Business
                 {
                     var list = dtBPMDefintion.AsEnumerable().Select(item => new BPMDefinitionActivites
                     {
-                        ID = (long)item.Field<long>("ID"),
+                        ID = item.Field<long>("ID"),
                         ActivityName = item.Field<string>("ActivityName"),
                         ID_PI_BPMDefinition = item.Field<long>("ID_PI_BPMDefinition"),
                         ActivityDescription = item.Field<string>("ActivityDescription"),
@@ -718,7 +718,7 @@ namespace LORLARIA.Business
 
                     var list = dtBPMDefintion.AsEnumerable().Select(item => new BPMDefinitionActivites
                     {
-                        ID = (long)item.Field<long>("ID_PI_BPMDefinitionActivites"),
+                        ID = item.Field<long>("ID_PI_BPMDefinitionActivites"),
                         ActivityName = item.Field<string>("ActivityName"),
                         Type = item.Field<string>("Type"),
                         agendamentoreID = item.Field<int?>("AgendamentorId_CH_tblagendamentor"),
@@ -780,7 +780,7 @@ namespace LORLARIA.Business
                 {
                     var list = dtBPMcomments.AsEnumerable().Select(item => new BPMComments
                     {
-                        ID = (long)item.Field<long>("ID"),
+                        ID = item.Field<long>("ID"),
                         ActivityName = item.Field<string>("ActivityName"),
                         Observation = item.Field<string>("Observation"),
                         EmployeeName = item.Field<string>("EmployeeName"),
@@ -823,7 +823,7 @@ namespace LORLARIA.Business
             var getAllNotificationDefintion = dlCourse.GetNotification(clientID);
             var returnAllNotificationDefintion = getAllNotificationDefintion.AsEnumerable().Select(item => new NotificationDefinition
             {
-                ID = (long)item.Field<long>("ID"),
+                ID = item.Field<long>("ID"),
                 NotificationName = item.Field<string>("NotificationName"),
             }).ToList();
 

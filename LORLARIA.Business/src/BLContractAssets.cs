@@ -264,7 +264,7 @@ namespace LORLARIA.Business
                         if (contractasset.ContractToDate.HasValue)
                         {
                             if (!contractasset.SealRemovalDate.HasValue)
-                                contractasset.SealRemovalDate = contractasset.ContractToDate.Value.AddDays((int)configValues.SealRemovalDays);
+                                contractasset.SealRemovalDate = contractasset.ContractToDate.Value.AddDays(configValues.SealRemovalDays);
                         }
                     }
 

@@ -219,13 +219,13 @@ namespace LORLARIA.Business
                     return 0;
 
                 objExecution.Document_ID = Convert.ToString(objDoc.DocumentID);
-                objExecution.DueDate = (DateTime?)objDoc.ValidityDate;
+                objExecution.DueDate = objDoc.ValidityDate;
                 objExecution.AlertDate = loDatas.GetAlterDate(0, 0);
                 objExecution.ActivityID = objWorkflow[0].ID;
-                objExecution.CreationDate = (DateTime?)objDoc.CreationDate;
+                objExecution.CreationDate = objDoc.CreationDate;
                 objExecution.CreatorUserId = objDoc.CreatorUserId;
-                objExecution.ModifiedDate = (DateTime?)objDoc.ModifiedDate;
-                objExecution.ModifierUserId = (int?)objDoc.ModifierUserId;
+                objExecution.ModifiedDate = objDoc.ModifiedDate;
+                objExecution.ModifierUserId = objDoc.ModifierUserId;
 
 
                 using (pidevEntities de = new pidevEntities())

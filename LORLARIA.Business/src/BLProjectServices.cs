@@ -168,7 +168,7 @@ namespace LORLARIA.Business
 
                 // Carga is looked up from the final ServiceId, and this happens before the zero
                 // check.
-                entityData.Carga = (Decimal)BLServiceTypes.GetCarga(entityData.ServiceId);              
+                entityData.Carga = BLServiceTypes.GetCarga(entityData.ServiceId);              
 
                 // A service id of 0 means no checklist was resolved, so nothing is saved.
                 if (entityData.ServiceId == 0)

@@ -93,7 +93,7 @@ namespace LORLARIA.Business
                     throw ExceptionContainer.PIException(Translation.GetString("Msg_MandatoryFieldsMissing", "Please fill the Mandatory Fields"), "SaveRiskScale");
                 }
                 // A missing client ID is checked as 0. ScaleId is cast to int for this check.
-                if (_IDLRiskScale.CheckDuplicateRecords(objRiskScale.ClientID_CH_tblClientBasic.GetValueOrDefault(), (int)objRiskScale.ScaleId, objRiskScale.Description) > 0)
+                if (_IDLRiskScale.CheckDuplicateRecords(objRiskScale.ClientID_CH_tblClientBasic.GetValueOrDefault(), objRiskScale.ScaleId, objRiskScale.Description) > 0)
                 {
                     throw ExceptionContainer.PIException(Translation.GetString("Msg_DuplicateRecords", "Record already exists.. Please try another value"), "SaveRiskScale");
                 }

@@ -596,7 +596,7 @@ namespace LORLARIA.Business
                                     headerCellstop.Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
                                     headerCellstop.Value = bm.GetType().GetProperty("columnName").GetValue(bm, null);
                                 }
-                                row = (int)headerCellCount + 1;
+                                row = headerCellCount + 1;
                             }
                         } 
                         // Report Header Rows 1 and 2
@@ -1612,7 +1612,7 @@ namespace LORLARIA.Business
                                     headerCellstop.Style.TextRotation = 90;
                                     headerCellstop.Value = bm.GetType().GetProperty("columnName").GetValue(bm, null);
                                 }
-                                row = (int)headerCellCount + 1;
+                                row = headerCellCount + 1;
                             }
                         } 
                         foreach (DataColumn col in dt.Columns)
