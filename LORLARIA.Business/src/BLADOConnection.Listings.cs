@@ -875,7 +875,7 @@ namespace LORLARIA.Business
         }
         #endregion
 
-        #region ClienGenerator : AT-4470 : Inspection considering B1
+        #region ClienGenerator : Inspection considering B1
         /// <summary>
         /// Description: This method is used to get InspectionActivityDetails.
         /// </summary>

@@ -31,7 +31,6 @@ namespace LORLARIA.Business
         #region GetAllImmediateSupervisor
 
         /// <summary>
-        /// Task - 13673 Performance Manager - Access rights and new activity to escalate to supervisor
         /// Description: Generate Escalate to Supervisor Users Based on Client and EntityID
         /// </summary>
         /// <param name="EntityID"></param>
@@ -144,7 +143,6 @@ namespace LORLARIA.Business
         #region GetActivityComments
 
         /// <summary>
-        /// Task - 12405 Performance Manager - Project Wizard Full screen
         /// Description: Get the Comment related to ActivityID
         /// </summary>
         /// <returns></returns>
