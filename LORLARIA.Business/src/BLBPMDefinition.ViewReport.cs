@@ -185,15 +185,15 @@ namespace LORLARIA.Business
 
                 // The three HTML sections are entity-encoded as stored and must be decoded before
                 // rendering.
-                string header2 = HttpUtility.HtmlDecode(htmlPagelist.Item2);
-                string body2 = HttpUtility.HtmlDecode(htmlPagelist.Item1);
+                string body2 = HttpUtility.HtmlDecode(htmlPagelist.Item2);
+                string header2 = HttpUtility.HtmlDecode(htmlPagelist.Item1);
                 string footer2 = HttpUtility.HtmlDecode(htmlPagelist.Item3);
 
-                // Item2 (decoded as header2) becomes the list of activity pages and the Excel
+                // Item2 (decoded as body2) becomes the list of activity pages and the Excel
                 // body. Item1 is rendered as the separate "_task" document, and Item3 as the DORBEBEX
                 // document.
-                var htmlpagesList = header2;
-                var header = body2;
+                var htmlpagesList = body2;
+                var header = header2;
                 var footer = footer2;
 
                 string reportFormatType = "";
