@@ -41,12 +41,12 @@ namespace LORLARIA.Business
             try
             {
                 //// Data Access Layer Object Initialization
-                var dlCourse = new DLADOConnection();
+                var dlConnection = new DLADOConnection();
 
                 DataTable dtBPMDefintion = new DataTable();
               
                 //// Calling Data Access Layer Method to GetAllBPMDefintion
-                var getAllBPMDefintion = dlCourse.GetAllBPMDefintion(ClientID, LanguageID, VerticalId, LoginUserID, FilterText, jtPageSize, jtStartIndex, ProductID, ref RecordCount);
+                var getAllBPMDefintion = dlConnection.GetAllBPMDefintion(ClientID, LanguageID, VerticalId, LoginUserID, FilterText, jtPageSize, jtStartIndex, ProductID, ref RecordCount);
                 returnAllBPMDefintion = getAllBPMDefintion.AsEnumerable().Select(item => new BPMDefintion
                     {
                         ID = item.Field<long>("ID"),
@@ -83,11 +83,11 @@ namespace LORLARIA.Business
             try
             {
                 //// Data Access Layer Object Initialization
-                var dlCourse = new DLADOConnection();
+                var dlConnection = new DLADOConnection();
 
                 DataTable dtBPMDefintion = new DataTable();
                 //// Calling Data Access Layer Method to GetAllProjects
-                var getAllProjectList = dlCourse.GetAllProjects(ClientID, LanguageID, VerticalId, LoginUserID, FilterText, jtPageSize, jtStartIndex, ProductID, StartDate, EndDate, ref RecordCount);
+                var getAllProjectList = dlConnection.GetAllProjects(ClientID, LanguageID, VerticalId, LoginUserID, FilterText, jtPageSize, jtStartIndex, ProductID, StartDate, EndDate, ref RecordCount);
                 returnAllProjectList = getAllProjectList.AsEnumerable().Select(item => new ProjectLst
                 {
                     projectname = item.Field<string>("ProjectCode"),
@@ -561,13 +561,13 @@ namespace LORLARIA.Business
             try
             {
                 //// Data Access Layer Object Initialization
-                var dlCourse = new DLADOConnection();
+                var dlConnection = new DLADOConnection();
                 
                 // Creation of DataTable for BPMDefinition
                 DataTable dtBPMDefintion = new DataTable();
 
                 //// Calling Data Access Layer Method to GetBPMDefinition
-                returnResult = dlCourse.GetBPMDefintion(workflowId).AsEnumerable().Select(item => new BPMDefintion
+                returnResult = dlConnection.GetBPMDefintion(workflowId).AsEnumerable().Select(item => new BPMDefintion
                 {
                     ID = item.Field<long>("ID"),
                     BPMName = item.Field<string>("BPMName"),
@@ -657,12 +657,12 @@ namespace LORLARIA.Business
             try
             {
                 //// Data Access Layer Object Initialization
-                var dlCourse = new DLADOConnection();
+                var dlConnection = new DLADOConnection();
 
                 DataTable dtBPMDefintion = new DataTable();
 
                 //// Calling Data Access Layer Method to GetBPMActivity
-                dtBPMDefintion = dlCourse.GetBPMActivity(workflowId, ParentID, 0);
+                dtBPMDefintion = dlConnection.GetBPMActivity(workflowId, ParentID, 0);
                 // With no rows, AllBPMActivities is left as the list object's default and is not
                 // set to an empty list.
                 if (dtBPMDefintion.Rows.Count >= 1)
@@ -706,11 +706,11 @@ namespace LORLARIA.Business
             var returnResult = new BPMDefinitionActiviteslist();
             try
             {
-                var dlCourse = new DLADOConnection();
+                var dlConnection = new DLADOConnection();
                 var dtBPMDefintion = new DataTable();
                 // The search filter is empty, with a page size of 500 from index 0, so at most 500
                 // activities come back.
-                dtBPMDefintion = dlCourse.GetInspectionReviewallActivityDetails(clientId, businessverticalID, (long)projectId, "", 500, 0, ActivityID);
+                dtBPMDefintion = dlConnection.GetInspectionReviewallActivityDetails(clientId, businessverticalID, (long)projectId, "", 500, 0, ActivityID);
                 // As in GetBPMActivity, AllBPMActivities stays unset when there are no rows.
                 if (dtBPMDefintion.Rows.Count >= 1)
                 {
@@ -768,12 +768,12 @@ namespace LORLARIA.Business
             try
             {
                 //// Data Access Layer Object Initialization
-                DLADOConnection dlCourse = new DLADOConnection();
+                DLADOConnection dlConnection = new DLADOConnection();
 
                 DataTable dtBPMcomments = new DataTable();
 
                 //// Calling Data Access Layer Method to GetWorkflowActivityComments
-                dtBPMcomments = dlCourse.GetWorkflowActivityComments(projectID);
+                dtBPMcomments = dlConnection.GetWorkflowActivityComments(projectID);
                 // Unlike the activity lists, the comments list is always set, and is empty when no
                 // rows come back.
                 if (dtBPMcomments.Rows.Count >= 1)
@@ -816,11 +816,11 @@ namespace LORLARIA.Business
         public List<NotificationDefinition> GetNotification(int clientID)
         {
             //// Data Access Layer Object Initialization
-            var dlCourse = new DLADOConnection();
+            var dlConnection = new DLADOConnection();
 
             DataTable dtNotificationDefintion = new DataTable();
 
-            var getAllNotificationDefintion = dlCourse.GetNotification(clientID);
+            var getAllNotificationDefintion = dlConnection.GetNotification(clientID);
             var returnAllNotificationDefintion = getAllNotificationDefintion.AsEnumerable().Select(item => new NotificationDefinition
             {
                 ID = item.Field<long>("ID"),

@@ -199,25 +199,25 @@ namespace LORLARIA.Business
         /// </summary>
         public int LoadCurrentQuarter()
         {
-            int pulse = 0;
+            int quarter = 0;
             int month = DateTime.Now.Month;
             if (month > 0 && month < 4)
             {
-                pulse = 1;
+                quarter = 1;
             }
             else if (month >3 && month < 7)
             {
-                pulse = 2;
+                quarter = 2;
             }
             else if (month >6 && month <10)
             {
-                pulse = 3;
+                quarter = 3;
             }
             else
             {
-                pulse = 4;
+                quarter = 4;
             }
-            return pulse;
+            return quarter;
         }
     }
 }

@@ -131,8 +131,8 @@ namespace LORLARIA.Business
                     }
                 }
                 ExcelPackage excel = new ExportExcel().ExportToExcelFromDataTable("Pesquisa de Relatórios report", dt);
-                string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                string filePath = Path.GetTempPath() + exceltet;
+                string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                string filePath = Path.GetTempPath() + excelFileName;
                 byte[] bin = excel.GetAsByteArray();
                 File.WriteAllBytes(filePath, bin);
                 return filePath;
@@ -198,13 +198,13 @@ namespace LORLARIA.Business
                 // of the quarter's final month.
                 DateTime StartDateOneYr = new DateTime(year, month, 1).AddMonths(1);
                 DateTime EndDateOneYr = StartDateOneYr.AddDays(-1); 
-                string exceltetDateFormat = System.Configuration.ConfigurationManager.AppSettings.Get("DateFormat");
+                string dateFormat = System.Configuration.ConfigurationManager.AppSettings.Get("DateFormat");
                 // The configured date format has its slashes turned into hyphens before use, so
                 // "dd/MM/yyyy" becomes "dd-MM-yyyy". If the setting is missing, Replace is called
                 // on null and the error is wrapped by the catch below.
-                exceltetDateFormat = exceltetDateFormat.Replace("/", "-");
-                string extractDt = string.Format("{0:"+ exceltetDateFormat + "}", extractDate);
-                string effectiveDt = string.Format("{0:"+ exceltetDateFormat + "}", EndDateOneYr);
+                dateFormat = dateFormat.Replace("/", "-");
+                string extractDt = string.Format("{0:"+ dateFormat + "}", extractDate);
+                string effectiveDt = string.Format("{0:"+ dateFormat + "}", EndDateOneYr);
 
                 // Each source row becomes two output rows, variable first and fixed second. Both
                 // carry the same POR, period-end date, extract date, status "P" and classifier. A
@@ -242,10 +242,10 @@ namespace LORLARIA.Business
 
                 //Export to excel
                 ExcelPackage excel = new ExportExcel().ExportToExcelFromDataTable("Callidus" + year + month, dt);
-                string exceltet = Guid.NewGuid().ToString() + ".xlsx";
+                string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
                 // Unlike the other exports, this file goes to the folder the Export file type
                 // resolves to, not the system temp folder.
-                string filePath = LORLARIA.WordReport.Utilities.GetFileType(LORLARIA.WordReport.Utilities.FileType.Export, false) + exceltet;
+                string filePath = LORLARIA.WordReport.Utilities.GetFileType(LORLARIA.WordReport.Utilities.FileType.Export, false) + excelFileName;
                 byte[] bin = excel.GetAsByteArray();
                 File.WriteAllBytes(filePath, bin);
 
@@ -253,7 +253,7 @@ namespace LORLARIA.Business
                 // The batch is updated only after the file is written, so a failed write leaves
                 // the batch untouched. Only the bare file name is stored, not the full path.
                 // batchId is the value the report call filled through its ref argument.
-                blBudgetPlans.UpdateERPIntegrateStatus(batchId, exceltet);
+                blBudgetPlans.UpdateERPIntegrateStatus(batchId, excelFileName);
                 return filePath;
             }
             catch (Exception ex)
@@ -398,8 +398,8 @@ namespace LORLARIA.Business
 
                 //Export to excel
                 ExcelPackage excel = new ExportExcel().ExportToExcelFromDataTable("Commission report", dt);
-                string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                string filePath = Path.GetTempPath() + exceltet;
+                string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                string filePath = Path.GetTempPath() + excelFileName;
                 byte[] bin = excel.GetAsByteArray();
                 File.WriteAllBytes(filePath, bin);
                 return filePath;
@@ -518,8 +518,8 @@ namespace LORLARIA.Business
                 }
                 //Export to excel
                 ExcelPackage excel = new ExportExcel().ExportToExcelFromDataTable("Data List", dtData);
-                string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                string filePath = Path.GetTempPath() + exceltet;
+                string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                string filePath = Path.GetTempPath() + excelFileName;
                 byte[] bin = excel.GetAsByteArray();
                 File.WriteAllBytes(filePath, bin);
                 return filePath;
@@ -547,7 +547,7 @@ namespace LORLARIA.Business
                     // Row 0 holds the top group name for each SC_ column, row 1 the category and
                     // row 2 the percentage shown in sheet row 3.
                     var headerrow = dt.Rows[0];
-                    var catgroctor = dt.Rows[1];
+                    var categoryRow = dt.Rows[1];
                     var headerrow1 = dt.Rows[2];
                     // Only rows with hdn_Order 3 are written. hdn_Order must be an int column. If
                     // no row matches, CopyToDataTable throws InvalidOperationException, which the
@@ -650,7 +650,7 @@ namespace LORLARIA.Business
                                 {
                                     headerCell.Style.VerticalAlignment = ExcelVerticalAlignment.Center;
                                     headerCell.Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-                                    headerCell.Value = catgroctor[col.ColumnName].ToString();
+                                    headerCell.Value = categoryRow[col.ColumnName].ToString();
                                     headerCell.Style.Font.Bold = true;
                                     headerCell.Style.TextRotation = 90;
                                 }
@@ -845,8 +845,8 @@ namespace LORLARIA.Business
                         // Columns are auto-fitted across the used range. Headers are always
                         // written, so Dimension is set.
                         sheet.Cells[sheet.Dimension.Address].AutoFitColumns();
-                        string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                        string filePath = Path.GetTempPath() + exceltet;
+                        string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                        string filePath = Path.GetTempPath() + excelFileName;
                         byte[] bin = package.GetAsByteArray();
                         File.WriteAllBytes(filePath, bin);
                         return filePath;
@@ -893,8 +893,8 @@ namespace LORLARIA.Business
                 }
                 //Export to excel
                 ExcelPackage excel = new ExportExcel().ExportToExcelFromDataTable("Export Checklist", dtData);
-                string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                string filePath = Path.GetTempPath() + exceltet;
+                string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                string filePath = Path.GetTempPath() + excelFileName;
                 byte[] bin = excel.GetAsByteArray();
                 File.WriteAllBytes(filePath, bin);
                 return filePath;
@@ -938,8 +938,8 @@ namespace LORLARIA.Business
                 }
                 //Export to excel
                 ExcelPackage excel = new ExportExcel().ExportToExcelFromDataTable("Export Contracts", dtData);
-                string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                string filePath = Path.GetTempPath() + exceltet;
+                string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                string filePath = Path.GetTempPath() + excelFileName;
                 byte[] bin = excel.GetAsByteArray();
                 File.WriteAllBytes(filePath, bin);
                 return filePath;
@@ -960,8 +960,8 @@ namespace LORLARIA.Business
             {
                 //Export to excel
                 ExcelPackage excel = new ExportExcel().ExportToExcelFromDataTable("Export Contracts", dt, true);
-                string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                string filePath = Path.GetTempPath() + exceltet;
+                string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                string filePath = Path.GetTempPath() + excelFileName;
                 byte[] bin = excel.GetAsByteArray();
                 File.WriteAllBytes(filePath, bin);
                 return filePath;
@@ -1331,8 +1331,8 @@ namespace LORLARIA.Business
                     }
                     row = row + 1;
                 }
-                string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                string filePath = Path.GetTempPath() + exceltet;
+                string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                string filePath = Path.GetTempPath() + excelFileName;
                 byte[] bin = package.GetAsByteArray();
                 File.WriteAllBytes(filePath, bin);
                 return filePath;
@@ -1367,8 +1367,8 @@ namespace LORLARIA.Business
                     table.Columns[0].TotalsRowLabel = translations["TotalPedidos"];
                     table.Columns[1].TotalsRowFunction = OfficeOpenXml.Table.RowFunctions.Sum;
                     sheet.Cells[sheet.Dimension.Address].AutoFitColumns();
-                    string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                    string filePath = Path.GetTempPath() + exceltet;
+                    string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                    string filePath = Path.GetTempPath() + excelFileName;
                     byte[] bin = package.GetAsByteArray();
                     File.WriteAllBytes(filePath, bin);
                     return filePath;
@@ -1402,8 +1402,8 @@ namespace LORLARIA.Business
                     table.ShowTotal = false;
                     table.ShowFilter = false;
                     sheet.Cells[sheet.Dimension.Address].AutoFitColumns();
-                    string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                    string filePath = Path.GetTempPath() + exceltet;
+                    string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                    string filePath = Path.GetTempPath() + excelFileName;
                     byte[] bin = package.GetAsByteArray();
                     File.WriteAllBytes(filePath, bin);
                     return filePath;
@@ -1515,8 +1515,8 @@ namespace LORLARIA.Business
                     sheet.Row(2).Hidden = true;
 
                     sheet.Cells[sheet.Dimension.Address].AutoFitColumns();
-                    string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                    string filePath = Path.GetTempPath() + exceltet;
+                    string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                    string filePath = Path.GetTempPath() + excelFileName;
                     byte[] bin = package.GetAsByteArray();
                     File.WriteAllBytes(filePath, bin);
                     return filePath;
@@ -1539,7 +1539,7 @@ namespace LORLARIA.Business
                     Color qsfontColor = ColorTranslator.FromHtml(translations["questionbg"]);
                     List<string> rowTypes = new List<string>();
                     var headerrow = dt.Rows[0];
-                    var catgroctor = dt.Rows[1];
+                    var categoryRow = dt.Rows[1];
                     var headerrow1 = dt.Rows[2];
                     var dataTableleft = dt.AsEnumerable().Where(r => r.Field<int>("hdn_Order") == 3).CopyToDataTable();
                     foreach (DataColumn col in dt.Columns)
@@ -1622,7 +1622,7 @@ namespace LORLARIA.Business
                                 // The overall-percentage header reads from row 1 of the source
                                 // here, while the other report reads it from row 2. A blank value
                                 // shows as a bare "%".
-                                if (string.IsNullOrEmpty(catgroctor[col.ColumnName].ToString().Trim()))
+                                if (string.IsNullOrEmpty(categoryRow[col.ColumnName].ToString().Trim()))
                                 {
                                     using (ExcelRange headerCelltop3 = sheet.Cells[2, 3, 3, 3])
                                     {
@@ -1641,7 +1641,7 @@ namespace LORLARIA.Business
                                         headerCelltop3.Style.Font.Bold = true;
                                         headerCelltop3.Style.VerticalAlignment = ExcelVerticalAlignment.Center;
                                         headerCelltop3.Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-                                        headerCelltop3.Value = catgroctor[col.ColumnName].ToString() + " %";
+                                        headerCelltop3.Value = categoryRow[col.ColumnName].ToString() + " %";
                                     }
                                 }
                             }
@@ -1662,7 +1662,7 @@ namespace LORLARIA.Business
                                 // With colPercent 4 and a group of 3, the merge covers columns 4
                                 // to 6, and the next group begins at column 7.
                                 colPercentEnd = colPercent + groupCount - 1;
-                                if (string.IsNullOrEmpty(catgroctor[col.ColumnName].ToString().Trim()))
+                                if (string.IsNullOrEmpty(categoryRow[col.ColumnName].ToString().Trim()))
                                 {
                                     using (ExcelRange headerCellPercent = sheet.Cells[2, colPercent, 2, colPercentEnd])
                                     {
@@ -1681,7 +1681,7 @@ namespace LORLARIA.Business
                                         headerCellPercent.Style.Font.Bold = true;
                                         headerCellPercent.Style.VerticalAlignment = ExcelVerticalAlignment.Center;
                                         headerCellPercent.Style.HorizontalAlignment = ExcelHorizontalAlignment.Center;
-                                        headerCellPercent.Value = catgroctor[col.ColumnName].ToString() + " %";
+                                        headerCellPercent.Value = categoryRow[col.ColumnName].ToString() + " %";
                                     }
                                 }
                                 colPercent = colPercent + groupCount;
@@ -1852,8 +1852,8 @@ namespace LORLARIA.Business
                         sheet.Row(2).Style.Fill.BackgroundColor.SetColor(System.Drawing.Color.LightGray);
                         sheet.Row(3).Style.Fill.BackgroundColor.SetColor(System.Drawing.Color.LightGray);
                         sheet.Cells[sheet.Dimension.Address].AutoFitColumns();
-                        string exceltetok = Guid.NewGuid().ToString() + ".xlsx";
-                        string filePathok = Path.GetTempPath() + exceltetok;
+                        string excelFileNameOk = Guid.NewGuid().ToString() + ".xlsx";
+                        string filePathok = Path.GetTempPath() + excelFileNameOk;
                         byte[] binok = package.GetAsByteArray();
                         File.WriteAllBytes(filePathok, binok);
                         return filePathok;
@@ -1905,8 +1905,8 @@ namespace LORLARIA.Business
                 }
                 //Export to excel
                 ExcelPackage excel = new ExportExcel().ExportToExcelFromDataTableWithHeading("Data List", dtData, null);
-                string exceltet = Guid.NewGuid().ToString() + ".xlsx";
-                string filePath =  GetPath() + exceltet;
+                string excelFileName = Guid.NewGuid().ToString() + ".xlsx";
+                string filePath =  GetPath() + excelFileName;
                 byte[] bin = excel.GetAsByteArray();
                 File.WriteAllBytes(filePath, bin);
                 return filePath;
