@@ -68,7 +68,7 @@ namespace LORLARIA.Business
             }
         }
         #endregion
-        private EscalationADOConnection loDatas = new EscalationADOConnection();
+        private EscalationADOConnection escalationConnection = new EscalationADOConnection();
         /// <summary>
         /// The status is saved before the notification is sent. If the notification throws, the
         /// saved status stays in place and the caller only sees the exception.

@@ -136,7 +136,7 @@ namespace LORLARIA.Business
                 if (EsacalationWorkflowID != null && objDetails.Count > 0)
                 {
                     obj.Inspection_ID = ProjectID;
-                    obj.AlertDate = loDatas.GetAlterDate(0, 0, null);
+                    obj.AlertDate = escalationConnection.GetAlterDate(0, 0, null);
                     obj.ActivityID = objDetails[0].ID;
                     obj.CreationDate = DateTime.Now;
                     obj.CreatorUserId = UserID;

@@ -17,7 +17,7 @@ namespace LORLARIA.Business
     public class BLDocuments : BaseBusiness
     {
         private readonly IDLDocuments _IDLDocuments;
-        EscalationADOConnection loDatas = new EscalationADOConnection();
+        EscalationADOConnection escalationConnection = new EscalationADOConnection();
         public BLDocuments()
         {
             _IDLDocuments = new DLDocuments();
@@ -230,7 +230,7 @@ namespace LORLARIA.Business
                 EscalationExecution.DueDate = objDoc.ValidityDate;
                 // The alert date comes from the escalation connection with zero offsets and no
                 // extra argument.
-                EscalationExecution.AlertDate = loDatas.GetAlterDate(0, 0, null);
+                EscalationExecution.AlertDate = escalationConnection.GetAlterDate(0, 0, null);
                 // The first step of the workflow is the detail row with the lowest ID; escalation
                 // always starts from that activity.
                 EscalationExecution.ActivityID = _lstactivity[0].ID;

@@ -15,7 +15,7 @@ namespace LORLARIA.Business
     public class BLProjectDocuments : BaseBusiness
     {
         IDLProjectDocuments _dlProjectDocuments;
-        EscalationADOConnection loDatas = new EscalationADOConnection();
+        EscalationADOConnection escalationConnection = new EscalationADOConnection();
         public BLProjectDocuments()
         {
             _dlProjectDocuments = new DLProjectDocuments();
@@ -220,7 +220,7 @@ namespace LORLARIA.Business
 
                 objExecution.Document_ID = Convert.ToString(objDoc.DocumentID);
                 objExecution.DueDate = objDoc.ValidityDate;
-                objExecution.AlertDate = loDatas.GetAlterDate(0, 0);
+                objExecution.AlertDate = escalationConnection.GetAlterDate(0, 0);
                 objExecution.ActivityID = objWorkflow[0].ID;
                 objExecution.CreationDate = objDoc.CreationDate;
                 objExecution.CreatorUserId = objDoc.CreatorUserId;

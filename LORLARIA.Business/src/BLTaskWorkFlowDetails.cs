@@ -19,7 +19,7 @@ namespace LORLARIA.Business
     /// </summary>
     public class BLTaskWorkFlowDetails
     {
-        private EscalationADOConnection loDatas = new EscalationADOConnection();
+        private EscalationADOConnection escalationConnection = new EscalationADOConnection();
 		/// <summary>
 		/// Status stored on new push notifications, marking them unread.
 		/// </summary>
@@ -419,7 +419,7 @@ namespace LORLARIA.Business
                                     {
                                         NC_ID = objTaskData.ID,
                                         ActivityID = objEscalationWorkFlowDetails[0].ID,
-                                        AlertDate = loDatas.GetAlterDate(AgendamentorID, objEscalationWorkFlowDetails[0].ID),
+                                        AlertDate = escalationConnection.GetAlterDate(AgendamentorID, objEscalationWorkFlowDetails[0].ID),
                                         DueDate = objTaskData.DueDate.Value,
                                         CreationDate = DateTime.Now,
                                         CreatorUserId = UserID,
@@ -639,7 +639,7 @@ namespace LORLARIA.Business
                                     {
                                         NC_ID = objTaskData.ID,
                                         ActivityID = objEscalationWorkFlowDetails[0].ID,
-                                        AlertDate = loDatas.GetAlterDate(0, objEscalationWorkFlowDetails[0].ID),
+                                        AlertDate = escalationConnection.GetAlterDate(0, objEscalationWorkFlowDetails[0].ID),
                                         DueDate = objTaskData.DueDate.Value,
                                         CreationDate = DateTime.Now,
                                         CreatorUserId = UserID,
@@ -1063,7 +1063,7 @@ namespace LORLARIA.Business
                 // recipients.
                 if (ID_PI_UserGroup > 0)
                 {
-                    dt = loDatas.GetUserDetailsDetails(ID_PI_UserGroup, TaskID, InspectionID, DocumentID);
+                    dt = escalationConnection.GetUserDetailsDetails(ID_PI_UserGroup, TaskID, InspectionID, DocumentID);
                     if (dt.Rows.Count > 0)
                     {
                         lstActiveUser = (from item in dt.AsEnumerable() select new CH_tblEmployeeBasics { EmployeeId = item.Field<int>("EmployeeId"), EmailId = item.Field<string>("EmailId"), EmployeeName = item.Field<string>("EmployeeName") }).ToList();
