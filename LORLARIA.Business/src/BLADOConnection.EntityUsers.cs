@@ -379,9 +379,9 @@ namespace LORLARIA.Business
                 List<OrgHierarchy> lstOrgHierarchy = new List<OrgHierarchy>();
                 BLBusinessVerticals objBusinessVertical = new BLBusinessVerticals();
                 long businessVerticalId = objBusinessVertical.GetBusinessVerticalId(clientId, verticalId);
-                DLADOConnection objGetZones = new DLADOConnection();
+                DLADOConnection dlConnection = new DLADOConnection();
                 DataTable dt = new DataTable();
-                dt = objGetZones.GetAllOrgHierarchyPaging(clientId, languageId, verticalId, businessVerticalId, UserID, filterCondition, pageSize, pageIndex, ref recordCount);
+                dt = dlConnection.GetAllOrgHierarchyPaging(clientId, languageId, verticalId, businessVerticalId, UserID, filterCondition, pageSize, pageIndex, ref recordCount);
 
                 if (dt.Rows.Count > 0)
                 {

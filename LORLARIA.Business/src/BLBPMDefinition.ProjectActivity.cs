@@ -582,14 +582,14 @@ namespace LORLARIA.Business
 
         public PI_TblMasterServiceType getProductdetails(int ProductId)
         {
-            PI_TblMasterServiceType destails;
+            PI_TblMasterServiceType details;
             using (var context = new pidevEntities())
             {
                 // Returns null for an unknown product; the entity is read inside a disposed
                 // context, so navigation properties not already loaded cannot be loaded later.
-                destails = context.PI_TblMasterServiceType.Where(a => a.PIServiceTypeId == ProductId).FirstOrDefault();
+                details = context.PI_TblMasterServiceType.Where(a => a.PIServiceTypeId == ProductId).FirstOrDefault();
             }
-            return destails;
+            return details;
         }
 
     }

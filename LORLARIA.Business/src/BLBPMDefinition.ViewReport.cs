@@ -209,7 +209,7 @@ namespace LORLARIA.Business
                 int i = 0;
                 string[] arryLocations;
 
-                HttpResponse responseME = HttpContext.Current.Response;
+                HttpResponse response = HttpContext.Current.Response;
 
                 string outputType = "PDF";
                 string orientation = "P";
@@ -265,16 +265,16 @@ namespace LORLARIA.Business
 
                     // The Excel file is the decoded page HTML written under an .xls name.
                     System.IO.File.WriteAllText(PrimaryReportPath, sb.ToString());
-                    responseME.Clear();
-                    responseME.ClearContent();
-                    responseME.ClearHeaders();
-                    responseME.Buffer = true;
-                    responseME.BufferOutput = true;
-                    responseME.ContentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
-                    responseME.AddHeader("Content-Disposition", string.Format("attachment; filename={0}", PrimaryReportPath));
-                    responseME.Charset = "";
-                    responseME.Write(sb.ToString());
-                    responseME.Clear();
+                    response.Clear();
+                    response.ClearContent();
+                    response.ClearHeaders();
+                    response.Buffer = true;
+                    response.BufferOutput = true;
+                    response.ContentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
+                    response.AddHeader("Content-Disposition", string.Format("attachment; filename={0}", PrimaryReportPath));
+                    response.Charset = "";
+                    response.Write(sb.ToString());
+                    response.Clear();
                 }
                 else
                 {

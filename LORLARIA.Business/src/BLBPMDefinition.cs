@@ -119,10 +119,10 @@ namespace LORLARIA.Business
              var returnResult = new List<BPMDefintion>();
              try
              {
-                 DLADOConnection dlBOCommentReply = new DLADOConnection();
+                 DLADOConnection dlConnection = new DLADOConnection();
                  DataTable dtBPMDefintion = new DataTable();
 
-                 long res = dlBOCommentReply.SaveBPMdefintiion(objdata);
+                 long res = dlConnection.SaveBPMdefintiion(objdata);
 
                 return res;
             }
@@ -225,9 +225,9 @@ namespace LORLARIA.Business
         {
             try
             {
-                DLADOConnection dlBOCommentReply = new DLADOConnection();
+                DLADOConnection dlConnection = new DLADOConnection();
                 DataTable dtBPMDefintion = new DataTable();
-                long res = dlBOCommentReply.updateDisagree(QuestionId, UserID, IsDisAgree, agendamentorId);
+                long res = dlConnection.updateDisagree(QuestionId, UserID, IsDisAgree, agendamentorId);
                 return res;
             }
             catch (System.ServiceModel.Web.WebFaultException<ExceptionContainer> ex)
@@ -249,9 +249,9 @@ namespace LORLARIA.Business
         {
             // Unlike the other members, this has no try/catch, so data-layer exceptions reach the
             // caller unwrapped.
-            DLADOConnection dlBOCommentReply = new DLADOConnection();
+            DLADOConnection dlConnection = new DLADOConnection();
             DataTable dtBPMDefintion = new DataTable();
-            long res = dlBOCommentReply.InsertReviewAllActivity(ReviewAllActivityID, UserID, ActivityID);
+            long res = dlConnection.InsertReviewAllActivity(ReviewAllActivityID, UserID, ActivityID);
             return res;
         }
 
@@ -267,8 +267,8 @@ namespace LORLARIA.Business
             int returncode = 0;
             try
             {
-                DLADOConnection dlBOCommentReply = new DLADOConnection();
-                returncode = dlBOCommentReply.DeleteWorkflow(WorkflowID);
+                DLADOConnection dlConnection = new DLADOConnection();
+                returncode = dlConnection.DeleteWorkflow(WorkflowID);
             }
             catch (System.ServiceModel.Web.WebFaultException<ExceptionContainer> ex)
             {
@@ -291,8 +291,8 @@ namespace LORLARIA.Business
             int returncode = 0;
             try
             {
-                DLADOConnection dlBOCommentReply = new DLADOConnection();
-                returncode = dlBOCommentReply.DeleteWorkfloActivity(WorkflowActivity, WorkflowID);
+                DLADOConnection dlConnection = new DLADOConnection();
+                returncode = dlConnection.DeleteWorkfloActivity(WorkflowActivity, WorkflowID);
             }
             catch (System.ServiceModel.Web.WebFaultException<ExceptionContainer> ex)
             {
@@ -313,9 +313,9 @@ namespace LORLARIA.Business
         /// <returns>Approver status</returns>
         public string getProjectApproverstatus(int projectId, int userId)
         {
-            DLADOConnection dlBOCommentReply = new DLADOConnection();
+            DLADOConnection dlConnection = new DLADOConnection();
 
-            return dlBOCommentReply.getProjectApproverStatus(projectId, userId);
+            return dlConnection.getProjectApproverStatus(projectId, userId);
         }
 
         /// <summary>
@@ -337,7 +337,7 @@ namespace LORLARIA.Business
         /// <returns>ProjectId</returns>
         public int ScheduleApprove(int ProjectId, int userId, string observation, string Status, int clientId)
         {
-            DLADOConnection dlBOCommentReply = new DLADOConnection();
+            DLADOConnection dlConnection = new DLADOConnection();
             string approverType = "";
             string HistoryType = "";
             // Any status other than "A" or "R" is treated as a resubmission and recorded as "SA".
@@ -358,11 +358,11 @@ namespace LORLARIA.Business
             }
             // History is saved and comments are notified for every status. Only an approval also
             // updates the approval flag and sends the post-approval notification.
-            dlBOCommentReply.saveProjectHistory(ProjectId, observation, userId, HistoryType);
+            dlConnection.saveProjectHistory(ProjectId, observation, userId, HistoryType);
             NotifyComments(ProjectId, clientId, userId, approverType);
             if (Status == "A")
             {
-                dlBOCommentReply.UpdateApproveRequired(ProjectId);
+                dlConnection.UpdateApproveRequired(ProjectId);
                 NotificationAfterApproval(ProjectId, clientId);
             }
             return ProjectId;
@@ -376,8 +376,8 @@ namespace LORLARIA.Business
         /// <returns>projectId</returns>
         public int ScheduleApproveAudit(int projectId, int userId, string observation, string status, int clientId, DateTime? reScheduleDate)
         {
-            DLADOConnection dlBOCommentReply = new DLADOConnection();
-            List<PI_BPMActivitiesExecution> cfCollection = new List<PI_BPMActivitiesExecution>();
+            DLADOConnection dlConnection = new DLADOConnection();
+            List<PI_BPMActivitiesExecution> activities = new List<PI_BPMActivitiesExecution>();
             string approverType = "";
             string HistoryType = "";
             // "A" records history as "AP" with the label "Accepted". "R" records "RE" with
@@ -402,13 +402,13 @@ namespace LORLARIA.Business
 
             // If the status is neither "A" nor "R" and there is no date, HistoryType is still
             // empty here and no notification follows.
-            dlBOCommentReply.saveProjectHistory(projectId, observation, userId, HistoryType);
+            dlConnection.saveProjectHistory(projectId, observation, userId, HistoryType);
 
             // Reached for an accept or a reschedule. The approval flag is updated before the
             // comment notification goes out.
             if (status == "A")
             {
-                dlBOCommentReply.UpdateApproveRequired(projectId);
+                dlConnection.UpdateApproveRequired(projectId);
                 NotifyComments(projectId, clientId, userId, approverType);
             }
             // A rejection only sends the rejection notification. The approval flag is left
@@ -431,9 +431,9 @@ namespace LORLARIA.Business
         {
             try
             {
-                DLADOConnection dlBOCommentReply = new DLADOConnection();
+                DLADOConnection dlConnection = new DLADOConnection();
 
-                List<PI_BPMActivitiesExecution> cfCollection = new List<PI_BPMActivitiesExecution>();
+                List<PI_BPMActivitiesExecution> activities = new List<PI_BPMActivitiesExecution>();
 
                 // .Value throws when reScheduleDate is null. The catch below turns that into a
                 // false return.
@@ -443,32 +443,32 @@ namespace LORLARIA.Business
                 {
                     // Only execution rows of type "T" are shifted. Rows of other types keep their
                     // dates.
-                    cfCollection = db.PI_BPMActivitiesExecution.Where(a => a.ProjectId_CH_tblProjectBasics == projectId && a.Type == "T").ToList();
+                    activities = db.PI_BPMActivitiesExecution.Where(a => a.ProjectId_CH_tblProjectBasics == projectId && a.Type == "T").ToList();
                     // Update first Activity startdate with date choosen in app
 
-                    for (int i = 0; i < cfCollection.Count; i++)
+                    for (int i = 0; i < activities.Count; i++)
                     {
                         // The first row takes the chosen date exactly. Every later date is counted
                         // from it.
                         if (i == 0)
                         {
-                            cfCollection[i].StartDate = reScheduleDate.Value;
-                            newDate = cfCollection[i].StartDate;
+                            activities[i].StartDate = reScheduleDate.Value;
+                            newDate = activities[i].StartDate;
                         }
-                        else if (cfCollection[i].DurationInterval != null)
+                        else if (activities[i].DurationInterval != null)
                         {
-                            cfCollection[i].StartDate = newDate.AddDays(Convert.ToInt32(cfCollection[i].DurationInterval));
-                            newDate = cfCollection[i].StartDate;
+                            activities[i].StartDate = newDate.AddDays(Convert.ToInt32(activities[i].DurationInterval));
+                            newDate = activities[i].StartDate;
                         }
                         else
                         {
-                            cfCollection[i].StartDate = newDate;
+                            activities[i].StartDate = newDate;
                         }
 
                         // Each new date is written through the data layer row by row. The entity
                         // changes in the context are not saved here. If a later row fails, the
                         // earlier rows are already updated.
-                        dlBOCommentReply.UpdateReschedule(projectId, userId, cfCollection[i].ID, cfCollection[i].StartDate);
+                        dlConnection.UpdateReschedule(projectId, userId, activities[i].ID, activities[i].StartDate);
                     }
                 }
                 return true;
@@ -490,7 +490,7 @@ namespace LORLARIA.Business
         /// <returns>ProjectId</returns>
         public int AuditScheduleApproval(int ProjectId, int userId, string observation, string Status, int clientId)
         {
-            DLADOConnection dlBOCommentReply = new DLADOConnection();
+            DLADOConnection dlConnection = new DLADOConnection();
             string approverType = "";
             // Same status-to-history mapping as ScheduleApprove, but it sends no notifications. An
             // approval updates the audit variant of the approval flag.
@@ -506,11 +506,11 @@ namespace LORLARIA.Business
             {
                 approverType = "SA";
             }
-            dlBOCommentReply.saveProjectHistory(ProjectId, observation, userId, approverType);
+            dlConnection.saveProjectHistory(ProjectId, observation, userId, approverType);
 
             if (Status == "A")
             {
-                dlBOCommentReply.UpdateApproveRequiredAudit(ProjectId);
+                dlConnection.UpdateApproveRequiredAudit(ProjectId);
             }
             return ProjectId;
         }
@@ -526,11 +526,11 @@ namespace LORLARIA.Business
             try
             {
                 //// Data Access Layer Object Initialization
-                DLADOConnection dlBOCommentReply = new DLADOConnection();
+                DLADOConnection dlConnection = new DLADOConnection();
                 // Creation of DataTable for BPMDefinition
                 DataTable dtBPMDefintion = new DataTable();
 
-                returnResult = dlBOCommentReply.GetApprovalScheduled(ProjectId).AsEnumerable().Select(item => new GetApprovalStatusModel
+                returnResult = dlConnection.GetApprovalScheduled(ProjectId).AsEnumerable().Select(item => new GetApprovalStatusModel
                 {
                     scheduleApproval = item.Field<bool>("IsScheduleApproval"),
                     approverStatus = item.Field<string>("ApproverStatus"),
@@ -605,12 +605,12 @@ namespace LORLARIA.Business
         {
             var getprojecthistory = new ProjectHistorylist();
             var dldetails = new DLADOConnection();
-            var cmtdi = new DataTable();
+            var commentsHistory = new DataTable();
 
             // Only the comment text and employee name are kept from each history row.
-            cmtdi = dldetails.getProjectCommentsHistory(projectId);
+            commentsHistory = dldetails.getProjectCommentsHistory(projectId);
 
-            getprojecthistory.lstHistrycomments = cmtdi.AsEnumerable().Select(item => new ProjectHistory
+            getprojecthistory.lstHistrycomments = commentsHistory.AsEnumerable().Select(item => new ProjectHistory
             {
                 Comments = item.Field<string>("Comments"),
                 EmployeeName = item.Field<string>("EmployeeName"),
@@ -840,12 +840,12 @@ namespace LORLARIA.Business
         public int IsdeletedUpdatedActivity(List<BPMActivitiesExecution> ActivityList, int ProjectId, int userID)
         {
             int k = 0;
-            DLADOConnection dlBOCommentReply = new DLADOConnection();
+            DLADOConnection dlConnection = new DLADOConnection();
             // One data-layer update per activity ID. The list must not be null. An empty list
             // updates nothing and still returns ProjectId.
             for (k = 0; k < ActivityList.Count; k++)
             {
-                dlBOCommentReply.UpdateisDeleted(ActivityList[k].ID, ProjectId, userID);
+                dlConnection.UpdateisDeleted(ActivityList[k].ID, ProjectId, userID);
             }
             return ProjectId;
         }
@@ -860,12 +860,12 @@ namespace LORLARIA.Business
             var returnResult = new BPMDefinitionActiviteslist();
             try
             {
-                DLADOConnection dlBOCommentReply = new DLADOConnection();
+                DLADOConnection dlConnection = new DLADOConnection();
                 // A fresh key is generated on every call and passed to the data layer with the
                 // status.
                 Guid stakeholdersRoleTypeKey = Guid.NewGuid();
 
-                dlBOCommentReply.SaveProjectApproverStatus(ProjectID, Status, TypeofAudit, scopeofAudit, stakeholdersRoleTypeKey);
+                dlConnection.SaveProjectApproverStatus(ProjectID, Status, TypeofAudit, scopeofAudit, stakeholdersRoleTypeKey);
                 return ProjectID;
             }
             catch (System.ServiceModel.Web.WebFaultException<ExceptionContainer> ex)
@@ -889,10 +889,10 @@ namespace LORLARIA.Business
             var returnResult = new BPMDefinitionActiviteslist();
             try
             {
-                DLADOConnection dlBOCommentReply = new DLADOConnection();
+                DLADOConnection dlConnection = new DLADOConnection();
                 // This overload takes only the project and status, with no audit type, scope or
                 // key.
-                dlBOCommentReply.SaveProjectApproverStatus(ProjectID, Status);
+                dlConnection.SaveProjectApproverStatus(ProjectID, Status);
                  return ProjectID;
             }
             catch (System.ServiceModel.Web.WebFaultException<ExceptionContainer> ex)
