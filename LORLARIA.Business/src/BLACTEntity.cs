@@ -284,7 +284,7 @@ namespace LORLARIA.Business
                 list.Add(query);
                 string colName = string.Empty;
                 string value = string.Empty;
-                string moquery = string.Empty;
+                string updateValues = string.Empty;
                 // A single pass builds three strings together: the column list, the VALUES list,
                 // and the SET list for an update.
                 foreach (CustomDictionary items in list)
@@ -295,12 +295,12 @@ namespace LORLARIA.Business
                     if (items.Value.GetType().Name == "String")
                     {
                         value = value + "'" + BLACTIntegration.SqlText(items.Value.ToString()) + "',";
-                        moquery = moquery + items.Key + " = '" + BLACTIntegration.SqlText(items.Value.ToString()) + "',";
+                        updateValues = updateValues + items.Key + " = '" + BLACTIntegration.SqlText(items.Value.ToString()) + "',";
                     }
                     else
                     {
                         value = value + items.Value + ",";
-                        moquery = moquery + items.Key + " = " + items.Value + ",";
+                        updateValues = updateValues + items.Key + " = " + items.Value + ",";
                     }
                 }
                 
@@ -308,7 +308,7 @@ namespace LORLARIA.Business
                  // The list always has entries, so Length - 1 never goes below zero.
                  colName = colName.Remove(colName.Length - 1);
                  value = value.Remove(value.Length - 1);
-                 moquery = moquery.Remove(moquery.Length - 1);
+                 updateValues = updateValues.Remove(updateValues.Length - 1);
 
                  string strQuery;
                   // The existence check uses the tax number alone, so the remote key for this
@@ -327,7 +327,7 @@ namespace LORLARIA.Business
                 }
                 else
                     //update
-                    strQuery = "UPDATE TIGTENT SET " + moquery +" WHERE AENTNFC = '"+BLACTIntegration.SqlText(entity.NIF)+"'" ;
+                    strQuery = "UPDATE TIGTENT SET " + updateValues +" WHERE AENTNFC = '"+BLACTIntegration.SqlText(entity.NIF)+"'" ;
 
 
 

@@ -636,14 +636,14 @@ namespace LORLARIA.Business
       public string getProjectEstablishmentName(string EstablishmentName)
       {
 
-          string val1 = "";
+          string parentName = "";
           using (pidevEntities db = new pidevEntities())
           {
               // Returns null when no establishment has exactly this name. If several match, the
               // first one returned is used.
-              val1 = db.PI_Establishment.Where(P => P.NameofEstablishment == EstablishmentName).Select(P => P.ParentEstablishmentName).FirstOrDefault();
+              parentName = db.PI_Establishment.Where(P => P.NameofEstablishment == EstablishmentName).Select(P => P.ParentEstablishmentName).FirstOrDefault();
           }
-          return val1;
+          return parentName;
       }
 
         /// <summary>

@@ -879,9 +879,9 @@ namespace LORLARIA.Business
                         BLEntityRegistration objEntityRegistration = new BLEntityRegistration();
                         objEntityRegistration.DeleteEntityRegistration(clientId, verticalid, data.NIF);
                         _dlEntity.DeleteImportDatabyEntityID(data.ID);
-                        bool v2=bLExternalUsersEntityObject.DeleteExternalUsersEntityWhenEntityDelete(id);
-                        bool v1=bLExternalUsers.DeleteExternalUsersEntityWhenEntityDelete(id);
-                        if(v1&&v2)
+                        bool entityObjectsDeleted=bLExternalUsersEntityObject.DeleteExternalUsersEntityWhenEntityDelete(id);
+                        bool externalUsersDeleted=bLExternalUsers.DeleteExternalUsersEntityWhenEntityDelete(id);
+                        if(externalUsersDeleted&&entityObjectsDeleted)
                         _dlEntity.Remove(data);
                     }
                 }

@@ -802,19 +802,19 @@ namespace LORLARIA.Business
                                 {
                                     if (col.ColumnName.StartsWith("SC_"))
                                     {
-                                        var xv = "";
+                                        var conformity = "";
                                         if (rowLeft[col.ColumnName].ToString() != "")
                                         {
                                             // A value of 1 shows as "C"; any other number shows as
                                             // "NC" in red; a blank cell stays empty. Text that is
                                             // not numeric makes Convert.ToInt16 throw.
-                                            xv = (Convert.ToInt16(rowLeft[col.ColumnName]) == 1) ? "C" : "NC";
+                                            conformity = (Convert.ToInt16(rowLeft[col.ColumnName]) == 1) ? "C" : "NC";
                                         }
-                                        if (xv == "NC")
+                                        if (conformity == "NC")
                                         {
                                             using (ExcelRange rowData = sheet.Cells[row3, col4, row3, col4])
                                             {
-                                                rowData.Value = xv;
+                                                rowData.Value = conformity;
                                                 rowData.Style.Font.Color.SetColor(System.Drawing.Color.Red);
                                             }
                                         }
@@ -822,7 +822,7 @@ namespace LORLARIA.Business
                                         {
                                             using (ExcelRange rowData = sheet.Cells[row3, col4, row3, col4])
                                             {
-                                                rowData.Value = xv;
+                                                rowData.Value = conformity;
                                             }
                                         }
                                         col4 = col4 + 1;
