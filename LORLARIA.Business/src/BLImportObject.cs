@@ -103,7 +103,7 @@ namespace LORLARIA.Business
                 loImport.ID_PI_JOBRunner = jobRunner.ID;
                 // Status 2005 means the file is queued, and it stays so until CreateObject sets
                 // the final status.
-                loImport.FileStatus = 2005.ToString();
+                loImport.FileStatus = ((int)EnumGeneralMasterData.UploadStatus.InProgress).ToString();
                 loImport.ID = objInspection.SaveImportInspection(loImport);
 
                 if (loImport.ID > 0)
@@ -501,11 +501,11 @@ namespace LORLARIA.Business
                         {
                             // Status 2006 means the import finished with errors, and 2000 means it
                             // finished with none.
-                            loImport.FileStatus = 2006.ToString();
+                            loImport.FileStatus = ((int)EnumGeneralMasterData.UploadStatus.Failure).ToString();
                         }
                         else
                         {
-                            loImport.FileStatus = 2000.ToString();
+                            loImport.FileStatus = ((int)EnumGeneralMasterData.UploadStatus.Success).ToString();
                         }
                     }
                     else

@@ -1016,7 +1016,7 @@ namespace LORLARIA.Business
             foreach (int schId in lstSchedule)
             {
                 Data.CH_tblAgendamentor clAgendamentor = _dlSchedule.GetSchedulebyId(schId);
-                clAgendamentor.StatusID_PI_StatusInformation = 9;
+                clAgendamentor.StatusID_PI_StatusInformation = (int)EnumGeneralMasterData.StatusInformation.Update;
                 _dlSchedule.Update(clAgendamentor);
 
                 Data.PI_ChecklistExecution clChecklistExecution = _dlChecklistExecution.GetChecklistExecutionbyScheduleID(schId);
