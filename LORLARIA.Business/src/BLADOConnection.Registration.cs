@@ -204,9 +204,9 @@ namespace LORLARIA.Business
         {
             switch (code)
             {
-                case "H": return 1;
-                case "M": return 2;
-                case "L": return 3;
+                case "H": return (int)Entity.Task.Task.Priorities.High;
+                case "M": return (int)Entity.Task.Task.Priorities.Medium;
+                case "L": return (int)Entity.Task.Task.Priorities.Low;
                 default: return 0;
             }
         }
@@ -214,9 +214,9 @@ namespace LORLARIA.Business
         {
             switch (code)
             {
-                case "CR": return 1;
-                case "MA": return 2;
-                case "MI": return 3;
+                case "CR": return (int)Entity.Task.Task.Severities.Critical;
+                case "MA": return (int)Entity.Task.Task.Severities.Major;
+                case "MI": return (int)Entity.Task.Task.Severities.Minor;
                 default: return 0;
             }
         }
