@@ -121,8 +121,7 @@ namespace LORLARIA.Business
                  ACTServiceResult json = JsonConvert.DeserializeObject<ACTServiceResult>(GetDataResult);
                  if (json.GetDataResult != null)
                  {
-                     DataTable mydataTable = JsonConvert.DeserializeObject<DataTable>(json.GetDataResult);
-                     return mydataTable;
+                     return JsonConvert.DeserializeObject<DataTable>(json.GetDataResult);
                  }
                  else
                  {

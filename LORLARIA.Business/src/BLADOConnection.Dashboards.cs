@@ -202,8 +202,7 @@ namespace LORLARIA.Business
             {
 
                 DLADOConnection objDLADOConnection = new DLADOConnection();
-                string dtTable = objDLADOConnection.GetMailData(clientId, verticalId, productId, userId, startDate, endDate, checklistId);
-                return dtTable;
+                return objDLADOConnection.GetMailData(clientId, verticalId, productId, userId, startDate, endDate, checklistId);
 
             }
             catch (System.ServiceModel.Web.WebFaultException<ExceptionContainer> ex1)
@@ -351,8 +350,7 @@ namespace LORLARIA.Business
             try
             {
                 DLADOConnection dbConnection = new DLADOConnection();
-                bool d = dbConnection.UploadBPMActivitySignatureImages(userId,activityExecutionID, filename);
-                return d;
+                return dbConnection.UploadBPMActivitySignatureImages(userId,activityExecutionID, filename);
             }
             catch (Exception ex)
             {

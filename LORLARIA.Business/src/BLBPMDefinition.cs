@@ -227,8 +227,7 @@ namespace LORLARIA.Business
             {
                 DLADOConnection dlConnection = new DLADOConnection();
                 DataTable dtBPMDefintion = new DataTable();
-                long res = dlConnection.updateDisagree(QuestionId, UserID, IsDisAgree, agendamentorId);
-                return res;
+                return dlConnection.updateDisagree(QuestionId, UserID, IsDisAgree, agendamentorId);
             }
             catch (System.ServiceModel.Web.WebFaultException<ExceptionContainer> ex)
             {
@@ -251,8 +250,7 @@ namespace LORLARIA.Business
             // caller unwrapped.
             DLADOConnection dlConnection = new DLADOConnection();
             DataTable dtBPMDefintion = new DataTable();
-            long res = dlConnection.InsertReviewAllActivity(ReviewAllActivityID, UserID, ActivityID);
-            return res;
+            return dlConnection.InsertReviewAllActivity(ReviewAllActivityID, UserID, ActivityID);
         }
 
         /// <summary>

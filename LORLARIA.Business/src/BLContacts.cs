@@ -172,8 +172,7 @@ namespace LORLARIA.Business
                                 Type = a.Type,
                                 DesignationDesc = a.DesignationId_CH_tblMastDesignation.GetValueOrDefault() > 0 ? _dlDesignation.GetDesignationbyDesignationID((long)a.DesignationId_CH_tblMastDesignation.GetValueOrDefault()).Description : "",
                             };
-                List<Contacts> _loListContacts = query.ToList();
-                return _loListContacts;
+                return query.ToList();
             }
             catch (WebFaultException<ExceptionContainer> wex)
             {
