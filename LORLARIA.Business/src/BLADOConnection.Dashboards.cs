@@ -16,6 +16,7 @@ using NReco.PdfGenerator;
 using System.Web;
 using Newtonsoft.Json;
 using PI.Escalation.Data;
+using static LORLARIA.Data.BaseData.Constants;
 
 namespace LORLARIA.Business
 {
@@ -82,8 +83,8 @@ namespace LORLARIA.Business
             }
             catch (System.Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
                 if (!String.IsNullOrEmpty(ex.Message))
                     throw ExceptionContainer.PIException(ex.Message, "GetDashboardDetails");
                 else
@@ -185,8 +186,8 @@ namespace LORLARIA.Business
             }
             catch (System.Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
                 if (!String.IsNullOrEmpty(ex.Message))
                     throw ExceptionContainer.PIException(ex.Message, "GetActivityDashboardDetails");
                 else
@@ -211,8 +212,8 @@ namespace LORLARIA.Business
             }
             catch (System.Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId.GetValueOrDefault(), verticalId.GetValueOrDefault(), 0, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId.GetValueOrDefault(), verticalId.GetValueOrDefault(), 0, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
                 if (!String.IsNullOrEmpty(ex.Message))
                     throw ExceptionContainer.PIException(ex.Message, "MailData");
                 else

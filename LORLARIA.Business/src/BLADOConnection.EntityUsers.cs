@@ -14,6 +14,7 @@ using System.Linq;
 using System.Web;
 using System.Text.RegularExpressions;
 using LORLARIA.Entity.Task;
+using static LORLARIA.Data.BaseData.Constants;
 
 namespace LORLARIA.Business
 {
@@ -556,8 +557,8 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetUserEquipmentsList");
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetUserEquipmentsList");
                 else if (!string.IsNullOrEmpty(ex.Message))
                     throw ExceptionContainer.PIException(ex.Message, "GetUserEquipmentsList");
                 else

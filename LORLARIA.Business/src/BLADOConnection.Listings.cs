@@ -8,6 +8,7 @@ using System.Linq;
 using System.ServiceModel.Web;
 using System.Web;
 using System.Web.Services;
+using static LORLARIA.Data.BaseData.Constants;
 
 namespace LORLARIA.Business
 {
@@ -87,9 +88,9 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
                 }
                 else if (!string.IsNullOrEmpty(ex.Message))
                 {
@@ -169,9 +170,9 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
                 }
                 else if (!string.IsNullOrEmpty(ex.Message))
                 {
@@ -199,9 +200,9 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
                 }
                 else if (!string.IsNullOrEmpty(ex.Message))
                 {
@@ -229,9 +230,9 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
                 }
                 else if (!string.IsNullOrEmpty(ex.Message))
                 {
@@ -399,9 +400,9 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllContractsPaging");
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllContractsPaging");
                 }
                 else if (!string.IsNullOrEmpty(ex.Message))
                 {
@@ -430,9 +431,9 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllContractsPaging");
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllContractsPaging");
                 }
                 else if (!string.IsNullOrEmpty(ex.Message))
                 {
@@ -460,9 +461,9 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
-                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllContractsPaging");
+                    throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllContractsPaging");
                 }
                 else if (!string.IsNullOrEmpty(ex.Message))
                 {

@@ -10,6 +10,7 @@ using System.ServiceModel.Web;
 using CH.Business;
 using LORLARIA.Data;
 using LORLARIA.Entity;
+using static LORLARIA.Data.BaseData.Constants;
 
 namespace LORLARIA.Business
 {
@@ -128,9 +129,9 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
-                    throw ExceptionContainer.PIException(BaseBusiness.GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
+                    throw ExceptionContainer.PIException(BaseBusiness.GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllInspectionsList");
                 }
                 else if (!string.IsNullOrEmpty(ex.Message))
                 {

@@ -19,6 +19,7 @@ using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf.IO;
 using static LORLARIA.Data.BaseData.Enumeration;
+using static LORLARIA.Data.BaseData.Constants;
 
 #endregion
 
@@ -139,10 +140,10 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
                     throw ExceptionContainer.PIException(GetTranslationString(clientId, verticalId, languageId,
-                        "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAttributeValuesPaging");
+                        CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAttributeValuesPaging");
                 }
                 else
                 {
@@ -459,10 +460,10 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
                     throw ExceptionContainer.PIException(BaseBusiness.GetTranslationString(clientId, verticalId, languageId,
-    "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllEntity");
+    CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllEntity");
                 }
                 else
                 {
@@ -567,10 +568,10 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
                     throw ExceptionContainer.PIException(BaseBusiness.GetTranslationString(clientId, verticalId, languageId,
-    "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllObject");
+    CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetAllObject");
                 }
                 else
                 {

@@ -17,6 +17,7 @@ using System.Globalization;
 using System.Linq;
 using System.Web;
 using System.Web.Security;
+using static LORLARIA.Data.BaseData.Constants;
 
 namespace LORLARIA.Business
 {
@@ -61,9 +62,9 @@ namespace LORLARIA.Business
             {
                 // The data layer signals a missing enterprise setup through this message key. It
                 // is translated here before being sent back.
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
-                    throw ExceptionContainer.PIException(BaseBusiness.GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetOperationalChartData");
+                    throw ExceptionContainer.PIException(BaseBusiness.GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetOperationalChartData");
                 }
                 else if (!string.IsNullOrEmpty(ex.Message))
                 {
@@ -820,9 +821,9 @@ namespace LORLARIA.Business
             }
             catch (Exception ex)
             {
-                if (ex.Message == "msg_EnterpriceConfigurationIssue")
+                if (ex.Message == CommonConstants.MsgEnterpriceConfigurationIssue)
                 {
-                    throw ExceptionContainer.PIException(BaseBusiness.GetTranslationString(clientId, verticalId, languageId, "msg_EnterpriceConfigurationIssue", "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetInspectionsLocationData");
+                    throw ExceptionContainer.PIException(BaseBusiness.GetTranslationString(clientId, verticalId, languageId, CommonConstants.MsgEnterpriceConfigurationIssue, "Please configure the Dynamic Tables and Procedures for the Enterprise and Vertical."), "GetInspectionsLocationData");
                 }
                 else if (!string.IsNullOrEmpty(ex.Message))
                 {
