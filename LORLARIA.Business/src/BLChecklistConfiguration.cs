@@ -1010,11 +1010,11 @@ namespace LORLARIA.Business
         /// <summary>
         /// Find particular checklist config based on checklist id and configuration id exists!.
         /// </summary>
-        public bool GetChecklistConfigurationDetails(long pkID, long chkID)
+        public bool GetChecklistConfigurationDetails(long checklistId, long configurationId)
         {
             try
             {
-                return _DLChecklistConfig.GetChecklistConfigurationDetails(pkID, chkID);
+                return _DLChecklistConfig.GetChecklistConfigurationDetails(checklistId, configurationId);
             }
             catch (System.Exception e)
             {
