@@ -10,9 +10,6 @@ namespace LORLARIA.WordReport
 {
     public partial class RptGenerationDefault:AutoTableGeneration
     {
-        /// <summary>
-        /// CR-891501
-        /// </summary>
         public static void CalculationHeaderDescriptionFormula(DocumentFormat.OpenXml.OpenXmlElement xelement, List<BLExecutionResultHeader> LstExecutionCorrectiveList)
         {
             // Builds a results table from the list and inserts it before the parent of
