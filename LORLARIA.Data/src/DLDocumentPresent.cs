@@ -81,9 +81,9 @@ namespace LORLARIA.Data
         {
             using (pidevEntities db = new pidevEntities())
             {
-                // Counts project rows referencing this ID through ID_PI_GasType; a non-zero result
-                // means references exist.
-                int records = db.CH_tblProjectBasics.Where(a => a.ID_PI_GasType == ID).Count();
+                // Counts checklist configuration and execution rows referencing this document; a
+                // non-zero result means references exist.
+                int records = db.CHECKLISTCONFIGDOCUMENTPRESENTs.Where(a => a.ID_DOCUMENTPRESENT == ID).Count() + db.EXECDOCUMENTPRESENTs.Where(a => a.ID_DOCUMENTPRESENT == ID).Count();
                 return records;
             }
         }
