@@ -97,10 +97,9 @@ namespace LORLARIA.Data
         {
             using (pidevEntities DataEntities = new pidevEntities())
             {
-                // This counts RepeatQuestionsGroups rows whose own ID equals the given id, not
-                // rows in other tables that refer to it. It is 1 if the group exists and 0
-                // otherwise.
-                return DataEntities.RepeatQuestionsGroups.Where(a => a.ID == ID).Count();
+                // Counts checklist execution details that refer to this group; a non-zero result
+                // means references exist.
+                return DataEntities.PI_ChecklistExecutionDetails.Where(a => a.ID_RepeatQuestionsGroup == ID).Count();
             }
         }
 
