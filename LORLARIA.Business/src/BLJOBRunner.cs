@@ -58,15 +58,22 @@ namespace LORLARIA.Business
         private void CreateInspection(PI_JOBRunner loData)
         {
             BLImportObject importInspection = new BLImportObject();
-            // A true result is stored as C and a false result as E. If CreateInspection throws,
-            // the exception is not caught here, so the job stays at P and the thread ends with an
-            // unhandled exception.
-            if (importInspection.CreateObject(loData.ID))
+            // A true result is stored as C, and a false result or an exception as E, so an
+            // import that throws neither leaves the job at P nor ends the process.
+            try
             {
-                loData.Status = "C";
-                loData.EndTime = DateTime.Now;
+                if (importInspection.CreateObject(loData.ID))
+                {
+                    loData.Status = "C";
+                    loData.EndTime = DateTime.Now;
+                }
+                else
+                {
+                    loData.Status = "E";
+                    loData.EndTime = DateTime.Now;
+                }
             }
-            else
+            catch (Exception)
             {
                 loData.Status = "E";
                 loData.EndTime = DateTime.Now;
