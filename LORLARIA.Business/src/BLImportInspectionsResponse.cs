@@ -343,19 +343,19 @@ namespace LORLARIA.Business
                                     filepath += " - " + worksheet.Cells[xli, colIx].Value.ToString();
                                 }
                             }
-                            // 0 means the row has no existing inspection id. A non-numeric value
-                            // in the id column is also treated as 0.
-                            int inspId = 0;
-                            if ((worksheet.Cells[xli, iColCnt].Value != null) && (worksheet.Cells[xli, iColCnt].Value.ToString().Trim() != string.Empty)
-                              && IsNumber(worksheet.Cells[xli, iColCnt].Value.ToString().Trim()))
-                            {
-                                // Convert.ToInt32 rejects decimals such as "12.0" even though
-                                // IsNumber accepts them. In that case the per-row catch records
-                                // the row as Error.
-                                inspId = Convert.ToInt32(worksheet.Cells[xli, iColCnt].Value.ToString().Trim());
-                            }
                             try
                             {
+                                // 0 means the row has no existing inspection id. A non-numeric value
+                                // in the id column is also treated as 0.
+                                int inspId = 0;
+                                if ((worksheet.Cells[xli, iColCnt].Value != null) && (worksheet.Cells[xli, iColCnt].Value.ToString().Trim() != string.Empty)
+                                  && IsNumber(worksheet.Cells[xli, iColCnt].Value.ToString().Trim()))
+                                {
+                                    // Convert.ToInt32 rejects decimals such as "12.0" even though
+                                    // IsNumber accepts them. In that case the per-row catch records
+                                    // the row as Error.
+                                    inspId = Convert.ToInt32(worksheet.Cells[xli, iColCnt].Value.ToString().Trim());
+                                }
                                 // Creates the sub-schedule for this row, or uses the one
                                 // identified by inspId, with the activity name built above.
                                 scheduleDetails = blBistaDefinition.ImportSubAgendamentor(userId, scheduleId, inspId, activityId, filepath);
