@@ -164,19 +164,17 @@ namespace LORLARIA.Business
                 loService.ProjectObjectId = loData.ProjectObjectId;
                 loService.ServiceId = loData.ServiceId;
                 loService.Carga = BLServiceTypes.GetCarga(Convert.ToInt64(loData.ServiceId)); 
-                // On update this branch rewrites the creation date and creator, while the insert
-                // branch records the modifier.
                 if (loService.ProjectServiceId > 0)
                 {
-                    loService.CreationDate = GetCurrentDateTime(clientId);
-                    loService.CreatedUserId = loData.CreatedUserId;
+                    loService.ModifiedDate = GetCurrentDateTime(clientId);
+                    loService.ModifiedUserId = loData.ModifiedUserId;
                     _dlProjectService.Update(loService);
                 }
                 else
                 {
                     loService.StatusID_PI_StatusInformation = Convert.ToInt32(BLStatusInformation.StatusInformation.SRV_NEW);
                     loService.IsRelatorio = true;
-                    loService.ModifiedUserId = loData.ModifiedUserId;
+                    loService.CreatedUserId = loData.CreatedUserId;
                     loService.CreationDate = GetCurrentDateTime(clientId);
                     _dlProjectService.Add(loService);
                     // The status history is written only for a new service, and it uses
