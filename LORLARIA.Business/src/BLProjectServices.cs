@@ -178,8 +178,8 @@ namespace LORLARIA.Business
                 // A positive id means the row already exists and is updated in place.
                 if (entityData.ProjectServiceId > 0)
                 {
-                    entityData.CreationDate = GetCurrentDateTime(clientId);
-                    entityData.CreatedUserId = loData.CreatedUserID;
+                    entityData.ModifiedDate = GetCurrentDateTime(clientId);
+                    entityData.ModifiedUserId = loData.ModifiedUserID;
                     _dlProjectService.Update(entityData);
                 }
                 else
@@ -189,7 +189,7 @@ namespace LORLARIA.Business
                     entityData.StatusID_PI_StatusInformation = Convert.ToInt32(BLStatusInformation.StatusInformation.InProgess);
                     entityData.IsRelatorio = true;
 
-                    entityData.ModifiedUserId = loData.ModifiedUserID;
+                    entityData.CreatedUserId = loData.CreatedUserID;
                     entityData.CreationDate = GetCurrentDateTime(clientId);
                     _dlProjectService.Add(entityData);
                     // Placed after Add so the history entry uses ProjectServiceId as it stands
