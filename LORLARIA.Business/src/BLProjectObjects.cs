@@ -482,7 +482,7 @@ namespace LORLARIA.Business
                     {
                         loServiceEntity.StatusID_PI_StatusInformation = Convert.ToInt32(BLStatusInformation.StatusInformation.NotScheduled);
                         loServiceEntity.IsRelatorio = true;
-                        loServiceEntity.ModifiedUserId = loEntity.ModifiedUserId;
+                        loServiceEntity.CreatedUserId = loData.CreatedUserId;
                         loServiceEntity.CreationDate = GetCurrentDateTime(clientId);
                         _dlProjectService.Add(loServiceEntity);     // INSERT
                         BLStatusHistory.InsertStatusHistory(null, null, loServiceEntity.ProjectObjectId, loServiceEntity.ProjectServiceId, Convert.ToInt32(BLStatusInformation.StatusInformation.Created), DateTime.Now, 0);
