@@ -33,10 +33,11 @@ namespace LORLARIA.Business
                 // The client and vertical pair is first turned into a business vertical ID, and
                 // that ID is what the data layer filters on.
                 var businessVerticalId = blBusinessVerticals.GetBusinessVerticalId(ClientID, VerticalId);
-                // The report-config filter runs on the list that is already paged. A page can
-                // therefore hold fewer than jtPageSize rows, and RecordCount counts rows before
-                // this filter.
-                return _IDLGYRScoreConfiguration.GetAllDORBEBEXScoreConfigurationPaging(businessVerticalId, Search, jtStartIndex, jtPageSize, jtSorting, ref RecordCount).Where(a => a.ID_PI_ClientReportsConfig == ID_ReportConfig).ToList();
+                // The report-config filter runs on the whole sorted list, and RecordCount and the
+                // page are taken from the filtered rows.
+                var configurations = _IDLGYRScoreConfiguration.GetAllDORBEBEXScoreConfigurationPaging(businessVerticalId, Search, 0, int.MaxValue, jtSorting, ref RecordCount).Where(a => a.ID_PI_ClientReportsConfig == ID_ReportConfig).ToList();
+                RecordCount = configurations.Count;
+                return configurations.Skip(jtStartIndex).Take(jtPageSize).ToList();
 
             }
             catch (WebFaultException<ExceptionContainer> ex)
