@@ -29,10 +29,10 @@ namespace LORLARIA.Business
     public class BLProjectDownloads : BaseBusiness
     {
         /// <summary>
-        /// recordCount is passed by value, so the total set by the data layer is lost to the
-        /// caller. Null dates become DateTime.MinValue and other null columns become 0 or "".
+        /// recordCount is passed by ref, so the total set by the data layer reaches the caller.
+        /// Null dates become DateTime.MinValue and other null columns become 0 or "".
         /// </summary>
-        public List<BLEntityERPCode> GetAllJobCodes(long Id, string type, int clientId, int languageId, int verticalId, int userId, string filterCondition, int pageSize, int pageIndex, long recordCount)
+        public List<BLEntityERPCode> GetAllJobCodes(long Id, string type, int clientId, int languageId, int verticalId, int userId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
 
             try
@@ -176,7 +176,7 @@ namespace LORLARIA.Business
         /// "ClientId_CH_tblClientBasic"; DataRow column lookup ignores case, so both name the same
         /// column.
         /// </summary>
-        public List<OrgHierarchy> GetAllJobCode(long Id, string type, int clientId, int languageId, int verticalId, int userId, string filterCondition, int pageSize, int pageIndex, long recordCount)
+        public List<OrgHierarchy> GetAllJobCode(long Id, string type, int clientId, int languageId, int verticalId, int userId, string filterCondition, int pageSize, int pageIndex, ref long recordCount)
         {
 
             try
