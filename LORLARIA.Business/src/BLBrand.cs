@@ -223,8 +223,8 @@ namespace LORLARIA.Business
                     _IDLBrand.UpdateData(objPIBrand);
                 }
             }
-            // Returns 0 when the brand is unknown, but throws if the lookup itself returned null.
-            return objPIBrand.ID;
+            // Returns 0 when the brand is unknown.
+            return objPIBrand == null ? 0 : objPIBrand.ID;
         }
 
         public Brand GetProducerByBrandId(long brandId)
