@@ -182,10 +182,11 @@ namespace LORLARIA.Business
         {
             try
             {
-                // The exported file is removed before the plan record. The plan removal still goes
-                // through DeleteCommissionPlan and its dependency check.
+                // The plan record is removed through DeleteCommissionPlan and its dependency check
+                // before the exported file, so a refused delete keeps the file.
                 long budgetPlanId = _IDLPIBudgetPlans.GetMonthlyCommissionReportId(year, month);
                 PI_BudgetPlan budgetPlan = _IDLPIBudgetPlans.GetBudgetPlan(budgetPlanId);
+                this.DeleteCommissionPlan(budgetPlanId); //deleteing commission plan record
                 if (budgetPlan != null)
                 {
                     string exportedFilePath = Utilities.GetFilePath(Utilities.FileType.MonthlyCommissionReport, budgetPlan.ExportFileName);
@@ -198,8 +199,6 @@ namespace LORLARIA.Business
                         }
                     }
                 }
-
-                this.DeleteCommissionPlan(budgetPlanId); //deleteing commission plan record
 
                 return budgetPlanId;
             }
