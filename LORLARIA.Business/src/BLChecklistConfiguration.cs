@@ -401,9 +401,6 @@ namespace LORLARIA.Business
                 _PI_ChecklistConfiguration.ID_PI_ChecklistConfiguration_DefaultAnswer = objData.ID_PI_ChecklistConfiguration_DefaultAnswer;
                 _PI_ChecklistConfiguration.Alert = objData.Alert;
                 _PI_ChecklistConfiguration.AlternateText = objData.AlternateText;
-                // The image is stored as a URL built from the observation pre-attached image
-                // folder and the file name sent in.
-                _PI_ChecklistConfiguration.Alert_Image_Url = GetFileURL(WordReport.Utilities.GetFilePath(WordReport.Utilities.FileType.ObservationPreAttachedImage, objData.Alert_Image_Url));
                 _PI_ChecklistConfiguration.IsUndeletable = objData.IsUndeletable;
                 _PI_ChecklistConfiguration.IsMandatory = objData.IsMandatory;
                 _PI_ChecklistConfiguration.MultipleAnswers = objData.IsMultipleResponse;
@@ -423,6 +420,9 @@ namespace LORLARIA.Business
                 if (objData.ID == 0)
                 {
                     // Adding new Record
+                    // The image is stored as a URL built from the observation pre-attached image
+                    // folder and the file name sent in.
+                    _PI_ChecklistConfiguration.Alert_Image_Url = GetFileURL(WordReport.Utilities.GetFilePath(WordReport.Utilities.FileType.ObservationPreAttachedImage, objData.Alert_Image_Url));
                     _PI_ChecklistConfiguration.Type = "Q";
                     _PI_ChecklistConfiguration.IsActive = true;
                     _PI_ChecklistConfiguration.HasChild = null;
@@ -462,8 +462,9 @@ namespace LORLARIA.Business
                 else
                 {
                     // The old file is deleted from disk only when the client sends an empty string
-                    // and a file was stored. A null value leaves the file where it is.
-                    if ((objData.Alert_Image_Url == string.Empty) && (!string.IsNullOrEmpty(_PI_ChecklistConfiguration.Alert_Image_Url)))
+                    // and a file was stored; a question without an image keeps the bare folder URL.
+                    // A null value leaves the file where it is.
+                    if ((objData.Alert_Image_Url == string.Empty) && (!string.IsNullOrEmpty(Path.GetFileName(_PI_ChecklistConfiguration.Alert_Image_Url))))
                     {
                         // Only the file name of the stored URL is used to build the path that is
                         // deleted.
