@@ -178,8 +178,8 @@ namespace LORLARIA.Business
                                 attachment = string.Format(attachment, Guid.NewGuid(), attValue.Attributes1);
                                 // Rejects names that contain invalid file name characters, such as
                                 // path separators, so the file cannot be written outside the image
-                                // folder.
-                                if (!IsPlainFileName(attachment))
+                                // folder, and extensions that are not on the allowed list.
+                                if (!IsPlainFileName(attachment) || !IsAllowedExtension(attachment, objconfig.DataType))
                                 {
                                     throw ExceptionContainer.PIException("Invalid file extension.", "SaveDynamicAttributes");
                                 }
@@ -249,6 +249,21 @@ namespace LORLARIA.Business
         private static bool IsPlainFileName(string fileName)
         {
             return !String.IsNullOrEmpty(fileName) && fileName.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+        }
+
+        /// <summary>
+        /// Document extensions an attachment ("AT") may have besides the image ones.
+        /// </summary>
+        private static readonly List<string> AttachmentExtensions = new List<string> { ".pdf", ".docx", ".xls", ".xlsx" };
+
+        /// <summary>
+        /// Images ("IM") take the image extensions the reports embed; attachments also take the
+        /// document extensions above. The comparison ignores case.
+        /// </summary>
+        private static bool IsAllowedExtension(string fileName, string dataType)
+        {
+            string extension = Path.GetExtension(fileName).ToLower();
+            return WordReport.Utilities.GetExtension().Contains(extension) || (dataType == "AT" && AttachmentExtensions.Contains(extension));
         }
 
         /// <summary>
