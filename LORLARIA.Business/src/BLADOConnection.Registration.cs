@@ -308,7 +308,8 @@ namespace LORLARIA.Business
                 SaveRegisteredUsers(ID, FullName, CompanyName, Email, PhoneNo, password, verificationID);
             }
 
-            return emailBuiness.SendEmailVerification(webUrl, EmailName, emailId, password);
+            // The user chose the password and knows it, so no mail carries it.
+            return emailBuiness.SendEmailVerification(webUrl, EmailName, emailId, string.Empty);
         }
 
         public long AccountActivation(string UniqueGuid)
@@ -370,7 +371,8 @@ namespace LORLARIA.Business
                 blAddress.SaveUserAddress(userInfo);
                 blUser.GeneratePassword((int)result, enterpriceProperties.ClientId, enterpriceProperties.VerticalId, objUser.Password, (int)objUser.LanguageId, true, true);
                 SetUserDefaultValues((int)result, enterpriceProperties.ProductId, enterpriceProperties.EntityId, enterpriceProperties.ObjectId, enterpriceProperties.ID_BusinessVertical);
-                emailBuiness.SendEmailVerificationSuccess(objUser.FullName, objUser.Email, objUser.Password);
+                // As at registration, the mail does not carry the password.
+                emailBuiness.SendEmailVerificationSuccess(objUser.FullName, objUser.Email, string.Empty);
                 return result;
             }
             return 0;

@@ -52,14 +52,14 @@ namespace CH.Business
         }
 
         /// <summary>
-        /// The mail that confirms a verified registration with the user's password; true when it
-        /// was queued.
+        /// The mail that confirms a verified registration with the user name; true when it was
+        /// queued.
         /// </summary>
         public bool SendEmailVerificationSuccess(string fullName, string email, string password)
         {
             return QueueTemplateMail(0, "EMAIL_VERIFIED", email,
                 "lbl_EmailVerifiedMailSubject", "Registration confirmed",
-                "msg_EmailVerifiedMailBody", "Dear [#Name#],<br/>Your registration is confirmed.<br/>User name: [#Email#]<br/>Password: [#Password#]",
+                "msg_EmailVerifiedMailBody", "Dear [#Name#],<br/>Your registration is confirmed.<br/>User name: [#Email#]",
                 Field("Name", fullName), Field("Email", email), Field("Password", password)) > 0;
         }
 
