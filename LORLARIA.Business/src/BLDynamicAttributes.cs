@@ -254,7 +254,7 @@ namespace LORLARIA.Business
         /// <summary>
         /// Document extensions an attachment ("AT") may have besides the image ones.
         /// </summary>
-        private static readonly List<string> AttachmentExtensions = new List<string> { ".pdf", ".docx", ".xls", ".xlsx" };
+        private static readonly List<string> AttachmentExtensions = new List<string> { ".pdf", ".doc", ".docx", ".xls", ".xlsx", ".txt" };
 
         /// <summary>
         /// Images ("IM") take the image extensions the reports embed; attachments also take the
