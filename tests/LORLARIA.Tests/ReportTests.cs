@@ -8,6 +8,7 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using LORLARIA.WordReport;
+using LORLARIA.WordReport.DataSource;
 using Placeholders = WELMERIA.MSWord.Placeholders;
 using PlaceholdersParam = WELMERIA.MSWord.PlaceholdersParam;
 using StyleDataSource = WELMERIA.MSWord.StyleDataSource;
@@ -68,6 +69,31 @@ namespace LORLARIA.Tests
             }
         }
     
+        [Fact]
+        public void ElementTableFillsTheElementsClassificationIntoTheControlTitledByItsTag()
+        {
+            ReportDataSources.ElementTableGeneration_AllElements = new List<BLGetElementsForMappping>
+            {
+                new BLGetElementsForMappping { dbServiceId = 1, dbService = "S", dbZonaId = 1, dbZona = "Roof", dbElementID = 1, dbElementDescription = "Wall", dbDiagniosticoType = "C" },
+            };
+            ReportDataSources.ReportGeneration_MastClassification = Enumerable.Range(1, 5).Select(i => new BLMastClassification { ClassificationId = i, Description = "Class " + i }).ToList();
+            ReportDataSources.ElementTableGeneration_ElementClassification = new List<ElementDetails>
+            {
+                new ElementDetails { dbServiceId = 1, dbZonaId = 1, dbElementId = 1, dbRating = 5 },
+            };
+            using (var stream = new MemoryStream())
+            using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
+            {
+                var main = document.AddMainDocumentPart();
+                var field = new SdtRun(new SdtProperties(new SdtAlias { Val = "ER_SWall" }, new Tag { Val = "ER_SWall" }), new SdtContentRun(new Run(new Text("?"))));
+                main.Document = new Document(new Body(Bookmark("ELEMENT"), new Paragraph(field)));
+
+                ElementTableGeneration.GenerateELEMENTTable(1, 1, 0, 1, document);
+
+                Assert.Equal("Class 5", field.InnerText);
+            }
+        }
+
         private static string WritePdf(string folder, string name, int pages)
         {
             string path = Path.Combine(folder, name);

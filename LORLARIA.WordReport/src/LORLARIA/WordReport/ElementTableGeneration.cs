@@ -177,7 +177,7 @@ namespace LORLARIA.WordReport
             // The value passed in as the tag name is matched against the control's Alias (its
             // title), not its Tag. Only the first matching control is refilled, and the return
             // value is the number of matches.
-            var stags = wordDoc.MainDocumentPart.Document.Descendants<SdtRun>().Where(s => ((Aliases)s.SdtProperties.GetFirstChild<Aliases>()).Val.Value == alias);
+            var stags = wordDoc.MainDocumentPart.Document.Descendants<SdtRun>().Where(s => s.SdtProperties.GetFirstChild<SdtAlias>()?.Val?.Value == alias);
             if (stags.Count() != 0)
             {
                 var newSDTRuns = new SdtContentRun(
