@@ -77,20 +77,24 @@ namespace LORLARIA.Tests
                 new BLGetElementsForMappping { dbServiceId = 1, dbService = "S", dbZonaId = 1, dbZona = "Roof", dbElementID = 1, dbElementDescription = "Wall", dbDiagniosticoType = "C" },
             };
             ReportDataSources.ReportGeneration_MastClassification = Enumerable.Range(1, 5).Select(i => new BLMastClassification { ClassificationId = i, Description = "Class " + i }).ToList();
-            ReportDataSources.ElementTableGeneration_ElementClassification = new List<ElementDetails>
+            foreach (int rating in new[] { 5, 1 })
             {
-                new ElementDetails { dbServiceId = 1, dbZonaId = 1, dbElementId = 1, dbRating = 5 },
-            };
-            using (var stream = new MemoryStream())
-            using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
-            {
-                var main = document.AddMainDocumentPart();
-                var field = new SdtRun(new SdtProperties(new SdtAlias { Val = "ER_SWall" }, new Tag { Val = "ER_SWall" }), new SdtContentRun(new Run(new Text("?"))));
-                main.Document = new Document(new Body(Bookmark("ELEMENT"), new Paragraph(field)));
+                ReportDataSources.ElementTableGeneration_ElementClassification = new List<ElementDetails>
+                {
+                    new ElementDetails { dbServiceId = 1, dbZonaId = 1, dbElementId = 1, dbRating = rating },
+                };
+                using (var stream = new MemoryStream())
+                using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
+                {
+                    var main = document.AddMainDocumentPart();
+                    var field = new SdtRun(new SdtProperties(new SdtAlias { Val = "ER_SWall" }, new Tag { Val = "ER_SWall" }), new SdtContentRun(new Run(new Text("?"))));
+                    main.Document = new Document(new Body(Bookmark("ELEMENT"), new Paragraph(field)));
 
-                ElementTableGeneration.GenerateELEMENTTable(1, 1, 0, 1, document);
+                    ElementTableGeneration.GenerateELEMENTTable(1, 1, 0, 1, document);
 
-                Assert.Equal("Class 5", field.InnerText);
+                    // Each report classifies by its own rating, not by the average 3 of both.
+                    Assert.Equal("Class " + rating, field.InnerText);
+                }
             }
         }
 

@@ -14,14 +14,15 @@ namespace LORLARIA.WordReport
     public class ElementTableGeneration
     {
         /// <summary>
-        /// Shared across calls. GetElements adds one entry per element table, fillElementsRates
-        /// averages over every entry held, and nothing in this class removes entries.
+        /// Emptied at the start of each report. GetElements adds one entry per element table, and
+        /// fillElementsRates averages over the entries of that report.
         /// </summary>
         private static List<ElementRate> lstElementRate = new List<ElementRate>();
         private static List<BLMastClassification> lstMastClassification = new List<BLMastClassification>();
 
         public static void GenerateELEMENTTable(int ProjectId, int ProjectObjectId, int NaturezaId, int SubTemplateId, WordprocessingDocument document)
         {
+            lstElementRate.Clear();
 
             // The bookmark name is compared after ToUpper, so "element", "Element" and "ELEMENT"
             // all match. Only the first match is used.
