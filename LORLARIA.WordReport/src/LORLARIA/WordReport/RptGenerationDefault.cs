@@ -556,9 +556,17 @@ namespace LORLARIA.WordReport
                                     }
                                     // count_array counts the answers placed in the current grid
                                     // row. Header mode and executed free-text answers always start
-                                    // a fresh table and row, so each of them stands alone.
+                                    // a fresh table and row, so each of them stands alone; a row
+                                    // that still holds answers is written first.
                                     if (count_array == 0 || blnheader || (_data.dbIsexecuted && _data.dbIsfreeText))
                                     {
+                                        if (count_array > 0)
+                                        {
+                                            mytable.Append(myRow);
+                                            oPara = new Paragraph();
+                                            oPara.AppendWithoutRun(mytable);
+                                            oBookmarkElement.Parent.InsertBeforeSelf(oPara);
+                                        }
                                         count_array = 0;
                                         mytable = new Table("0");
                                         blnRowExecuted = false;
@@ -632,13 +640,19 @@ namespace LORLARIA.WordReport
                                         {
                                             myRow.Append(tableHeadingCell);
                                         }
+                                        if (blnAtLeastOneRowHasValue)
+                                        {
+                                            myRow.Append(tableCell);
+                                        }
                                     }
                                     if (blnAtLeastOneRowHasValue)
                                     {
+                                        myRow.Append(tableObsCell);
                                         count_array++;
                                     }
                                     // A grid row holds three answers. Once count_array reaches 3
-                                    // with an executed answer, the counters and table restart.
+                                    // with an executed answer, the row is written and the
+                                    // counters and table restart.
                                     // Header mode, a pending CAE block, a pending coverings table,
                                     // or an executed free-text answer also force a restart.
                                     // Example: five answers give one full row of three and a
@@ -653,6 +667,10 @@ namespace LORLARIA.WordReport
                                         {
                                             count_array = 0;
                                             blnRowExecuted = false;
+                                            mytable.Append(myRow);
+                                            oPara = new Paragraph();
+                                            oPara.AppendWithoutRun(mytable);
+                                            oBookmarkElement.Parent.InsertBeforeSelf(oPara);
                                         }
                                         mytable = new Table("0");
                                         blnRowExecuted = false;
@@ -690,10 +708,14 @@ namespace LORLARIA.WordReport
                                     }
                                     answerIndex++;
                                 }
-                                // An unfinished row table is dropped here. The counters are reset
-                                // so the next question starts a new grid.
+                                // An unfinished row is written here. The counters are reset so
+                                // the next question starts a new grid.
                                 if (blnRowExecuted && count_array > 0)
                                 {
+                                    mytable.Append(myRow);
+                                    oPara = new Paragraph();
+                                    oPara.AppendWithoutRun(mytable);
+                                    oBookmarkElement.Parent.InsertBeforeSelf(oPara);
                                     mytable = null;
                                     count_array = 0;
                                     blnRowExecuted = false;
