@@ -98,6 +98,31 @@ namespace LORLARIA.Tests
             }
         }
 
+        [Fact]
+        public void ElevatorCalculationTableCellsLeadWithTheirOwnCellPropertiesAndWidths()
+        {
+            using (var stream = new MemoryStream())
+            using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
+            {
+                var main = document.AddMainDocumentPart();
+                var marker = new Run();
+                main.Document = new Document(new Body(new Paragraph(marker)));
+                var styles = main.AddNewPart<StyleDefinitionsPart>();
+                styles.Styles = new Styles(new Style { Type = StyleValues.Table, StyleId = "TableGrid" });
+                StyleDataSource.Styles = styles;
+
+                RptGenerationElevator.CheckListExecutionCalculationPrinting(marker, new List<BLCheckListExecution> { new BLCheckListExecution() }, "G1", "Results");
+
+                var table = main.Document.Body.Elements<Table>().Single();
+                Assert.Single(table.Elements<TableProperties>());
+                var cells = table.Descendants<TableCell>().ToList();
+                Assert.Equal(15, cells.Count);
+                Assert.All(cells, c => Assert.IsType<TableCellProperties>(c.FirstChild));
+                Assert.All(cells, c => Assert.Empty(c.Descendants<TableProperties>().Concat<OpenXmlElement>(c.TableCellProperties.Elements<TableCellProperties>())));
+                Assert.Equal(new[] { "1500", "700" }, cells.Skip(13).Select(c => c.TableCellProperties.TableCellWidth.Width.Value));
+            }
+        }
+
         private static string WritePdf(string folder, string name, int pages)
         {
             string path = Path.Combine(folder, name);

@@ -61,7 +61,7 @@ namespace LORLARIA.WordReport
             properties3.Append(new O.OpenXmlElement[] { span });
             properties3.Append(new O.OpenXmlElement[] { noWrap });
             properties3.Append(new O.OpenXmlElement[] { alignment });
-            cell.Append(new O.OpenXmlElement[] { properties3 });
+            cell.PrependChild(properties3);
             // Guarantees a properties element exists before the vertical alignment is assigned
             // through it. Assigning through a null TableCellProperties would throw.
             if (cell.TableCellProperties == null)
@@ -75,7 +75,7 @@ namespace LORLARIA.WordReport
 
             properties.Append(new O.OpenXmlElement[] { style3 });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
-            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.GetFirstChild<TableProperties>().TableStyle = (TableStyle)style3.CloneNode(true);
             table2.Append(new O.OpenXmlElement[] { row });
 
 
@@ -89,11 +89,11 @@ namespace LORLARIA.WordReport
             // Ten spaces are appended after the label text. Every label and value in this table
             // gets the same trailing padding, so the rows stay consistent.
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Frequência (Tf) " + "".PadLeft(10), false, false, false, "") });
-            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }));
             // The value is concatenated straight into the text. A null field therefore prints as
             // just the padding, and numbers use the current culture's ToString format.
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTf + "".PadLeft(10), false, false, false, "") });
-            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            cell2.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }));
             // Each value row uses the same null guard as the header, so the alignment assignments
             // below can rely on TableCellProperties being present.
             if (cell.TableCellProperties == null)
@@ -118,8 +118,8 @@ namespace LORLARIA.WordReport
             // label cell gets it, so the label stays on one line while the value cell may wrap.
             noWrap = new NoWrap();
             properties3.Append(new O.OpenXmlElement[] { noWrap });
-            cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties3 });
-            cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties2 });
+            cell.TableCellProperties.Append(properties3.ChildElements.Select(e => e.CloneNode(true)));
+            cell2.TableCellProperties.Append(properties2.ChildElements.Select(e => e.CloneNode(true)));
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             row.Append(new O.OpenXmlElement[] { cell });
@@ -129,7 +129,7 @@ namespace LORLARIA.WordReport
 
             properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
-            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyle.CloneNode(true);
             table2.Append(new O.OpenXmlElement[] { row });
 
 
@@ -141,9 +141,9 @@ namespace LORLARIA.WordReport
             TableCellProperties properties4 = new TableCellProperties();
             TableCellProperties properties5 = new TableCellProperties();
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false, false, "") });
-            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }));
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTg + "".PadLeft(10), false, false, false, "") });
-            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            cell2.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }));
             if (cell.TableCellProperties == null)
             {
                 cell.TableCellProperties = new TableCellProperties();
@@ -163,8 +163,8 @@ namespace LORLARIA.WordReport
             properties4.Append(new O.OpenXmlElement[] { noWrap });
             // This row sets no explicit vertical alignment on its cells, unlike the rows before
             // and after it.
-            cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties4 });
-            cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties5 });
+            cell.TableCellProperties.Append(properties4.ChildElements.Select(e => e.CloneNode(true)));
+            cell2.TableCellProperties.Append(properties5.ChildElements.Select(e => e.CloneNode(true)));
             row.Append(new O.OpenXmlElement[] { cell });
             row.Append(new O.OpenXmlElement[] { cell2 });
             properties = new TableProperties();
@@ -172,7 +172,7 @@ namespace LORLARIA.WordReport
 
             properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
-            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyle.CloneNode(true);
             table2.Append(new O.OpenXmlElement[] { row });
 
 
@@ -182,9 +182,9 @@ namespace LORLARIA.WordReport
             TableCellProperties properties6 = new TableCellProperties();
             TableCellProperties properties7 = new TableCellProperties();
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false, false, "") });
-            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }));
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIT + "".PadLeft(10), false, false, false, "") });
-            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            cell2.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }));
             if (cell.TableCellProperties == null)
             {
                 cell.TableCellProperties = new TableCellProperties();
@@ -202,8 +202,8 @@ namespace LORLARIA.WordReport
             }
             noWrap = new NoWrap();
             properties6.Append(new O.OpenXmlElement[] { noWrap });
-            cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties6 });
-            cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties7 });
+            cell.TableCellProperties.Append(properties6.ChildElements.Select(e => e.CloneNode(true)));
+            cell2.TableCellProperties.Append(properties7.ChildElements.Select(e => e.CloneNode(true)));
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             row.Append(new O.OpenXmlElement[] { cell });
@@ -213,7 +213,7 @@ namespace LORLARIA.WordReport
 
             properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
-            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyle.CloneNode(true);
             table2.Append(new O.OpenXmlElement[] { row });
 
 
@@ -223,9 +223,9 @@ namespace LORLARIA.WordReport
             TableCellProperties properties8 = new TableCellProperties();
             TableCellProperties properties9 = new TableCellProperties();
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false, false, "") });
-            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }));
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIM + "".PadLeft(10), false, false, false, "") });
-            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            cell2.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }));
             if (cell.TableCellProperties == null)
             {
                 cell.TableCellProperties = new TableCellProperties();
@@ -243,8 +243,8 @@ namespace LORLARIA.WordReport
             }
             noWrap = new NoWrap();
             properties8.Append(new O.OpenXmlElement[] { noWrap });
-            cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties8 });
-            cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties9 });
+            cell.TableCellProperties.Append(properties8.ChildElements.Select(e => e.CloneNode(true)));
+            cell2.TableCellProperties.Append(properties9.ChildElements.Select(e => e.CloneNode(true)));
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             row.Append(new O.OpenXmlElement[] { cell });
@@ -254,7 +254,7 @@ namespace LORLARIA.WordReport
 
             properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
-            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyle.CloneNode(true);
             table2.Append(new O.OpenXmlElement[] { row });
 
 
@@ -266,9 +266,9 @@ namespace LORLARIA.WordReport
             noWrap = new NoWrap();
             properties10.Append(new O.OpenXmlElement[] { noWrap });
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Nº de dias perdidos por acidente" + "".PadLeft(10), false, false, false, "") });
-            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }));
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbbavgTempDisablityDays + "".PadLeft(10), false, false, false, "") });
-            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            cell2.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }));
             if (cell.TableCellProperties == null)
             {
                 cell.TableCellProperties = new TableCellProperties();
@@ -284,10 +284,10 @@ namespace LORLARIA.WordReport
                 properties10.Append(new O.OpenXmlElement[] { style11 });
                 properties11.Append(new O.OpenXmlElement[] { style12 });
                 // In the remaining rows, the whole property block, including the NoWrap added
-                // above, is attached only when a style id exists. Without a style, these label
-                // cells may wrap.
-                cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties10 });
-                cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties11 });
+                // above, is copied into the cells only when a style id exists. Without a style,
+                // these label cells may wrap.
+                cell.TableCellProperties.Append(properties10.ChildElements.Select(e => e.CloneNode(true)));
+                cell2.TableCellProperties.Append(properties11.ChildElements.Select(e => e.CloneNode(true)));
             }
             // Vertical centering is applied whether or not a style was found.
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
@@ -299,7 +299,7 @@ namespace LORLARIA.WordReport
 
             properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
-            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyle.CloneNode(true);
             table2.Append(new O.OpenXmlElement[] { row });
 
 
@@ -312,9 +312,9 @@ namespace LORLARIA.WordReport
             // Accident level row. The value is read from a string field, so it prints as supplied
             // apart from the trailing padding.
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Nível de sinistralidade" + "".PadLeft(10), false, false, false, "") });
-            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }));
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbStrAccidentLevel + "".PadLeft(10), false, false, false, "") });
-            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            cell2.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }));
             if (cell.TableCellProperties == null)
             {
                 cell.TableCellProperties = new TableCellProperties();
@@ -329,8 +329,8 @@ namespace LORLARIA.WordReport
                 TableStyle style14 = new TableStyle() { Val = tableStyleId };
                 properties12.Append(new O.OpenXmlElement[] { style13 });
                 properties13.Append(new O.OpenXmlElement[] { style14 });
-                cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties12 });
-                cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties13 });
+                cell.TableCellProperties.Append(properties12.ChildElements.Select(e => e.CloneNode(true)));
+                cell2.TableCellProperties.Append(properties13.ChildElements.Select(e => e.CloneNode(true)));
             }
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
@@ -341,7 +341,7 @@ namespace LORLARIA.WordReport
 
             properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
-            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyle.CloneNode(true);
             table2.Append(new O.OpenXmlElement[] { row });
 
 
@@ -353,9 +353,9 @@ namespace LORLARIA.WordReport
             properties14.Append(new O.OpenXmlElement[] { noWrap });
             // Risk level row, the last row of the table.
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Nível de risco" + "".PadLeft(10), false, false, false, "") });
-            cell.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }) });
+            cell.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }));
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbStrRiskLevel + "".PadLeft(10), false, false, false, "") });
-            cell2.Append(new O.OpenXmlElement[] { new TableProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }) });
+            cell2.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "700", Type = TableWidthUnitValues.Dxa } }));
             if (cell.TableCellProperties == null)
             {
                 cell.TableCellProperties = new TableCellProperties();
@@ -370,8 +370,8 @@ namespace LORLARIA.WordReport
                 TableStyle style16 = new TableStyle() { Val = tableStyleId };
                 properties14.Append(new O.OpenXmlElement[] { style15 });
                 properties15.Append(new O.OpenXmlElement[] { style16 });
-                cell.TableCellProperties.Append(new O.OpenXmlElement[] { properties14 });
-                cell2.TableCellProperties.Append(new O.OpenXmlElement[] { properties15 });
+                cell.TableCellProperties.Append(properties14.ChildElements.Select(e => e.CloneNode(true)));
+                cell2.TableCellProperties.Append(properties15.ChildElements.Select(e => e.CloneNode(true)));
             }
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
@@ -382,7 +382,7 @@ namespace LORLARIA.WordReport
 
             properties.Append(new O.OpenXmlElement[] { tableStyle });
             properties.Append(new O.OpenXmlElement[] { new TableWidth { Width = "9500", Type = TableWidthUnitValues.Dxa } });
-            table2.Append(new O.OpenXmlElement[] { properties });
+            table2.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tableStyle.CloneNode(true);
             table2.Append(new O.OpenXmlElement[] { row });
 
 
