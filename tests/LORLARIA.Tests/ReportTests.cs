@@ -40,7 +40,7 @@ namespace LORLARIA.Tests
                 var styles = main.AddNewPart<StyleDefinitionsPart>();
                 styles.Styles = new Styles(
                     new Style { Type = StyleValues.Table, StyleId = "TableGrid" },
-                    new Style(new StyleRunProperties(new RunFonts { Ascii = "Arial", HighAnsi = "Arial" })) { Type = StyleValues.Paragraph, StyleId = "TableHeader", CustomStyle = true });
+                    new Style(new StyleParagraphProperties(new SpacingBetweenLines { After = "0" }), new StyleRunProperties(new RunFonts { Ascii = "Arial", HighAnsi = "Arial" })) { Type = StyleValues.Paragraph, StyleId = "TableHeader", CustomStyle = true });
                 StyleDataSource.Styles = styles;
 
                 var general = new List<AutoTableGenerationProperties> { new AutoTableGenerationProperties { TableCaption = "Findings" } };
@@ -64,6 +64,8 @@ namespace LORLARIA.Tests
                 var rightCell = table.Elements<TableRow>().ElementAt(3).Elements<TableCell>().ElementAt(1);
                 Assert.Equal(JustificationValues.Right, rightCell.Descendants<Justification>().First().Val.Value);
                 Assert.Equal("Arial", table.Elements<TableRow>().First().Descendants<RunFonts>().First().Ascii.Value);
+                // The header style's spacing goes before the paragraph mark's run properties.
+                Assert.IsType<ParagraphMarkRunProperties>(table.Elements<TableRow>().ElementAt(1).Descendants<ParagraphProperties>().First().LastChild);
                 // The table goes before the bookmark's paragraph.
                 Assert.Same(main.Document.Body.FirstChild, table);
             }

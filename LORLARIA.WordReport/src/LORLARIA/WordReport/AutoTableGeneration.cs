@@ -298,7 +298,7 @@ namespace LORLARIA.WordReport
                                     Before = StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Before,
                                     Line = StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Line
                                 };
-                                paragraphProperties1.Append(spacing);
+                                paragraphProperties1.SpacingBetweenLines = spacing;
                             }
                         }
 

@@ -248,9 +248,7 @@ namespace LORLARIA.WordReport
                                     Before = StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Before,
                                     Line = StyleDataSource.TableHeader.StyleParagraphProperties.SpacingBetweenLines.Line
                                 };
-                                paraProperty.Append(new OpenXmlElement[]{
-                                  local_SpacingBetweenLines
-                                 });
+                                paraProperty.SpacingBetweenLines = local_SpacingBetweenLines;
                             }
                         }
                     }
