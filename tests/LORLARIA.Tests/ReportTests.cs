@@ -96,6 +96,7 @@ namespace LORLARIA.Tests
 
                     // Each report classifies by its own rating, not by the average 3 of both.
                     Assert.Equal("Class " + rating, field.InnerText);
+                    Assert.IsType<Run>(field.SdtContentRun.Single());
                 }
             }
         }

@@ -189,7 +189,7 @@ namespace LORLARIA.WordReport
                            );
 
                 stags.First().SdtContentRun.RemoveAllChildren();
-                stags.First().SdtContentRun.InsertAt(newSDTRuns, 0);
+                stags.First().SdtContentRun.InsertAt(newSDTRuns.FirstChild.CloneNode(true), 0);
             }
             return stags.Count();
         }
