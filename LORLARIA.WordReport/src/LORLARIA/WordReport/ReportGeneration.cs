@@ -356,7 +356,7 @@ namespace LORLARIA.WordReport
         {
             // Select all w:sdt elements with a matching w:alias property.
             var sdts = from s in wordDoc.MainDocumentPart.Document.Descendants<SdtRun>()
-                       let aliases = s.SdtProperties.GetFirstChild<Aliases>()
+                       let aliases = s.SdtProperties.GetFirstChild<SdtAlias>()
                        where aliases != null && aliases.Val.Value == alias
                        select s;
 
@@ -382,7 +382,7 @@ new RunStyle()
 }),
 new Text(value)));
                 sdts.First().SdtContentRun.RemoveAllChildren();
-                sdts.First().SdtContentRun.InsertAt(contentRun1, 0);
+                sdts.First().SdtContentRun.InsertAt(contentRun1.FirstChild.CloneNode(true), 0);
             }
             return sdts.Count();
         }
