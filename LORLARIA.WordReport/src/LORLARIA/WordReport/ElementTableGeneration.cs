@@ -181,15 +181,13 @@ namespace LORLARIA.WordReport
             var stags = wordDoc.MainDocumentPart.Document.Descendants<SdtRun>().Where(s => s.SdtProperties.GetFirstChild<SdtAlias>()?.Val?.Value == alias);
             if (stags.Count() != 0)
             {
-                var newSDTRuns = new SdtContentRun(
-                               new Run(
+                var newRun = new Run(
                                    new RunProperties(
                                        new RunFonts() { Ascii = "Arial Narrow" }, new FontSize() { Val = "25" }, new Bold()),
-                                   new Text(value))
-                           );
+                                   new Text(value));
 
                 stags.First().SdtContentRun.RemoveAllChildren();
-                stags.First().SdtContentRun.InsertAt(newSDTRuns.FirstChild.CloneNode(true), 0);
+                stags.First().SdtContentRun.InsertAt(newRun, 0);
             }
             return stags.Count();
         }

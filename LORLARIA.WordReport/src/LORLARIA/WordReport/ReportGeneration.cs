@@ -365,8 +365,7 @@ namespace LORLARIA.WordReport
             {
                 // Font size 20 is in half-points, so the value shows at 10 pt in the
                 // PlaceholderText style.
-                SdtContentRun contentRun1 = new SdtContentRun(
-new Run(
+                Run contentRun1 = new Run(
 new RunProperties(
 new RunFonts()
 {
@@ -380,9 +379,9 @@ new RunStyle()
 {
     Val = "PlaceholderText"
 }),
-new Text(value)));
+new Text(value));
                 sdts.First().SdtContentRun.RemoveAllChildren();
-                sdts.First().SdtContentRun.InsertAt(contentRun1.FirstChild.CloneNode(true), 0);
+                sdts.First().SdtContentRun.InsertAt(contentRun1, 0);
             }
             return sdts.Count();
         }
