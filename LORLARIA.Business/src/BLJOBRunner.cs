@@ -60,20 +60,20 @@ namespace LORLARIA.Business
             BLImportObject importInspection = new BLImportObject();
             // A true result is stored as C, and a false result or an exception as E, so an
             // import that throws neither leaves the job at P nor ends the process.
+            bool created = false;
             try
             {
-                if (importInspection.CreateObject(loData.ID))
-                {
-                    loData.Status = "C";
-                    loData.EndTime = DateTime.Now;
-                }
-                else
-                {
-                    loData.Status = "E";
-                    loData.EndTime = DateTime.Now;
-                }
+                created = importInspection.CreateObject(loData.ID);
             }
             catch (Exception)
+            {
+            }
+            if (created)
+            {
+                loData.Status = "C";
+                loData.EndTime = DateTime.Now;
+            }
+            else
             {
                 loData.Status = "E";
                 loData.EndTime = DateTime.Now;
