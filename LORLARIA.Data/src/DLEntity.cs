@@ -235,6 +235,7 @@ namespace LORLARIA.Data
                         join b in db.EnterpriseEntities
                         on a.ID equals b.ID_PI_Entity
                         where b.ClientID_CH_tblClientBasic == clientId
+                        && a.NIF.Trim() == nif.Trim()
                         select a).Count();
             }
         }

@@ -34,7 +34,8 @@ namespace LORLARIA.Data
         long InsertData(PI_Entity objData);
         long UpdateData(PI_Entity objData);
         /// <summary>
-        /// Counts registrations by NIF within a client and vertical.
+        /// Counts the client's companies with this NIF; a company has no vertical, so verticalId
+        /// is not part of the filter.
         /// </summary>
         int GetEntityRegistrationNIFCount(int clientId, int verticalId, string nif);
         long CheckClientPortalAccessUsingNIF(int clientId, string nifNumber);
