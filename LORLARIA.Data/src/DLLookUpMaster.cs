@@ -36,14 +36,15 @@ namespace LORLARIA.Data
             return objLookUpMaster.ID;
         }
         /// <summary>
-        /// Returns how many other categories share the description, ignoring case; pass the
-        /// record's own ID when editing so it is not counted, or 0 for a new record.
+        /// Returns how many other categories of the record's client share the description,
+        /// ignoring case; pass the record's own ID when editing so it is not counted, or 0 for a
+        /// new record, which is saved without a client.
         /// </summary>
         public int CheckDuplicateRecord(long ID, string Description)
         {
             using (pidevEntities currentContext = new pidevEntities())
             {
-                return currentContext.PI_LookupMaster.Where(l => l.Description.ToLower() == Description.ToLower() && l.ID != ID).Count();
+                return currentContext.PI_LookupMaster.Where(l => l.Description.ToLower() == Description.ToLower() && l.ID != ID && l.ClientID_CH_tblClientBasic == currentContext.PI_LookupMaster.Where(a => a.ID == ID).Select(a => a.ClientID_CH_tblClientBasic).FirstOrDefault()).Count();
             }
         }
 
