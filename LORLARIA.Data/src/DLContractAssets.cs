@@ -98,7 +98,7 @@ namespace LORLARIA.Data
 
                     // The new items copy only the fields listed here; CurrenyDisplay and
                     // ContractToDate are not carried over.
-                    lstResult = lstResult.Where(a => a.Brand.ToLower().Contains(search.ToLower()) || a.AssetCategory.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || (a.AssetSeals != null && a.AssetSeals.ToLower().Contains(search.ToLower())) || a.SealPublishDate.ToString().ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
+                    lstResult = lstResult.Where(a => (a.Brand ?? "").ToLower().Contains(search.ToLower()) || a.AssetCategory.ToLower().Contains(search.ToLower()) || (a.AssetName ?? "").ToLower().Contains(search.ToLower()) || (a.AssetSeals != null && a.AssetSeals.ToLower().Contains(search.ToLower())) || a.SealPublishDate.ToString().ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
                     {
                         ID = a.ID,
                         Brand = a.Brand,
@@ -241,7 +241,7 @@ namespace LORLARIA.Data
                 if (!String.IsNullOrEmpty(search))
                 {
 
-                    lstResult = lstResult.Where(a => a.Brand.ToLower().Contains(search.ToLower()) || a.AssetCategory.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || (a.AssetSeals != null && a.AssetSeals.ToLower().Contains(search.ToLower())) || a.SealPublishDate.ToString().ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
+                    lstResult = lstResult.Where(a => (a.Brand ?? "").ToLower().Contains(search.ToLower()) || a.AssetCategory.ToLower().Contains(search.ToLower()) || (a.AssetName ?? "").ToLower().Contains(search.ToLower()) || (a.AssetSeals != null && a.AssetSeals.ToLower().Contains(search.ToLower())) || a.SealPublishDate.ToString().ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
                     {
                         ID = a.ID,
                         Brand = a.Brand,
@@ -319,7 +319,7 @@ namespace LORLARIA.Data
 
                 if (!String.IsNullOrEmpty(search))
                 {
-                    lstResult = lstResult.Where(a => a.ContractName.ToLower().Contains(search.ToLower()) || a.AssetName.ToLower().Contains(search.ToLower()) || a.ServiceType.ToLower().Contains(search.ToLower())).Select(a => new ContractAssetsCustomer()
+                    lstResult = lstResult.Where(a => a.ContractName.ToLower().Contains(search.ToLower()) || (a.AssetName ?? "").ToLower().Contains(search.ToLower()) || a.ServiceType.ToLower().Contains(search.ToLower())).Select(a => new ContractAssetsCustomer()
                     {
                         ID = a.ID,
                         ContractName = a.ContractName,
