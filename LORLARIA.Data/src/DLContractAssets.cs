@@ -96,15 +96,17 @@ namespace LORLARIA.Data
                 if (!String.IsNullOrEmpty(search))
                 {
 
-                    // The new items copy only the fields listed here; CurrenyDisplay and
-                    // ContractToDate are not carried over.
+                    // The new items copy every field that the select above fills.
                     lstResult = lstResult.Where(a => (a.Brand ?? "").ToLower().Contains(search.ToLower()) || a.AssetCategory.ToLower().Contains(search.ToLower()) || (a.AssetName ?? "").ToLower().Contains(search.ToLower()) || (a.AssetSeals != null && a.AssetSeals.ToLower().Contains(search.ToLower())) || a.SealPublishDate.ToString().ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
                     {
                         ID = a.ID,
+                        ID_PI_ContractMaster = a.ID_PI_ContractMaster,
                         Brand = a.Brand,
                         AssetCategory = a.AssetCategory,
                         AssetName = a.AssetName,
                         AssetSeals = a.AssetSeals,
+                        CurrenyDisplay = a.CurrenyDisplay,
+                        ContractToDate = a.ContractToDate,
                         SealPublishDate = a.SealPublishDate
                     }).ToList();
                 }
@@ -244,10 +246,13 @@ namespace LORLARIA.Data
                     lstResult = lstResult.Where(a => (a.Brand ?? "").ToLower().Contains(search.ToLower()) || a.AssetCategory.ToLower().Contains(search.ToLower()) || (a.AssetName ?? "").ToLower().Contains(search.ToLower()) || (a.AssetSeals != null && a.AssetSeals.ToLower().Contains(search.ToLower())) || a.SealPublishDate.ToString().ToLower().Contains(search.ToLower())).Select(a => new ContractAssets()
                     {
                         ID = a.ID,
+                        ID_PI_ContractMaster = a.ID_PI_ContractMaster,
                         Brand = a.Brand,
                         AssetCategory = a.AssetCategory,
                         AssetName = a.AssetName,
                         AssetSeals = a.AssetSeals,
+                        CurrenyDisplay = a.CurrenyDisplay,
+                        ContractToDate = a.ContractToDate,
                         SealPublishDate = a.SealPublishDate
                     }).ToList();
                 }
