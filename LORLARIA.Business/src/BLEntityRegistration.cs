@@ -194,7 +194,7 @@ namespace LORLARIA.Business
                 _IDLEntityRegistration.InsertData(objData);
                 long serviceCommunicationId = this.SendRegistrationMailForEntity(objData.Name, objData.Email, objData.GUID,clientId);
                 // A zero mail id, also returned for an empty email, counts as a failed send. The
-                // inserted registration row stays in place.
+                // inserted registration row is then removed, so the email can register again.
                 if (serviceCommunicationId > 0)
                 {
                     objData.MAIL_ID_tblMail = serviceCommunicationId;
@@ -217,6 +217,7 @@ namespace LORLARIA.Business
                 }
                 else
                 {
+                    _IDLEntityRegistration.Remove(objData);
                     throw ExceptionContainer.PIException("mail not sent", "SaveEntityRegistration");
                 }
                 return objData.ID;
