@@ -507,8 +507,8 @@ namespace LORLARIA.Business
                     strDefaultValue = GetTranslationString(clientId, verticalId, languageId, "lbl_DefaultPrintValue", "N/A");
                 }
                 string strPDFPath = string.Empty;
-                // Errors during generation or cleanup are logged and swallowed, so the file URL is
-                // still returned.
+                // Errors during generation or cleanup are logged and passed on, so no URL of a
+                // letter that was not made is returned.
                 try
                 {
                     if (oDoc.Generate(strDefaultValue))
@@ -527,6 +527,7 @@ namespace LORLARIA.Business
                 catch (Exception ex)
                 {
                     WELMERIA.Utilities.Logger.TraceLog("GenerateContractAssetLetters" + ex.Message, "");
+                    throw;
                 }
 
                 // Returns the URL of the PDF name made from the report path: lowercased, with
