@@ -1107,6 +1107,12 @@ namespace LORLARIA.Business
                 // child checklists.
                 ValidateTemplateRecords(pkid, ChecklistID);
 
+                // Items already referenced by executions cannot be deleted.
+                if (_DLChecklistConfig.CheckDependencyRecords(pkid) > 0)
+                {
+                    throw ExceptionContainer.PIException("Sorry Execution already proceeded.. unable to delete.", "DeleteChecklistConfiguaration");
+                }
+
                 int RecordsExist = 0;
 
                 //Updation for deleting selecting positive or negative (only) of badge or intervals -> starts here
@@ -1176,8 +1182,9 @@ namespace LORLARIA.Business
                                 if (QuestionDetails.ID_PI_ChecklistConfiguration_Negative == pkid && nId == 0)
                                     QuestionDetails.ID_PI_ChecklistConfiguration_Negative = null;
 
-                                // This repointing is saved in its own context, before the
-                                // data-layer delete and the dependency checks below.
+                                // This repointing is saved in its own context, after the
+                                // execution check above and before the data-layer delete and
+                                // the child check below.
                                 context.SaveChanges();
                             }
                         }
@@ -1187,12 +1194,6 @@ namespace LORLARIA.Business
                 // RecordsExist is set by reference and tells whether the item still has child
                 // rows.
                 remResult = _DLChecklistConfig.DeleteChecklistConfiguaration(pkid, ref RecordsExist);
-
-                // Items already referenced by executions cannot be deleted.
-                if (_DLChecklistConfig.CheckDependencyRecords(pkid) > 0)
-                {
-                    throw ExceptionContainer.PIException("Sorry Execution already proceeded.. unable to delete.", "DeleteChecklistConfiguaration");
-                }
 
                 // An item that has children is removed with its whole subtree, but only if none of
                 // its answers has been executed.
