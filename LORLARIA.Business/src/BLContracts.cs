@@ -90,6 +90,7 @@ namespace LORLARIA.Business
 
                     string strFileContent = string.Empty;
                     string strFileName = string.Empty;
+                    Dictionary<string, string> dicFiles = new Dictionary<string, string>();
 
                     // The loop renames each incoming key from ColumnName to ColumnName_Text in
                     // place, so later code sees the renamed keys. Keys with no matching attribute
@@ -101,17 +102,18 @@ namespace LORLARIA.Business
                         {
                             loVal.Key = foundAttribute.ColumnName_Text;
                             // For a file attribute ("F"), the value is Base64 content on input. It
-                            // is replaced with the stored file name, and the content is kept in
-                            // strFileContent for writing after the save.
+                            // is replaced with the stored file name, and the content is kept under
+                            // that name in dicFiles for writing after the save.
                             if (foundAttribute.DataType == "F")
                             {
                                 // The file name is taken from the first key containing "FileName".
-                                // If several file attributes exist, they all share this one name.
+                                // If several file attributes have content, only the first takes this
+                                // name; the others get generated names, so no content is lost.
                                 var fileNameVal = lstBaseAttributeValues.Where(a => a.Key.Contains("FileName")).FirstOrDefault();
 
                                 if (loVal.Value != null && !string.IsNullOrEmpty((loVal.Value).ToString()))
                                 {
-                                    if (fileNameVal != null && !string.IsNullOrEmpty((fileNameVal.Value).ToString()))
+                                    if (fileNameVal != null && !string.IsNullOrEmpty((fileNameVal.Value).ToString()) && !dicFiles.ContainsKey((fileNameVal.Value).ToString()))
                                     {
                                         strFileContent = (loVal.Value).ToString();
                                         loVal.Value = fileNameVal.Value;
@@ -120,13 +122,15 @@ namespace LORLARIA.Business
                                     else
                                     {
                                         strFileContent = (loVal.Value).ToString();
-                                        // With no file name supplied, a fresh GUID name with a
+                                        // With no file name supplied, or with the name already
+                                        // taken by another file attribute, a fresh GUID name with a
                                         // .pdf extension is generated. Each save with content
                                         // therefore creates a new file rather than overwriting an
                                         // old one.
                                         loVal.Value = string.Format("{0}.{1}", Guid.NewGuid(), "pdf");
                                         strFileName = (loVal.Value).ToString();
                                     }
+                                    dicFiles[strFileName] = strFileContent;
                                 }
                                 else
                                 {
@@ -231,15 +235,18 @@ namespace LORLARIA.Business
                     // for new records. A failed save throws before any file is written.
                     if (Contract.ID > 0)
                     {
-                        // Content present means the document is written, replacing any file of the
-                        // same name. Only a name present means the document was cleared and its
-                        // file is removed.
+                        // Content present means each document with content is written, replacing
+                        // any file of the same name. Only a name present means the document was
+                        // cleared and its file is removed.
                         if (strFileContent != string.Empty && strFileName != string.Empty)
                         {
-                            byte[] bytes = Convert.FromBase64String(strFileContent);
-                            BinaryWriter bmpWriter = new BinaryWriter(File.Open(GetTemplateFilePath(strFileName), FileMode.Create));
-                            bmpWriter.Write(bytes);
-                            bmpWriter.Close();
+                            foreach (KeyValuePair<string, string> file in dicFiles)
+                            {
+                                byte[] bytes = Convert.FromBase64String(file.Value);
+                                BinaryWriter bmpWriter = new BinaryWriter(File.Open(GetTemplateFilePath(file.Key), FileMode.Create));
+                                bmpWriter.Write(bytes);
+                                bmpWriter.Close();
+                            }
                         }
                         else if (strFileName != string.Empty)
                         {
