@@ -864,9 +864,9 @@ namespace LORLARIA.Business
                         clObjValiDateLawPack.NextScheduleId = clAgendamentor.AgendamentorId;
                     }
 
-                    // Formatting to dd/MM/yyyy and parsing back drops the time of day, keeping
-                    // only the date part.
-                    clObjValiDateLawPack.ValidityDate = DateTime.Parse(FormatDate(Convert.ToDateTime(ValidityDate))).Date;
+                    // Formatting to dd/MM/yyyy and parsing back in the same format drops the time
+                    // of day, keeping only the date part.
+                    clObjValiDateLawPack.ValidityDate = DateTime.ParseExact(FormatDate(Convert.ToDateTime(ValidityDate)), "dd/MM/yyyy", null).Date;
                     clObjValiDateLawPack.CreatorUserId = userId;
                     clObjValiDateLawPack.CreationDate = DateTime.Now;
                     nCreateSchedule = clObjValidity.SaveObjectValidityDate(clObjValiDateLawPack);
@@ -891,12 +891,12 @@ namespace LORLARIA.Business
                             // NextInspectionID prevents a second one.
                             if (clObjValidityinfo.NextInspectionID == null && IsReinspection == true)
                             {
-                                DateTime RVd = DateTime.Parse(FormatDate(Convert.ToDateTime(ValidityDate))).Date;
+                                DateTime RVd = DateTime.ParseExact(FormatDate(Convert.ToDateTime(ValidityDate)), "dd/MM/yyyy", null).Date;
                                 clAgendamentor = this.ReInspectionSchedule(userId, ScheduleId, ValidityDate, StartTime, EndTime, Convert.ToInt32(Inspector), ChecklistId, ReinspectionComment);
                                 nCreateSchedule = clObjValidity.UpdateNextInspectionbyScheduleID(ScheduleId, clAgendamentor.AgendamentorId);
                             }
                         }
-                        DateTime dateValidity = DateTime.Parse(FormatDate(Convert.ToDateTime(ValidityDate))).Date;
+                        DateTime dateValidity = DateTime.ParseExact(FormatDate(Convert.ToDateTime(ValidityDate)), "dd/MM/yyyy", null).Date;
                         // The return value is the result of this final update, replacing any id
                         // from the re-inspection step.
                         nCreateSchedule = clObjValidity.UpdateObjectValidityDatebyScheduleID(ScheduleId, dateValidity);

@@ -197,6 +197,41 @@ namespace LORLARIA.Tests
             Assert.Equal(HttpStatusCode.InternalServerError, fault.StatusCode);
         }
 
+        /// <summary>Writes a re-inspection's validity date in an application domain whose DateFormat is given.</summary>
+        public class ScheduleHost : MarshalByRefObject
+        {
+            public string ValidityDateFault(DateTime validityDate)
+            {
+                try
+                {
+                    new BLSchedule().CreateReInspection(1, 1, validityDate, null, null, null, 1, 1, "", false, false, "new", 1);
+                    return null;
+                }
+                catch (WebFaultException<ExceptionContainer> fault)
+                {
+                    return fault.Detail.Method;
+                }
+            }
+        }
+
+        [Fact]
+        public void AValidityDateAfterTheTwelfthReachesItsSaveUnderAMonthFirstDateFormat()
+        {
+            string folder = ReportTests.TempFolder();
+            AppDomain domain;
+            var host = ReportTests.InDomainWithSetting<ScheduleHost>("DateFormat", "MM/dd/yyyy", folder, out domain);
+            try
+            {
+                // With no database here, the save of the parsed date is the step that fails.
+                Assert.Equal("SaveObjectValidityDate", host.ValidityDateFault(new DateTime(2024, 1, 25)));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>Runs the calls to the external inspection (ACT) service in an application domain whose ACTServiceURL is given.</summary>
         public class ActHost : MarshalByRefObject
         {
