@@ -276,6 +276,15 @@ namespace LORLARIA.Business
                     objFilterColumns.FilterCondition = (int)DynamicFilter.CONDITION.NONE;
                     lstFilterColumns.Add(objFilterColumns);
                 }
+                if (!string.IsNullOrEmpty(StartDate) && !string.IsNullOrEmpty(EndDate))
+                {
+                    objFilterColumns = new BLListFilterColumns();
+                    objFilterColumns.DataType = "X";
+                    objFilterColumns.ColumnName = "ES.CreationDate";
+                    objFilterColumns.ColumnValue = " CONVERT(varchar(10),ES.CreationDate, 111) Between '" + StartDate + "' AND '" + EndDate + "'";
+                    objFilterColumns.FilterCondition = (int)DynamicFilter.CONDITION.NONE;
+                    lstFilterColumns.Add(objFilterColumns);
+                }
 
 
                 BLDynamicList objBllist = new BLDynamicList();

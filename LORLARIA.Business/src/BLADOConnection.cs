@@ -523,6 +523,15 @@ namespace LORLARIA.Business
                     obj.FilterCondition = (int)DynamicFilter.CONDITION.IN;
                     lstBLListFilterColumns.Add(obj);
                 }
+                if (!string.IsNullOrEmpty(StartDate) && !string.IsNullOrEmpty(EndDate))
+                {
+                    obj = new BLListFilterColumns();
+                    obj.DataType = "X";
+                    obj.ColumnName = "ES.CreationDate";
+                    obj.ColumnValue = " CONVERT(varchar(10),ES.CreationDate, 111) Between '" + StartDate + "' AND '" + EndDate + "'";
+                    obj.FilterCondition = (int)DynamicFilter.CONDITION.IN;
+                    lstBLListFilterColumns.Add(obj);
+                }
                 if (organisationId > 0)
                 {
                     List<long?> lstIds = new List<long?>();
