@@ -389,10 +389,9 @@ namespace LORLARIA.Business
                 objContractAssets = _IDLContractAssets.GetContractAssetbyId(ID);
                 if (objContractAssets != null)
                 {
-                    // Here the refresh runs before Remove, unlike the other writes, which refresh
-                    // afterwards.
-                    new BLContracts().RefreshContractInternalTables();
+                    // As after the other writes, the refresh runs once the row is removed.
                     _IDLContractAssets.Remove(objContractAssets);
+                    new BLContracts().RefreshContractInternalTables();
                     return true;
                 }
                 throw ExceptionContainer.PIException(Translation.GetString("Msg_RecordNotFound", "Record not Found"), "DeleteContractAssets");
