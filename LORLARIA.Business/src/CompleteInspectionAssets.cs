@@ -143,11 +143,9 @@ namespace LORLARIA.Business
                     }
                     else
                     {
-                        // For a closed schedule, Result comes from the new assetExecutionInfo,
-                        // whose SystemResult has not been set yet, so the value falls through to
-                        // "P" unless it happens to match.
-                        Result = assetExecutionInfo.SystemResult;
-                        ResultDisplayText = assetExecutionInfo.ResultDisplayText;                       
+                        // For a closed schedule, Result is the asset's stored result.
+                        Result = assets.SystemResult;
+                        ResultDisplayText = assets.ResultDisplayText;                       
                     }
 
                     
