@@ -184,6 +184,7 @@ namespace LORLARIA.Tests
                     new Paragraph(new Run(new Text("Client: [#ClientName#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })),
                     new Paragraph(new Run(new Text("Remarks: [#Remarks#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })),
                     new Paragraph(new Run(new Text("[#CustomTable01#]"))),
+                    new Paragraph(new Run(new Text("[#CustomTableWide1_10#] [#CustomTableWide11_0#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })),
                     // Word split this placeholder across two runs.
                     new Paragraph(new Run(new Text("Site: [#Client")), new Run(new Text("Name#]")))));
                 main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles();
@@ -194,11 +195,15 @@ namespace LORLARIA.Tests
                 table.Columns.Add("A");
                 table.Columns.Add("B");
                 table.Rows.Add("x", "");
+                var wide = new DataTable();
+                for (int j = 0; j < 11; j++) wide.Columns.Add("C" + j);
+                for (int i = 0; i < 12; i++) wide.Rows.Add(Enumerable.Range(0, 11).Select(j => (object)("r" + i + "c" + j)).ToArray());
                 var placeholders = new Placeholders();
                 placeholders.Items.Add(new PlaceholdersParam { Name = "[#ClientName#]", Text = "Acme & Sons" });
                 placeholders.Items.Add(new PlaceholdersParam { Name = "[#Remarks#]", Text = " " });
                 placeholders.Items.Add(new PlaceholdersParam { Name = "[#ReportCode#]", Text = "R-7" });
                 placeholders.Items.Add(new PlaceholdersParam { Name = "[#CustomTable#]", IsTable = true, Table = table });
+                placeholders.Items.Add(new PlaceholdersParam { Name = "[#CustomTableWide#]", IsTable = true, Table = wide });
 
                 placeholders.UpdateValues(document, "-");
 
@@ -208,8 +213,10 @@ namespace LORLARIA.Tests
                 Assert.Equal("Remarks: -", texts[1]);
                 // A custom table's cells become placeholders named by row and column.
                 Assert.Equal("-", texts[2]);
+                // Where both indexes reach two digits, row 1 column 10 and row 11 column 0 keep their own names.
+                Assert.Equal("r1c10 r11c0", texts[3]);
                 // A placeholder the raw XML doesn't hold whole is left, and its paragraph kept.
-                Assert.Equal("Site: [#ClientName#]", texts[3]);
+                Assert.Equal("Site: [#ClientName#]", texts[4]);
                 Assert.Equal("R-7", header.Header.InnerText);
             }
         }

@@ -55,9 +55,10 @@ namespace WELMERIA.MSWord
                             strCellText = DefaultPrintValue;
                         }
                         // The name is the placeholder's inner name followed by the row and column
-                        // indexes with no separator. For CustomTable, row 1 and column 12 give
-                        // "[#CustomTable112#]", the same name as row 11 and column 2.
-                        Items.Add(new PlaceholdersParam { Name = string.Format("[#{0}{1}{2}#]", phname, i, j), Text = strCellText });
+                        // indexes, as "[#CustomTable01#]" for row 0 and column 1. Where both indexes
+                        // reach two digits an underscore parts them, so row 1 and column 12 give
+                        // "[#CustomTable1_12#]" and row 11 and column 2 "[#CustomTable11_2#]".
+                        Items.Add(new PlaceholdersParam { Name = string.Format(obj.Table.Rows.Count > 10 && obj.Table.Columns.Count > 10 ? "[#{0}{1}_{2}#]" : "[#{0}{1}{2}#]", phname, i, j), Text = strCellText });
                     }
                 }
             }
