@@ -68,6 +68,8 @@ namespace LORLARIA.Tests
                 Assert.IsType<ParagraphMarkRunProperties>(table.Elements<TableRow>().ElementAt(1).Descendants<ParagraphProperties>().First().LastChild);
                 // The table goes before the bookmark's paragraph.
                 Assert.Same(main.Document.Body.FirstChild, table);
+                // A copy of the header style, which sets no justification, carries none.
+                Assert.Null(StyleDataSource.Copy(StyleDataSource.TableHeader).StyleParagraphProperties.Justification);
             }
         }
     

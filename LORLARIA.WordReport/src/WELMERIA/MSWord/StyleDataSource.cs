@@ -90,12 +90,11 @@ namespace WELMERIA.MSWord
                     {
                         copy.StyleParagraphProperties = new StyleParagraphProperties();
                     }
-                    // A Justification element is always added once the source has paragraph
-                    // properties, even when the source has no justification value, so the copy can
-                    // carry an empty justification.
-                    copy.StyleParagraphProperties.Justification = new Justification();
+                    // A Justification element is added only when the source has a justification
+                    // value, so the copy never carries one without its required value.
                     if (style.StyleParagraphProperties.Justification != null && style.StyleParagraphProperties.Justification.Val != null)
                     {
+                        copy.StyleParagraphProperties.Justification = new Justification();
                         copy.StyleParagraphProperties.Justification.Val = style.StyleParagraphProperties.Justification.Val;
                     }
                 }
