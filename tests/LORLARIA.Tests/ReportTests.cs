@@ -188,7 +188,8 @@ namespace LORLARIA.Tests
                     new Paragraph(new Run(new Text("[#CustomTable01#]"))),
                     new Paragraph(new Run(new Text("[#CustomTableWide1_10#] [#CustomTableWide11_0#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })),
                     // Word split this placeholder across two runs.
-                    new Paragraph(new Run(new Text("Site: [#Client")), new Run(new Text("Name#]")))));
+                    new Paragraph(new Run(new Text("Site: [#Client")), new Run(new Text("Name#]"))),
+                    new Paragraph(new Run(new Text("[#Photos#]")))));
                 main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles();
                 var header = main.AddNewPart<HeaderPart>();
                 header.Header = new Header(new Paragraph(new Run(new Text("[#ReportCode#]"))));
@@ -206,6 +207,11 @@ namespace LORLARIA.Tests
                 placeholders.Items.Add(new PlaceholdersParam { Name = "[#ReportCode#]", Text = "R-7" });
                 placeholders.Items.Add(new PlaceholdersParam { Name = "[#CustomTable#]", IsTable = true, Table = table });
                 placeholders.Items.Add(new PlaceholdersParam { Name = "[#CustomTableWide#]", IsTable = true, Table = wide });
+                var photos = new DataTable();
+                photos.Columns.Add("Item");
+                photos.Columns.Add("IMG_1");
+                photos.Rows.Add("Door", "missing.jpg");
+                placeholders.Items.Add(new PlaceholdersParam { Name = "[#Photos#]", IsTable = true, Table = photos });
 
                 placeholders.UpdateValues(document, "-");
 
@@ -220,6 +226,8 @@ namespace LORLARIA.Tests
                 // A placeholder the raw XML doesn't hold whole is left, and its paragraph kept.
                 Assert.Equal("Site: [#ClientName#]", texts[4]);
                 Assert.Equal("R-7", header.Header.InnerText);
+                // A table placeholder's picture column gets a table of its own in the cell, not in the cell's paragraph.
+                Assert.Equal("tc", main.Document.Body.Elements<Table>().Single().Descendants<Table>().Single().Parent.LocalName);
             }
         }
 

@@ -773,9 +773,9 @@ namespace WELMERIA.MSWord
                                     }
                                     //add remaining row to the table
                                     localTable.Append(localTableRow);
-                                    // AppendWithoutRun is an extension. The inner table is placed
-                                    // inside the cell's paragraph.
-                                    p_Image.AppendWithoutRun(localTable);
+                                    // The inner table goes into the cell itself, ahead of the
+                                    // cell's paragraph.
+                                    cell_Image.Append(localTable);
                                     cell_Image.Append(p_Image);
                                     tableRow.Append(cell_Image);
                                 }
