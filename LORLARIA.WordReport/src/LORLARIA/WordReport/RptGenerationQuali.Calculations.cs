@@ -23,8 +23,8 @@ namespace LORLARIA.WordReport
         #region CHECKLIST REPORT - Execution
 
         /// <summary>
-        /// Inserts two paragraphs before the paragraph that holds xelement: first one with an empty
-        /// table, then one with the results table. xelement must have a parent, and only the first
+        /// Inserts before the paragraph that holds xelement a one-row spacer table and then the
+        /// results table, each followed by a paragraph. xelement must have a parent, and only the first
         /// item of LstExecutionCaluculationResult is read, so an empty list throws
         /// ArgumentOutOfRangeException at the first value cell. p_ReportType and p_HeaderText are
         /// not read here.
@@ -659,7 +659,7 @@ namespace LORLARIA.WordReport
 
 
 
-            // The table is placed at body level here, followed by a paragraph, as the empty table
+            // The table is placed at body level here, followed by a paragraph, as the spacer table
             // above.
             xelement.Parent.InsertBeforeSelf(nScoreBarTable);
             n3Graph.Append(nScoreBarRun);
