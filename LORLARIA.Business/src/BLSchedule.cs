@@ -864,9 +864,8 @@ namespace LORLARIA.Business
                         clObjValiDateLawPack.NextScheduleId = clAgendamentor.AgendamentorId;
                     }
 
-                    // Formatting to dd/MM/yyyy and parsing back in the same format drops the time
-                    // of day, keeping only the date part.
-                    clObjValiDateLawPack.ValidityDate = DateTime.ParseExact(FormatDate(Convert.ToDateTime(ValidityDate)), "dd/MM/yyyy", null).Date;
+                    // Only the date part is kept, without the time of day.
+                    clObjValiDateLawPack.ValidityDate = ValidityDate.Date;
                     clObjValiDateLawPack.CreatorUserId = userId;
                     clObjValiDateLawPack.CreationDate = DateTime.Now;
                     nCreateSchedule = clObjValidity.SaveObjectValidityDate(clObjValiDateLawPack);
@@ -891,12 +890,12 @@ namespace LORLARIA.Business
                             // NextInspectionID prevents a second one.
                             if (clObjValidityinfo.NextInspectionID == null && IsReinspection == true)
                             {
-                                DateTime RVd = DateTime.ParseExact(FormatDate(Convert.ToDateTime(ValidityDate)), "dd/MM/yyyy", null).Date;
+                                DateTime RVd = ValidityDate.Date;
                                 clAgendamentor = this.ReInspectionSchedule(userId, ScheduleId, ValidityDate, StartTime, EndTime, Convert.ToInt32(Inspector), ChecklistId, ReinspectionComment);
                                 nCreateSchedule = clObjValidity.UpdateNextInspectionbyScheduleID(ScheduleId, clAgendamentor.AgendamentorId);
                             }
                         }
-                        DateTime dateValidity = DateTime.ParseExact(FormatDate(Convert.ToDateTime(ValidityDate)), "dd/MM/yyyy", null).Date;
+                        DateTime dateValidity = ValidityDate.Date;
                         // The return value is the result of this final update, replacing any id
                         // from the re-inspection step.
                         nCreateSchedule = clObjValidity.UpdateObjectValidityDatebyScheduleID(ScheduleId, dateValidity);
@@ -994,16 +993,6 @@ namespace LORLARIA.Business
             {
                 throw ex;
             }
-        }
-
-        /// <summary>
-        /// Day/month/year text, used only to strip the time from validity dates.
-        /// </summary>
-        private string FormatDate(DateTime date)
-        {
-
-            return String.Format("{0:dd/MM/yyyy}", date);
-
         }
 
         public bool UpdateStatusResultforBPMInspections(int ScheduleId, int clientId)
