@@ -292,7 +292,7 @@ namespace LORLARIA.Business
         {
             // This records the last parent heading emitted in this call. Every item here shares
             // the same ParentId, so the heading is added at most once per call, just before the
-            // first question that qualifies.
+            // first question that qualifies or the first entries of a nested section.
             long _levelparentId = 0;
             levelCount = levelCount + 1;
             List<CH.Business.ReportDatasourceAnswers> answers;
@@ -300,16 +300,24 @@ namespace LORLARIA.Business
             {
                 answers = new List<CH.Business.ReportDatasourceAnswers>();
 
-                // The recursion runs before the current item is looked at. Entries from a nested
-                // 'L' child can therefore land in the list ahead of the heading this call adds for
-                // later question siblings.
+                // The recursion runs before the current item is looked at. When a nested 'L' child
+                // adds entries and this call's heading is not in yet, the heading is put in ahead
+                // of them, at the level the question path below would give it.
                 if (item.HasChild == true)
                 {
                     if (item.Type.ToString() == "L")
                     {
-
+                        int _nestedStart = ReportDatasourceList.Count;
 
                         GetNewNextLevel(dbContext, executionID, item.ID, levelCount, lstAnswerType);
+                        if (ReportDatasourceList.Count > _nestedStart && _levelparentId != parentId)
+                        {
+                            _levelparentId = parentId;
+                            var _section = dbContext.PI_ChecklistConfiguration.Where(a => a.ID == parentId).FirstOrDefault();
+                            AddItemToList(_section, new List<CH.Business.ReportDatasourceAnswers>(), _section.Type.ToString() == "L" && _section.ParentId != null ? levelCount - 1 : 1);
+                            ReportDatasourceList.Insert(_nestedStart, ReportDatasourceList[ReportDatasourceList.Count - 1]);
+                            ReportDatasourceList.RemoveAt(ReportDatasourceList.Count - 1);
+                        }
                     }
 
                 }
