@@ -314,9 +314,12 @@ namespace LORLARIA.Business
                         localpath2 = PrimaryReportPath + fileName + ".pdf";
 
                         if (!Directory.Exists(PrimaryReportPath)) Directory.CreateDirectory(PrimaryReportPath);
-                        // A previous output with the same name is deleted so the File.Exists
-                        // checks below reflect only the files built in this run.
+                        // A previous output with the same name, and its task and DORBEBEX parts, are
+                        // deleted so the File.Exists checks below reflect only the files built in
+                        // this run.
                         if (File.Exists(localpath2)) File.Delete(localpath2);
+                        if (File.Exists(PrimaryReportPath + fileName + "_task.pdf")) File.Delete(PrimaryReportPath + fileName + "_task.pdf");
+                        if (File.Exists(PrimaryReportPath + fileName + "_DORBEBEX.pdf")) File.Delete(PrimaryReportPath + fileName + "_DORBEBEX.pdf");
 
                         if (pageList != null && pageList.Any())
                         {
