@@ -482,6 +482,9 @@ namespace LORLARIA.Business
                     var displayNames = new List<string>();
                     foreach (long? uiId in uiIds)
                     {
+                        // A UI row that another product still links to, as when two descriptions
+                        // map to the same name, is kept with its access levels and translation.
+                        if (_dlEnterpriseUi.GetSingle(ui => ui.ID_WELMERIA_UI == uiId) != null) continue;
                         string displayName = _dlWelmeriaUi.GetDisplayNameofWelmeriaUI(uiId);
                         displayNames.Add(displayName);
                         _dlWelmeriaUi.DeleteAccessLevel(uiId);
