@@ -85,8 +85,8 @@ namespace LORLARIA.Data
 
                     // The filter is trimmed only for this emptiness test. The match below uses the
                     // untrimmed text, so surrounding spaces take part in the search.
-                    // filterCondition must not be null, because Trim is called on it.
-                    if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                    // A null filterCondition applies no filter either.
+                    if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                     {
                         query = query.Where(a=>a.Name.ToLower().Contains(filterCondition.ToLower())
                                                             || a.NIF.ToLower().Contains(filterCondition.ToLower()));

@@ -21,9 +21,8 @@ namespace LORLARIA.Data
                 // itself.
                 var query = (from P in entityContext.PI_TblMasterServiceType join ES in entityContext.CH_tblEmployeeServices on P.PIServiceTypeId equals ES.ID_PI_TblMasterServiceType where ES.EmployeeId == userId
                             && P.ClientID_CH_tblClientBasic == clientId orderby P.Description select new { P, ES });
-                // filterCondition must not be null because Trim is called on it; an empty or
-                // whitespace-only value skips the text filter.
-                if (!String.IsNullOrEmpty(filterCondition.Trim()))
+                // A null, empty or whitespace-only filterCondition skips the text filter.
+                if (!String.IsNullOrEmpty(filterCondition?.Trim()))
                     query = query.Where(a => a.P.Description.ToLower().Contains(filterCondition.ToLower()));
                 recordCount = query.LongCount();
 
@@ -89,7 +88,7 @@ namespace LORLARIA.Data
                 // Only mail types with template code RPEM are offered. The paging arguments and
                 // recordCount are ignored, so the whole filtered list is returned.
                 lstMailType = entityContext.PI_MailType.Where(MT => MT.EmailTemplateCode == "RPEM").OrderBy(MT => MT.Description);
-                if (!String.IsNullOrEmpty(filterCondition.Trim()))
+                if (!String.IsNullOrEmpty(filterCondition?.Trim()))
                     lstMailType = lstMailType.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
 
 
@@ -114,7 +113,7 @@ namespace LORLARIA.Data
                 // Categories are scoped through their business vertical to both the client and the
                 // vertical, and inactive ones are excluded. recordCount is left unchanged here.
                 lstAssetCategory = entityContext.PI_AssetCategory.Where(AC => AC.BUSINESSVERTICAL.ID_CLIENTBASIC == clientId && AC.BUSINESSVERTICAL.ID_VERTICALS == verticalId && AC.Active == true).OrderBy(AC => AC.Description);
-                if (!String.IsNullOrEmpty(filterCondition.Trim()))
+                if (!String.IsNullOrEmpty(filterCondition?.Trim()))
                     lstAssetCategory = lstAssetCategory.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
 
 
@@ -139,7 +138,7 @@ namespace LORLARIA.Data
                 // Same client, vertical and Active scoping as the asset categories, ordered by
                 // Description so that Skip/Take pages are stable.
                 lstAssetMaster = entityContext.PI_AssetMaster.Where(AM => AM.BUSINESSVERTICAL.ID_CLIENTBASIC == clientId && AM.BUSINESSVERTICAL.ID_VERTICALS == verticalId && AM.Active == true).OrderBy(AM => AM.Description);
-                if (!String.IsNullOrEmpty(filterCondition.Trim()))
+                if (!String.IsNullOrEmpty(filterCondition?.Trim()))
                     lstAssetMaster = lstAssetMaster.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
 
 
@@ -164,7 +163,7 @@ namespace LORLARIA.Data
                 // Contract types follow the same scoping and paging pattern as assets; recordCount
                 // is not set.
                 lstContractType = entityContext.PI_ContractType.Where(CT => CT.BUSINESSVERTICAL.ID_CLIENTBASIC == clientId && CT.BUSINESSVERTICAL.ID_VERTICALS == verticalId && CT.Active == true).OrderBy(CT => CT.Description);
-                if (!String.IsNullOrEmpty(filterCondition.Trim()))
+                if (!String.IsNullOrEmpty(filterCondition?.Trim()))
                     lstContractType = lstContractType.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
 
 
@@ -189,7 +188,7 @@ namespace LORLARIA.Data
                 // Certification levels are keyed and searched by Code rather than Description, and
                 // Code is returned as the Description. There is no Active filter and no paging.
                 lstCertificationLevel = entityContext.PI_CertificationLevel.Where(CL => CL.BUSINESSVERTICAL.ID_CLIENTBASIC == clientId && CL.BUSINESSVERTICAL.ID_VERTICALS == verticalId).OrderBy(CL => CL.Code);
-                if (!String.IsNullOrEmpty(filterCondition.Trim()))
+                if (!String.IsNullOrEmpty(filterCondition?.Trim()))
                     lstCertificationLevel = lstCertificationLevel.Where(a => a.Code.ToLower().Contains(filterCondition.ToLower()));
 
 
@@ -215,7 +214,7 @@ namespace LORLARIA.Data
                 // Same as GetAllCertificationLevel, but it also drops levels flagged
                 // ExcludeInPortal; a null flag counts as not excluded.
                 lstCertificationLevel = entityContext.PI_CertificationLevel.Where(CL => CL.BUSINESSVERTICAL.ID_CLIENTBASIC == clientId && CL.BUSINESSVERTICAL.ID_VERTICALS == verticalId && (CL.ExcludeInPortal == null || CL.ExcludeInPortal == false)).OrderBy(CL => CL.Code);
-                if (!String.IsNullOrEmpty(filterCondition.Trim()))
+                if (!String.IsNullOrEmpty(filterCondition?.Trim()))
                     lstCertificationLevel = lstCertificationLevel.Where(a => a.Code.ToLower().Contains(filterCondition.ToLower()));
 
 

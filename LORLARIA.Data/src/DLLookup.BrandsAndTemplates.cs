@@ -227,14 +227,13 @@ namespace LORLARIA.Data
                     (EB, CU) => new { EB, CU }).Where(h => h.EB.AccessAllEstablishments == true && h.CU.ClientID_CH_tblClientBasic == clientId &&
                     h.EB.IsActive == true).Select(h => h.EB).AsQueryable();
 
-                // filterCondition must not be null, because Trim is called on it. A filter made
-                // only of spaces applies no filtering.
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                // A filterCondition that is null or made only of spaces applies no filtering.
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     users = users.Where(a => a.EmployeeName.ToLower().Contains(filterCondition.ToLower()));
                 }
 
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     users1 = users1.Where(a => a.EmployeeName.ToLower().Contains(filterCondition.ToLower()));
                 }

@@ -182,9 +182,8 @@ namespace LORLARIA.Data
                 // set here.
                 var expression = (IQueryable<TM_Status>)_db.TM_Status
                      .Where(TMS => TMS.ID_BusinessVerticals == businessVerticalId).OrderBy(TMS => TMS.ID);
-                // filterCondition must not be null, since Trim is called on it before the
-                // emptiness check.
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                // A null, empty or blank filterCondition applies no text filter.
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     expression = expression.Where(a => a.ComponentType.ToLower().Contains(filterCondition.ToLower())
                                                 || a.Description.ToLower().Contains(filterCondition.ToLower()));

@@ -17,10 +17,10 @@ namespace LORLARIA.Data
                                 on EB.EmployeeId equals CU.EmployeeId_CH_tblEmployeeBasics
                             where EB.IsActive == true && CU.ClientID_CH_tblClientBasic == clientId
                             select EB;
-                // filterCondition must not be null, since Trim is called on it; a blank or
-                // whitespace-only value means no text filter. The untrimmed value is what gets
-                // matched, so surrounding spaces in a non-blank filter stay part of the search.
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                // A null, blank or whitespace-only filterCondition means no text filter. The
+                // untrimmed value is what gets matched, so surrounding spaces in a non-blank filter
+                // stay part of the search.
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     // Both sides are lowered so the match is case-insensitive regardless of
                     // database collation.
@@ -56,7 +56,7 @@ namespace LORLARIA.Data
             using (pidevEntities db = new pidevEntities())
             {
                 var model = from ET in db.PI_EntityType where ET.ClientID == clientId select ET;
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -92,7 +92,7 @@ namespace LORLARIA.Data
                 {
                     model = model.Where(a => a.ID_PI_EntityType == parentId);
                 }
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.Name.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -130,7 +130,7 @@ namespace LORLARIA.Data
                 {
                     model = model.Where(a => a.ID_PI_EntityType == parentId);
                 }
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.NIF.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -158,7 +158,7 @@ namespace LORLARIA.Data
                             where ET.ClientID == clientId
                                     && ET.EntityType == "C"
                             select ET;
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -203,7 +203,7 @@ namespace LORLARIA.Data
                 // The access filter is applied after the branch so it restricts both the
                 // brand-linked and the client-wide entity query.
                 model = ApplyUserEntityAccess(model, userId);
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.Name.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -239,7 +239,7 @@ namespace LORLARIA.Data
                 {
                     model = model.Where(a => a.ID_PI_Entity == parentId);
                 }
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.NIF.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -264,7 +264,7 @@ namespace LORLARIA.Data
                 // Countries are client-specific rows; the country code is returned as
                 // SubDescription alongside the name.
                 var model = from CN in db.CH_tblMastCountry where CN.ClientID == clientId select CN;
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -292,7 +292,7 @@ namespace LORLARIA.Data
             using (pidevEntities db = new pidevEntities())
             {
                 var model = from RE in db.CH_tblMastRegions where RE.ClientID == clientId select RE;
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
                 }

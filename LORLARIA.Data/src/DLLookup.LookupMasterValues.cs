@@ -35,7 +35,7 @@ namespace LORLARIA.Data
                 else
                     availableServiceTypes = availableServiceTypes.Where(a => !a.P.ID_AttributesFamily.HasValue);
                 // A filter of only whitespace is treated as no filter.
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     // Both sides are lowered, so the match ignores case.
                     availableServiceTypes = availableServiceTypes.Where(a => a.P.Description.ToLower().Contains(filterCondition.ToLower()));

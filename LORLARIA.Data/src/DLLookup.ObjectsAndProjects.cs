@@ -7,9 +7,9 @@ namespace LORLARIA.Data
 {
     /// <summary>
     /// The paged lookups of employees, entities, objects, projects and products, and the asset and
-    /// contract grids. Like the other lookups, filterCondition must not be null, a blank filter
-    /// means no text filter, recordCount is the total of the matches before paging and pageIndex
-    /// is zero-based.
+    /// contract grids. Like the other lookups, a null or blank filterCondition means
+    /// no text filter, recordCount is the total of the matches before paging and pageIndex is
+    /// zero-based.
     /// </summary>
     public partial class DLLookup : IDLLookup
     {
@@ -35,7 +35,7 @@ namespace LORLARIA.Data
                 {
                     model = model.Where(a => db.PI_EmployeeOrgHierarchy.Any(EO => EO.EmployeeId_ch_tblEmployeeBasics == a.EmployeeId && EO.ID_PI_OrgHierarchy == pParentID1));
                 }
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.EmployeeName.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -66,7 +66,7 @@ namespace LORLARIA.Data
                             && db.PI_EntityProduct.Any(EP => EP.ID_PI_Entity == EN.ID && (pParentID <= 0 || EP.PIServiceTypeId_PI_TblMasterServiceType == pParentID))
                             select EN;
                 model = ApplyUserEntityAccess(model, userId);
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.Name.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -98,7 +98,7 @@ namespace LORLARIA.Data
                 {
                     model = model.Where(a => a.ID_PI_Entity == parentId);
                 }
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.NameofEstablishment.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -134,7 +134,7 @@ namespace LORLARIA.Data
                 {
                     model = model.Where(a => a.EntityId_PI_Entity == parentId1);
                 }
-                if (!string.IsNullOrEmpty(FilterCondition.Trim()))
+                if (!string.IsNullOrEmpty(FilterCondition?.Trim()))
                 {
                     model = model.Where(a => a.ProjectCode.ToLower().Contains(FilterCondition.ToLower()));
                 }
@@ -161,7 +161,7 @@ namespace LORLARIA.Data
                 var model = from PO in db.CH_tblProjectObjects
                             where PO.ProjectId == ParentID && PO.IsDeleted == false && PO.EstablishmentID != null
                             select PO;
-                if (!string.IsNullOrEmpty(FilterCondition.Trim()))
+                if (!string.IsNullOrEmpty(FilterCondition?.Trim()))
                 {
                     model = model.Where(a => a.ObjectName.ToLower().Contains(FilterCondition.ToLower()));
                 }
@@ -201,7 +201,7 @@ namespace LORLARIA.Data
                 {
                     model = model.Where(a => a.NaturezaId_CH_tblMastNatureza == objectTypeId);
                 }
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.NameofEstablishment.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -251,7 +251,7 @@ namespace LORLARIA.Data
                             where ES.IsDeleted == false && ES.ID_PI_Cluster == ParentID
                             select ES;
                 model = ApplyUserObjectAccess(model, userId);
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.NameofEstablishment.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -279,7 +279,7 @@ namespace LORLARIA.Data
                              where EP.ID_PI_Entity == parentId && P.ClientID_CH_tblClientBasic == clientId
                              && entityContext.CH_tblEmployeeServices.Any(ES => ES.EmployeeId == userId && ES.ID_PI_TblMasterServiceType == P.PIServiceTypeId)
                              select new { P, EP });
-                if (!String.IsNullOrEmpty(filterCondition.Trim()))
+                if (!String.IsNullOrEmpty(filterCondition?.Trim()))
                     query = query.Where(a => a.P.Description.ToLower().Contains(filterCondition.ToLower()));
                 recordCount = query.Count();
                 return query.OrderBy(a => a.P.Description)
@@ -307,7 +307,7 @@ namespace LORLARIA.Data
                              where ES.EmployeeId == userId && P.ClientID_CH_tblClientBasic == clientId && (P.IsTaskProduct == null || P.IsTaskProduct == false)
                              orderby P.Description
                              select new { P, ES });
-                if (!String.IsNullOrEmpty(filterCondition.Trim()))
+                if (!String.IsNullOrEmpty(filterCondition?.Trim()))
                     query = query.Where(a => a.P.Description.ToLower().Contains(filterCondition.ToLower()));
                 recordCount = query.LongCount();
                 return query.Skip(pageIndex * pageSize).Take(pageSize)
@@ -334,7 +334,7 @@ namespace LORLARIA.Data
                             join PB in db.CH_tblProjectBasics on PO.ProjectId equals PB.ProjectId
                             where PO.EstablishmentID == parentId && PB.ClientId == clientId && AG.Code != null
                             select AG;
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.Code.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -386,7 +386,7 @@ namespace LORLARIA.Data
                 {
                     model = model.Where(a => a.ID_PI_EntityType == parentId);
                 }
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.Name.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -413,7 +413,7 @@ namespace LORLARIA.Data
                              join EP in entityContext.PI_EntityProduct on P.PIServiceTypeId equals EP.PIServiceTypeId_PI_TblMasterServiceType
                              where P.ClientID_CH_tblClientBasic == clientId && (pParentID <= 0 || EP.ID_PI_Entity == pParentID)
                              select new { P, EP });
-                if (!String.IsNullOrEmpty(filterCondition.Trim()))
+                if (!String.IsNullOrEmpty(filterCondition?.Trim()))
                     query = query.Where(a => a.P.Description.ToLower().Contains(filterCondition.ToLower()));
                 var products = query.Select(a => new Lookup()
                 {
@@ -659,7 +659,7 @@ namespace LORLARIA.Data
                 {
                     model = model.Where(a => a.ParentId == null);
                 }
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     model = model.Where(a => a.NameofEstablishment.ToLower().Contains(filterCondition.ToLower()));
                 }

@@ -30,10 +30,10 @@ namespace LORLARIA.Data
             using (pidevEntities context = new pidevEntities())
             {
                 var data = context.PI_PostalCode.Where(PC => PC.ClientID == ClientId);
-                // FilterCondition must not be null, since Trim is called on it directly. A filter
-                // that is only whitespace applies no filtering. A non-blank filter is matched
-                // untrimmed, so its surrounding spaces are kept in the search.
-                if (!string.IsNullOrEmpty(FilterCondition.Trim()))
+                // A FilterCondition that is null or only whitespace applies no filtering. A
+                // non-blank filter is matched untrimmed, so its surrounding spaces are kept in the
+                // search.
+                if (!string.IsNullOrEmpty(FilterCondition?.Trim()))
                 {
                     // Both sides are lowered so the match ignores case in the translated SQL
                     // query, whatever the database collation is.
@@ -90,7 +90,7 @@ namespace LORLARIA.Data
                     resultQuery = context.CH_tblMastNatureza.Join(context.PI_ObjectGroupObjectTypes, NT => NT.NaturezaId, OGOT => OGOT.ID_CH_tblMastNatureza, (NT, OGOT) => new { NT, OGOT }).Where(o => o.OGOT.ID_PI_ObjectGroup == parentId && o.NT.ClientID == clientId && o.NT.IsActive == true).Select(o => o.NT);
                 }
 
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     // The filter is applied after the parent restriction, so it narrows whichever
                     // of the two sets was chosen above.
@@ -110,7 +110,7 @@ namespace LORLARIA.Data
             using (pidevEntities context = new pidevEntities())
             {
                 var data = context.LocationMasters.Select(RI => RI);
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     data = data.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -134,7 +134,7 @@ namespace LORLARIA.Data
                 // Only rigs whose location matches parentId are returned. An id with no rigs
                 // yields an empty list and a count of 0.
                 var data = context.RigMasters.Where(RI => RI.ID_LocationMaster == parentId);
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     data = data.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
                 }
@@ -157,7 +157,7 @@ namespace LORLARIA.Data
             {
                 // Distinct is applied to whole entity rows before filtering and counting.
                 var data = context.PI_ObjectCategory.Select(OC => OC).Distinct();
-                if (!string.IsNullOrEmpty(FilterCondition.Trim()))
+                if (!string.IsNullOrEmpty(FilterCondition?.Trim()))
                 {
                     data = data.Where(a => a.Description.ToLower().Contains(FilterCondition.ToLower()));
                 }
@@ -179,7 +179,7 @@ namespace LORLARIA.Data
             using (pidevEntities context = new pidevEntities())
             {
                 var data = context.PI_ObjectSubCategory.Where(OSB => OSB.ID_PI_ObjectCategory == ParentID).Distinct();
-                if (!string.IsNullOrEmpty(FilterCondition.Trim()))
+                if (!string.IsNullOrEmpty(FilterCondition?.Trim()))
                 {
                     data = data.Where(a => a.Description.ToLower().Contains(FilterCondition.ToLower()));
                 }
@@ -206,7 +206,7 @@ namespace LORLARIA.Data
             using (pidevEntities context = new pidevEntities())
             {
                 var data = context.RepeatQuestionsGroups.Select(RG => RG).Distinct();
-                if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                 {
                     data = data.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()));
                 }

@@ -206,9 +206,9 @@ namespace LORLARIA.Data
                     var query_results = objEntity.PI_Establishment.Where(ES => ES.ID_PI_Entity == entityId && ES.IsDeleted == false);
 
                     // The filter is matched case-insensitively against the name or the tax number,
-                    // with each value lowered on both sides. A null filterCondition throws here,
-                    // while an empty or blank one skips the filter.
-                    if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                    // with each value lowered on both sides. A null, empty or blank
+                    // filterCondition skips the filter.
+                    if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                     {
                         query_results = query_results.Where(a => (a.NameofEstablishment.ToLower().Contains(filterCondition.ToLower())
                                                               || a.NIF.ToLower().Contains(filterCondition.ToLower())

@@ -81,9 +81,8 @@ namespace LORLARIA.Data
                                   where PR.ClientID_CH_tblClientBasic == clientId && EP.EmployeeId == loginUserId
                                   select PR);
 
-                    // filterCondition must not be null because Trim is called on it. Text that is
-                    // empty or only spaces applies no filter.
-                    if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                    // A filterCondition that is null, empty or only spaces applies no filter.
+                    if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                     {
                         // Both sides are lower-cased, so the match ignores case. A row is kept
                         // when either its description or its product code contains the text.
@@ -197,7 +196,7 @@ namespace LORLARIA.Data
                                       where PR.ClientID_CH_tblClientBasic == clientId && EP.EmployeeId == technicianId
                                       select PR);
 
-                        if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                        if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                         {
                             result = result.Where(a => a.Description.ToLower().Contains(filterCondition.ToLower()) || a.ProductCode.ToLower().Contains(filterCondition.ToLower()));
                         }
@@ -280,7 +279,7 @@ namespace LORLARIA.Data
                                    ES = s.ES
                                });
 
-                    if (!string.IsNullOrEmpty(filterCondition.Trim()))
+                    if (!string.IsNullOrEmpty(filterCondition?.Trim()))
                     {
                         dbTable = dbTable.Where(a => a.PR.Description.ToLower().Contains(filterCondition.ToLower()) || a.PR.ProductCode.ToLower().Contains(filterCondition.ToLower()));
                     }

@@ -111,13 +111,15 @@ namespace LORLARIA.Tests
         }
 
         [Fact]
-        public void TheObservationListReachesTheDatabaseConnection()
+        public void TheObservationListAndAnUnfilteredStatusLookupReachTheDatabaseConnection()
         {
             long count = 0;
             var fault = Record.Exception(() => new DLObservation().GetAllObservationPaging(1, null, 0, 10, "", ref count));
 
             // Nothing listens on the tests' server: the call gets past the model to the connection.
             Assert.IsType<SqlException>(fault.GetBaseException());
+            // A lookup with no filter text at all gets there too.
+            Assert.IsType<SqlException>(Record.Exception(() => new DLLookup().GetAllStatus(1, 1, 1, 0, null, 10, 0, ref count)).GetBaseException());
         }
     }
 }
