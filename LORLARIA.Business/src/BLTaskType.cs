@@ -44,9 +44,8 @@ namespace LORLARIA.Business
 
             if (TaskType.IsDefault.GetValueOrDefault(false))
             {
-                // Called with no vertical or type argument, so clearing the old default is not
-                // limited to this type's business vertical.
-                _IDLTaskType.UpdateExistingDefaultStatus();
+                // Clearing the old default is limited to this type's business vertical.
+                _IDLTaskType.UpdateExistingDefaultStatus(TaskType.ID_BusinessVerticals);
             }
 
             PI_TaskType objTaskType = new PI_TaskType();
@@ -93,7 +92,7 @@ namespace LORLARIA.Business
 
                 if (TaskType.IsDefault.GetValueOrDefault(false))
                 {
-                    _IDLTaskType.UpdateExistingDefaultStatus();
+                    _IDLTaskType.UpdateExistingDefaultStatus(TaskType.ID_BusinessVerticals);
                 }
 
                 PI_TaskType objTaskType = _IDLTaskType.GetTaskTypebyID(TaskType.ID);

@@ -130,14 +130,14 @@ namespace LORLARIA.Data
         /// Updates the existing default status.
         /// </summary>
         /// <returns></returns>
-        public bool UpdateExistingDefaultStatus()
+        public bool UpdateExistingDefaultStatus(long? businessVerticalId)
         {
             List<PI_TaskType> lstStatus = new List<PI_TaskType>();
             using (pidevEntities dbContext = new pidevEntities())
             {
-                // Clears defaults across every vertical, because no vertical filter is applied
-                // here.
-                lstStatus = dbContext.PI_TaskType.Where(a => a.IsDefault == true).ToList();
+                // Clears only the defaults of the given vertical. A null vertical matches only rows
+                // whose vertical is null.
+                lstStatus = dbContext.PI_TaskType.Where(a => a.IsDefault == true && a.ID_BusinessVerticals == businessVerticalId).ToList();
             }
 
             if (lstStatus.Count > 0)

@@ -25,9 +25,9 @@ namespace LORLARIA.Data
         long DeleteData(long ID);
 
         /// <summary>
-        /// Takes no scope, so it clears the default across all task types.
+        /// Clears the default among the task types of one business vertical.
         /// </summary>
-        bool UpdateExistingDefaultStatus();
+        bool UpdateExistingDefaultStatus(long? businessVerticalId);
 
         /// <summary>
         /// Returns true when the task type has dependents.
