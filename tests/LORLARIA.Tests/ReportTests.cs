@@ -128,6 +128,15 @@ namespace LORLARIA.Tests
             }
         }
 
+        [Fact]
+        public void ChecklistCheckBoxesTakeTheirFixedSizeOnly()
+        {
+            var boxes = new[] { RptGeneration.PrintCheckBox("A", true), RptGenerationCM.PrintCheckBox("B", false), RptGenerationEaps.PrintCheckBox("C", true), RptGenerationElevator.PrintCheckBox("D", false) };
+
+            // The schema takes a fixed size or auto-size, not both.
+            Assert.All(boxes, b => Assert.Equal(new[] { "size", "default" }, b.Descendants<CheckBox>().Single().ChildElements.Select(e => e.LocalName)));
+        }
+
         private static string WritePdf(string folder, string name, int pages)
         {
             string path = Path.Combine(folder, name);

@@ -47,7 +47,6 @@ namespace LORLARIA
                 CheckBox checkBox1 = new CheckBox();
                 FormFieldSize formFieldSize1 = new FormFieldSize() { Val = "12" };
 
-                AutomaticallySizeFormField automaticallySizeFormField1 = new AutomaticallySizeFormField();
                 DefaultCheckBoxFormFieldState defaultCheckBoxFormFieldState1;
                 if (pselected == true)
                 {
@@ -57,11 +56,10 @@ namespace LORLARIA
                 {
                     defaultCheckBoxFormFieldState1 = new DefaultCheckBoxFormFieldState() { Val = false };
                 }
-                // The size, auto-size and default-state elements follow the schema order inside
-                // the checkbox element. The default state alone decides whether the box opens
-                // ticked.
+                // The size and default-state elements follow the schema order inside the checkbox
+                // element, which takes a fixed size or auto-size, not both. The default state
+                // alone decides whether the box opens ticked.
                 checkBox1.Append(formFieldSize1);
-                checkBox1.Append(automaticallySizeFormField1);
                 checkBox1.Append(defaultCheckBoxFormFieldState1);
 
                 // The children are appended in the order the WordprocessingML schema lists them

@@ -28,7 +28,6 @@ namespace LORLARIA.WordReport
 
             CheckBox checkBox1 = new CheckBox();
             FormFieldSize formFieldSize1 = new FormFieldSize() { Val = "12" };
-            AutomaticallySizeFormField automaticallySizeFormField1 = new AutomaticallySizeFormField();
             DefaultCheckBoxFormFieldState defaultCheckBoxFormFieldState1;
             // The default state is what Word shows as ticked, so a selected item comes out ticked
             // without any user input.
@@ -40,10 +39,9 @@ namespace LORLARIA.WordReport
             {
                   defaultCheckBoxFormFieldState1 = new DefaultCheckBoxFormFieldState() { Val = false };
             }
-            // The checkbox children are appended in the order the schema expects: size, auto-size,
-            // then default state.
+            // The checkbox children are appended in the order the schema expects: size, then
+            // default state. The schema takes a fixed size or auto-size, not both.
             checkBox1.Append(formFieldSize1);
-            checkBox1.Append(automaticallySizeFormField1);
             checkBox1.Append(defaultCheckBoxFormFieldState1);
 
 

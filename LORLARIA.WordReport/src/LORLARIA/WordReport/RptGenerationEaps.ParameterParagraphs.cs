@@ -300,12 +300,11 @@ namespace LORLARIA.WordReport
             StatusText statusText1 = new StatusText() { Type = InfoTextValues.Text, Val = "Select" };
 
             CheckBox checkBox1 = new CheckBox();
-            // Explicit size value for the box, followed by the auto-size element inside the same
-            // CheckBox.
+            // Explicit size value for the box; the schema takes a fixed size or auto-size, not
+            // both.
             FormFieldSize formFieldSize1 = new FormFieldSize() { Val = "12" };
 
             checkBox1.Append(formFieldSize1);
-            AutomaticallySizeFormField automaticallySizeFormField1 = new AutomaticallySizeFormField();
             DefaultCheckBoxFormFieldState defaultCheckBoxFormFieldState1;
             // pselected only sets the default state, which Word shows as ticked or unticked when
             // the document opens.
@@ -317,7 +316,6 @@ namespace LORLARIA.WordReport
             {
                 defaultCheckBoxFormFieldState1 = new DefaultCheckBoxFormFieldState() { Val = false };
             }
-            checkBox1.Append(automaticallySizeFormField1);
             checkBox1.Append(defaultCheckBoxFormFieldState1);
 
             formFieldData1.Append(formFieldName1);

@@ -251,7 +251,6 @@ namespace LORLARIA.WordReport
             CheckBox checkBox1 = new CheckBox();
             FormFieldSize formFieldSize1 = new FormFieldSize() { Val = "12" };
             checkBox1.Append(new OpenXmlElement[] { formFieldSize1 });
-            AutomaticallySizeFormField automaticallySizeFormField1 = new AutomaticallySizeFormField();
             DefaultCheckBoxFormFieldState defaultCheckBoxFormFieldState1;
             // The default state is what Word displays, because no separate current-state element
             // is written.
@@ -264,8 +263,8 @@ namespace LORLARIA.WordReport
             {
                 defaultCheckBoxFormFieldState1 = new DefaultCheckBoxFormFieldState() { Val = false };
             }
-            // Children are appended in schema order: size, then auto-size, then default state.
-            checkBox1.Append(new OpenXmlElement[] { automaticallySizeFormField1 });
+            // Children are appended in schema order: size, then default state. The schema takes
+            // a fixed size or auto-size, not both.
             checkBox1.Append(new OpenXmlElement[] { defaultCheckBoxFormFieldState1 });
 
             formFieldData1.Append(new OpenXmlElement[] { formFieldName1 });
