@@ -129,6 +129,29 @@ namespace LORLARIA.Tests
         }
 
         [Fact]
+        public void ObservationTablesWithoutHeadingsKeepARowPerRowNumber()
+        {
+            using (var stream = new MemoryStream())
+            using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
+            {
+                var main = document.AddMainDocumentPart();
+                var marker = new Run();
+                main.Document = new Document(new Body(new Paragraph(marker)));
+                main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles(new Style { Type = StyleValues.Paragraph, StyleId = "Normal", Default = true });
+                StyleDataSource.Styles = main.StyleDefinitionsPart;
+                var observations = new[] { "1a", "1b", "2c" }.Select(o => new BlExeObservation { dbRowNumber = o[0] - '0', dbObservationText = o }).ToList();
+                var answers = new List<BLAnswerSet> { new BLAnswerSet { dbQuestionCaption = "", LstObservationHeader = new List<BlExeObservation>(), LstObservationSet = observations } };
+
+                RptGenerationCM.CheckListExecutionMultipleObservationPrinting(marker, answers, "");
+                RptGeneration.CheckListExecutionMultipleObservationPrinting(marker, answers, "");
+
+                var tables = Tables(main.Document.Body);
+                Assert.Equal(2, tables.Count);
+                Assert.All(tables, t => Assert.Equal(new[] { "1a1b", "2c" }, t.Skip(1).Select(r => string.Join("", r))));
+            }
+        }
+
+        [Fact]
         public void ChecklistCheckBoxesTakeTheirFixedSizeOnly()
         {
             var boxes = new[] { RptGeneration.PrintCheckBox("A", true), RptGenerationCM.PrintCheckBox("B", false), RptGenerationEaps.PrintCheckBox("C", true), RptGenerationElevator.PrintCheckBox("D", false) };

@@ -190,6 +190,15 @@ namespace LORLARIA.WordReport
                             colCount = Be.dbRowNumber;
                         }
 
+                        // Without column headers a change of row number closes the current row.
+                        if (i == 0 && colCount != Be.dbRowNumber)
+                        {
+                            table.Append(row);
+                            n = 0;
+                            row = new TableRow();
+                            colCount = Be.dbRowNumber;
+                        }
+
                         // Same row number: the observation becomes the next cell of the current
                         // row.
                         if (colCount == Be.dbRowNumber)

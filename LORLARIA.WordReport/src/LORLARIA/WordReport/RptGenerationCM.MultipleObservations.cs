@@ -130,6 +130,15 @@ namespace LORLARIA.WordReport
                             n = dt.dbRowNumber;
                         }
 
+                        // Without column headings a change of row number closes the current row.
+                        if (ncount == 0 && n != dt.dbRowNumber)
+                        {
+                            table.Append(tr);
+                            m = 0;
+                            tr = new TableRow();
+                            n = dt.dbRowNumber;
+                        }
+
                         if (n == dt.dbRowNumber)
                         {
                             TableCell tc = new TableCell(
@@ -151,7 +160,7 @@ namespace LORLARIA.WordReport
                             // observation. For example, with ncount = 3 and observations (row 1,
                             // a), (row 1, b), (row 2, c): reaching c, m is 2, so one empty cell is
                             // added and m reaches 3. The row is appended, and c opens the next row
-                            // with m = 0. Line 157 then raises m to 1.
+                            // with m = 0. The increment below then raises m to 1.
                             for (mc = m; mc <= ncount - 1; mc++)
                             {
                                 TableCell tc = new TableCell(
