@@ -152,6 +152,31 @@ namespace LORLARIA.Tests
         }
 
         [Fact]
+        public void RiskPyramidsAreBodyTablesWithTheirPropertiesFirst()
+        {
+            using (var stream = new MemoryStream())
+            using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
+            {
+                var main = document.AddMainDocumentPart();
+                var marker = new Run();
+                main.Document = new Document(new Body(new Paragraph(marker)));
+                main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles(new Style { Type = StyleValues.Paragraph, StyleId = "Normal", Default = true });
+                StyleDataSource.Styles = main.StyleDefinitionsPart;
+                var risks = new[] { 2, 1 }.Select(n => new BLCheckListExecution { dbScale = 1, dbRiskCount = n, dbScaleDescription = "Scale" }).ToList();
+
+                RptGeneration.CheckListExecutionDrawPramid(marker, risks);
+                RptGenerationCM.CheckListExecutionDrawPramid(marker, risks);
+                RptGenerationElevator.CheckListExecutionDrawPramid(marker, risks);
+
+                var tables = main.Document.Body.Descendants<Table>().ToList();
+                Assert.Equal(3, tables.Count);
+                Assert.All(tables, t => Assert.IsType<Body>(t.Parent));
+                Assert.All(tables, t => Assert.IsType<TableStyle>(t.GetFirstChild<TableProperties>().FirstChild));
+                Assert.All(tables, t => Assert.IsType<TableCellProperties>(t.Descendants<TableCell>().First().FirstChild));
+            }
+        }
+
+        [Fact]
         public void ChecklistCheckBoxesTakeTheirFixedSizeOnly()
         {
             var boxes = new[] { RptGeneration.PrintCheckBox("A", true), RptGenerationCM.PrintCheckBox("B", false), RptGenerationEaps.PrintCheckBox("C", true), RptGenerationElevator.PrintCheckBox("D", false) };

@@ -46,7 +46,7 @@ namespace LORLARIA.WordReport
             var VerAlign = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             CellProp.Append(GSpan, NoWrap, VerAlign);
 
-            MyCell.Append(CellProp);
+            MyCell.PrependChild(CellProp);
 
             MyRow.Append(MyCell);
 
@@ -111,9 +111,9 @@ namespace LORLARIA.WordReport
                 myAutoDataDataRow.Append(MyAutoDataCell);
             }
             MyTable.Append(myAutoDataDataRow);
-            DespTable.AppendWithoutRun(MyTable);
             // The table is inserted as a sibling before the parent of xElement, not inside
-            // xElement.
+            // xElement, followed by a paragraph that keeps it apart from the next table.
+            xElement.Parent.InsertBeforeSelf(MyTable);
             xElement.Parent.InsertBeforeSelf(DespTable);
             MyTable = null;
             DespTable = null;
@@ -200,7 +200,7 @@ namespace LORLARIA.WordReport
                                 MyTable1.Append(ShowImageRow);
                             }
                             ObservationsLst = new List<string>();
-                            imagesParagraph.AppendWithoutRun(MyTable1);
+                            xElement.Parent.InsertBeforeSelf(MyTable1);
                             xElement.Parent.InsertBeforeSelf(imagesParagraph);
                             ImgCount = 0;
                             // With an odd count above 2, the table for the final row is 4500 wide,
@@ -248,7 +248,7 @@ namespace LORLARIA.WordReport
                     }
                     MyTable1.Append(ShowImageRow);
                 }
-                imagesParagraph.AppendWithoutRun(MyTable1);
+                xElement.Parent.InsertBeforeSelf(MyTable1);
                 xElement.Parent.InsertBeforeSelf(imagesParagraph);
             }
         }

@@ -193,8 +193,9 @@ namespace LORLARIA.WordReport
 
             }
             table11.Append(tableRow12);
-            screenshot_paragraph.AppendWithoutRun(table11);
-            // The table goes before the parent of xElement, not before xElement itself.
+            // The table goes before the parent of xElement, not before xElement itself, followed
+            // by a paragraph that keeps it apart from the next table.
+            xElement.Parent.InsertBeforeSelf(table11);
             xElement.Parent.InsertBeforeSelf(screenshot_paragraph);
             table11 = null;
             screenshot_paragraph = null;
@@ -299,10 +300,10 @@ namespace LORLARIA.WordReport
                                 Screenshot.Append(tr);
                             }
                             CellText = new List<string>();
-                            // Each completed row pair is wrapped in its own paragraph and inserted
-                            // before xElement's parent. A new table and paragraph are started for
-                            // the next row.
-                            Screenshotparagraph.AppendWithoutRun(Screenshot);
+                            // Each completed row pair is inserted before xElement's parent,
+                            // followed by its own paragraph. A new table and paragraph are started
+                            // for the next row.
+                            xElement.Parent.InsertBeforeSelf(Screenshot);
                             xElement.Parent.InsertBeforeSelf(Screenshotparagraph);
                          
                             I = 0;
@@ -340,7 +341,7 @@ namespace LORLARIA.WordReport
                     }
                     Screenshot.Append(tr);
                 }
-                Screenshotparagraph.AppendWithoutRun(Screenshot);
+                xElement.Parent.InsertBeforeSelf(Screenshot);
                 xElement.Parent.InsertBeforeSelf(Screenshotparagraph);
             }
         }

@@ -58,7 +58,6 @@ namespace LORLARIA.WordReport
             // The title cell spans as many grid columns as there are entries in the whole list,
             // not just those on the first scale.
             Word.TableCell trTitle = new Word.TableCell(
-                                               getTextParaMeterHeader(tblCaption, true, false, true),
                                                  new Word.TableCellProperties(
                                                      new GridSpan() { Val = LstRiskScale.Count() },
                                                      new NoWrap(),
@@ -66,7 +65,8 @@ namespace LORLARIA.WordReport
                                                      {
                                                          Val = Word.TableVerticalAlignmentValues.Center
                                                      }
-                                                     )
+                                                     ),
+                                               getTextParaMeterHeader(tblCaption, true, false, true)
                                                  );
 
             tableRow.Append(
@@ -89,7 +89,7 @@ namespace LORLARIA.WordReport
                 Val = pramidTblStyleId
             };
 
-            tableProperties.Append(tableStyle);
+            tableProperties.TableStyle = tableStyle;
 
             table.Append(tableProperties);
             #endregion
@@ -173,8 +173,9 @@ namespace LORLARIA.WordReport
                 trTemp
                 );
 
-            paragraph.AppendWithoutRun(table);
-            // The chart goes before the parent of xElement, so that parent must exist.
+            // The chart goes before the parent of xElement, so that parent must exist, followed by
+            // a paragraph that keeps it apart from the next table.
+            xElement.Parent.InsertBeforeSelf(table);
             xElement.Parent.InsertBeforeSelf(paragraph);
             table = null;
             paragraph = null;
@@ -323,7 +324,7 @@ namespace LORLARIA.WordReport
                         }
                         lststr = new List<String>();
 
-                        paragraph.AppendWithoutRun(InnerTable);
+                        xElement.Parent.InsertBeforeSelf(InnerTable);
                         xElement.Parent.InsertBeforeSelf(paragraph);
 
                         iPartCount = 0;
@@ -369,7 +370,7 @@ namespace LORLARIA.WordReport
                     }
                     InnerTable.Append(tableRow);
                 }
-                paragraph.AppendWithoutRun(InnerTable);
+                xElement.Parent.InsertBeforeSelf(InnerTable);
                 xElement.Parent.InsertBeforeSelf(paragraph);
             }
 
