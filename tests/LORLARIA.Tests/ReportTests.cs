@@ -177,12 +177,23 @@ namespace LORLARIA.Tests
         }
 
         [Fact]
-        public void ChecklistCheckBoxesTakeTheirFixedSizeOnly()
+        public void ChecklistCheckBoxesAndHeadersKeepTheirPropertiesInSchemaOrder()
         {
             var boxes = new[] { RptGeneration.PrintCheckBox("A", true), RptGenerationCM.PrintCheckBox("B", false), RptGenerationEaps.PrintCheckBox("C", true), RptGenerationElevator.PrintCheckBox("D", false) };
 
             // The schema takes a fixed size or auto-size, not both.
             Assert.All(boxes, b => Assert.Equal(new[] { "size", "default" }, b.Descendants<CheckBox>().Single().ChildElements.Select(e => e.LocalName)));
+
+            using (var stream = new MemoryStream())
+            using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
+            {
+                var styles = document.AddMainDocumentPart().AddNewPart<StyleDefinitionsPart>();
+                styles.Styles = new Styles(new Style(new StyleRunProperties(new Color { Val = "112233" }, new FontSize { Val = "18" })) { Type = StyleValues.Paragraph, StyleId = "TableHeader" });
+                StyleDataSource.Styles = styles;
+
+                var header = RptGenerationElevator.getTextObsHeader("Head").Descendants<Run>().Single();
+                Assert.Equal(new[] { "b", "color", "sz" }, header.RunProperties.ChildElements.Select(e => e.LocalName));
+            }
         }
 
         private static string WritePdf(string folder, string name, int pages)

@@ -144,15 +144,14 @@ namespace LORLARIA.WordReport
                     }
                 }              
                 // Bold is added even when the style has no run properties. This makes every header
-                // built here bold whenever a header style exists.
+                // built here bold whenever a header style exists. It is set through the Bold
+                // property, so it takes its place ahead of the shading, size and colour above.
                 if (run.RunProperties == null)
                 {
                     run.RunProperties = new RunProperties();
                 }
                 bold = new Bold();
-                run.RunProperties.Append(new OpenXmlElement[] {
-                    bold
-                });
+                run.RunProperties.Bold = bold;
             }
             // The paragraph properties must be appended before the run so they become the first
             // child of the paragraph.
