@@ -128,51 +128,61 @@ namespace LORLARIA.Tests
             }
         }
 
+        /// <summary>
+        /// Gives document a body of one paragraph holding the returned run, and loads its styles
+        /// (Normal, TableGrid and those given) into StyleDataSource.
+        /// </summary>
+        private static Run MarkedBody(WordprocessingDocument document, params Style[] styles)
+        {
+            var main = document.AddMainDocumentPart();
+            var marker = new Run();
+            main.Document = new Document(new Body(new Paragraph(marker)));
+            main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles(new[] { new Style { Type = StyleValues.Paragraph, StyleId = "Normal", Default = true }, new Style { Type = StyleValues.Table, StyleId = "TableGrid" } }.Concat(styles));
+            StyleDataSource.Styles = main.StyleDefinitionsPart;
+            return marker;
+        }
+
         [Fact]
         public void ObservationTablesWithoutHeadingsKeepARowPerRowNumber()
         {
             using (var stream = new MemoryStream())
             using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
             {
-                var main = document.AddMainDocumentPart();
-                var marker = new Run();
-                main.Document = new Document(new Body(new Paragraph(marker)));
-                main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles(new Style { Type = StyleValues.Paragraph, StyleId = "Normal", Default = true });
-                StyleDataSource.Styles = main.StyleDefinitionsPart;
+                var marker = MarkedBody(document);
                 var observations = new[] { "1a", "1b", "2c" }.Select(o => new BlExeObservation { dbRowNumber = o[0] - '0', dbObservationText = o }).ToList();
                 var answers = new List<BLAnswerSet> { new BLAnswerSet { dbQuestionCaption = "", LstObservationHeader = new List<BlExeObservation>(), LstObservationSet = observations } };
 
                 RptGenerationCM.CheckListExecutionMultipleObservationPrinting(marker, answers, "");
                 RptGeneration.CheckListExecutionMultipleObservationPrinting(marker, answers, "");
 
-                var tables = Tables(main.Document.Body);
+                var tables = Tables(document.MainDocumentPart.Document.Body);
                 Assert.Equal(2, tables.Count);
                 Assert.All(tables, t => Assert.Equal(new[] { "1a1b", "2c" }, t.Skip(1).Select(r => string.Join("", r))));
             }
         }
 
         [Fact]
-        public void RiskPyramidsAreBodyTablesWithTheirPropertiesFirst()
+        public void RiskPyramidAndCalculationTablesAreBodyTablesWithPropertiesInSchemaOrder()
         {
             using (var stream = new MemoryStream())
             using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
             {
-                var main = document.AddMainDocumentPart();
-                var marker = new Run();
-                main.Document = new Document(new Body(new Paragraph(marker)));
-                main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles(new Style { Type = StyleValues.Paragraph, StyleId = "Normal", Default = true });
-                StyleDataSource.Styles = main.StyleDefinitionsPart;
+                var marker = MarkedBody(document);
                 var risks = new[] { 2, 1 }.Select(n => new BLCheckListExecution { dbScale = 1, dbRiskCount = n, dbScaleDescription = "Scale" }).ToList();
 
                 RptGeneration.CheckListExecutionDrawPramid(marker, risks);
                 RptGenerationCM.CheckListExecutionDrawPramid(marker, risks);
                 RptGenerationElevator.CheckListExecutionDrawPramid(marker, risks);
+                RptGenerationDefault.CalculationHeaderDescriptionValue(marker, new List<BLExecutionResultHeader>());
+                RptGenerationQuali.CalculationHeaderDescriptionValue(marker, new List<BLExecutionResultHeader>());
+                RptGenerationElevator.CheckListExecutionCalculationPrinting(marker, new List<BLCheckListExecution> { new BLCheckListExecution() }, "G1", "Results");
 
-                var tables = main.Document.Body.Descendants<Table>().ToList();
-                Assert.Equal(3, tables.Count);
+                var tables = document.MainDocumentPart.Document.Body.Descendants<Table>().ToList();
+                Assert.Equal(6, tables.Count);
                 Assert.All(tables, t => Assert.IsType<Body>(t.Parent));
-                Assert.All(tables, t => Assert.IsType<TableStyle>(t.GetFirstChild<TableProperties>().FirstChild));
-                Assert.All(tables, t => Assert.IsType<TableCellProperties>(t.Descendants<TableCell>().First().FirstChild));
+                Assert.All(tables.Take(3), t => Assert.IsType<TableStyle>(t.GetFirstChild<TableProperties>().FirstChild));
+                Assert.All(tables.Take(3), t => Assert.IsType<TableCellProperties>(t.Descendants<TableCell>().First().FirstChild));
+                Assert.All(tables.Skip(3), t => Assert.Equal(new[] { "top", "left", "bottom", "right", "insideH", "insideV" }, t.GetFirstChild<TableProperties>().TableBorders.ChildElements.Select(e => e.LocalName)));
             }
         }
 
@@ -187,9 +197,7 @@ namespace LORLARIA.Tests
             using (var stream = new MemoryStream())
             using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
             {
-                var styles = document.AddMainDocumentPart().AddNewPart<StyleDefinitionsPart>();
-                styles.Styles = new Styles(new Style(new StyleRunProperties(new Color { Val = "112233" }, new FontSize { Val = "18" })) { Type = StyleValues.Paragraph, StyleId = "TableHeader" });
-                StyleDataSource.Styles = styles;
+                MarkedBody(document, new Style(new StyleRunProperties(new Color { Val = "112233" }, new FontSize { Val = "18" })) { Type = StyleValues.Paragraph, StyleId = "TableHeader" });
 
                 var header = RptGenerationElevator.getTextObsHeader("Head").Descendants<Run>().Single();
                 Assert.Equal(new[] { "b", "color", "sz" }, header.RunProperties.ChildElements.Select(e => e.LocalName));

@@ -848,13 +848,13 @@ namespace LORLARIA.WordReport
                                                             Size = 2U,
                                                             Space = 0U
                                                         },
-                                                        new BottomBorder
+                                                        new LeftBorder
                                                         {
                                                             Val = new EnumValue<BorderValues>(BorderValues.Single),
                                                             Size = 2U,
                                                             Space = 0U
                                                         },
-                                                        new LeftBorder
+                                                        new BottomBorder
                                                         {
                                                             Val = new EnumValue<BorderValues>(BorderValues.Single),
                                                             Size = 2U,

@@ -52,13 +52,13 @@ namespace LORLARIA.WordReport
             Size = (UInt32Value) 2U,
             Space = (UInt32Value) 0U
           },
-          (OpenXmlElement) new BottomBorder()
+          (OpenXmlElement) new LeftBorder()
           {
             Val = (EnumValue<BorderValues>) BorderValues.Single,
             Size = (UInt32Value) 2U,
             Space = (UInt32Value) 0U
           },
-          (OpenXmlElement) new LeftBorder()
+          (OpenXmlElement) new BottomBorder()
           {
             Val = (EnumValue<BorderValues>) BorderValues.Single,
             Size = (UInt32Value) 2U,

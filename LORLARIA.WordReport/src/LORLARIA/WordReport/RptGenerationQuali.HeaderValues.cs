@@ -30,8 +30,8 @@ namespace LORLARIA.WordReport
                     new TableBorders(new OpenXmlElement[]
                         {
                              new TopBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
-                            new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
                             new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
+                            new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
                             new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0},
                             new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0},
                             new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0}
