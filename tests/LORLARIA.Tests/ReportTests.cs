@@ -162,7 +162,7 @@ namespace LORLARIA.Tests
         }
 
         [Fact]
-        public void RiskPyramidAndCalculationTablesAreBodyTablesWithPropertiesInSchemaOrder()
+        public void ChecklistTablesAreBodyTablesWithTheirPartsInSchemaPlaces()
         {
             using (var stream = new MemoryStream())
             using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
@@ -176,9 +176,12 @@ namespace LORLARIA.Tests
                 RptGenerationDefault.CalculationHeaderDescriptionValue(marker, new List<BLExecutionResultHeader>());
                 RptGenerationQuali.CalculationHeaderDescriptionValue(marker, new List<BLExecutionResultHeader>());
                 RptGenerationElevator.CheckListExecutionCalculationPrinting(marker, new List<BLCheckListExecution> { new BLCheckListExecution() }, "G1", "Results");
+                RptGenerationQuali.CheckListExecutionCorrectiveList(document, marker, new List<BLCorrectiveActions> { new BLCorrectiveActions { dbCorrectiveDescription = "Fix" } }, new List<BLAnswerSet>(), "2024", "G1");
 
-                var tables = document.MainDocumentPart.Document.Body.Descendants<Table>().ToList();
-                Assert.Equal(6, tables.Count);
+                var body = document.MainDocumentPart.Document.Body;
+                var tables = body.Descendants<Table>().ToList();
+                Assert.Equal(7, tables.Count);
+                Assert.DoesNotContain(body.Descendants<Paragraph>(), p => p.Parent is Paragraph);
                 Assert.All(tables, t => Assert.IsType<Body>(t.Parent));
                 Assert.All(tables.Take(3), t => Assert.IsType<TableStyle>(t.GetFirstChild<TableProperties>().FirstChild));
                 Assert.All(tables.Take(3), t => Assert.IsType<TableCellProperties>(t.Descendants<TableCell>().First().FirstChild));

@@ -104,7 +104,7 @@ namespace LORLARIA.WordReport
                 // example a year of 2023 with refno 3 gives "Ref.ª 2023 - 3". Ten trailing spaces
                 // follow.
                 tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                      new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextParaMeterHeader("Ref.ª " + p_ReportCreationyear + " - " + refno + "".PadLeft(10), true, false)), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa })); tc_pro = new TableCellProperties();
+                      getTextParaMeterHeader("Ref.ª " + p_ReportCreationyear + " - " + refno + "".PadLeft(10), true, false), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa })); tc_pro = new TableCellProperties();
                 tc_pro.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Restart };
                 tc.TableCellProperties = new TableCellProperties();
                 tc.TableCellProperties = tc_pro;
@@ -122,7 +122,7 @@ namespace LORLARIA.WordReport
                 else if (string.IsNullOrEmpty(checkObsList.dbNonConfirmation)) { title = "RECOMENDAÇÕES "; }
                 else { title = "NÃO CONFORMIDADES DETECTADAS "; }
 
-                DocumentFormat.OpenXml.Wordprocessing.TableCell tcTitle = new DocumentFormat.OpenXml.Wordprocessing.TableCell( new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextParaMeterHeader(title + "".PadLeft(10), true, false)), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
+                DocumentFormat.OpenXml.Wordprocessing.TableCell tcTitle = new DocumentFormat.OpenXml.Wordprocessing.TableCell( getTextParaMeterHeader(title + "".PadLeft(10), true, false), new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                 tc_pro2 = new TableCellProperties();
                 tc_pro2.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Restart };
                 tcTitle.TableCellProperties = new TableCellProperties();
@@ -234,7 +234,7 @@ namespace LORLARIA.WordReport
                 // This empty cell is the default when no photo survived the checks. It is replaced
                 // by the photo cell below only if at least one did.
                 tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                    new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails("" + "".PadLeft(10), false, false, false, "")),
+                    getTextObsDetails("" + "".PadLeft(10), false, false, false, ""),
                    new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                 if (imageList != null && imageList.Count > 0)
@@ -268,7 +268,7 @@ namespace LORLARIA.WordReport
                 tc_pro7 = new TableCellProperties();
                 tc_pro7.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Restart };
                 tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                    new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails(defectDescription + "".PadLeft(10), false, false, false, "")),
+                    getTextObsDetails(defectDescription + "".PadLeft(10), false, false, false, ""),
                     new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                 tc.TableCellProperties = new TableCellProperties();
@@ -294,7 +294,7 @@ namespace LORLARIA.WordReport
                 // rows below the description.
                 tc_pro.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Continue };
                 tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                    new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails("" + "".PadLeft(10), false, true, false, "")),
+                    getTextObsDetails("" + "".PadLeft(10), false, true, false, ""),
                     new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                 tc.TableCellProperties = new TableCellProperties();
@@ -342,7 +342,7 @@ namespace LORLARIA.WordReport
                 if (!blMergeRec)
                 {
                     tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                    new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails(Recommeded + "".PadLeft(10), false, false, false, "")),
+                    getTextObsDetails(Recommeded + "".PadLeft(10), false, false, false, ""),
                     new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                 }
                 else
@@ -350,7 +350,7 @@ namespace LORLARIA.WordReport
                       // The header text is written in the bold header style from
                       // getTextParaMeterHeader rather than the body style.
                       tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                      new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextParaMeterHeader(Recommeded + "".PadLeft(10), true, false)),
+                      getTextParaMeterHeader(Recommeded + "".PadLeft(10), true, false),
                       new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                 }
 
@@ -383,7 +383,7 @@ namespace LORLARIA.WordReport
                     tc_pro8.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Continue };
 
                     tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                    new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails("" + "".PadLeft(10), false, true, false, "")),
+                    getTextObsDetails("" + "".PadLeft(10), false, true, false, ""),
                     new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                     tc.TableCellProperties = new TableCellProperties();
@@ -401,7 +401,7 @@ namespace LORLARIA.WordReport
                     tc_pro9.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Restart };
 
                     tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                    new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails(cor.dbCorrectiveDescription + "".PadLeft(10), false, false, false, "")),
+                    getTextObsDetails(cor.dbCorrectiveDescription + "".PadLeft(10), false, false, false, ""),
                     new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                     tc.TableCellProperties = new TableCellProperties();
@@ -439,13 +439,13 @@ namespace LORLARIA.WordReport
                     if (!string.IsNullOrEmpty(checkObsList.dbScaleColor))
                     {
                         tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                        new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails(checkObsList.dbScaleShortText+ "".PadLeft(10), false, true,false, checkObsList.dbScaleColor)),
+                        getTextObsDetails(checkObsList.dbScaleShortText+ "".PadLeft(10), false, true,false, checkObsList.dbScaleColor),
                         new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                     }
                     else
                     {
                         tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                        new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails(checkObsList.dbScaleShortText + "".PadLeft(10), false, true,false,"")),
+                        getTextObsDetails(checkObsList.dbScaleShortText + "".PadLeft(10), false, true,false,""),
                         new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
                     }
 
@@ -476,7 +476,7 @@ namespace LORLARIA.WordReport
                     tc_pro11.VerticalMerge = new VerticalMerge { Val = MergedCellValues.Continue };
 
                     tc = new DocumentFormat.OpenXml.Wordprocessing.TableCell(
-                    new DocumentFormat.OpenXml.Wordprocessing.Paragraph(getTextObsDetails("" + "".PadLeft(10), false, true, false, "")),
+                    getTextObsDetails("" + "".PadLeft(10), false, true, false, ""),
                     new TableCellProperties(new TableCellWidth { Width = "4500", Type = TableWidthUnitValues.Dxa }));
 
                     tc.TableCellProperties = new TableCellProperties();
