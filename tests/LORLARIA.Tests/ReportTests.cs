@@ -550,14 +550,20 @@ namespace LORLARIA.Tests
                     new InspectionAssetDetails { InspectionAssetID = 1, ProducerID = 5, ProducerDescription = "Farm One", AssetCategoryID = 1, CategoryDescription = "Boilers", BrandID = 1, BrandDescription = "Acme", AssetCode = "A1", AssetDescription = "Boiler", AssetLicenseNumber = "L-1", Result = "Pass" },
                     new InspectionAssetDetails { InspectionAssetID = 2, ProducerID = 5, ProducerDescription = "Farm One", AssetCategoryID = 2, CategoryDescription = "Pumps", BrandID = 2, BrandDescription = "Zeta", AssetCode = "A2", AssetDescription = "Pump", Result = "Fail" },
                 };
-                var data = new List<ReportData> { Question("Pressure ok", Answer("Yes", true, asset: 1), Answer("No", true, asset: 2)) };
+                var data = new List<ReportData>
+                {
+                    Question("Pressure ok", Answer("Yes", true, asset: 1), Answer("No", true, asset: 2)),
+                    Question("Notes", new ReportDataAnswers { Description = "Text", IsExecuted = true, IsFreeText = true, InspectionAssetID = 1, Images = new Dictionary<string, string>() }),
+                    // Nothing chosen for the asset: the question is left out, whatever the question before it had.
+                    Question("Valve", Answer("Leaks", true, asset: 2)),
+                };
 
                 new AssetsReport { ReportFile = file, ReportDatasource = data, lstInspectionAssetDetails = assets }.GenerateReport();
 
                 Assert.Equal(new[]
                 {
-                    "Farm One", "Boilers", "Acme", "Boiler - L-1", "Result : Pass", "Pressure ok: Yes",
-                    "Pumps", "Zeta", "Pump", "Result : Fail", "Pressure ok: No", ""
+                    "Farm One", "Boilers", "Acme", "Boiler - L-1", "Result : Pass", "Pressure ok: Yes", "Notes: ",
+                    "Pumps", "Zeta", "Pump", "Result : Fail", "Pressure ok: No", "Valve: Leaks", ""
                 }, BodyTexts(file));
             }
             finally

@@ -119,6 +119,7 @@ namespace LORLARIA.WordReport
                                             var ansCollection = i.Answers.Where(a => a.IsExecuted && a.InspectionAssetID == asset.InspectionAssetID).ToList();
                                             var text = string.Empty;
                                             var percentage = string.Empty;
+                                            hasText = false;
                                             foreach (var reportDataAnswers in ansCollection)
                                             {
                                                 if (reportDataAnswers == null)
@@ -127,9 +128,8 @@ namespace LORLARIA.WordReport
                                                 }
                                                 else
                                                 {
-                                                    // hasText is not reset for each question. Its value
-                                                    // is whatever the last answer processed set it to,
-                                                    // and line 124 reads it.
+                                                    // hasText starts false for each question and holds
+                                                    // what the last answer of this question set it to.
                                                     hasText = reportDataAnswers.IsFreeText;
                                                     // Free-text answers add nothing to the joined text.
                                                     // They can still force the paragraph out through
