@@ -268,7 +268,8 @@ namespace LORLARIA.Tests
                     new Paragraph(new Run(new Text("[#CustomTableWide1_10#] [#CustomTableWide11_0#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })),
                     // Word split this placeholder across two runs.
                     new Paragraph(new Run(new Text("Site: [#Client")), new Run(new Text("Name#]"))),
-                    new Paragraph(new Run(new Text("[#Photos#]")))));
+                    new Paragraph(new Run(new Text("[#Photos#]"))),
+                    new Paragraph(new Run(new Text("Ref [#string[]Refs#] for [#ClientName#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve }))));
                 main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles();
                 var header = main.AddNewPart<HeaderPart>();
                 header.Header = new Header(new Paragraph(new Run(new Text("[#ReportCode#]"))));
@@ -281,6 +282,7 @@ namespace LORLARIA.Tests
                 for (int j = 0; j < 11; j++) wide.Columns.Add("C" + j);
                 for (int i = 0; i < 12; i++) wide.Rows.Add(Enumerable.Range(0, 11).Select(j => (object)("r" + i + "c" + j)).ToArray());
                 var placeholders = new Placeholders();
+                placeholders.Items.Add(new PlaceholdersParam { Name = "[#string[]Refs#]", Text = "A1#B2" });
                 placeholders.Items.Add(new PlaceholdersParam { Name = "[#ClientName#]", Text = "Acme & Sons" });
                 placeholders.Items.Add(new PlaceholdersParam { Name = "[#Remarks#]", Text = " " });
                 placeholders.Items.Add(new PlaceholdersParam { Name = "[#ReportCode#]", Text = "R-7" });
@@ -304,6 +306,8 @@ namespace LORLARIA.Tests
                 Assert.Equal("r1c10 r11c0", texts[3]);
                 // A placeholder the raw XML doesn't hold whole is left, and its paragraph kept.
                 Assert.Equal("Site: [#ClientName#]", texts[4]);
+                // A list placeholder gives a copy of its paragraph per item, with the paragraph's other placeholders filled.
+                Assert.Equal(new[] { "Ref A1 for Acme & Sons", "Ref B2 for Acme & Sons" }, texts.Skip(5));
                 Assert.Equal("R-7", header.Header.InnerText);
                 // A table placeholder's picture column gets a table of its own in the cell, not in the cell's paragraph.
                 Assert.Equal("tc", main.Document.Body.Elements<Table>().Single().Descendants<Table>().Single().Parent.LocalName);

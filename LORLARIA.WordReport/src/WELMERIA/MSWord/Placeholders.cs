@@ -194,7 +194,9 @@ namespace WELMERIA.MSWord
 
             if (!string.IsNullOrEmpty(sourceParagraph.InnerText))
             {
-                foreach (var objPlaceholder in placeholderItems)
+                // List placeholders come last, so their copies carry the other placeholders'
+                // values.
+                foreach (var objPlaceholder in placeholderItems.OrderBy(a => a.Name.Contains("string[]")))
                 {
                     if (string.IsNullOrEmpty(objPlaceholder.Text))
                     {
@@ -205,10 +207,14 @@ namespace WELMERIA.MSWord
                     // Ex id : [#string[]OurReferences#],   ||||||||   Item : item1#item2#item3
                     if (objPlaceholder.Name.Contains("string[]") && sourceParagraph.InnerText.ToLower().Contains(objPlaceholder.Name.ToLower()))
                     {
-                        // Each '#'-separated item becomes its own copy of the paragraph, placed
-                        // before the source, and the source is then removed by the caller. "a#b#c"
-                        // yields three paragraphs.
-                        CloneLinesWithStyle(sourceParagraph, objPlaceholder, ref changed,DefaultPrintValue);
+                        // Each '#'-separated item becomes its own copy of the paragraph as replaced
+                        // so far, placed before the source, and the source is then removed by the
+                        // caller. "a#b#c" yields three paragraphs, and no other copy is inserted.
+                        var replaced = new Paragraph(outerxml);
+                        parent.InsertBefore(replaced, sourceParagraph);
+                        CloneLinesWithStyle(replaced, objPlaceholder, ref changed,DefaultPrintValue);
+                        replaced.Remove();
+                        outerxml = sourceParagraph.OuterXml;
                     }
                     else
                     {
