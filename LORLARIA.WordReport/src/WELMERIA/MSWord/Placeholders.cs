@@ -139,9 +139,8 @@ namespace WELMERIA.MSWord
             {
                 foreach (var headerPart in wordDocument.MainDocumentPart.HeaderParts)
                 {
-                    // The text node must hold the whole placeholder, and the entire node text is
-                    // replaced, not just the placeholder inside it. Any surrounding text in that
-                    // node is lost.
+                    // The text node must hold the whole placeholder. Only the placeholder inside
+                    // it is replaced, so any surrounding text in that node is kept.
                     foreach (var text in headerPart.Header.Descendants<Text>().Where(x => x.Text.Contains(placeholder.Name)).ToList())
                     {
                         // Placeholder text is overwritten with the default here, so later passes
@@ -150,7 +149,7 @@ namespace WELMERIA.MSWord
                         {
                             placeholder.Text = DefaultPrintValue;
                         }
-                        text.Text = placeholder.Text;
+                        text.Text = text.Text.Replace(placeholder.Name, placeholder.Text);
                     }
                 }
             }
@@ -172,7 +171,7 @@ namespace WELMERIA.MSWord
                         {
                             placeholder.Text = DefaultPrintValue;
                         }
-                        text.Text = placeholder.Text;
+                        text.Text = text.Text.Replace(placeholder.Name, placeholder.Text);
                     }
                 }
             }
