@@ -272,7 +272,7 @@ namespace LORLARIA.Tests
                     new Paragraph(new Run(new Text("Ref [#string[]Refs#] for [#ClientName#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve }))));
                 main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles();
                 var header = main.AddNewPart<HeaderPart>();
-                header.Header = new Header(new Paragraph(new Run(new Text("Code [#ReportCode#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })));
+                header.Header = new Header(new Paragraph(new Run(new Text("Code [#ReportCode#] of [#ClientName#]") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })));
                 var footer = main.AddNewPart<FooterPart>();
                 footer.Footer = new Footer(new Paragraph(new Run(new Text("Code [#ReportCode#].") { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve })));
 
@@ -310,8 +310,8 @@ namespace LORLARIA.Tests
                 Assert.Equal("Site: [#ClientName#]", texts[4]);
                 // A list placeholder gives a copy of its paragraph per item, with the paragraph's other placeholders filled.
                 Assert.Equal(new[] { "Ref A1 for Acme & Sons", "Ref B2 for Acme & Sons" }, texts.Skip(5));
-                // Header and footer text around a placeholder is kept.
-                Assert.Equal("Code R-7", header.Header.InnerText);
+                // Header and footer text around a placeholder is kept; a value also filled in the body shows as given.
+                Assert.Equal("Code R-7 of Acme & Sons", header.Header.InnerText);
                 Assert.Equal("Code R-7.", footer.Footer.InnerText);
                 // A table placeholder's picture column gets a table of its own in the cell, not in the cell's paragraph.
                 Assert.Equal("tc", main.Document.Body.Elements<Table>().Single().Descendants<Table>().Single().Parent.LocalName);

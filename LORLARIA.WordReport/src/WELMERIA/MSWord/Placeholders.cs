@@ -221,14 +221,14 @@ namespace WELMERIA.MSWord
                         {
                             if (sourceParagraph.InnerText.ToLower().Contains(objPlaceholder.Name.ToLower()))
                             {
-                                objPlaceholder.Text = ReplaceAmbersandSymbol(objPlaceholder.Text);
-
                                 if (string.IsNullOrEmpty(objPlaceholder.Text.Trim()))
                                 {
                                     objPlaceholder.Text = DefaultPrintValue;
                                 }
 
-                                string phValue = objPlaceholder.Text;
+                                // Only the value spliced into the XML is escaped; the placeholder
+                                // keeps its text for the header and footer passes.
+                                string phValue = ReplaceAmbersandSymbol(objPlaceholder.Text);
 
                                 ParsePlaceholder(objPlaceholder.Name, ref phValue);
 
