@@ -41,6 +41,8 @@ namespace LORLARIA.Tests
                         {
                             if (operands.Last().ToString() == "Tj")
                                 text.AppendLine(((PdfString)operands[0]).ToUnicodeString());
+                            if (operands.Last().ToString() == "Do")
+                                text.AppendLine("<image>");
                         }
                     }
                 }
@@ -137,30 +139,59 @@ namespace LORLARIA.Tests
             Assert.DoesNotContain("Cracks", text);
         }
 
+        /// <summary>Runs the gas report in an application domain whose configuration sets DocumentFileLocation, where its answers' photos are.</summary>
+        public class GasHost : MarshalByRefObject
+        {
+            public string Generate(string folder)
+            {
+                Directory.CreateDirectory(Path.Combine(folder, "Images", "Execution"));
+                foreach (string name in new[] { "lit.png", "flame.png" })
+                    File.WriteAllBytes(Path.Combine(folder, "Images", "Execution", name), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="));
+                var data = new DataSourceforGasReport
+                {
+                    dbScheduleCode = "G-7", dbResult = "A",
+                    dbCriticalQuestions = new List<QuestionAnswerDetails>(), dbNonCriticalQuestions = new List<QuestionAnswerDetails>(),
+                    dbApplianceList = { new Appliance { ApplianceName = "Boiler", Brand = "Vulcano", Model = "V-10", Type = "Wall" }, new Appliance { ApplianceName = "Cooker", Brand = "Teka", Model = "CK-20", Type = "Hob" } },
+                    dbRecommendations = new List<Recommendations> { new Recommendations { GroupName = "Safety", RecommendationName = new List<string> { "Fit a detector", "Clean the flue" } } },
+                };
+                var burner = Item("Q", "Burner", Answer("Lit", true), Answer("Blue flame", true));
+                burner.Answers[0].Images.Add("lit.png", "");
+                burner.Answers[1].Images.Add("flame.png", "");
+                var report = new GasPDFReport(data)
+                {
+                    ReportDatasource = new List<ReportData>
+                    {
+                        Item("L", "Ventilation"),
+                        Item("Q", "Air inlet", Answer("Blocked", false), Answer("Clear", true)),
+                        Item("Q", "Flue", Answer("Sealed", true)),
+                        burner,
+                    }
+                };
+                return Run(report.Create);
+            }
+        }
+
         [Fact]
         public void GasPdfPrintsEveryApplianceTheExecutedAnswerAndRecommendations()
         {
-            var data = new DataSourceforGasReport
+            string folder = ReportTests.TempFolder();
+            AppDomain domain;
+            var host = ReportTests.InDomainWithDocumentFileLocation<GasHost>(folder, out domain);
+            try
             {
-                dbScheduleCode = "G-7", dbResult = "A",
-                dbCriticalQuestions = new List<QuestionAnswerDetails>(), dbNonCriticalQuestions = new List<QuestionAnswerDetails>(),
-                dbApplianceList = { new Appliance { ApplianceName = "Boiler", Brand = "Vulcano", Model = "V-10", Type = "Wall" }, new Appliance { ApplianceName = "Cooker", Brand = "Teka", Model = "CK-20", Type = "Hob" } },
-                dbRecommendations = new List<Recommendations> { new Recommendations { GroupName = "Safety", RecommendationName = new List<string> { "Fit a detector", "Clean the flue" } } },
-            };
-            var report = new GasPDFReport(data)
+                string text = host.Generate(folder);
+
+                foreach (string expected in new[] { "Nº : G-7", "Inspecção Aprovado", "V-10", "Cooker", "CK-20", "Hob", "-Fit a detector", "-Clean the flue", "Ventilation", "Air inlet : Clear", "Flue : Sealed" })
+                    Assert.Contains(expected, text);
+                // Each answer's photo is shown once, not again after every later answer.
+                string burner = text.Substring(text.IndexOf("Burner"), text.IndexOf("Assinaturas") - text.IndexOf("Burner"));
+                Assert.Equal(2, burner.Split('\n').Count(line => line.Trim() == "<image>"));
+            }
+            finally
             {
-                ReportDatasource = new List<ReportData>
-                {
-                    Item("L", "Ventilation"),
-                    Item("Q", "Air inlet", Answer("Blocked", false), Answer("Clear", true)),
-                    Item("Q", "Flue", Answer("Sealed", true)),
-                }
-            };
-
-            string text = Run(report.Create);
-
-            foreach (string expected in new[] { "Nº : G-7", "Inspecção Aprovado", "V-10", "Cooker", "CK-20", "Hob", "-Fit a detector", "-Clean the flue", "Ventilation", "Air inlet : Clear", "Flue : Sealed" })
-                Assert.Contains(expected, text);
+                AppDomain.Unload(domain);
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]

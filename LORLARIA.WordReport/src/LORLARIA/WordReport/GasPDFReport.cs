@@ -1241,6 +1241,7 @@ namespace LORLARIA.WordReport
                 if (imageRows.Count > 0)
                 {
                     rows.AddRange(imageRows);
+                    imageRows.Clear();
                 }
             }
 
@@ -1351,6 +1352,7 @@ namespace LORLARIA.WordReport
                 if (imageRows.Count > 0)
                 {
                     rows.AddRange(imageRows);
+                    imageRows.Clear();
                 }
             }
 
