@@ -104,6 +104,32 @@ namespace LORLARIA.Tests
         }
 
         [Fact]
+        public void ContentControlsTakeTheirValuesInTheRunControlTitledByTheTagOrElseAsAParagraph()
+        {
+            using (var stream = new MemoryStream())
+            using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
+            {
+                var main = document.AddMainDocumentPart();
+                var field = new SdtRun(new SdtProperties(new SdtAlias { Val = "Client" }, new Tag { Val = "Client" }), new SdtContentRun(new Run(new Text("Click here"))));
+                var block = new SdtBlock(new SdtProperties(new Tag { Val = "Site" }), new SdtContentBlock(new Paragraph()));
+                main.Document = new Document(new Body(new Paragraph(field), block));
+                var styles = main.AddNewPart<StyleDefinitionsPart>();
+                styles.Styles = new Styles(new Style { Type = StyleValues.Paragraph, StyleId = "Normal", Default = true });
+                StyleDataSource.Styles = styles;
+
+                new WELMERIA.MSWord.ContentControls().FindAndUpdateContentControlValue(document, new List<WELMERIA.MSWord.ContentControlDataSource>
+                {
+                    new WELMERIA.MSWord.ContentControlDataSource { Name = "Client", Value = "Acme" },
+                    new WELMERIA.MSWord.ContentControlDataSource { Name = "Site", Value = "North" },
+                });
+
+                // The run control's value replaces its text; the block control gets a paragraph.
+                Assert.Equal("Acme", field.InnerText);
+                Assert.Equal("NORTH", block.InnerText);
+            }
+        }
+
+        [Fact]
         public void ElevatorCalculationTableCellsLeadWithTheirOwnCellPropertiesAndWidths()
         {
             using (var stream = new MemoryStream())

@@ -44,8 +44,8 @@ namespace WELMERIA.MSWord
                         && matchedRowToUpdateContentControl.Value != "01-01-1900"
                         && matchedRowToUpdateContentControl.Value.ToString().Trim() != "0:0")
                     {
-                        // The Aliases (title) of each run control is matched against the Tag
-                        // value, so a control fills only when its title equals its tag.
+                        // The alias (w:alias, the title) of each run control is matched against
+                        // the Tag value, so a control fills only when its title equals its tag.
                         if (populate_run_control(document, taggedContentControl.TagName, matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim()) == 0)
                         {
                             // When no run-level control carries the alias, a new paragraph is
@@ -71,9 +71,9 @@ namespace WELMERIA.MSWord
 
                             // Only run controls in this same footer are searched, so a tag
                             // repeated in another footer is filled on that footer's own pass.
-                            IEnumerable<SdtRun> contentControlsFooter = f.Footer.Descendants<SdtRun>().Where(s => s.SdtProperties.GetFirstChild<Aliases>() != null
-                                    && s.SdtProperties.GetFirstChild<Aliases>().Val != null
-                                    && s.SdtProperties.GetFirstChild<Aliases>().Val.Value.ToString().Trim() == taggedContentControl.TagName.ToString().Trim());
+                            IEnumerable<SdtRun> contentControlsFooter = f.Footer.Descendants<SdtRun>().Where(s => s.SdtProperties.GetFirstChild<SdtAlias>() != null
+                                    && s.SdtProperties.GetFirstChild<SdtAlias>().Val != null
+                                    && s.SdtProperties.GetFirstChild<SdtAlias>().Val.Value.ToString().Trim() == taggedContentControl.TagName.ToString().Trim());
                             // A return of zero means no run control in this footer has the alias.
                             if (populate_run_control_Footer(document, taggedContentControl.TagName, matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim(), contentControlsFooter) == 0)
                             {
@@ -100,9 +100,9 @@ namespace WELMERIA.MSWord
                             && matchedRowToUpdateContentControl.Value.ToString().Trim() != "0:0")
                         {
                             // Same lookup as for footers, scoped to this header part.
-                            IEnumerable<SdtRun> contentControlsFooter = h.Header.Descendants<SdtRun>().Where(s => s.SdtProperties.GetFirstChild<Aliases>() != null
-                                    && s.SdtProperties.GetFirstChild<Aliases>().Val != null
-                                    && s.SdtProperties.GetFirstChild<Aliases>().Val.Value.ToString().Trim() == taggedContentControl.TagName.ToString().Trim());
+                            IEnumerable<SdtRun> contentControlsFooter = h.Header.Descendants<SdtRun>().Where(s => s.SdtProperties.GetFirstChild<SdtAlias>() != null
+                                    && s.SdtProperties.GetFirstChild<SdtAlias>().Val != null
+                                    && s.SdtProperties.GetFirstChild<SdtAlias>().Val.Value.ToString().Trim() == taggedContentControl.TagName.ToString().Trim());
 
                             if (populate_run_control_Footer(document, taggedContentControl.TagName, matchedRowToUpdateContentControl.Value.Replace("&amp;", "&"), taggedContentControl.TagName.ToString().Trim(), contentControlsFooter) == 0)
                             {
@@ -154,9 +154,9 @@ namespace WELMERIA.MSWord
         private int populate_run_control(WordprocessingDocument wordDoc, string alias, string value, string headerStyle)
         {
 
-            IEnumerable<SdtRun> contentControls = wordDoc.MainDocumentPart.Document.Descendants<SdtRun>().Where(s => s.SdtProperties.GetFirstChild<Aliases>() != null
-                    && s.SdtProperties.GetFirstChild<Aliases>().Val != null
-                    && s.SdtProperties.GetFirstChild<Aliases>().Val.Value.ToString().Trim() == alias.ToString().Trim());
+            IEnumerable<SdtRun> contentControls = wordDoc.MainDocumentPart.Document.Descendants<SdtRun>().Where(s => s.SdtProperties.GetFirstChild<SdtAlias>() != null
+                    && s.SdtProperties.GetFirstChild<SdtAlias>().Val != null
+                    && s.SdtProperties.GetFirstChild<SdtAlias>().Val.Value.ToString().Trim() == alias.ToString().Trim());
             return ApplyContentControlStyle(contentControls, value, headerStyle);
         }
 
