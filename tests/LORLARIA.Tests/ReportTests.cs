@@ -111,8 +111,9 @@ namespace LORLARIA.Tests
             {
                 var main = document.AddMainDocumentPart();
                 var field = new SdtRun(new SdtProperties(new SdtAlias { Val = "Client" }, new Tag { Val = "Client" }), new SdtContentRun(new Run(new Text("Click here"))));
+                var untitled = new SdtRun(new SdtProperties(new Tag { Val = "Code" }), new SdtContentRun());
                 var block = new SdtBlock(new SdtProperties(new Tag { Val = "Site" }), new SdtContentBlock(new Paragraph()));
-                main.Document = new Document(new Body(new Paragraph(field), block));
+                main.Document = new Document(new Body(new Paragraph(field, untitled), block));
                 var styles = main.AddNewPart<StyleDefinitionsPart>();
                 styles.Styles = new Styles(new Style { Type = StyleValues.Paragraph, StyleId = "Normal", Default = true });
                 StyleDataSource.Styles = styles;
@@ -121,11 +122,15 @@ namespace LORLARIA.Tests
                 {
                     new WELMERIA.MSWord.ContentControlDataSource { Name = "Client", Value = "Acme" },
                     new WELMERIA.MSWord.ContentControlDataSource { Name = "Site", Value = "North" },
+                    new WELMERIA.MSWord.ContentControlDataSource { Name = "Code", Value = "c-1" },
                 });
 
-                // The run control's value replaces its text; the block control gets a paragraph.
+                // The titled run control's value replaces its text; the others get a paragraph or its run.
                 Assert.Equal("Acme", field.InnerText);
+                Assert.Equal("C-1", untitled.InnerText);
                 Assert.Equal("NORTH", block.InnerText);
+                // Each value's style sits where its run or paragraph takes it.
+                Assert.Empty(new DocumentFormat.OpenXml.Validation.OpenXmlValidator().Validate(document.Clone()).Select(e => e.Path.XPath));
             }
         }
 

@@ -188,7 +188,7 @@ namespace WELMERIA.MSWord
             }
             SdtContentRun contentRun = control.GetFirstChild<SdtContentRun>();
             if (contentRun != null)
-                contentRun.Append(paragraph.FirstChild.CloneNode(true));
+                contentRun.Append(paragraph.GetFirstChild<Run>().CloneNode(true));
         }
         /// <summary>
         /// The headerStyle string has the form "Style:Format_rest" or "Format_rest". The part
@@ -199,7 +199,7 @@ namespace WELMERIA.MSWord
         /// </summary>
         private int ApplyContentControlStyle(IEnumerable<SdtRun> contentControls, string value, string headerStyle)
         {
-            DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties paragraphProp1 = new DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties();
+            RunProperties paragraphProp1 = new RunProperties();
             string styleId = string.Empty;
             // The query is lazy and is re-evaluated on each Count or First call.
             if (contentControls.Count() != 0)
@@ -213,7 +213,7 @@ namespace WELMERIA.MSWord
                         {
                             string[] multiStyleNames = headerStyle.Split(':');
                             styleId=StyleSource.GetCustomStyleId(multiStyleNames[0].ToString());
-                            ParagraphStyleId paragraphStyleId5 = new ParagraphStyleId() { Val = styleId };
+                            RunStyle paragraphStyleId5 = new RunStyle() { Val = styleId };
                             paragraphProp1.Append(paragraphStyleId5);
 
                            
@@ -228,9 +228,9 @@ namespace WELMERIA.MSWord
                         }
                         else
                             {
-                                // A style without ':' keeps the Normal paragraph style.
+                                // A style without ':' keeps the Normal style.
                                 styleId = StyleDataSource.Normal.StyleId;
-                                ParagraphStyleId paragraphStyleId5 = new ParagraphStyleId() { Val = styleId };
+                                RunStyle paragraphStyleId5 = new RunStyle() { Val = styleId };
                                 paragraphProp1.Append(paragraphStyleId5);
                                 if (headerStyle.Contains('_'))
                                 {
@@ -281,9 +281,9 @@ namespace WELMERIA.MSWord
                         }
 
                        
-                        run5.Append(text1);
-
                         run5.Append(paragraphProp1);
+
+                        run5.Append(text1);
 
                         sdtContentRun1 = new SdtContentRun(run5);
 
@@ -295,10 +295,10 @@ namespace WELMERIA.MSWord
                         // With no style string, the value is upper-cased.
                         Text text1 = new Text(value.ToUpper());
 
-                        ParagraphStyleId paragraphStyleId5 = new ParagraphStyleId() { Val = styleId };
+                        RunStyle paragraphStyleId5 = new RunStyle() { Val = styleId };
                         paragraphProp1.Append(paragraphStyleId5);
-                        run5.Append(text1);
                         run5.Append(paragraphProp1);
+                        run5.Append(text1);
 
                         sdtContentRun1 = new SdtContentRun(run5);
                     }
@@ -340,7 +340,7 @@ namespace WELMERIA.MSWord
                     ParagraphStyleId paragraphStyleId5 = new ParagraphStyleId() { Val = styleId };
                     paragraphProp1.Append(paragraphStyleId5);
                     run5.Append(text1);
-                    run5.Append(paragraphProp1);
+                    paragraph5.Append(paragraphProp1);
                 }
                 else
                 {
@@ -350,7 +350,7 @@ namespace WELMERIA.MSWord
                     ParagraphStyleId paragraphStyleId5 = new ParagraphStyleId() { Val = styleId };
                     paragraphProp1.Append(paragraphStyleId5);
                     run5.Append(text1);
-                    run5.Append(paragraphProp1);
+                    paragraph5.Append(paragraphProp1);
                 }
 
             }
@@ -361,7 +361,7 @@ namespace WELMERIA.MSWord
                 ParagraphStyleId paragraphStyleId5 = new ParagraphStyleId() { Val = styleId };
                 paragraphProp1.Append(paragraphStyleId5);
                 run5.Append(text1);
-                run5.Append(paragraphProp1);
+                paragraph5.Append(paragraphProp1);
             }
 
             
@@ -394,7 +394,7 @@ namespace WELMERIA.MSWord
                     ParagraphStyleId paragraphStyleId5 = new ParagraphStyleId() { Val = styleId };
                     paragraphProp1.Append(paragraphStyleId5);
                     run5.Append(text1);
-                    run5.Append(paragraphProp1);
+                    paragraph5.Append(paragraphProp1);
                 }
                 else
                 {
@@ -404,7 +404,7 @@ namespace WELMERIA.MSWord
                     ParagraphStyleId paragraphStyleId5 = new ParagraphStyleId() { Val = styleId };
                     paragraphProp1.Append(paragraphStyleId5);
                     run5.Append(text1);
-                    run5.Append(paragraphProp1);
+                    paragraph5.Append(paragraphProp1);
                 }
 
             }
@@ -415,7 +415,7 @@ namespace WELMERIA.MSWord
                 ParagraphStyleId paragraphStyleId5 = new ParagraphStyleId() { Val = styleId };
                 paragraphProp1.Append(paragraphStyleId5);
                 run5.Append(text1);
-                run5.Append(paragraphProp1);
+                paragraph5.Append(paragraphProp1);
             }
 
 
