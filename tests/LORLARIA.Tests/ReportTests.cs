@@ -99,6 +99,8 @@ namespace LORLARIA.Tests
                     // Each report classifies by its own rating, not by the average 3 of both.
                     Assert.Equal("Class " + rating, field.InnerText);
                     Assert.IsType<Run>(field.SdtContentRun.Single());
+                    // Headings, the element table and the legend table each sit in the body after the bookmark's paragraph.
+                    Assert.Equal(new[] { "p", "sdt", "sdt", "tbl", "p", "tbl", "p", "p" }, main.Document.Body.ChildElements.Select(e => e.LocalName));
                 }
             }
         }

@@ -41,8 +41,10 @@ namespace LORLARIA.WordReport
                 // is not inserted yet, so controls inside it are not seen.
                 fillElementsRates(document);
                 // The generated content goes directly after the element that holds the bookmark,
-                // not inside it. If there are no rows, the inserted paragraph is empty.
-                parent.InsertAfterSelf(paragraph);
+                // not inside it, in the order produced; the paragraph only gathers it. If there
+                // are no rows, nothing is inserted.
+                foreach (var element in paragraph.Elements().Reverse().ToList())
+                    parent.InsertAfterSelf(element.CloneNode(true));
             }
         }
 
@@ -118,7 +120,7 @@ namespace LORLARIA.WordReport
                     }
                     Paragraph paragraph2 = new Paragraph();
                     paragraph2 = Legend();
-                    bookmarkparagraph.Append(paragraph2);
+                    bookmarkparagraph.Append(paragraph2.Elements().Select(e => e.CloneNode(true)));
                 }
             }
         }
@@ -564,8 +566,9 @@ namespace LORLARIA.WordReport
                 table.Append(thirdRow);
                 table.Append(fourthRow);
 
-                run.Append(table);
-                paragraph.Append(run);
+                // The paragraph only gathers the table and the paragraph that follows it.
+                paragraph.Append(table);
+                paragraph.Append(new Paragraph(run));
                 
             }
             catch (Exception ex)
