@@ -101,6 +101,8 @@ namespace LORLARIA.Tests
                     Assert.IsType<Run>(field.SdtContentRun.Single());
                     // Headings, the element table and the legend table each sit in the body after the bookmark's paragraph.
                     Assert.Equal(new[] { "p", "sdt", "sdt", "tbl", "p", "tbl", "p", "p" }, main.Document.Body.ChildElements.Select(e => e.LocalName));
+                    // Each cell's paragraph leads with its own properties.
+                    Assert.All(main.Document.Body.Elements<Table>().First().Descendants<Paragraph>(), p => Assert.IsType<ParagraphProperties>(p.FirstChild));
                 }
             }
         }

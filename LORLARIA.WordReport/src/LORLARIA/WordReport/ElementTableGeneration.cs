@@ -345,8 +345,8 @@ namespace LORLARIA.WordReport
 
 
 
-                paragraph1.Append(run1);
                 paragraph1.Append(paragraphProperties1);
+                paragraph1.Append(run1);
 
                 tableCell1.Append(tableCellProperties1);
                 tableCell1.Append(paragraph1);
