@@ -477,14 +477,15 @@ namespace LORLARIA.Business
                     // afterwards they can no longer be found by product.
                     var uiIds = _dlEnterpriseUi.GetIdsFromEnterPrise_UI(Convert.ToInt32(id));
                     _dlEnterpriseUi.DeleteEnterpriseUI(Convert.ToInt32(id));
+                    // A UI row that another product still links to, as when two descriptions map
+                    // to the same name, is kept with its access levels and translation.
+                    var stillLinked = _dlEnterpriseUi.GetAll().Select(ui => ui.ID_WELMERIA_UI).ToList();
 
                     //Delete Additionally
                     var displayNames = new List<string>();
                     foreach (long? uiId in uiIds)
                     {
-                        // A UI row that another product still links to, as when two descriptions
-                        // map to the same name, is kept with its access levels and translation.
-                        if (_dlEnterpriseUi.GetSingle(ui => ui.ID_WELMERIA_UI == uiId) != null) continue;
+                        if (stillLinked.Contains(uiId)) continue;
                         string displayName = _dlWelmeriaUi.GetDisplayNameofWelmeriaUI(uiId);
                         displayNames.Add(displayName);
                         _dlWelmeriaUi.DeleteAccessLevel(uiId);
