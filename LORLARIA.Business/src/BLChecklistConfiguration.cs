@@ -262,7 +262,7 @@ namespace LORLARIA.Business
                     _ChecklistConfiguration = _DLChecklistConfig.GetbyId(objData.ID);
                 }
 
-                _ChecklistConfiguration.Description = _ChecklistConfiguration.Description.Trim();
+                _ChecklistConfiguration.Description = _ChecklistConfiguration.Description?.Trim();
                 _ChecklistConfiguration.ServiceTypeID_CH_tblMastServiceType = _ChecklistConfiguration.ServiceTypeID_CH_tblMastServiceType;
                 _ChecklistConfiguration.ParentId = _ChecklistConfiguration.ParentId;
                 _ChecklistConfiguration.Is_Critical = _ChecklistConfiguration.Is_Critical;

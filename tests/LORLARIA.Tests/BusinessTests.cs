@@ -232,6 +232,34 @@ namespace LORLARIA.Tests
             }
         }
 
+        /// <summary>Saves a formula for a question not saved yet, in an application domain whose DocumentFileLocation is set.</summary>
+        public class ChecklistHost : MarshalByRefObject
+        {
+            public string FormulaFault()
+            {
+                var fault = Record.Exception(() => new BLChecklistConfiguration().SaveFormula(1, 1, 1, 1, new ChecklistConfiguration { ID = 0 }));
+                return fault.GetBaseException().GetType().Name;
+            }
+        }
+
+        [Fact]
+        public void AFormulaOfAQuestionNotSavedYetReachesItsSave()
+        {
+            string folder = ReportTests.TempFolder();
+            AppDomain domain;
+            var host = ReportTests.InDomainWithDocumentFileLocation<ChecklistHost>(folder, out domain);
+            try
+            {
+                // The defaults of a new question stand in for its row; with no database here, the save fails.
+                Assert.Equal("SqlException", host.FormulaFault());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>Runs the calls to the external inspection (ACT) service in an application domain whose ACTServiceURL is given.</summary>
         public class ActHost : MarshalByRefObject
         {
