@@ -322,10 +322,10 @@ namespace LORLARIA.Business
                                 objExecutionDetails.ActivityStatus = "C";
                             }
                             TaskWorkflowExecutionDetailsId = objDLADOConnection.SaveTaskWorkFlowExecutionDetails(objExecutionDetails);
-                            // The task is pointed at the second execution detail (count 1),
-                            // matching the first step being completed for published tasks; a
-                            // workflow with a single step never updates the task here.
-                            if (count == 1)
+                            // A published task is pointed at the second execution detail
+                            // (count 1), its first step being completed; any other task, or a
+                            // workflow with a single step, at the first (count 0).
+                            if (count == (IsPublishedTask == true && objTaskWorkFlowDetails.Count > 1 ? 1 : 0))
                             {
                                 objTask.ID_PI_TaskWorkFlow = objTaskData.TaskWorkFlowId;
                                 objTask.ID_PI_TaskWorkflowExecutionDetails = TaskWorkflowExecutionDetailsId; ;
