@@ -77,8 +77,8 @@ namespace LORLARIA.WordReport
                   new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0U }),
                 new TableLayout() { Type = TableLayoutValues.Fixed },
                 new TableLook() { Val = "04A0" }));
-            // The style id can come back null or empty. Each cell-level style below is added only
-            // when it is non-empty, but the table-level TableStyle is set whatever the value is.
+            // The style id can come back null or empty. The table-level TableStyle is set whatever
+            // the value is.
             string s_TableStyleDesignCalculation = StyleSource.GetTableStyleId("TableCalculation1");
 
             TableStyle tablestyle_TableDesignCalculation; TableStyle tablestyle_TableProperties;
@@ -97,11 +97,6 @@ namespace LORLARIA.WordReport
             TableCellProperties tablecellproperties_2 = new TableCellProperties(gridspan_1,
                   new NoWrap(),
                   new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center });
-            if (!string.IsNullOrEmpty(s_TableStyleDesignCalculation))
-            {
-                TableStyle tableStyleDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablecellproperties_2.Append(tableStyleDesignCalculation);
-            }
             tc1.PrependChild(tablecellproperties_2);
 
             tr.Append(tc1);
@@ -135,12 +130,6 @@ namespace LORLARIA.WordReport
                     tc_ParFinancialImpactTitlecol1_TablefinancialImpact.TableCellProperties = new TableCellProperties();
                 if (tc_TablefinancialImpactcol2.TableCellProperties == null)
                     tc_TablefinancialImpactcol2.TableCellProperties = new TableCellProperties();
-                // Two separate TableStyle instances for the label and value cells, because a
-                // single element cannot be appended to both.
-                tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablestyle_TableProperties = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableDesignCalculation);
-                tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableProperties);
 
             }
 
@@ -179,10 +168,6 @@ namespace LORLARIA.WordReport
                     tc_ParFinancialImpactcol1_TablefinancialImpact_1.TableCellProperties = new TableCellProperties();
                 if (tc_TablefinancialImpactcol_1.TableCellProperties == null)
                     tc_TablefinancialImpactcol_1.TableCellProperties = new TableCellProperties();
-                tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablestyle_TableProperties = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableDesignCalculation);
-                tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableProperties);
             }
 
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
@@ -214,10 +199,6 @@ namespace LORLARIA.WordReport
                     tc_ParFinancialImpactcol1_TablefinancialImpact_TIT.TableCellProperties = new TableCellProperties();
                 if (tc_TablefinancialImpactcol_TIT.TableCellProperties == null)
                     tc_TablefinancialImpactcol_TIT.TableCellProperties = new TableCellProperties();
-                tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablestyle_TableProperties = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableDesignCalculation);
-                tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableProperties);
             }
 
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
@@ -248,10 +229,6 @@ namespace LORLARIA.WordReport
                     tc_ParFinancialImpactcol1_TablefinancialImpact_TIM.TableCellProperties = new TableCellProperties();
                 if (tc_TablefinancialImpactcol_TIM.TableCellProperties == null)
                     tc_TablefinancialImpactcol_TIM.TableCellProperties = new TableCellProperties();
-                tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablestyle_TableProperties = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableDesignCalculation);
-                tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableProperties);
             }
 
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
@@ -288,10 +265,6 @@ namespace LORLARIA.WordReport
                     tc_ParFinancialImpactcol1_TablefinancialImpact_DD.TableCellProperties = new TableCellProperties();
                 if (tc_TablefinancialImpactcol_DD.TableCellProperties == null)
                     tc_TablefinancialImpactcol_DD.TableCellProperties = new TableCellProperties();
-                tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablestyle_TableProperties = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableDesignCalculation);
-                tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableProperties);
                 // Attaching happens inside the style check here, unlike the first four rows.
                 tc_ParFinancialImpactcol1_TablefinancialImpact_DD.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
                 tc_TablefinancialImpactcol_DD.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
@@ -323,10 +296,6 @@ namespace LORLARIA.WordReport
                     tc_ParFinancialImpactcol1_TablefinancialImpact_SS.TableCellProperties = new TableCellProperties();
                 if (tc_TablefinancialImpactcol_SS.TableCellProperties == null)
                     tc_TablefinancialImpactcol_SS.TableCellProperties = new TableCellProperties();
-                tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablestyle_TableProperties = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableDesignCalculation);
-                tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableProperties);
                 tc_ParFinancialImpactcol1_TablefinancialImpact_SS.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
                 tc_TablefinancialImpactcol_SS.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
             }
@@ -358,10 +327,6 @@ namespace LORLARIA.WordReport
                     tc_ParFinancialImpactcol1_TablefinancialImpact_NR.TableCellProperties = new TableCellProperties();
                 if (tc_TablefinancialImpactcol_NR.TableCellProperties == null)
                     tc_TablefinancialImpactcol_NR.TableCellProperties = new TableCellProperties();
-                tablestyle_TableDesignCalculation = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablestyle_TableProperties = new TableStyle() { Val = s_TableStyleDesignCalculation };
-                tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableDesignCalculation);
-                tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablestyle_TableProperties);
                 tc_ParFinancialImpactcol1_TablefinancialImpact_NR.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
                 tc_TablefinancialImpactcol_NR.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
             }
