@@ -34,8 +34,8 @@ namespace LORLARIA.WordReport
             // following the content.
             Table tblExecuiton = new Table(new TableProperties(new TableWidth() { Width = "9500", Type = TableWidthUnitValues.Dxa }, new TableBorders(new TopBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new LeftBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new BottomBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new RightBorder { Val = new EnumValue<BorderValues>(BorderValues.Single), Size = 2, Space = 0 }, new InsideHorizontalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }, new InsideVerticalBorder { Val = new EnumValue<BorderValues>(BorderValues.Inset), Size = 2, Space = 0 }), new TableLayout() { Type = TableLayoutValues.Fixed }, new TableLook() { Val = "04A0" }));
             Run run = new Run();
-            // The style id may come back empty, and then the cells below get no TableStyle. The
-            // table-level TableStyle is still added with whatever value came back.
+            // The style id may come back empty. The table-level TableStyle is still added with
+            // whatever value came back.
             string style = StyleSource.GetTableStyleId("TableScenarios");
             // tblcount is a running count shared across the report. It is raised before the
             // caption is built, so the third table reads "Tabela 3".
@@ -44,10 +44,6 @@ namespace LORLARIA.WordReport
             TableCell tc = new TableCell(getTextObsHeaderSpecial("Tabela " + tblcount + " - Cenários Possíveis"));
             // GridSpan 3 lets the caption cover all three columns of the rows below.
             TableCellProperties tcp1 = new TableCellProperties(new GridSpan { Val = 3 }, new NoWrap(), new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center });
-            if (!string.IsNullOrEmpty(style))
-            {
-                tcp1.Append(new TableStyle() { Val = style });
-            }
             tc.PrependChild(tcp1);
             tr2.Append(tc);
 
@@ -85,12 +81,6 @@ getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true)
 
 
 
-            if (!string.IsNullOrEmpty(style))
-            {
-                tcp3.Append(new TableStyle() { Val = style });
-                tcp4.Append(new TableStyle() { Val = style });
-                tcp5.Append(new TableStyle() { Val = style });
-            }
             tcell.TableCellProperties = tcp3;
             tcell1.TableCellProperties = tcp4;
             tcell2.TableCellProperties = tcp5;
@@ -139,15 +129,6 @@ getTextParaMeterHeader("Descrição " + "".PadLeft(10), true, true)
                 observationCell.TableCellProperties = new TableCellProperties();
 
 
-                if (!string.IsNullOrEmpty(style))
-                {
-                    tcp1.Append(new TableStyle() { Val = style });
-                    tcp_4.Append(new TableStyle() { Val = style });
-                    tcp_5.Append(new TableStyle() { Val = style });
-
-
-
-                }
 
                 numberCell.TableCellProperties = tcp1;
                 descriptionCell.TableCellProperties = tcp_4;
