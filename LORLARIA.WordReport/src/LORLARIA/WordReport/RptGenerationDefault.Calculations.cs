@@ -100,16 +100,8 @@ namespace LORLARIA.WordReport
 
             //TableStyle
             s = StyleSource.GetTableStyleId("TableCalculation1");
-            // GetTableStyleId may return null or empty when the style is absent. In that case no
-            // TableStyle is added to the cells, and the same s is reused for every row below.
-            if (!string.IsNullOrEmpty(s))
-            {
-                TableStyle tstyle = new TableStyle()
-                {
-                    Val = s
-                };
-                tc_prop.Append(tstyle);
-            }
+            // GetTableStyleId may return null or empty when the style is absent. The same s is
+            // reused for every row below.
 
             //NoWrap
             NoWrap nowrap = new NoWrap();
@@ -127,8 +119,7 @@ namespace LORLARIA.WordReport
             tr.Append(tc);
 
             tpr = new TableProperties();
-            // The table properties carry the same style id as the header cell, even when s is
-            // empty.
+            // The table properties carry the style id, even when s is empty.
             TableStyle ts9 = new TableStyle() { Val = s };
             tpr.Append(ts9);
             tpr.TableWidth = new TableWidth() { Width = "9500", Type = TableWidthUnitValues.Dxa };
@@ -151,20 +142,6 @@ namespace LORLARIA.WordReport
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
-            //TableStyle
-            if (!string.IsNullOrEmpty(s))
-            {
-                TableStyle tstyle = new TableStyle()
-                {
-                    Val = s
-                };
-                TableStyle tstyle2 = new TableStyle()
-                {
-                    Val = s
-                };
-                tc_prop.Append(tstyle);
-                tc2_prop.Append(tstyle2);
-            }
             nowrap = new NoWrap();
             // In the first four data rows only the label cell gets NoWrap, so the value column can
             // wrap while the label stays on one line.
@@ -197,20 +174,6 @@ namespace LORLARIA.WordReport
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
-            //TableStyle
-            if (!string.IsNullOrEmpty(s))
-            {
-                TableStyle tstyle = new TableStyle()
-                {
-                    Val = s
-                };
-                TableStyle tstyle2 = new TableStyle()
-                {
-                    Val = s
-                };
-                tc_prop.Append(tstyle);
-                tc2_prop.Append(tstyle2);
-            }
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
             tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
@@ -236,20 +199,6 @@ namespace LORLARIA.WordReport
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
-            //TableStyle
-            if (!string.IsNullOrEmpty(s))
-            {
-                TableStyle tstyle = new TableStyle()
-                {
-                    Val = s
-                };
-                TableStyle tstyle2 = new TableStyle()
-                {
-                    Val = s
-                };
-                tc_prop.Append(tstyle);
-                tc2_prop.Append(tstyle2);
-            }
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
             tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
@@ -274,20 +223,6 @@ namespace LORLARIA.WordReport
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
-            //TableStyle
-            if (!string.IsNullOrEmpty(s))
-            {
-                TableStyle tstyle = new TableStyle()
-                {
-                    Val = s
-                };
-                TableStyle tstyle2 = new TableStyle()
-                {
-                    Val = s
-                };
-                tc_prop.Append(tstyle);
-                tc2_prop.Append(tstyle2);
-            }
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
             tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
@@ -319,21 +254,10 @@ namespace LORLARIA.WordReport
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
-            //TableStyle
             if (!string.IsNullOrEmpty(s))
             {
-                TableStyle tstyle = new TableStyle()
-                {
-                    Val = s
-                };
-                TableStyle tstyle2 = new TableStyle()
-                {
-                    Val = s
-                };
-                tc_prop.Append(tstyle);
-                tc2_prop.Append(tstyle2);
                 // In the last three rows the property blocks are attached only when s is
-                // non-empty. With no style found, those cells get neither the style nor NoWrap.
+                // non-empty. With no style found, those cells get no NoWrap.
                 tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
                 tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
             }
@@ -361,19 +285,8 @@ namespace LORLARIA.WordReport
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
-            //TableStyle
             if (!string.IsNullOrEmpty(s))
             {
-                TableStyle tstyle = new TableStyle()
-                {
-                    Val = s
-                };
-                TableStyle tstyle2 = new TableStyle()
-                {
-                    Val = s
-                };
-                tc_prop.Append(tstyle);
-                tc2_prop.Append(tstyle2);
                 tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
                 tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
             }
@@ -398,19 +311,8 @@ namespace LORLARIA.WordReport
             if (tc.TableCellProperties == null) { tc.TableCellProperties = new TableCellProperties(); }
             if (tc2.TableCellProperties == null) { tc2.TableCellProperties = new TableCellProperties(); }
 
-            //TableStyle
             if (!string.IsNullOrEmpty(s))
             {
-                TableStyle tstyle = new TableStyle()
-                {
-                    Val = s
-                };
-                TableStyle tstyle2 = new TableStyle()
-                {
-                    Val = s
-                };
-                tc_prop.Append(tstyle);
-                tc2_prop.Append(tstyle2);
                 tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
                 tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
             }
