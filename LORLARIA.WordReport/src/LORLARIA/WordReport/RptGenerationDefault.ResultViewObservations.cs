@@ -87,7 +87,7 @@ namespace LORLARIA.WordReport
 
             Run tbltitle = new Run();
             String tableStyle = StyleSource.GetTableStyleId("TableScenarios");
-            TableStyle myTableStyle, myTableStyle1, myTableStyle2;
+            TableStyle myTableStyle, myTableStyle1;
             TableRow row = new TableRow();
 
 
@@ -105,13 +105,6 @@ namespace LORLARIA.WordReport
                 , new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center }
                 )
             };
-            // The style is attached only when the lookup for "TableScenarios" returns a non-empty
-            // id. Otherwise the cells keep only the borders set above.
-            if (!string.IsNullOrEmpty(tableStyle))
-            {
-                myTableStyle = new TableStyle() { Val = tableStyle };
-                TblTitleCellExp.TableCellProperties.Append(myTableStyle);
-            }
 
             row.Append(TblTitleCellExp);
             table.GetFirstChild<TableProperties>().TableStyle = new TableStyle { Val = tableStyle };
@@ -128,18 +121,7 @@ namespace LORLARIA.WordReport
                 , new TableCell(getTextParaMeterHeader("Descrição " + "".PadLeft(10), true /* bold */, false /* italic */))
                 , new TableCell(getTextParaMeterHeader("Observações " + "".PadLeft(10), true /* bold */, false /* italic */))
                 );
-            // Each cell needs its own TableStyle instance, because an Open XML element can have
-            // only one parent.
-            if (!string.IsNullOrEmpty(tableStyle))
-            {
-                myTableStyle = new TableStyle() { Val = tableStyle };
-                myTableStyle1 = new TableStyle() { Val = tableStyle };
-                myTableStyle2 = new TableStyle() { Val = tableStyle };
-                props.Append(myTableStyle);
-                props1.Append(myTableStyle1);
-                props2.Append(myTableStyle2);
-            }
-            // Each cell gets fresh properties before the styled set, which holds the width,
+            // Each cell gets fresh properties before the set, which holds the width,
             // replaces them.
             row.Elements<TableCell>().ElementAt(0).TableCellProperties = new TableCellProperties();
             row.Elements<TableCell>().ElementAt(1).TableCellProperties = new TableCellProperties();
@@ -170,17 +152,6 @@ namespace LORLARIA.WordReport
                 , new TableCell(getTextObsDetails(objexecutionresultview.dbObserDescription + "".PadLeft(10), false, false, false, ""))
                 , new TableCell(getTextObsDetails(objexecutionresultview.dbObservation + "".PadLeft(10), false, false, false, ""))
                 );
-                // Fresh TableStyle objects are built on every pass for the same single-parent
-                // reason.
-                if (!string.IsNullOrEmpty(tableStyle))
-                {
-                    myTableStyle = new TableStyle() { Val = tableStyle };
-                    myTableStyle1 = new TableStyle() { Val = tableStyle };
-                    myTableStyle2 = new TableStyle() { Val = tableStyle };
-                    props.Append(myTableStyle);
-                    props1.Append(myTableStyle1);
-                    props2.Append(myTableStyle2);
-                }
                 row.Elements<TableCell>().ElementAt(0).TableCellProperties = new TableCellProperties();
                 row.Elements<TableCell>().ElementAt(1).TableCellProperties = new TableCellProperties();
                 row.Elements<TableCell>().ElementAt(2).TableCellProperties = new TableCellProperties();
