@@ -98,20 +98,10 @@ namespace LORLARIA.WordReport
             tableCellProperties1.Append(gridSpan1);
             tableCellProperties1.Append(noWrap1);
             tableCellProperties1.Append(cellVerticalAlignment1);
-
-            // A table style reference is added only when a style id was found; an empty id would
-            // point at no style.
-            if (!string.IsNullOrEmpty(styleIdExecution))
-            {
-                TableStyle tableStyle1 = new TableStyle() { Val = styleIdExecution };
-
-                tableCellProperties1.Append(tableStyle1);
-            }
             cellExecutionHeader.PrependChild(tableCellProperties1);
             tblRowExecution0.Append(cellExecutionHeader);
 
-            // The table style is set with styleIdExecution even when that id is null or empty,
-            // unlike the guarded cell styles above.
+            // The table style is set with styleIdExecution even when that id is null or empty.
             TableProperties tablePropertiesExecutionTitle = new TableProperties();
             
             TableStyle tableStyleExecutionTitle = new TableStyle() { Val = styleIdExecution };
@@ -152,12 +142,6 @@ namespace LORLARIA.WordReport
                 {
                     cell1TblRowExecution2.TableCellProperties = new TableCellProperties();
                 }
-
-                TableStyle tableStyle1 = new TableStyle() { Val = styleIdExecution };
-
-                tableCellProperties1.Append(tableStyle1);
-                TableStyle tableStyle12 = new TableStyle() { Val = styleIdExecution };
-                tableCellProperties2.Append(tableStyle12);
             }
 
             // NoWrap goes only on the label side, so long Portuguese labels stay on one line while
@@ -206,12 +190,6 @@ namespace LORLARIA.WordReport
                 {
                     cell1TblRowExecution.TableCellProperties = new TableCellProperties();
                 }
-
-                TableStyle tableStyle1 = new TableStyle() { Val = styleIdExecution };
-
-                tableCellProperties1.Append(tableStyle1);
-                TableStyle tableStyle12 = new TableStyle() { Val = styleIdExecution };
-                tableCellProperties2.Append(tableStyle12);
             }
 
             noWrap1 = new NoWrap();
@@ -254,12 +232,6 @@ namespace LORLARIA.WordReport
                 {
                     cell1TblRowExecution1.TableCellProperties = new TableCellProperties();
                 }
-
-                TableStyle tableStyle1 = new TableStyle() { Val = styleIdExecution };
-
-                tableCellProperties1.Append(tableStyle1);
-                TableStyle tableStyle12 = new TableStyle() { Val = styleIdExecution };
-                tableCellProperties2.Append(tableStyle12);
             }
 
             noWrap1 = new NoWrap();
@@ -301,12 +273,6 @@ namespace LORLARIA.WordReport
                 {
                     cell1TblRowExecution3.TableCellProperties = new TableCellProperties();
                 }
-
-                TableStyle tableStyle1 = new TableStyle() { Val = styleIdExecution };
-
-                tableCellProperties1.Append(tableStyle1);
-                TableStyle tableStyle12 = new TableStyle() { Val = styleIdExecution };
-                tableCellProperties2.Append(tableStyle12);
             }
 
             noWrap1 = new NoWrap();
@@ -355,12 +321,6 @@ namespace LORLARIA.WordReport
                     cell1TblRowExecution4.TableCellProperties = new TableCellProperties();
                 }
 
-                TableStyle tableStyle1 = new TableStyle() { Val = styleIdExecution };
-
-                tableCellProperties1.Append(tableStyle1);
-                TableStyle tableStyle12 = new TableStyle() { Val = styleIdExecution };
-                tableCellProperties2.Append(tableStyle12);
-
                 // This appends only when styled, so an unstyled run leaves these cells with just
                 // their constructor properties.
                 cell0TblRowExecution4.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
@@ -405,12 +365,6 @@ namespace LORLARIA.WordReport
                     cell1TblRowExecution5.TableCellProperties = new TableCellProperties();
                 }
 
-                TableStyle tableStyle1 = new TableStyle() { Val = styleIdExecution };
-
-                tableCellProperties1.Append(tableStyle1);
-                TableStyle tableStyle12 = new TableStyle() { Val = styleIdExecution };
-                tableCellProperties2.Append(tableStyle12);
-
                 cell0TblRowExecution5.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
                 cell1TblRowExecution5.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
             }
@@ -450,12 +404,6 @@ namespace LORLARIA.WordReport
                 {
                     cell1TblRowExecution6.TableCellProperties = new TableCellProperties();
                 }
-
-                TableStyle tableStyle1 = new TableStyle() { Val = styleIdExecution };
-
-                tableCellProperties1.Append(tableStyle1);
-                TableStyle tableStyle12 = new TableStyle() { Val = styleIdExecution };
-                tableCellProperties2.Append(tableStyle12);
 
                 cell0TblRowExecution6.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
                 cell1TblRowExecution6.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
