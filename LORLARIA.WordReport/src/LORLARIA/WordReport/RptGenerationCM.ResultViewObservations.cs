@@ -49,8 +49,7 @@ namespace LORLARIA.WordReport
 
             Run run = new Run();
 
-            // An empty or null id skips the per-cell style below, but the table-level TableStyle
-            // elements are still added with that value.
+            // An empty or null id still goes into the table-level TableStyle elements.
             string tableStyleID = StyleSource.GetTableStyleId("TableScenarios");
 
             TableRow tr = new TableRow();
@@ -66,11 +65,6 @@ namespace LORLARIA.WordReport
             new NoWrap(),
             new TableCellVerticalAlignment() { Val = TableVerticalAlignmentValues.Center });
             
-            if (!String.IsNullOrEmpty(tableStyleID))
-            {
-                var tableStyleId = new TableStyle() { Val = tableStyleID };
-                tcp1.Append(tableStyleId);
-            }
             tc1.PrependChild(tcp1);
             tr.Append(tc1);
 
@@ -98,20 +92,11 @@ namespace LORLARIA.WordReport
            
 
             // Assigning fresh TableCellProperties here replaces any cell properties set before,
-            // and the styled ones below then replace them in turn.
+            // and the width ones below then replace them in turn.
             th1.TableCellProperties = new TableCellProperties();
             th2.TableCellProperties = new TableCellProperties();
             th3.TableCellProperties = new TableCellProperties();
 
-            if (!String.IsNullOrEmpty(tableStyleID))
-            {
-                var tableStyleId = new TableStyle() { Val = tableStyleID };
-                var tableStyleId1 = new TableStyle() { Val = tableStyleID };
-                var tableStyleId2 = new TableStyle() { Val = tableStyleID };
-                th11.Append(tableStyleId);
-                th21.Append(tableStyleId1);
-                th31.Append(tableStyleId2);
-            }
             th1.TableCellProperties = th11;
             th2.TableCellProperties = th21;
             th3.TableCellProperties = th31;
@@ -153,16 +138,6 @@ namespace LORLARIA.WordReport
                 ti1.TableCellProperties = new TableCellProperties();
                 ti2.TableCellProperties = new TableCellProperties();
                 ti3.TableCellProperties = new TableCellProperties();
-
-                if (!String.IsNullOrEmpty(tableStyleID))
-                {
-                    var tableStyleId = new TableStyle() { Val = tableStyleID };
-                    var tableStyleId1 = new TableStyle() { Val = tableStyleID };
-                    var tableStyleId2 = new TableStyle() { Val = tableStyleID };
-                    ti11.Append(tableStyleId);
-                    ti21.Append(tableStyleId1);
-                    ti31.Append(tableStyleId2);
-                }
 
                 ti1.TableCellProperties = ti11;
                 ti2.TableCellProperties = ti21;
