@@ -43,10 +43,9 @@ namespace LORLARIA.WordReport
                 new TableLayout() { Type = TableLayoutValues.Fixed },
                 new TableLook() { Val = "04A0" }));
 
-            // An empty or null id skips the per-cell style elements, but the table-level style
-            // elements are still added with that value.
+            // An empty or null id still goes into the table-level style elements.
             string tableStyleId = StyleSource.GetTableStyleId("TableScenarios");
-            TableStyle tableStyleRepr, tableStyle, tableStyle_, tableStyle1, tableStyle2;
+            TableStyle tableStyleRepr, tableStyle_;
 
             TableRow _dr = new TableRow();
             // Add header row
@@ -65,13 +64,6 @@ namespace LORLARIA.WordReport
 
             _dcp.Append(nowrap);
             _dcp.Append(tableCellVerticalAlignment);
-            if (!string.IsNullOrEmpty(tableStyleId))
-            {
-                // A fresh TableStyle is created for each use because an Open XML element can have
-                // only one parent. Appending the same instance twice throws.
-                tableStyle = new TableStyle() { Val = tableStyleId };
-                _dcp.Append(tableStyle);
-            }
             _dc.PrependChild(_dcp);
             _dr.Append(_dc);
 
@@ -110,19 +102,6 @@ namespace LORLARIA.WordReport
             _dc1.TableCellProperties = new TableCellProperties();
             _dc2.TableCellProperties = new TableCellProperties();
             _dc3.TableCellProperties = new TableCellProperties();
-
-            // Three separate style instances are needed, one per cell, for the same single-parent
-            // reason as above.
-            if (!string.IsNullOrEmpty(tableStyleId))
-            {
-                tableStyle = new TableStyle() { Val = tableStyleId };
-                tableStyle1 = new TableStyle() { Val = tableStyleId };
-                tableStyle2 = new TableStyle() { Val = tableStyleId };
-
-                _dcp1.Append(tableStyle);
-                _dcp2.Append(tableStyle1);
-                _dcp3.Append(tableStyle2);
-            }
 
             _dc1.TableCellProperties = _dcp1;
             _dc2.TableCellProperties = _dcp2;
@@ -168,17 +147,6 @@ namespace LORLARIA.WordReport
                 _dc1.TableCellProperties = new TableCellProperties();
                 _dc2.TableCellProperties = new TableCellProperties();
                 _dc3.TableCellProperties = new TableCellProperties();
-
-                if (!string.IsNullOrEmpty(tableStyleId))
-                {
-                    tableStyle = new TableStyle() { Val = tableStyleId };
-                    tableStyle1 = new TableStyle() { Val = tableStyleId };
-                    tableStyle2 = new TableStyle() { Val = tableStyleId };
-
-                    _dcp1.Append(tableStyle);
-                    _dcp2.Append(tableStyle1);
-                    _dcp3.Append(tableStyle2);
-                }
 
                 _dc1.TableCellProperties = _dcp1;
                 _dc2.TableCellProperties = _dcp2;
