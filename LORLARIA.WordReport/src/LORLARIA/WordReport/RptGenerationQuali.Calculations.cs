@@ -145,8 +145,7 @@ namespace LORLARIA.WordReport
                     )
                 );
 
-            // An empty or null style id only skips the per-cell TableStyle elements. The
-            // table-level TableStyle elements below still get this value unconditionally.
+            // The table-level TableStyle elements below get this value even when it is empty.
             string sTableStyleFirst = MSWord.StyleSource.GetTableStyleId("TableCalculation1");
 
             TableStyle nTableStyle;
@@ -174,18 +173,6 @@ namespace LORLARIA.WordReport
             {
                 Val = TableVerticalAlignmentValues.Center
             };
-
-            // The style is added inside TableCellProperties only when an id was resolved, which
-            // avoids an element with an empty Val.
-            if (!string.IsNullOrEmpty(sTableStyleFirst))
-            {
-                nTableStyle = new TableStyle()
-                {
-                    Val = sTableStyleFirst,
-                };
-
-                nTableCellPropertiesB.Append(nTableStyle);
-            }
 
             nTableCellPropertiesB.Append(nGridSpan3);
             nTableCellPropertiesB.Append(nNoWrap);
@@ -254,15 +241,6 @@ namespace LORLARIA.WordReport
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
             if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
 
-            if (!string.IsNullOrEmpty(sTableStyleFirst))
-            {
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                nTableCellPropertiesB.Append(nTableStyle);
-
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                tcell1B.Append(nTableStyle);
-            }
-
             // A new NoWrap is created for every row because an Open XML element can only have one
             // parent. Reusing the previous instance would throw when it is appended again.
             nNoWrap = new NoWrap();
@@ -319,15 +297,6 @@ namespace LORLARIA.WordReport
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
             if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
 
-            if (!string.IsNullOrEmpty(sTableStyleFirst))
-            {
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                nTableCellPropertiesB.Append(nTableStyle);
-
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                tcell1B.Append(nTableStyle);
-            }
-
             nNoWrap = new NoWrap();
 
             nTableCellPropertiesB.Append(nNoWrap);
@@ -380,15 +349,6 @@ namespace LORLARIA.WordReport
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
             if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
 
-            if (!string.IsNullOrEmpty(sTableStyleFirst))
-            {
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                nTableCellPropertiesB.Append(nTableStyle);
-
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                tcell1B.Append(nTableStyle);
-            }
-
             nNoWrap = new NoWrap();
 
             nTableCellPropertiesB.Append(nNoWrap);
@@ -437,15 +397,6 @@ namespace LORLARIA.WordReport
 
             if (nTableCell.TableCellProperties == null) nTableCell.TableCellProperties = new TableCellProperties();
             if (tcell1.TableCellProperties == null) tcell1.TableCellProperties = new TableCellProperties();
-
-            if (!string.IsNullOrEmpty(sTableStyleFirst))
-            {
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                nTableCellPropertiesB.Append(nTableStyle);
-
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                tcell1B.Append(nTableStyle);
-            }
 
             nNoWrap = new NoWrap();
 
@@ -507,12 +458,6 @@ namespace LORLARIA.WordReport
 
             if (!string.IsNullOrEmpty(sTableStyleFirst))
             {
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                nTableCellPropertiesB.Append(nTableStyle);
-
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                tcell1B.Append(nTableStyle);
-
                 // The label and value properties are attached only when a style id exists.
                 // Otherwise both cells keep only the width given in their constructors.
                 nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
@@ -572,12 +517,6 @@ namespace LORLARIA.WordReport
 
             if (!string.IsNullOrEmpty(sTableStyleFirst))
             {
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                nTableCellPropertiesB.Append(nTableStyle);
-
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                tcell1B.Append(nTableStyle);
-
                 nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
                 tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
             }
@@ -632,12 +571,6 @@ namespace LORLARIA.WordReport
 
             if (!string.IsNullOrEmpty(sTableStyleFirst))
             {
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                nTableCellPropertiesB.Append(nTableStyle);
-
-                nTableStyle = new TableStyle() { Val = sTableStyleFirst };
-                tcell1B.Append(nTableStyle);
-
                 nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
                 tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
             }
