@@ -73,12 +73,6 @@ public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageV
             TableCellProperties tcp1 = new TableCellProperties();
             TableCellProperties tcp2 = new TableCellProperties();
             tcp1.Append(gridSpan1);
-            // The style is attached only when the lookup returned a non-empty id.
-            if (!string.IsNullOrEmpty(strStyleId))
-            {
-                TableStyle tStyleTitle = new TableStyle() { Val = strStyleId };
-                tcp1.Append(tStyleTitle);
-            }
             // Cell properties must exist before the vertical alignment is assigned, otherwise the
             // assignment would dereference null.
             if (tc.TableCellProperties == null)
@@ -111,10 +105,6 @@ public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageV
                 {
                     tcp1 = new TableCellProperties();
                     tcp2 = new TableCellProperties();
-                    TableStyle tStyle1 = new TableStyle() { Val = strStyleId };
-                    TableStyle tStyle2 = new TableStyle() { Val = strStyleId };
-                    tcp1.Append(tStyle1);
-                    tcp2.Append(tStyle2);
                     tc.TableCellProperties.Append(tcp1.ChildElements.Select(e => e.CloneNode(true)));
                     tc2.TableCellProperties.Append(tcp2.ChildElements.Select(e => e.CloneNode(true)));
                 }
