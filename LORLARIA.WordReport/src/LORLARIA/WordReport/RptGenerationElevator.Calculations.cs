@@ -35,10 +35,8 @@ namespace LORLARIA.WordReport
 
             TableRow row = new TableRow();
             TableCell cell, cell2;
-            // The style id can come back null or empty. The cell-level styling below is applied
-            // only when it is non-empty, so the table still renders unstyled without it.
+            // The style id can come back null or empty.
             string tableStyleId = WELMERIA.MSWord.StyleSource.GetTableStyleId("TableCalculation1");
-            TableStyle style;
             TableProperties properties;
 
             row = new TableRow();
@@ -55,9 +53,7 @@ namespace LORLARIA.WordReport
             TableCellVerticalAlignment alignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
 
 
-            // The style is added only when an id was found. The span, no-wrap and vertical
-            // alignment are added in every case.
-            if (!string.IsNullOrEmpty(tableStyleId)) { style = new TableStyle() { Val = tableStyleId }; properties3.Append(new O.OpenXmlElement[] { style }); }
+            // The span, no-wrap and vertical alignment are added in every case.
             properties3.Append(new O.OpenXmlElement[] { span });
             properties3.Append(new O.OpenXmlElement[] { noWrap });
             properties3.Append(new O.OpenXmlElement[] { alignment });
@@ -104,17 +100,7 @@ namespace LORLARIA.WordReport
             {
                 cell2.TableCellProperties = new TableCellProperties();
             }
-            // The label cell and the value cell each get their own TableStyle instance. An Open
-            // XML element can have only one parent, so reusing a single instance in both cells
-            // would fail when the second append ran.
-            if (!string.IsNullOrEmpty(tableStyleId))
-            {
-                TableStyle style2 = new TableStyle() { Val = tableStyleId };
-                TableStyle style4 = new TableStyle() { Val = tableStyleId };
-                properties3.Append(new O.OpenXmlElement[] { style2 });
-                properties2.Append(new O.OpenXmlElement[] { style4 });
-            }
-            // A fresh NoWrap is created for each row for the same single-parent reason. Only the
+            // A fresh NoWrap is created for each row, as an element has only one parent. Only the
             // label cell gets it, so the label stays on one line while the value cell may wrap.
             noWrap = new NoWrap();
             properties3.Append(new O.OpenXmlElement[] { noWrap });
@@ -152,13 +138,6 @@ namespace LORLARIA.WordReport
             {
                 cell2.TableCellProperties = new TableCellProperties();
             }
-            if (!string.IsNullOrEmpty(tableStyleId))
-            {
-                TableStyle style5 = new TableStyle() { Val = tableStyleId };
-                TableStyle style6 = new TableStyle() { Val = tableStyleId };
-                properties4.Append(new O.OpenXmlElement[] { style5 });
-                properties5.Append(new O.OpenXmlElement[] { style6 });
-            }
             noWrap = new NoWrap();
             properties4.Append(new O.OpenXmlElement[] { noWrap });
             // This row sets no explicit vertical alignment on its cells, unlike the rows before
@@ -193,13 +172,6 @@ namespace LORLARIA.WordReport
             {
                 cell2.TableCellProperties = new TableCellProperties();
             }
-            if (!string.IsNullOrEmpty(tableStyleId))
-            {
-                TableStyle style7 = new TableStyle() { Val = tableStyleId };
-                TableStyle style8 = new TableStyle() { Val = tableStyleId };
-                properties6.Append(new O.OpenXmlElement[] { style7 });
-                properties7.Append(new O.OpenXmlElement[] { style8 });
-            }
             noWrap = new NoWrap();
             properties6.Append(new O.OpenXmlElement[] { noWrap });
             cell.TableCellProperties.Append(properties6.ChildElements.Select(e => e.CloneNode(true)));
@@ -233,13 +205,6 @@ namespace LORLARIA.WordReport
             if (cell2.TableCellProperties == null)
             {
                 cell2.TableCellProperties = new TableCellProperties();
-            }
-            if (!string.IsNullOrEmpty(tableStyleId))
-            {
-                TableStyle style9 = new TableStyle() { Val = tableStyleId };
-                TableStyle style10 = new TableStyle() { Val = tableStyleId };
-                properties8.Append(new O.OpenXmlElement[] { style9 });
-                properties9.Append(new O.OpenXmlElement[] { style10 });
             }
             noWrap = new NoWrap();
             properties8.Append(new O.OpenXmlElement[] { noWrap });
@@ -279,10 +244,6 @@ namespace LORLARIA.WordReport
             }
             if (!string.IsNullOrEmpty(tableStyleId))
             {
-                TableStyle style11 = new TableStyle() { Val = tableStyleId };
-                TableStyle style12 = new TableStyle() { Val = tableStyleId };
-                properties10.Append(new O.OpenXmlElement[] { style11 });
-                properties11.Append(new O.OpenXmlElement[] { style12 });
                 // In the remaining rows, the whole property block, including the NoWrap added
                 // above, is copied into the cells only when a style id exists. Without a style,
                 // these label cells may wrap.
@@ -325,10 +286,6 @@ namespace LORLARIA.WordReport
             }
             if (!string.IsNullOrEmpty(tableStyleId))
             {
-                TableStyle style13 = new TableStyle() { Val = tableStyleId };
-                TableStyle style14 = new TableStyle() { Val = tableStyleId };
-                properties12.Append(new O.OpenXmlElement[] { style13 });
-                properties13.Append(new O.OpenXmlElement[] { style14 });
                 cell.TableCellProperties.Append(properties12.ChildElements.Select(e => e.CloneNode(true)));
                 cell2.TableCellProperties.Append(properties13.ChildElements.Select(e => e.CloneNode(true)));
             }
@@ -366,10 +323,6 @@ namespace LORLARIA.WordReport
             }
             if (!string.IsNullOrEmpty(tableStyleId))
             {
-                TableStyle style15 = new TableStyle() { Val = tableStyleId };
-                TableStyle style16 = new TableStyle() { Val = tableStyleId };
-                properties14.Append(new O.OpenXmlElement[] { style15 });
-                properties15.Append(new O.OpenXmlElement[] { style16 });
                 cell.TableCellProperties.Append(properties14.ChildElements.Select(e => e.CloneNode(true)));
                 cell2.TableCellProperties.Append(properties15.ChildElements.Select(e => e.CloneNode(true)));
             }

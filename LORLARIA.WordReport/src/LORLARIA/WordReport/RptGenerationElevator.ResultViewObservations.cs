@@ -84,8 +84,7 @@ namespace LORLARIA.WordReport
                     {
                         Val = "04A0"
                     }));
-            // This may return null or empty. Every place that adds the style to cell properties
-            // checks for that first.
+            // This may return null or empty.
             string strTable = StyleSource.GetTableStyleId("TableScenarios");
             TableRow tr = new TableRow();
             // tblcount is shared across the class and goes up once per table, so caption numbers
@@ -110,10 +109,6 @@ namespace LORLARIA.WordReport
             tcp_header.Append(gridSpan_Merge);
             tcp_header.Append(noWrap);
             tcp_header.Append(vAlign);
-            if (!string.IsNullOrEmpty(strTable))
-            {
-                tcp_header.Append(new TableStyle() { Val = strTable });
-            }
             tc.PrependChild(tcp_header);
             if (tc.TableCellProperties == null)
             {
@@ -162,14 +157,7 @@ namespace LORLARIA.WordReport
             tc_header2.TableCellProperties = new TableCellProperties();
             tc_header3.TableCellProperties = new TableCellProperties();
 
-            if (!string.IsNullOrEmpty(strTable))
-            {
-                tcp_TR1.Append(new TableStyle() { Val = strTable });
-                tcp_TR2.Append(new TableStyle() { Val = strTable });
-                tcp_TR3.Append(new TableStyle() { Val = strTable });
-            }
-            // tcp_TR1..3 hold the width, and the style only when strTable is non-empty. They
-            // become the cells' own properties.
+            // tcp_TR1..3 hold the width. They become the cells' own properties.
             tc_header1.TableCellProperties = tcp_TR1;
             tc_header2.TableCellProperties = tcp_TR2;
             tc_header3.TableCellProperties = tcp_TR3;
@@ -225,12 +213,6 @@ namespace LORLARIA.WordReport
                 tc2.TableCellProperties = new TableCellProperties();
                 tc3.TableCellProperties = new TableCellProperties();
 
-                if (!string.IsNullOrEmpty(strTable))
-                {
-                    tp1.Append(new TableStyle() { Val = strTable });
-                    tp2.Append(new TableStyle() { Val = strTable });
-                    tp3.Append(new TableStyle() { Val = strTable });
-                }
                 tc1.TableCellProperties = tp1;
                 tc2.TableCellProperties = tp2;
                 tc3.TableCellProperties = tp3;
