@@ -45,8 +45,7 @@ new Word.InsideHorizontalBorder() { Val = new OXml.EnumValue<Word.BorderValues>(
 new Word.InsideVerticalBorder() { Val = new OXml.EnumValue<Word.BorderValues>(Word.BorderValues.Inset), Size = 2U, Space = 0U }),
 new Word.TableLayout() { Type = Word.TableLayoutValues.Fixed },
 new Word.TableLook() { Val = "04A0" }));
-            // The lookup may return an empty or null id. Every per-cell style below is added only
-            // when the id has text, so that no cell refers to a style that does not exist.
+            // The lookup may return an empty or null id.
             string styleId = StyleSource.GetTableStyleId("TableCalculation1");
             Word.TableRow tr = new Word.TableRow();
             Word.Paragraph para = new Word.Paragraph();
@@ -62,8 +61,6 @@ new Word.TableLook() { Val = "04A0" }));
             //CRC_74824 CELL BEGINS
             Word.TableCell tc = new Word.TableCell(para);
             Word.TableCellProperties tcpTitle = new Word.TableCellProperties();
-            if (!string.IsNullOrEmpty(styleId))
-                tcpTitle.Append(new Word.TableStyle() { Val = styleId });
             // GridSpan 2 stretches the caption across both the label column and the value column.
             // NoWrap keeps the caption on one line.
             tcpTitle.Append(new Word.GridSpan() { Val = 2 }
@@ -92,9 +89,8 @@ new Word.TableLook() { Val = "04A0" }));
             //Frequency Rate
             /////////////////
             Word.TableCell tcValue;
-            // tcpBase carries the label cell's style plus NoWrap. tcpBase1 carries only the value
-            // cell's style. Their settings are copied into each cell's own properties rather than
-            // replacing them.
+            // tcpBase carries the label cell's NoWrap. tcpBase1 stays empty. Their settings are
+            // copied into each cell's own properties rather than replacing them.
             Word.TableCellProperties tcpBase = new Word.TableCellProperties();
             Word.TableCellProperties tcpBase1 = new Word.TableCellProperties();
             tr = new Word.TableRow();
@@ -114,15 +110,6 @@ new Word.TableLook() { Val = "04A0" }));
             if (tcValue.TableCellProperties == null)
                 tcValue.TableCellProperties = new Word.TableCellProperties();
             //CRC_74824 BEGINS
-            if (!string.IsNullOrEmpty(styleId))
-            {
-                // Separate TableStyle instances are created for the two cells. An OpenXml element
-                // can have only one parent, so appending one instance to both cells would throw.
-                Word.TableStyle tableStyle = new Word.TableStyle() { Val = styleId };
-                Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
-                tcpBase.Append(tableStyle);
-                tcpBase1.Append(tableStyle1);
-            }
             //CRC_74824 ENDS
             tcpBase.Append(new Word.NoWrap());
             // On the first three data rows, the settings are copied whether or not a
@@ -160,13 +147,6 @@ new Word.TableLook() { Val = "04A0" }));
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
                 tcValue.TableCellProperties = new Word.TableCellProperties();
-            if (!string.IsNullOrEmpty(styleId))
-            {
-                Word.TableStyle tableStyle = new Word.TableStyle() { Val = styleId };
-                Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
-                tcpBase.Append(tableStyle);
-                tcpBase1.Append(tableStyle1);
-            }
             tcpBase.Append(new Word.NoWrap());
             tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
             tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
@@ -195,13 +175,6 @@ new Word.TableLook() { Val = "04A0" }));
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
                 tcValue.TableCellProperties = new Word.TableCellProperties();
-            if (!string.IsNullOrEmpty(styleId))
-            {
-                Word.TableStyle tableStyle = new Word.TableStyle() { Val = styleId };
-                Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
-                tcpBase.Append(tableStyle);
-                tcpBase1.Append(tableStyle1);
-            }
             tcpBase.Append(new Word.NoWrap());
             tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
             tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
@@ -232,13 +205,6 @@ new Word.TableLook() { Val = "04A0" }));
                 tc.TableCellProperties = new Word.TableCellProperties();
             if (tcValue.TableCellProperties == null)
                 tcValue.TableCellProperties = new Word.TableCellProperties();
-            if (!string.IsNullOrEmpty(styleId))
-            {
-                Word.TableStyle tableStyle = new Word.TableStyle() { Val = styleId };
-                Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
-                tcpBase.Append(tableStyle);
-                tcpBase1.Append(tableStyle1);
-            }
             tcpBase.Append(new Word.NoWrap());
             tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
             tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
@@ -261,8 +227,7 @@ new Word.TableLook() { Val = "04A0" }));
             tcpBase = new Word.TableCellProperties();
             tcpBase1 = new Word.TableCellProperties();
             // From this row on, NoWrap is added before the style check. The settings are copied
-            // only inside that check, so with an empty style id the label cell gets
-            // neither NoWrap nor the style.
+            // only inside that check, so with an empty style id the label cell gets no NoWrap.
             tcpBase.Append(new Word.NoWrap());
             string strResult2 = Translation.GetString("lblEaps_NoofdayslostperAccident", "Nº de dias perdidos por acidente");
             tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
@@ -275,10 +240,6 @@ new Word.TableLook() { Val = "04A0" }));
                 tcValue.TableCellProperties = new Word.TableCellProperties();
             if (!string.IsNullOrEmpty(styleId))
             {
-                Word.TableStyle tableStyle = new Word.TableStyle() { Val = styleId };
-                Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
-                tcpBase.Append(tableStyle);
-                tcpBase1.Append(tableStyle1);
                 // The settings are copied only when a style id exists. The vertical
                 // alignment below is set in both cases.
                 tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
@@ -314,10 +275,6 @@ new Word.TableLook() { Val = "04A0" }));
                 tcValue.TableCellProperties = new Word.TableCellProperties();
             if (!string.IsNullOrEmpty(styleId))
             {
-                Word.TableStyle tableStyle = new Word.TableStyle() { Val = styleId };
-                Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
-                tcpBase.Append(tableStyle);
-                tcpBase1.Append(tableStyle1);
                 tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
                 tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
@@ -350,10 +307,6 @@ new Word.TableLook() { Val = "04A0" }));
                 tcValue.TableCellProperties = new Word.TableCellProperties();
             if (!string.IsNullOrEmpty(styleId))
             {
-                Word.TableStyle tableStyle = new Word.TableStyle() { Val = styleId };
-                Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
-                tcpBase.Append(tableStyle);
-                tcpBase1.Append(tableStyle1);
                 tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
                 tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
@@ -386,10 +339,6 @@ new Word.TableLook() { Val = "04A0" }));
                 tcValue.TableCellProperties = new Word.TableCellProperties();
             if (!string.IsNullOrEmpty(styleId))
             {
-                Word.TableStyle tableStyle = new Word.TableStyle() { Val = styleId };
-                Word.TableStyle tableStyle1 = new Word.TableStyle() { Val = styleId };
-                tcpBase.Append(tableStyle);
-                tcpBase1.Append(tableStyle1);
                 tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
                 tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
