@@ -160,6 +160,27 @@ namespace LORLARIA.Tests
                 Assert.All(cells, c => Assert.IsType<TableCellProperties>(c.FirstChild));
                 Assert.All(cells, c => Assert.Empty(c.Descendants<TableProperties>().Concat<OpenXmlElement>(c.TableCellProperties.Elements<TableCellProperties>())));
                 Assert.Equal(new[] { "1500", "700" }, cells.Skip(13).Select(c => c.TableCellProperties.TableCellWidth.Width.Value));
+                Assert.Empty(cells.SelectMany(c => c.TableCellProperties.Elements<TableStyle>()));
+            }
+        }
+
+        [Fact]
+        public void CalculationAndScenarioTablesKeepTheirStyleInTheTableAndValidCellProperties()
+        {
+            using (var stream = new MemoryStream())
+            using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
+            {
+                var marker = MarkedBody(document);
+                var scenarios = new List<BLExecutionResultView> { new BLExecutionResultView { dbObserDescription = "Leak", dbObservation = "Seal" } };
+
+                RptGenerationDefault.CheckListExecutionCalculationPrinting(marker, new List<BLCheckListExecution> { new BLCheckListExecution() }, "G1", "Results");
+                RptGenerationCM.CheckListExecutionCheckListResultViewObs(marker, scenarios);
+                RptGenerationElevator.CheckListExecutionCheckListResultViewObs(marker, scenarios);
+
+                var tables = document.MainDocumentPart.Document.Body.Elements<Table>().Where(t => t.Descendants<TableCell>().Count() > 2).ToList();
+                Assert.Equal(3, tables.Count);
+                Assert.All(tables, t => Assert.Equal("TableGrid", t.GetFirstChild<TableProperties>().TableStyle.Val.Value));
+                Assert.DoesNotContain(new DocumentFormat.OpenXml.Validation.OpenXmlValidator().Validate(document), e => e.Path.XPath.EndsWith("/w:tcPr[1]"));
             }
         }
 
