@@ -112,7 +112,6 @@ namespace LORLARIA.WordReport
             t1.Append(tr);
 
             TableCellProperties tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
-            TableCellProperties tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             // Label cells are 1500 dxa and value cells 700 dxa, 2200 dxa per row in all. Each
             // label gets ten trailing spaces from PadLeft(10).
             TableCell tc_ParFinancialImpactTitlecol1_TablefinancialImpact = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
@@ -140,7 +139,6 @@ namespace LORLARIA.WordReport
             // For the first four rows this append runs whether or not a style id was found, so
             // NoWrap reaches the label cell in both cases.
             tc_ParFinancialImpactTitlecol1_TablefinancialImpact.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
-            tc_TablefinancialImpactcol2.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactTitlecol1_TablefinancialImpact);
             t_ParFinancialImpactTitle.Append(tc_TablefinancialImpactcol2);
@@ -151,10 +149,9 @@ namespace LORLARIA.WordReport
             t1.GetFirstChild<TableProperties>().TableStyle = (TableStyle)tablestyle_TableDesignCalculation.CloneNode(true);
             t1.Append(t_ParFinancialImpactTitle);
 
-            // A new pair of property holders is made for every row. Reusing the previous ones
-            // would try to re-parent elements that are already attached to the last row's cells.
+            // A new property holder is made for every row. Reusing the previous one would
+            // try to re-parent elements that are already attached to the last row's cells.
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
-            tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             // Severity row. It is built the same way as the frequency row, but reads dbavgTg.
             t_ParFinancialImpactTitle = new TableRow();
             TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_1 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
@@ -173,7 +170,6 @@ namespace LORLARIA.WordReport
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact);
             tc_ParFinancialImpactcol1_TablefinancialImpact_1.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
-            tc_TablefinancialImpactcol_1.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_1);
             t_ParFinancialImpactTitle.Append(tc_TablefinancialImpactcol_1);
@@ -185,7 +181,6 @@ namespace LORLARIA.WordReport
             t1.Append(t_ParFinancialImpactTitle);
 
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
-            tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             // Total incidence row. It reads dbavgTIT.
             t_ParFinancialImpactTitle = new TableRow();
             TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_TIT = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
@@ -204,7 +199,6 @@ namespace LORLARIA.WordReport
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact);
             tc_ParFinancialImpactcol1_TablefinancialImpact_TIT.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
-            tc_TablefinancialImpactcol_TIT.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_TIT);
             t_ParFinancialImpactTitle.Append(tc_TablefinancialImpactcol_TIT);
@@ -216,7 +210,6 @@ namespace LORLARIA.WordReport
             t1.Append(t_ParFinancialImpactTitle);
 
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
-            tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             // Fatal incidence row. It reads dbavgTIM.
             t_ParFinancialImpactTitle = new TableRow();
             TableCell tc_ParFinancialImpactcol1_TablefinancialImpact_TIM = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }),
@@ -234,7 +227,6 @@ namespace LORLARIA.WordReport
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact);
             tc_ParFinancialImpactcol1_TablefinancialImpact_TIM.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
-            tc_TablefinancialImpactcol_TIM.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_TIM);
             t_ParFinancialImpactTitle.Append(tc_TablefinancialImpactcol_TIM);
@@ -246,7 +238,6 @@ namespace LORLARIA.WordReport
             t1.Append(t_ParFinancialImpactTitle);
 
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
-            tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             // From this row on, NoWrap is added to the properties before the row is built. Those
             // properties are attached to the cells only inside the style check below, so when the
             // style id is empty these last three label cells get no NoWrap.
@@ -267,7 +258,6 @@ namespace LORLARIA.WordReport
                     tc_TablefinancialImpactcol_DD.TableCellProperties = new TableCellProperties();
                 // Attaching happens inside the style check here, unlike the first four rows.
                 tc_ParFinancialImpactcol1_TablefinancialImpact_DD.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
-                tc_TablefinancialImpactcol_DD.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_DD);
@@ -280,7 +270,6 @@ namespace LORLARIA.WordReport
             t1.Append(t_ParFinancialImpactTitle);
 
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
-            tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact);
 
@@ -297,7 +286,6 @@ namespace LORLARIA.WordReport
                 if (tc_TablefinancialImpactcol_SS.TableCellProperties == null)
                     tc_TablefinancialImpactcol_SS.TableCellProperties = new TableCellProperties();
                 tc_ParFinancialImpactcol1_TablefinancialImpact_SS.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
-                tc_TablefinancialImpactcol_SS.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_SS);
@@ -310,7 +298,6 @@ namespace LORLARIA.WordReport
             t1.Append(t_ParFinancialImpactTitle);
 
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
-            tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle = new TableCellProperties();
             tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact = new NoWrap();
             tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.Append(tablenowrap_ParFinancialImpactTitlecol1_TablefinancialImpact);
 
@@ -328,7 +315,6 @@ namespace LORLARIA.WordReport
                 if (tc_TablefinancialImpactcol_NR.TableCellProperties == null)
                     tc_TablefinancialImpactcol_NR.TableCellProperties = new TableCellProperties();
                 tc_ParFinancialImpactcol1_TablefinancialImpact_NR.TableCellProperties.Append(tablecellproperties_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
-                tc_TablefinancialImpactcol_NR.TableCellProperties.Append(tablecellproperties_RR_W_T1_BFinancialBestCaseIncrementalProfitTitle.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             t_ParFinancialImpactTitle.Append(tc_ParFinancialImpactcol1_TablefinancialImpact_NR);

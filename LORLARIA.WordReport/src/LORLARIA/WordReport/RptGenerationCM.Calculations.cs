@@ -112,7 +112,6 @@ namespace LORLARIA.WordReport
             // The header row goes in after the table properties, so the properties come before the
             // first row.
             tabExecution.Append(tblRowExecution0);
-            TableCellProperties tableCellProperties2 = new TableCellProperties();
 
             // Each data row gets fresh property objects. An OpenXml element can have only one
             // parent, so reusing an instance that is already attached would fail when it is
@@ -153,7 +152,6 @@ namespace LORLARIA.WordReport
             // The settings built here are copied into the cell's existing TableCellProperties, so
             // the cell keeps a single properties element.
             cell0TblRowExecution2.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
-            cell1TblRowExecution2.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
 
             tblRowExecution0.Append(cell0TblRowExecution2);
             tblRowExecution0.Append(cell1TblRowExecution2);
@@ -170,7 +168,6 @@ namespace LORLARIA.WordReport
 
             tableCellProperties1 = new TableCellProperties();
 
-            tableCellProperties2 = new TableCellProperties();
 
             tblRowExecution0 = new TableRow();
 
@@ -197,7 +194,6 @@ namespace LORLARIA.WordReport
             tableCellProperties1.Append(noWrap1);
 
             cell0TblRowExecution.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
-            cell1TblRowExecution.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
 
             tblRowExecution0.Append(cell0TblRowExecution);
             tblRowExecution0.Append(cell1TblRowExecution);
@@ -211,7 +207,6 @@ namespace LORLARIA.WordReport
 
             tableCellProperties1 = new TableCellProperties();
 
-            tableCellProperties2 = new TableCellProperties();
 
             tblRowExecution0 = new TableRow();
 
@@ -239,7 +234,6 @@ namespace LORLARIA.WordReport
             tableCellProperties1.Append(noWrap1);
 
             cell0TblRowExecution1.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
-            cell1TblRowExecution1.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
 
             tblRowExecution0.Append(cell0TblRowExecution1);
             tblRowExecution0.Append(cell1TblRowExecution1);
@@ -253,7 +247,6 @@ namespace LORLARIA.WordReport
 
             tableCellProperties1 = new TableCellProperties();
 
-            tableCellProperties2 = new TableCellProperties();
 
             tblRowExecution0 = new TableRow();
 
@@ -280,7 +273,6 @@ namespace LORLARIA.WordReport
             tableCellProperties1.Append(noWrap1);
 
             cell0TblRowExecution3.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
-            cell1TblRowExecution3.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
 
             tblRowExecution0.Append(cell0TblRowExecution3);
             tblRowExecution0.Append(cell1TblRowExecution3);
@@ -294,7 +286,6 @@ namespace LORLARIA.WordReport
 
             tableCellProperties1 = new TableCellProperties();
 
-            tableCellProperties2 = new TableCellProperties();
 
             // From this row on, NoWrap is added before the style check and the Append calls sit
             // inside the if. When no style id is found, the label cell therefore gets no NoWrap.
@@ -324,7 +315,6 @@ namespace LORLARIA.WordReport
                 // This appends only when styled, so an unstyled run leaves these cells with just
                 // their constructor properties.
                 cell0TblRowExecution4.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
-                cell1TblRowExecution4.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             tblRowExecution0.Append(cell0TblRowExecution4);
@@ -339,7 +329,6 @@ namespace LORLARIA.WordReport
 
             tableCellProperties1 = new TableCellProperties();
 
-            tableCellProperties2 = new TableCellProperties();
 
             noWrap1 = new NoWrap();
 
@@ -366,7 +355,6 @@ namespace LORLARIA.WordReport
                 }
 
                 cell0TblRowExecution5.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
-                cell1TblRowExecution5.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             tblRowExecution0.Append(cell0TblRowExecution5);
@@ -381,7 +369,6 @@ namespace LORLARIA.WordReport
 
             tableCellProperties1 = new TableCellProperties();
 
-            tableCellProperties2 = new TableCellProperties();
 
             noWrap1 = new NoWrap();
 
@@ -406,7 +393,6 @@ namespace LORLARIA.WordReport
                 }
 
                 cell0TblRowExecution6.TableCellProperties.Append(tableCellProperties1.ChildElements.Select(e => e.CloneNode(true)));
-                cell1TblRowExecution6.TableCellProperties.Append(tableCellProperties2.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             tblRowExecution0.Append(cell0TblRowExecution6);

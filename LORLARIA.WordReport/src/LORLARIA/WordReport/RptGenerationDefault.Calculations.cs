@@ -78,7 +78,6 @@ namespace LORLARIA.WordReport
             TableRow tr;
             TableCell tc, tc2;
             TableProperties tpr;
-            TableCellProperties tc2_prop;
             string s;
 
 
@@ -127,7 +126,6 @@ namespace LORLARIA.WordReport
 
             t.Append(tr);
 
-            tc2_prop = new TableCellProperties();
             tc_prop = new TableCellProperties();
             tr = new TableRow();
 
@@ -149,7 +147,6 @@ namespace LORLARIA.WordReport
             // These appends run whether or not a style was found, so the first four rows always
             // get their NoWrap.
             tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
-            tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
 
 
             tr.Append(tc);
@@ -167,7 +164,6 @@ namespace LORLARIA.WordReport
 
             tr = new TableRow();
             tc_prop = new TableCellProperties();
-            tc2_prop = new TableCellProperties();
 
             tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false, false, ""));
             tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }), getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTg).ToString() + "".PadLeft(10), false, false, false, ""));
@@ -177,7 +173,6 @@ namespace LORLARIA.WordReport
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
             tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
-            tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
 
             tr.Append(tc);
             tr.Append(tc2);
@@ -192,7 +187,6 @@ namespace LORLARIA.WordReport
 
             tr = new TableRow();
             tc_prop = new TableCellProperties();
-            tc2_prop = new TableCellProperties();
 
             tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false, false, ""));
             tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }), getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTIT).ToString() + "".PadLeft(10), false, false, false, ""));
@@ -202,7 +196,6 @@ namespace LORLARIA.WordReport
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
             tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
-            tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
 
             tr.Append(tc);
             tr.Append(tc2);
@@ -216,7 +209,6 @@ namespace LORLARIA.WordReport
 
             tr = new TableRow();
             tc_prop = new TableCellProperties();
-            tc2_prop = new TableCellProperties();
 
             tc = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }), getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false, false, ""));
             tc2 = new TableCell(new TableCellProperties(new TableCellWidth() { Width = "700", Type = TableWidthUnitValues.Dxa }), getTextObsDetails((LstExecutionCaluculationResult[0].dbavgTIM).ToString() + "".PadLeft(10), false, false, false, ""));
@@ -226,7 +218,6 @@ namespace LORLARIA.WordReport
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
             tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
-            tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
 
             tr.Append(tc);
             tr.Append(tc2);
@@ -241,7 +232,6 @@ namespace LORLARIA.WordReport
 
             tr = new TableRow();
             tc_prop = new TableCellProperties();
-            tc2_prop = new TableCellProperties();
 
             // From this row on, NoWrap is added to tc_prop before the cells are built. It reaches
             // the cell only inside the style branch below.
@@ -259,7 +249,6 @@ namespace LORLARIA.WordReport
                 // In the last three rows the property blocks are attached only when s is
                 // non-empty. With no style found, those cells get no NoWrap.
                 tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
-                tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
             }
             tr.Append(tc);
             tr.Append(tc2);
@@ -273,7 +262,6 @@ namespace LORLARIA.WordReport
 
             tr = new TableRow();
             tc_prop = new TableCellProperties();
-            tc2_prop = new TableCellProperties();
 
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
@@ -288,7 +276,6 @@ namespace LORLARIA.WordReport
             if (!string.IsNullOrEmpty(s))
             {
                 tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
-                tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
             }
             tr.Append(tc);
             tr.Append(tc2);
@@ -300,7 +287,6 @@ namespace LORLARIA.WordReport
             t.Append(tr);
             tr = new TableRow();
             tc_prop = new TableCellProperties();
-            tc2_prop = new TableCellProperties();
 
             nowrap = new NoWrap();
             tc_prop.Append(nowrap);
@@ -314,7 +300,6 @@ namespace LORLARIA.WordReport
             if (!string.IsNullOrEmpty(s))
             {
                 tc.TableCellProperties.Append(tc_prop.ChildElements.Select(e => e.CloneNode(true)));
-                tc2.TableCellProperties.Append(tc2_prop.ChildElements.Select(e => e.CloneNode(true)));
             }
             tr.Append(tc);
             tr.Append(tc2);

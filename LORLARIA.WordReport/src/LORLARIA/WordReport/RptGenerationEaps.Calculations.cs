@@ -89,10 +89,9 @@ new Word.TableLook() { Val = "04A0" }));
             //Frequency Rate
             /////////////////
             Word.TableCell tcValue;
-            // tcpBase carries the label cell's NoWrap. tcpBase1 stays empty. Their settings are
-            // copied into each cell's own properties rather than replacing them.
+            // tcpBase carries the label cell's NoWrap. Its settings are copied into the cell's own
+            // properties rather than replacing them.
             Word.TableCellProperties tcpBase = new Word.TableCellProperties();
-            Word.TableCellProperties tcpBase1 = new Word.TableCellProperties();
             tr = new Word.TableRow();
             // Label cells are given 1500 dxa (75 pt) and value cells 700 dxa (35 pt). Together
             // that is 2200 dxa, well below the 9500 dxa table width, so the fixed layout decides
@@ -112,11 +111,9 @@ new Word.TableLook() { Val = "04A0" }));
             //CRC_74824 BEGINS
             //CRC_74824 ENDS
             tcpBase.Append(new Word.NoWrap());
-            // On the first three data rows, the settings are copied whether or not a
-            // style id exists. In that case they hold only NoWrap for the label and nothing for
-            // the value.
+            // On the first three data rows, the label's NoWrap is copied whether or not a
+            // style id exists.
             tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
-            tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
             tcValue.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -137,7 +134,6 @@ new Word.TableLook() { Val = "04A0" }));
             // New property objects are needed for each row, because the previous ones are already
             // attached to the cells of the prior row.
             tcpBase = new Word.TableCellProperties();
-            tcpBase1 = new Word.TableCellProperties();
             string strSaverityRate = Translation.GetString("lblEaps_SeverityRate", "Taxa de Gravidade (Tg)");
             tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
                 , getTextObsDetails(strSaverityRate + "".PadLeft(10), false, false, false));
@@ -149,7 +145,6 @@ new Word.TableLook() { Val = "04A0" }));
                 tcValue.TableCellProperties = new Word.TableCellProperties();
             tcpBase.Append(new Word.NoWrap());
             tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
-            tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             tr.Append(tc);
             tr.Append(tcValue);
             //Style Sheet Settings
@@ -165,7 +160,6 @@ new Word.TableLook() { Val = "04A0" }));
             //First Result
             tr = new Word.TableRow();
             tcpBase = new Word.TableCellProperties();
-            tcpBase1 = new Word.TableCellProperties();
             string strResult = Translation.GetString("lblEaps_IncidenceRate", "Taxa de Incidência Total (TiT)");
             tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
                 , getTextObsDetails(strResult + "".PadLeft(10), false, false, false));
@@ -177,7 +171,6 @@ new Word.TableLook() { Val = "04A0" }));
                 tcValue.TableCellProperties = new Word.TableCellProperties();
             tcpBase.Append(new Word.NoWrap());
             tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
-            tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
             tcValue.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -195,7 +188,6 @@ new Word.TableLook() { Val = "04A0" }));
             //Second Result
             tr = new Word.TableRow();
             tcpBase = new Word.TableCellProperties();
-            tcpBase1 = new Word.TableCellProperties();
             string strResult1 = Translation.GetString("lblEaps_IncidenceRateMortal", "Taxa de Incidência Mortal (TiM)");
             tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
                 , getTextObsDetails(strResult1 + "".PadLeft(10), false, false, false));
@@ -207,7 +199,6 @@ new Word.TableLook() { Val = "04A0" }));
                 tcValue.TableCellProperties = new Word.TableCellProperties();
             tcpBase.Append(new Word.NoWrap());
             tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
-            tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
             tcValue.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -225,7 +216,6 @@ new Word.TableLook() { Val = "04A0" }));
             //Third Result
             tr = new Word.TableRow();
             tcpBase = new Word.TableCellProperties();
-            tcpBase1 = new Word.TableCellProperties();
             // From this row on, NoWrap is added before the style check. The settings are copied
             // only inside that check, so with an empty style id the label cell gets no NoWrap.
             tcpBase.Append(new Word.NoWrap());
@@ -243,7 +233,6 @@ new Word.TableLook() { Val = "04A0" }));
                 // The settings are copied only when a style id exists. The vertical
                 // alignment below is set in both cases.
                 tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
-                tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -262,7 +251,6 @@ new Word.TableLook() { Val = "04A0" }));
             //Fourth Result
             tr = new Word.TableRow();
             tcpBase = new Word.TableCellProperties();
-            tcpBase1 = new Word.TableCellProperties();
             tcpBase.Append(new Word.NoWrap());
             string strResult3 = Translation.GetString("lblEaps_LevelAccident", "Nível de sinistralidade");
             tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
@@ -276,7 +264,6 @@ new Word.TableLook() { Val = "04A0" }));
             if (!string.IsNullOrEmpty(styleId))
             {
                 tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
-                tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -294,7 +281,6 @@ new Word.TableLook() { Val = "04A0" }));
             //Fifth Result
             tr = new Word.TableRow();
             tcpBase = new Word.TableCellProperties();
-            tcpBase1 = new Word.TableCellProperties();
             tcpBase.Append(new Word.NoWrap());
             string strResult4 = Translation.GetString("lblEaps_LevelOFRisk", "Nível de risco");
             tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
@@ -308,7 +294,6 @@ new Word.TableLook() { Val = "04A0" }));
             if (!string.IsNullOrEmpty(styleId))
             {
                 tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
-                tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };
@@ -326,7 +311,6 @@ new Word.TableLook() { Val = "04A0" }));
             //Sixth Result
             tr = new Word.TableRow();
             tcpBase = new Word.TableCellProperties();
-            tcpBase1 = new Word.TableCellProperties();
             tcpBase.Append(new Word.NoWrap());
             string strResult5 = Translation.GetString("lblEaps_RiskValueation", "Valoração do Risco");
             tc = new Word.TableCell(new Word.TableCellProperties(new Word.TableCellWidth() { Width = "1500", Type = Word.TableWidthUnitValues.Dxa })
@@ -340,7 +324,6 @@ new Word.TableLook() { Val = "04A0" }));
             if (!string.IsNullOrEmpty(styleId))
             {
                 tc.TableCellProperties.Append(tcpBase.ChildElements.Select(e => e.CloneNode(true)));
-                tcValue.TableCellProperties.Append(tcpBase1.ChildElements.Select(e => e.CloneNode(true)));
             }
             //CRC_74824 CELL BEGINS
             tc.TableCellProperties.TableCellVerticalAlignment = new Word.TableCellVerticalAlignment() { Val = Word.TableVerticalAlignmentValues.Center };

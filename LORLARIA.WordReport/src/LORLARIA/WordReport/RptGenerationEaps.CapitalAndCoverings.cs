@@ -71,7 +71,6 @@ public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageV
             // cells of each coverage row.
             GridSpan gridSpan1 = new GridSpan() { Val = 2 };
             TableCellProperties tcp1 = new TableCellProperties();
-            TableCellProperties tcp2 = new TableCellProperties();
             tcp1.Append(gridSpan1);
             // Cell properties must exist before the vertical alignment is assigned, otherwise the
             // assignment would dereference null.
@@ -99,15 +98,6 @@ public static void CapitalAndCoverings(OpenXmlElement xelement, List<BLCoverageV
                 tc2.TableCellProperties = new TableCellProperties(new TableCellWidth() { Width = "1500", Type = TableWidthUnitValues.Dxa }); // Eh necessario forcar o tamanho para evitar erros na celula seguinte.
                 tc2.Append(SetAfterSpacingOfTableCell("2"));
                 tp = new TableProperties(new TableStyle() { Val = strStyleId });
-                // Each row gets fresh property objects because an element instance can belong to
-                // only one parent in the document tree.
-                if (!string.IsNullOrEmpty(strStyleId))
-                {
-                    tcp1 = new TableCellProperties();
-                    tcp2 = new TableCellProperties();
-                    tc.TableCellProperties.Append(tcp1.ChildElements.Select(e => e.CloneNode(true)));
-                    tc2.TableCellProperties.Append(tcp2.ChildElements.Select(e => e.CloneNode(true)));
-                }
                 if (tc.TableCellProperties == null)
                 {
                     tc.TableCellProperties = new TableCellProperties();

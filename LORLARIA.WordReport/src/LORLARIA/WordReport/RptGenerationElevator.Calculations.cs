@@ -79,7 +79,6 @@ namespace LORLARIA.WordReport
 
 
 
-            TableCellProperties properties2 = new TableCellProperties();
             properties3 = new TableCellProperties();
             row = new TableRow();
             // Ten spaces are appended after the label text. Every label and value in this table
@@ -105,7 +104,6 @@ namespace LORLARIA.WordReport
             noWrap = new NoWrap();
             properties3.Append(new O.OpenXmlElement[] { noWrap });
             cell.TableCellProperties.Append(properties3.ChildElements.Select(e => e.CloneNode(true)));
-            cell2.TableCellProperties.Append(properties2.ChildElements.Select(e => e.CloneNode(true)));
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             row.Append(new O.OpenXmlElement[] { cell });
@@ -125,7 +123,6 @@ namespace LORLARIA.WordReport
             // display order, so reordering these blocks reorders the printed table.
             row = new TableRow();
             TableCellProperties properties4 = new TableCellProperties();
-            TableCellProperties properties5 = new TableCellProperties();
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Gravidade (Tg)" + "".PadLeft(10), false, false, false, "") });
             cell.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }));
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTg + "".PadLeft(10), false, false, false, "") });
@@ -143,7 +140,6 @@ namespace LORLARIA.WordReport
             // This row sets no explicit vertical alignment on its cells, unlike the rows before
             // and after it.
             cell.TableCellProperties.Append(properties4.ChildElements.Select(e => e.CloneNode(true)));
-            cell2.TableCellProperties.Append(properties5.ChildElements.Select(e => e.CloneNode(true)));
             row.Append(new O.OpenXmlElement[] { cell });
             row.Append(new O.OpenXmlElement[] { cell2 });
             properties = new TableProperties();
@@ -159,7 +155,6 @@ namespace LORLARIA.WordReport
             // label cell gets no-wrap and both cells are centered vertically.
             row = new TableRow();
             TableCellProperties properties6 = new TableCellProperties();
-            TableCellProperties properties7 = new TableCellProperties();
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Incidência Total (TiT)" + "".PadLeft(10), false, false, false, "") });
             cell.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }));
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIT + "".PadLeft(10), false, false, false, "") });
@@ -175,7 +170,6 @@ namespace LORLARIA.WordReport
             noWrap = new NoWrap();
             properties6.Append(new O.OpenXmlElement[] { noWrap });
             cell.TableCellProperties.Append(properties6.ChildElements.Select(e => e.CloneNode(true)));
-            cell2.TableCellProperties.Append(properties7.ChildElements.Select(e => e.CloneNode(true)));
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             row.Append(new O.OpenXmlElement[] { cell });
@@ -193,7 +187,6 @@ namespace LORLARIA.WordReport
             // Fatal incidence rate row.
             row = new TableRow();
             TableCellProperties properties8 = new TableCellProperties();
-            TableCellProperties properties9 = new TableCellProperties();
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Taxa de Incidência Mortal (TiM)" + "".PadLeft(10), false, false, false, "") });
             cell.PrependChild(new TableCellProperties(new O.OpenXmlElement[] { new TableCellWidth { Width = "1500", Type = TableWidthUnitValues.Dxa } }));
             cell2 = new TableCell(new O.OpenXmlElement[] { getTextObsDetails(LstExecutionCaluculationResult[0].dbavgTIM + "".PadLeft(10), false, false, false, "") });
@@ -209,7 +202,6 @@ namespace LORLARIA.WordReport
             noWrap = new NoWrap();
             properties8.Append(new O.OpenXmlElement[] { noWrap });
             cell.TableCellProperties.Append(properties8.ChildElements.Select(e => e.CloneNode(true)));
-            cell2.TableCellProperties.Append(properties9.ChildElements.Select(e => e.CloneNode(true)));
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             row.Append(new O.OpenXmlElement[] { cell });
@@ -227,7 +219,6 @@ namespace LORLARIA.WordReport
             // style check.
             row = new TableRow();
             TableCellProperties properties10 = new TableCellProperties();
-            TableCellProperties properties11 = new TableCellProperties();
             noWrap = new NoWrap();
             properties10.Append(new O.OpenXmlElement[] { noWrap });
             cell = new TableCell(new O.OpenXmlElement[] { getTextObsDetails("Nº de dias perdidos por acidente" + "".PadLeft(10), false, false, false, "") });
@@ -248,7 +239,6 @@ namespace LORLARIA.WordReport
                 // above, is copied into the cells only when a style id exists. Without a style,
                 // these label cells may wrap.
                 cell.TableCellProperties.Append(properties10.ChildElements.Select(e => e.CloneNode(true)));
-                cell2.TableCellProperties.Append(properties11.ChildElements.Select(e => e.CloneNode(true)));
             }
             // Vertical centering is applied whether or not a style was found.
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
@@ -267,7 +257,6 @@ namespace LORLARIA.WordReport
 
             row = new TableRow();
             TableCellProperties properties12 = new TableCellProperties();
-            TableCellProperties properties13 = new TableCellProperties();
             noWrap = new NoWrap();
             properties12.Append(new O.OpenXmlElement[] { noWrap });
             // Accident level row. The value is read from a string field, so it prints as supplied
@@ -287,7 +276,6 @@ namespace LORLARIA.WordReport
             if (!string.IsNullOrEmpty(tableStyleId))
             {
                 cell.TableCellProperties.Append(properties12.ChildElements.Select(e => e.CloneNode(true)));
-                cell2.TableCellProperties.Append(properties13.ChildElements.Select(e => e.CloneNode(true)));
             }
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
@@ -305,7 +293,6 @@ namespace LORLARIA.WordReport
 
             row = new TableRow();
             TableCellProperties properties14 = new TableCellProperties();
-            TableCellProperties properties15 = new TableCellProperties();
             noWrap = new NoWrap();
             properties14.Append(new O.OpenXmlElement[] { noWrap });
             // Risk level row, the last row of the table.
@@ -324,7 +311,6 @@ namespace LORLARIA.WordReport
             if (!string.IsNullOrEmpty(tableStyleId))
             {
                 cell.TableCellProperties.Append(properties14.ChildElements.Select(e => e.CloneNode(true)));
-                cell2.TableCellProperties.Append(properties15.ChildElements.Select(e => e.CloneNode(true)));
             }
             cell.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };
             cell2.TableCellProperties.TableCellVerticalAlignment = new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center };

@@ -208,7 +208,6 @@ namespace LORLARIA.WordReport
             // Each data row follows the same pattern: a label cell 1500 dxa wide and a value cell
             // 700 dxa wide. The value is taken from the first result and padded with 10 spaces,
             // which keeps text from filling the cell edge to edge.
-            TableCellProperties tcell1B = new TableCellProperties();
             nTableCellPropertiesB = new TableCellProperties();
             nTableRow = new TableRow();
 
@@ -249,7 +248,6 @@ namespace LORLARIA.WordReport
             // The settings built above are copied into the cell's existing TableCellProperties, so
             // the cell keeps a single properties element.
             nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
-            tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
 
             nTableRow.Append(nTableCell);
             nTableRow.Append(tcell1);
@@ -269,7 +267,6 @@ namespace LORLARIA.WordReport
 
 
             nTableCellPropertiesB = new TableCellProperties();
-            tcell1B = new TableCellProperties();
             nTableRow = new TableRow();
 
             nTableCell = new TableCell(
@@ -301,7 +298,6 @@ namespace LORLARIA.WordReport
 
             nTableCellPropertiesB.Append(nNoWrap);
             nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
-            tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
 
             nTableRow.Append(nTableCell);
             nTableRow.Append(tcell1);
@@ -321,7 +317,6 @@ namespace LORLARIA.WordReport
 
 
             nTableCellPropertiesB = new TableCellProperties();
-            tcell1B = new TableCellProperties();
             nTableRow = new TableRow();
 
             nTableCell = new TableCell(
@@ -353,7 +348,6 @@ namespace LORLARIA.WordReport
 
             nTableCellPropertiesB.Append(nNoWrap);
             nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
-            tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
 
             nTableRow.Append(nTableCell);
             nTableRow.Append(tcell1);
@@ -370,7 +364,6 @@ namespace LORLARIA.WordReport
 
 
             nTableCellPropertiesB = new TableCellProperties();
-            tcell1B = new TableCellProperties();
             nTableRow = new TableRow();
 
             nTableCell = new TableCell(
@@ -402,7 +395,6 @@ namespace LORLARIA.WordReport
 
             nTableCellPropertiesB.Append(nNoWrap);
             nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
-            tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
 
             nTableRow.Append(nTableCell);
             nTableRow.Append(tcell1);
@@ -424,7 +416,6 @@ namespace LORLARIA.WordReport
             // attached only inside the if. When no style id was resolved, these three rows get no
             // NoWrap, unlike the rows above.
             nTableCellPropertiesB = new TableCellProperties();
-            tcell1B = new TableCellProperties();
             nTableRow = new TableRow();
             nNoWrap = new NoWrap();
             nTableCellPropertiesB.Append(nNoWrap);
@@ -458,10 +449,9 @@ namespace LORLARIA.WordReport
 
             if (!string.IsNullOrEmpty(sTableStyleFirst))
             {
-                // The label and value properties are attached only when a style id exists.
-                // Otherwise both cells keep only the width given in their constructors.
+                // The label properties are attached only when a style id exists. Otherwise
+                // both cells keep only the width given in their constructors.
                 nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
-                tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             nTableRow.Append(nTableCell);
@@ -481,7 +471,6 @@ namespace LORLARIA.WordReport
 
 
             nTableCellPropertiesB = new TableCellProperties();
-            tcell1B = new TableCellProperties();
 
             nNoWrap = new NoWrap();
             nTableCellPropertiesB.Append(nNoWrap);
@@ -518,7 +507,6 @@ namespace LORLARIA.WordReport
             if (!string.IsNullOrEmpty(sTableStyleFirst))
             {
                 nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
-                tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             nTableRow.Append(nTableCell);
@@ -538,7 +526,6 @@ namespace LORLARIA.WordReport
 
 
             nTableCellPropertiesB = new TableCellProperties();
-            tcell1B = new TableCellProperties();
             nTableRow = new TableRow();
 
             nNoWrap = new NoWrap();
@@ -572,7 +559,6 @@ namespace LORLARIA.WordReport
             if (!string.IsNullOrEmpty(sTableStyleFirst))
             {
                 nTableCell.TableCellProperties.Append(nTableCellPropertiesB.ChildElements.Select(e => e.CloneNode(true)));
-                tcell1.TableCellProperties.Append(tcell1B.ChildElements.Select(e => e.CloneNode(true)));
             }
 
             nTableRow.Append(nTableCell);
